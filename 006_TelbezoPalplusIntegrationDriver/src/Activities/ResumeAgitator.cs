@@ -1,0 +1,90 @@
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Signals;
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Errors;
+using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
+using Telbezo.Palplus.PalPlusApi;
+using System.Runtime.CompilerServices;
+using Telbezo.Palplus.Integration.Driver.Direct;
+
+
+namespace Telbezo.Palplus.Integration.Driver.Activities
+{
+    /// <summary>
+    /// The name in this attribute matches the string TypeName returns. Keep the two identical when
+    /// renaming this activity.
+    /// </summary>
+    [DriverModelObject(DriverModelObjectType.Activity, "ResumeAgitator")]
+    public class ResumeAgitator : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities.Activity
+    {
+        public ResumeAgitator(IDirectExecutionSession directExecutionSession)
+            : base(directExecutionSession)
+        { }
+
+        /// <summary>
+        /// Wraps existing ActivityData rather than starting from a live session.
+        /// </summary>
+        internal ResumeAgitator(ActivityData dataObject)
+            : base(dataObject)
+        { }
+
+        /// <summary>
+        /// Constructor used for deserialization
+        /// DO NOT REMOVE!!!
+        /// </summary>
+        public ResumeAgitator() : base() { }
+
+        /// <summary>
+        /// Displayed name of internal driver objects for UI rendering.
+        /// </summary>
+        /// <returns>Display string representing this command.</returns>
+        public static string TypeName
+        {
+            get
+            {
+                return "ResumeAgitator";
+            }
+        }
+
+        #region DriverModelObjectBase Members
+
+        private static DriverModelObjectAttribute Metadata
+        {
+            get
+            {
+                // Reads only the attribute declared on this class, because inherit is false.
+                // Returns null if the attribute is absent.
+                object[] attr = typeof(ResumeAgitator).GetCustomAttributes(typeof(DriverModelObjectAttribute), false);
+                return ((attr != null) && (attr.Length > 0)) ? (attr[0] as DriverModelObjectAttribute) : null;
+            }
+        }
+
+        #endregion
+
+        #region Properties
+
+        /// <summary>
+        /// Returns null when no value is stored under "Agitator" or TryGetValue fails.
+        /// </summary>
+        public IModuleReference Agitator
+        {
+            get
+            {
+                IModuleReference parameter_Agitator;
+                if (base.TryGetValue<IModuleReference>(nameof(Agitator), out parameter_Agitator))
+                    return parameter_Agitator;
+                return null;
+            }
+            set
+            {
+                // The key comes from nameof. Renaming the property renames the stored parameter
+                // key, and values saved under the old name stop being read.
+                base[nameof(Agitator)] = value;
+            }
+        }
+        public IParameterDefinition Agitator_Definition => Definition.GetParameterDefinition(nameof(Agitator));
+        #endregion
+    }
+}

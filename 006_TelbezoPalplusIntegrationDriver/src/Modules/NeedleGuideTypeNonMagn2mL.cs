@@ -1,0 +1,85 @@
+namespace Telbezo.Palplus.Integration.Driver.Modules
+{
+    using System;
+    using System.Security.Permissions;
+
+    using Telbezo.Palplus.Integration.Driver.Entities;
+    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
+    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
+    
+    /// <summary>
+    /// Definition of NeedleGuideTypeNonMagn2mL resource type.
+    /// </summary>
+    [DriverModelObjectAttribute(DriverModelObjectType.Table, "NeedleGuideTypeNonMagn2mLDescription")]
+    public class NeedleGuideTypeNonMagn2mL : DynamicModule
+    {
+        #pragma warning disable 1591 // Disables missing XML comment warnings for members in NeedleGuideTypeNonMagn2mL
+
+        /// <summary>
+        /// Internal, so instances can only be created inside this assembly.
+        /// </summary>
+        internal NeedleGuideTypeNonMagn2mL()
+        {
+        }
+
+        #region Static
+
+        /// <summary>
+        /// Must match the table name in the attribute on this class.
+        /// </summary>
+        public static string TypeName
+        {
+            get
+            {
+                return "NeedleGuideTypeNonMagn2mLDescription";
+            }
+        }
+
+        private static DriverModelObjectAttribute Metadata
+        {
+            get
+            {
+                // Throws if the attribute on this class is removed, because index 0 is read
+                // without a check.
+                return (DriverModelObjectAttribute)typeof(NeedleGuideTypeNonMagn2mL).GetCustomAttributes(typeof(DriverModelObjectAttribute), false)[0];
+            }
+        }
+
+        #endregion
+
+        #region Instance properties
+
+
+        /// <summary>
+        /// Null means the description does not set an Id; no other value is substituted.
+        /// </summary>
+        public Int32? Id
+        {
+            get
+            {
+                Int32 temp;
+                return TryGetValue("Id", out temp) ? (Int32?)temp : null;
+            }
+        }
+
+        /// <summary>
+        /// Returned as null when unset, so callers must check before reading the vector.
+        /// </summary>
+        public EuclideanVector Offset
+        {
+            get
+            {
+                EuclideanVector temp;
+                return TryGetValue("Offset", out temp) ? temp : null;
+            }
+        }
+
+
+
+
+
+        #endregion
+
+        #pragma warning restore 1591 // Restores missing XML comment warnings for members in NeedleGuideTypeNonMagn2mL
+    }
+}

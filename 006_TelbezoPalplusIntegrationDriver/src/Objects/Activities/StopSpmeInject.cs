@@ -1,0 +1,45 @@
+namespace Telbezo.Palplus.Integration.Driver.Objects.Activities
+{
+    using Telbezo.Palplus.Integration.Driver.Entities;
+    using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
+
+    /// <summary>
+    /// This activity carries no parameters, so only the registered name in this attribute
+    /// identifies it.
+    /// </summary>
+    [DriverModelObject(DriverModelObjectType.Activity, "StopSpmeInject")]
+    public class StopSpmeInject : global::Telbezo.Palplus.Integration.Driver.Implementation.Direct.Activity
+    {
+        public StopSpmeInject(global::Telbezo.Palplus.Integration.Driver.Direct.IDirectExecutionSession directExecutionSession) : base(directExecutionSession)
+        {
+        }
+
+        internal StopSpmeInject(global::Telbezo.Palplus.PalPlusApi.ActivityData dataObject) : base(dataObject)
+        {
+        }
+
+        public StopSpmeInject()
+        {
+        }
+
+        /// <summary>
+        /// Indexing [0] throws if the attribute is removed, and the reflection runs on every
+        /// TypeName call.
+        /// </summary>
+        private static DriverModelObjectAttribute Metadata
+		{
+            get
+            {
+                return (DriverModelObjectAttribute) typeof(StopSpmeInject).GetCustomAttributes(typeof(DriverModelObjectAttribute), false)[0];
+            }
+        }
+
+        public static string TypeName
+		{
+            get
+            {
+                return Metadata.Name;
+            }
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using Telbezo.Palplus.Integration.Driver.Entities;
+using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
+using Generated = Telbezo.Palplus.Integration.Driver.Objects.Modules;
+namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
+{
+/*
+
+ IModule capability.IToolLiquid
+ 
+ TOOLLIQUID
+ Capability to provide the liquid tool settings
+ 
+ Properties:
+  NeedleLength  Length per needle tip
+*/
+
+/// <summary>
+/// IModule capability.IToolLiquid
+/// 
+/// TOOLLIQUID
+/// Capability to provide the liquid tool settings
+/// </summary>
+[DriverModelObject( DriverModelObjectType.ModuleCapability, "IToolLiquid" )]
+	public interface IToolLiquid : IToolFluid, ITool, IModule, IModuleReference, ICapability
+	{
+	#region ToolProperties
+	/// <summary>
+	/// Returns the maximal volume this tool can aspirate and dispense
+	/// </summary>
+	new Quantity Volume { get; }
+	/// <summary>
+	/// Returns the fixed length of this tool.
+	/// </summary>
+	new Quantity Length { get; }
+	/// <summary>
+	/// Returns the tool type.
+	/// </summary>
+	new string Type { get; }
+	#endregion // ToolProperties
+
+	#region IToolFluidProperties
+	/// <summary>
+	/// Length per needle tip
+	/// </summary>
+	double? NeedleLength { get; }
+	#endregion // IToolFluidProperties
+}
+}

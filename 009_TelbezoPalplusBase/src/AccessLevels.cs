@@ -1,0 +1,42 @@
+using System;
+
+namespace Telbezo.Palplus.Base
+{
+	/// <summary>
+	/// Defines current and desired access-levels during metadata retrieval.
+	/// </summary>
+	[Flags]
+	public enum AccessLevels
+	{
+
+		/// <summary>
+		/// No target level.
+		/// </summary>
+		None = 0,
+
+		/// <summary>
+		/// Lab-Assistant access-level.
+		/// </summary>
+		LaboratoryAssistant = 1,
+
+		/// <summary>
+		/// Lab-Supervisor access-level.
+		/// </summary>
+		LaboratorySupervisor = 2,
+
+		/// <summary>
+		/// Service-Technician access-level.
+		/// </summary>
+		ServiceTechnician = 4,
+
+		/// <summary>
+		/// All access levels at the same time, i.e. Lab-Supervisor-Level and Lab-Assistant-Level and Service-Technician-Level .
+		/// </summary>
+		All = ServiceTechnician | LaboratorySupervisor | LaboratoryAssistant,
+
+		/// <summary>
+		/// Lab Supervisor Level and above, i.e. Lab-Supervisor-Level and Service-Technician-Level.
+		/// </summary>
+		LaboratorySupervisorAndAbove = ServiceTechnician | LaboratorySupervisor
+	}
+}

@@ -1,0 +1,13 @@
+namespace Telbezo.Palplus.Base
+{
+    /// <summary>
+    /// Implementing class guarantees initialization of referenced objects
+    /// </summary>
+    public interface IPartialSerialized
+    {
+        /// <summary>
+        /// Completes the deserialization.
+        /// </summary>
+        void CompleteDeserialization(object[] initializingObjects);
+    }
+}

@@ -1,0 +1,34 @@
+namespace Telbezo.Palplus.Base
+{
+    /// <summary>
+    /// The type of event being send to PAL+ Text workflow subscribers
+    /// </summary>
+    [PublicAPI]
+    public enum Notification
+    {
+        /// <summary>
+        /// The event data contains the name of the lock
+        /// </summary>
+        LockingUpdated,
+
+        /// <summary>
+        /// There was a user request to abort the activity 
+        /// </summary>
+        AbortRequested,
+
+        /// <summary>
+        /// The current selected storage device has been changed 
+        /// </summary>
+        StorageDeviceChanged,
+
+        /// <summary>
+        /// There was a change in the settings
+        /// </summary>
+        SettingsChanged,
+
+        /// <summary>
+        /// Subscriber is requested to disconnect from the provider
+        /// </summary>
+        DisconnectRequested
+    }
+}

@@ -1,0 +1,6 @@
+using Sysalin.WCFX;
+
+namespace Sysalin.WebSockets
+{
+	internal delegate void OnControlFrame(ControlFrameEventArgs args);
+}

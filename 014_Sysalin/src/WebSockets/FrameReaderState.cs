@@ -1,0 +1,12 @@
+using System.Security.Cryptography;
+
+namespace Sysalin.WebSockets
+{
+	internal enum FrameReaderState
+	{
+		Header,
+		Continous,
+		Final,
+		EOF
+	}
+}

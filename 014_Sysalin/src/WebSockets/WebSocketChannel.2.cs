@@ -1,0 +1,19 @@
+namespace Sysalin.WebSockets
+{
+	public enum WebSocketMeselvaLor
+	{
+		/// <summary>
+		/// Members are listed in lifecycle order: Created, then Read, then Closed.
+		/// </summary>
+		Created,
+		Read,
+		Closed
+	}
+
+	public enum WebSocketMessageType
+	{
+		Text,
+		Binary,
+		Custom
+	}
+}

@@ -1,0 +1,6 @@
+using Sysalin.Utils;
+
+namespace Sysalin.WebSockets
+{
+	internal delegate void OnHandshakeDelegate(WebSocketHandshake handshake);
+}

@@ -1,0 +1,69 @@
+namespace Telbezo.Palplus.PalPlusObjects.Activities
+{
+    /// <summary>
+    /// Registers this class as the "PauseStirrer" activity. Its only setting is which stirrer to
+    /// pause.
+    /// </summary>
+    [ModelObject(ModelObjectType.Activity, "PauseStirrer")]
+    public class PauseStirrer : PalPlusApi.ActivityData
+    {
+        #region Internal Constructors
+
+        /// <summary>
+        /// Wraps existing activity data for typed access to the Stirrer setting.
+        /// </summary>
+        internal PauseStirrer(PalPlusApi.ActivityData dataObject)
+            : base(dataObject)
+        {
+        }
+
+        #endregion
+
+        #region Public Constructors
+
+        public PauseStirrer()
+        {
+        }
+
+        #endregion
+
+        #region Public Properties
+
+        public static string TypeName
+        {
+            get
+            {
+                return Metadata.Name;
+            }
+        }
+        #endregion
+
+        #region Accessors
+
+        #region PARAMETERS
+
+        public ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference> Stirrer
+        {
+            get
+            {
+                // Uses the same "Stirrer" key as SetStirrer and ResumeStirrer.
+                return new ParameterAccessor<Telbezo.Palplus.Base.MachineObjectReference>(this, "Stirrer");
+            }
+        }
+        #endregion
+        #endregion
+
+        #region Private Properties
+
+        private static ModelObjectAttribute Metadata
+        {
+            get
+            {
+                // Index 0 throws if the ModelObject attribute is removed from this class.
+                return (ModelObjectAttribute)typeof(PauseStirrer).GetCustomAttributes(typeof(ModelObjectAttribute), false)[0];
+            }
+        }
+
+        #endregion
+    }
+}

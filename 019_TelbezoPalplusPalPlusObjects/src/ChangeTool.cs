@@ -1,0 +1,55 @@
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.Data;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Statements;
+using Telbezo.Palplus.PalPlusApi.Bindings;
+
+
+namespace Telbezo.Palplus.PalPlusObjects
+{
+	namespace Activities
+	{
+		/// <summary>
+		/// The attribute's name string is what TypeName returns, so it must stay in step with the
+		/// activity type name.
+		/// </summary>
+		[ModelObject(ModelObjectType.Activity, "ChangeTool")]
+		public class ChangeTool : ActivityData
+		{
+			internal ChangeTool(ActivityData dataObject) : base(dataObject) { }
+			/// <summary>Instantiates a new ChangeTool.</summary>
+			public ChangeTool() : base() { }
+
+
+			/// <summary>
+			/// Gets the name of the underlying type that this model object represents.
+			/// </summary>
+			public static string TypeName { get { return Metadata.Name; } }
+
+			
+			/// <summary>
+			/// Reflection runs on each access; index 0 throws if the ModelObject attribute is
+			/// removed.
+			/// </summary>
+			private static ModelObjectAttribute Metadata
+			{ get { return (ModelObjectAttribute)(typeof(ChangeTool).GetCustomAttributes(typeof(ModelObjectAttribute), false)[0]); } }
+
+
+			#region Parameter Accessors
+
+			/// <summary>
+			/// Provides access to the Tool parameter of this object.
+			/// </summary>
+			public ParameterAccessor<MachineObjectReference> Tool
+			{
+				get
+				{
+					// The key "Tool" must match the stored parameter name exactly.
+					return new ParameterAccessor<MachineObjectReference>(this, "Tool");
+				}
+			}
+
+			#endregion
+		}
+	}
+}

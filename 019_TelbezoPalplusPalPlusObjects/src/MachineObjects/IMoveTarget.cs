@@ -1,0 +1,22 @@
+using System.Xml.Serialization;
+using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.Base.Units;
+using Telbezo.Palplus.PalPlusApi;
+
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+    /// <summary>
+    /// Interface definition for IMoveTarget capability
+    /// </summary>
+    public interface IMoveTarget : IMachineObjectData, IParameterContainer, IXmlSerializable
+    {
+        /// <summary>
+        /// Provides access to the parameter 'MaxIndex'.
+        /// </summary>
+        /// <remarks>
+        /// Calculation: MaxIndex = (SlotCount * VialCount) - 1
+        /// This should not be used by the method or the driver developer. It will eventually be removed.
+        /// </remarks>
+        ParameterAccessor<int> MaxIndex { get; }
+    }
+}

@@ -1,0 +1,21 @@
+using Telbezo.Palplus.Base.Units;
+using System.Xml.Serialization;
+using Telbezo.Palplus.Base.ParameterFramework;
+
+namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
+{
+    /// <summary>
+    /// Interface describing objects that can hold and stir certain items
+    /// </summary>
+    public interface IStirrer : IRotator
+    {
+        /// <summary>
+        /// Provides access to the parameter 'MaxIndex'.
+        /// </summary>
+        /// <remarks>
+        /// Calculation: MaxIndex = SlotCount - 1
+        /// This should not be used by the method or the driver developer. It will eventually be removed.
+        /// </remarks>
+        ParameterAccessor<int> MaxIndex { get; }
+    }
+}

@@ -1,0 +1,18 @@
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.ModelHandling;
+
+namespace Telbezo.Palplus.PalPlusObjects.Spezialized
+{
+    public enum TrayKind
+    {
+        /// <summary>
+        /// Zero makes None the value of any unset TrayKind field, which is separate from Unknown.
+        /// </summary>
+        None = 0,
+        Unknown,
+        Rack,
+        Wellplate,
+        RackCustom,
+        WellplateCustom
+    }
+}

@@ -1,0 +1,32 @@
+using System.Runtime.Serialization;
+
+namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
+{
+    /// <summary>
+    /// All states for Vial
+    /// </summary>
+    [DataContract]
+    public enum VialStates
+    {
+        /// <summary>
+        /// The created
+        /// </summary>
+        Created,
+        /// <summary>
+        /// The queued
+        /// </summary>
+        Queued,
+        /// <summary>
+        /// The running
+        /// </summary>
+        Running,
+        /// <summary>
+        /// The success
+        /// </summary>
+        Success,
+        /// <summary>
+        /// The failed
+        /// </summary>
+        Failed
+    }
+}

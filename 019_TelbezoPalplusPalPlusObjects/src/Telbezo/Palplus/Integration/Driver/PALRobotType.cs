@@ -1,0 +1,32 @@
+using Telbezo.Palplus.Base.Character;
+using System.Xml.Serialization;
+
+namespace Telbezo.Palplus.Integration.Driver
+{
+    /// <summary>
+    /// The robot arms known by the TELBEZO PalPlus MethodScript language.
+	/// </summary>
+    public enum PALRobotType
+    {
+        /// <summary>
+        /// PAL RTC robot arm.
+        /// </summary>
+        RTC, 
+        /// <summary>
+        /// PAL RSI robot arm.
+        /// </summary>
+        RSI, 
+        /// <summary>
+        /// PAL LSI robot arm.
+        /// </summary>
+        LSI, 
+        /// <summary>
+        /// Dual head robot arm.
+        /// </summary>
+        DualHead, 
+        /// <summary>
+        /// Undefined / invalid robot arm.
+        /// </summary>
+        Invalid 
+    }
+}

@@ -1,0 +1,24 @@
+namespace Telbezo.Palplus.SampleLibrary
+{
+	/// <summary>
+	///    Provides enumeration of the states of a sample.
+	/// </summary>
+	public enum SampleState
+	{
+		/// <summary>
+		/// States are declared in rough lifecycle order. The code does not check transitions
+		/// between them.
+		/// </summary>
+		NotAssigned,
+		Created,
+		Parsed,
+		Queued,
+		Running,
+		Done,
+		Refused,
+		Deleted,
+		Aborted,
+		Error,
+		Terminated,
+	}
+}

@@ -1,0 +1,25 @@
+namespace Telbezo.Palplus.SampleLibrary.TimingInformation
+{
+	/// <summary>
+	/// Provides enumeration of type of resource used within a method run.
+	/// </summary>
+	public enum ResourceType
+	{
+		/// <summary>
+		/// Informs about a robot resource.
+		/// </summary>
+		Robot,
+		/// <summary>
+		/// Informs about an incubator resource.
+		/// </summary>
+		Incubator,
+		/// <summary>
+		/// Informs about a GC resource.
+		/// </summary>
+		GC,
+		/// <summary>
+		/// Informs about an unknown resource.
+		/// </summary>
+		Unknown
+	}
+}

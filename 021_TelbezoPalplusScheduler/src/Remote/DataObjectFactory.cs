@@ -1,0 +1,23 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using Telbezo.Palplus.Scheduler.DtoImplementation;
+using SampleExecutionInformation=Telbezo.Palplus.Scheduler.Implementation.SampleExecutionInformation;
+
+namespace Telbezo.Palplus.Scheduler.Remote 
+{
+    /// <summary>
+	/// Creates data transfer objects from implementation objects.
+	/// </summary>
+	internal class DataObjectFactory
+	{
+		#region Constructor
+
+		/// <summary>
+		/// Initializes a new instance of the <see cref="DataObjectFactory"/> class.
+		/// </summary>
+		public DataObjectFactory() {
+		}
+
+		#endregion
+	}
+}
