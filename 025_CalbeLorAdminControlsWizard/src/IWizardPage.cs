@@ -2,6 +2,7 @@ using System;
 
 namespace CalbeLorAdmin.Controls.Wizard
 {
+#if false // a shorter copy of the class in UpdateButtonsEventArgs.cs, which is the one built
   /// <summary>
   /// Contains arguments for the event UpdateButtons
   /// </summary>
@@ -32,6 +33,7 @@ namespace CalbeLorAdmin.Controls.Wizard
 
     #endregion
   }
+#endif
 
   // Event for the UpdateButtons
   public delegate void UpdateButtonsEventHandler(object sender, UpdateButtonsEventArgs args);

@@ -129,7 +129,8 @@ namespace CalbeLorAdmin.Controls.Wizard
             InitializeComponent();
             // InitializeComponent must run first so that Height is the designer's 41 and the
             // labels exist. The square bitmap is sized only here and is never resized later.
-            DrawArea = new Bitmap(Height, Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            // 32 bits a pixel: Mono's GDI+ draws no 24-bit bitmap on screen.
+            DrawArea = new Bitmap(Height, Height, System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             // Matching the bitmap width puts the centred number over the circle.
             lblStepNumber.Width = Height;
             InitializeDrawArea();
@@ -180,7 +181,6 @@ namespace CalbeLorAdmin.Controls.Wizard
             Graphics TempGraphics = e.Graphics;
             TempGraphics.SmoothingMode = SmoothingMode.AntiAlias;
             TempGraphics.DrawImage(DrawArea, 0, 0, DrawArea.Width, DrawArea.Height);
-            TempGraphics.Dispose();
         }
 
         #endregion

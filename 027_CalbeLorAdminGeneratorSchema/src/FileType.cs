@@ -157,6 +157,26 @@ namespace CalbeLorAdmin.GeneratorSchema
         /// </summary>
         StyleSheet,
 
+        /// <summary>
+        /// No longer packaged: CreatePackageCommand logs and skips these three.
+        /// </summary>
+        TaskPane,
+        ParameterList,
+        SettingsFile,
 
+        /// <summary>
+        /// A report deployed with its RelativeDeploymentPath.
+        /// </summary>
+        Report,
+
+        /// <summary>
+        /// Valid extension: .dll (a compiled model)
+        /// </summary>
+        CustomisationManifest,
+
+        /// <summary>
+        /// Valid extension: .xml (object store extension)
+        /// </summary>
+        ExtensionFile,
     }
 }

@@ -244,8 +244,9 @@ namespace CalbeLorAdmin.GeneratorSchema
                         // Is it not in the list already ?
                         if (menuGuids.Contains(new Guid(mi.Guid)))
                         {
-                            throw new Exception(String.Format(txtRes.MenuFolderExists, me.Guid));
+                            throw new Exception(String.Format(txtRes.MenuFolderExists, mi.Guid));
                         }
+                        menuGuids.Add(new Guid(mi.Guid));
 
                     }
                 }

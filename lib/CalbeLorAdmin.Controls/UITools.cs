@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
-namespace CalbeLorAdmin.Controls.Wizard
+namespace CalbeLorAdmin.Controls
 {
-    internal static class UITools
+    public static class UITools
     {
         /// <summary>
         /// This function hosts a form inside a Control object
