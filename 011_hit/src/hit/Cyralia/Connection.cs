@@ -3,10 +3,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Sage.Accounting;
 using Sage.Accounting.Common;
-using Sage.Accounting.Financials;
-using Sage.Accounting.Commercials;
-using Sage.Accounting.Exceptions.Financials;
-using Sage.Accounting.Exceptions.Commercials;
 
 namespace hit.Cyralia
 {

@@ -3,17 +3,12 @@ using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
 using Sage.ObjectStore;
 using Sage.Accounting;
-using Sage.Accounting.Financials;
 using Sage.Accounting.SalesLedger;
-using Sage.Utils;
 using Sage.Accounting.PurchaseLedger;
 using Sage.Accounting.SystemManager;
 using Sage.Accounting.POP;
 using Sage.Accounting.SOP;
-using Sage.Accounting.Cashbook;
-using Sage.Common.Parsing;
 using hit.Document;
-using Sage.Accounting.BankStatement;
 
 #pragma warning disable 219, RECS0083, 168
 

@@ -166,7 +166,7 @@ namespace hit.Cyralia
                             strOperator = "=";
                             // CountryGet can normalise the country name, and the normalised name
                             // is written back to the caller's document.
-                            oCountryCode = base.CountryGet(ref strCountry, ref strField, ref strOperator);
+                            oCountryCode = this.CountryGet(ref strCountry, ref strField, ref strOperator);
                             doc.ContactShipAddress.Country = strCountry;
                             if ((oCountryCode != null))
                             {

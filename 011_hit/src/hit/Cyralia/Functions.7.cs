@@ -7,9 +7,7 @@ using Sage.Accounting.Stock;
 using Sage.Accounting.Stock.Views;
 using Sage.ObjectStore;
 using Sage.Accounting.TradeLedger;
-using Sage.Accounting.Exceptions.Commercials;
 using Sage.Accounting.Exceptions;
-using Sage.Accounting.Exceptions.Financials;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 

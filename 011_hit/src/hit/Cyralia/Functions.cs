@@ -9,12 +9,8 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
 using Sage.Accounting;
-using Sage.Accounting.Financials;
 using Sage.Accounting.SalesLedger;
 using Sage.Accounting.SystemManager;
-using Sage.Accounting.SystemManager.Wizards;
-using Sage.Common.IO;
-using Sage.Common.Collections.Generic;
 
 using Sage.Accounting.PurchaseLedger;
 using Sage.Accounting.SOP;

@@ -1,0 +1,8 @@
+// Stand-in for the accounting host's price book enumeration (Sage.Accounting.PriceBook).
+namespace Sage.Accounting.PriceBook
+{
+    public enum DiscountOrSurchargeTypeEnum
+    {
+        Discount
+    }
+}
