@@ -1,0 +1,34 @@
+using System;
+using System.Configuration;
+using Npgsql;
+
+namespace CalbeLorAdmin.UserPreferences.Tests
+{
+    /// <summary>Seeds the configuration database (the one the part's .config names) with rows of one test's own.</summary>
+    internal static class ConfigDb
+    {
+        internal static object Scalar(string sql, params object[] values)
+        {
+            using (var connection = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["CalbeLorConfiguration"].ConnectionString))
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++) command.Parameters.AddWithValue("p" + i, values[i]);
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
+
+        internal static int NewUser()
+        {
+            return (int)Scalar("INSERT INTO tblUser (UserLoginName) VALUES (@p0) RETURNING UserID", "user-" + Guid.NewGuid());
+        }
+
+        /// <summary>A signed-on session of a new user: its session ID.</summary>
+        internal static string NewSession()
+        {
+            string sessionID = Guid.NewGuid().ToString();
+            Scalar("INSERT INTO tblSessionInfo (SessionID, UserID) VALUES (@p0, @p1)", sessionID, NewUser());
+            return sessionID;
+        }
+    }
+}
