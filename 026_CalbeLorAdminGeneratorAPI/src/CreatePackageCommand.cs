@@ -400,13 +400,13 @@ namespace CalbeLorAdmin.GeneratorAPI
                             var nMfReportFile = new ManifestSchema.ReportFile
                                                     {
                                                         Path = f.StoragePath, 
-                                                        Type = f.Type, 
+                                                        Type = (ManifestSchema.FileType)Enum.Parse(typeof(ManifestSchema.FileType), f.Type.ToString()), 
                                                         RelativeDeploymentPath = f.RelativeDeploymentPath
                                                     };
                             writer.AddFile(nMfReportFile, f.Path);
                             break;
                         default:
-                            var mfFile = new ManifestSchema.File {Path = f.StoragePath, Type = f.Type};
+                            var mfFile = new ManifestSchema.File {Path = f.StoragePath, Type = (ManifestSchema.FileType)Enum.Parse(typeof(ManifestSchema.FileType), f.Type.ToString())};
                             writer.AddFile(mfFile, f.Path);
                             break;
                     }
@@ -499,7 +499,7 @@ namespace CalbeLorAdmin.GeneratorAPI
 
             // Items with no target are recorded as manual options.
             var type = OptionType.Manual;
-            if (item.TargetGuid != string.Empty)
+            if (!string.IsNullOrEmpty(item.TargetGuid))
             {
                 // The target must be defined in the same component, because the lookup uses only
                 // the targets gathered in CreateMenuDiff.

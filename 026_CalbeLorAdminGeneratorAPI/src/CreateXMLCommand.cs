@@ -243,7 +243,7 @@ namespace CalbeLorAdmin.GeneratorAPI
                 // files build on the changes made by earlier ones.
                 foreach (ManifestSchema.File f in aFile.Manifest.Files)
                 {
-                    if (f.Type == ManifestSchema.FileType.Menu)
+                    if (f.Type == ManifestSchema.FileType.MenuDiff)
                     {
                         using (Stream fstream = aFile.GetFileStream(f.Path, f.Type.ToString()))
                         {

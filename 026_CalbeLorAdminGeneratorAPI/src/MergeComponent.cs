@@ -231,6 +231,7 @@ namespace CalbeLorAdmin.GeneratorAPI
                 newFolder.WebIcon = folder.WebIcon;
                 newFolder.WebTitle = folder.WebTitle;
                 newFolder.WebURL = folder.WebURL;
+                newFolder.Dashboard = folder.Dashboard;
                 newFolder.Position = folder.Position;
 
                 // Find destination for the new folder and move folder
