@@ -6,16 +6,13 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.XPath;
 using System.Runtime.Remoting.Messaging;
 using System.Xml.Serialization;
-using Sysalin.Messaging.Properties;
 using Sysalin.Utils;
 using System.Security.Cryptography;
 using System.ServiceModel.Dispatcher;
-using Sysalin.Messaging.Dispatcher;
 using Sysalin.GZip;
 using Sysalin.FastInfoset;
 using System.Timers;
 using System.ServiceModel.Web;
-using Sysalin.ServiceModel.Web;
 
 namespace Sysalin.FastInfoset
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Text;
 using System.IO;
-using Sysalin.WCFX;
 
 namespace Sysalin.FastInfoset
 {

@@ -1,5 +1,4 @@
 using System;
-using Sysalin.FastInfoset.Serializers;
 
 namespace Sysalin.Utils
 {
