@@ -14,16 +14,23 @@ namespace Telbezo.Palplus.Base
 		/// </summary>
 		None = 0,
 
+		// Names other parts use; each stands where Enum.ToString keeps giving the original name.
+		User = LaboratoryAssistant,
+		UserNormal = LaboratoryAssistant,
 		/// <summary>
 		/// Lab-Assistant access-level.
 		/// </summary>
 		LaboratoryAssistant = 1,
 
+		SuperVisor = LaboratorySupervisor,
+		OperationEngineering = LaboratorySupervisor,
 		/// <summary>
 		/// Lab-Supervisor access-level.
 		/// </summary>
 		LaboratorySupervisor = 2,
 
+		Admin = ServiceTechnician,
+		AdvancedEngineering = ServiceTechnician,
 		/// <summary>
 		/// Service-Technician access-level.
 		/// </summary>

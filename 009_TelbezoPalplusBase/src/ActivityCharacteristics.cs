@@ -8,6 +8,8 @@ namespace Telbezo.Palplus.Base
     [Flags, PublicAPI]
     public enum ActivityCharacteristics
     {
+        // Names other parts use for these values (the values are written as numbers).
+        Default = None,
         /// <summary>
         /// No characteristic flags are set.
         /// </summary>
@@ -26,6 +28,9 @@ namespace Telbezo.Palplus.Base
         /// <summary>
         /// Concurrenty executing multiple activities at the same time
         /// </summary>
-        IsConcurrentlyExecutable = 1 << 3
+        IsConcurrentlyExecutable = 1 << 3,
+
+        // Further values other parts use.
+        CanRunWithoutMachineContext = 1 << 4
     }
 }

@@ -19,10 +19,13 @@ namespace Telbezo.Palplus.Base
 		/// The workflow is executing and one activity is running and has not yet completed.
 		/// </summary>
 		ActivityRunning,
+		// Names other parts use; each stands where Enum.ToString keeps giving the original name.
+		Running = ActivityRunning,
 
 		/// <summary>
 		/// The worklow is executing and is waiting for an activity to complete its execution.
 		/// </summary>
-		ActivityWaiting
+		ActivityWaiting,
+		Waiting = ActivityWaiting,
 	}
 }

@@ -8,6 +8,6 @@ namespace Telbezo.Palplus.Base
         /// <summary>
         /// Completes the deserialization.
         /// </summary>
-        void CompleteDeserialization(object[] initializingObjects);
+        void CompleteDeserialization(params object[] initializingObjects);
     }
 }

@@ -5,8 +5,15 @@ namespace Telbezo.Palplus.Base
     /// </summary>
     public enum MachineObjectChangedType
     {
-        MachineObjectCreated,
-        MachineObjectModified,
-        MachineObjectDeleted
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        Created = MachineObjectCreated,
+        MachineObjectCreated = 0,
+        ObjectCreated = MachineObjectCreated,
+        Modified = MachineObjectModified,
+        MachineObjectModified = 1,
+        Deleted = MachineObjectDeleted,
+        MachineObjectDeleted = 2,
+        ObjectDeleted = MachineObjectDeleted,
+        Removed = MachineObjectDeleted,
     }
 }

@@ -12,7 +12,7 @@ namespace Telbezo.Palplus.Base
 	/// This name must match the GenerateSchema method below.
 	/// </summary>
 	[System.Xml.Serialization.XmlSchemaProviderAttribute("GenerateSchema")]
-	[System.Xml.Serialization.XmlRootAttribute("MachineObjectPath", Namespace="http://vendor.example/pal3/api/v1/")]
+	[System.Xml.Serialization.XmlRootAttribute("MachineObjectPath", Namespace="http://telbezo.ch/pal3/api/v1/")]
 	public sealed class MachineObjectPath : System.IComparable<MachineObjectPath>, System.IEquatable<MachineObjectPath>, System.Xml.Serialization.IXmlSerializable
 	{
         /// <summary>
@@ -25,6 +25,13 @@ namespace Telbezo.Palplus.Base
 		private MachineObjectPath(string path)
 		{
 			this.path = path;
+		}
+
+		/// <summary>
+		/// For the XML serializer, which fills the path through ReadXml.
+		/// </summary>
+		private MachineObjectPath()
+		{
 		}
 
         public static MachineObjectPath FromPath(IEnumerable<string> elements)
@@ -127,7 +134,7 @@ namespace Telbezo.Palplus.Base
         public static System.Xml.XmlQualifiedName GenerateSchema(System.Xml.Schema.XmlSchemaSet schemaSet)
         {
 			schemaSet.Add(XmlSerialization.PalPlusApiSchema);
-			return new System.Xml.XmlQualifiedName("MachineObjectPathParameterType", "http://vendor.example/pal3/api/v1/");
+			return new System.Xml.XmlQualifiedName("MachineObjectPathParameterType", "http://telbezo.ch/pal3/api/v1/");
         }
 
         public void ReadXml(System.Xml.XmlReader reader)

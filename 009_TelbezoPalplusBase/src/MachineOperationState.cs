@@ -23,6 +23,9 @@ namespace Telbezo.Palplus.Base
 		/// <summary>
 		/// Used during backup and restore process
 		/// </summary>
-		BackupRestore
+		BackupRestore,
+
+		// Further values other parts use.
+		Error
 	}
 }

@@ -6,10 +6,12 @@ namespace Telbezo.Palplus.Base
     [PublicAPI]
     public enum Notification
     {
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        SchedulerLockingStateChanged = LockingUpdated,
         /// <summary>
         /// The event data contains the name of the lock
         /// </summary>
-        LockingUpdated,
+        LockingUpdated = 0,
 
         /// <summary>
         /// There was a user request to abort the activity 
@@ -29,6 +31,12 @@ namespace Telbezo.Palplus.Base
         /// <summary>
         /// Subscriber is requested to disconnect from the provider
         /// </summary>
-        DisconnectRequested
+        DisconnectRequested,
+
+        // Further values other parts use.
+        Terminal,
+        ConnectionLostError,
+        NotifyGuiStatus,
+        Reset
     }
 }

@@ -13,16 +13,25 @@ namespace Telbezo.Palplus.Base
         /// </summary>
         None = 0,
 
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        Left = LeftHead,
+        PrimaryArm = LeftHead,
+        RobotArm1 = LeftHead,
+        Robot1 = LeftHead,
+        Head = LeftHead,
         /// <summary>
         /// The resource identifier defining exclusive motion commands of the left robot head.
         /// </summary>
         [CodePropriatary] LeftHead = 1,
 
+        Right = RightHead,
+        SecondaryArm = RightHead,
         /// <summary>
         /// The resource identifier defining exclusive motion commands of the right robot head.
         /// </summary>
         [CodePropriatary] RightHead = 2,
 
+        ApiMaintenanceLock = Maintenance,
         /// <summary>
         /// Defines an exclusive access for I/O control and maintenance operations
         /// </summary>
@@ -31,6 +40,16 @@ namespace Telbezo.Palplus.Base
         /// <summary>
         /// The resource identifier defining the terminal stop resource of the performed activity.
         /// </summary>
-        [CodePropriatary] TerminalStop = 8
+        [CodePropriatary] TerminalStop = 8,
+
+        // Further values other parts use.
+        NRlService = 16,
+        SafetyMode = 32,
+        Workspace = 64,
+        Joint = 128,
+        GripArm = 256,
+        Locations = 512,
+        Robot = LeftHead | RightHead,
+        All = LeftHead | RightHead | Maintenance | TerminalStop | NRlService | SafetyMode
     }
 }

@@ -13,6 +13,9 @@ namespace Telbezo.Palplus.Base
         /// <summary>
         /// The corresponding Windows service is stopped.
         /// </summary>
-        Stopped
+        Stopped,
+
+        // Further values other parts use.
+        Instanciated
     }
 }

@@ -79,6 +79,15 @@ namespace Telbezo.Palplus.Base
             get { return arguments; }
         }
 
+        /// <summary>
+        /// The message in the current culture, formatted from the localization key and arguments; the plain
+        /// message where the key has no text.
+        /// </summary>
+        public string GetLocalizedMessage()
+        {
+            return (string.IsNullOrEmpty(localizationKey) ? null : ModelTranslations.FormatMessage(localizationKey, arguments)) ?? message;
+        }
+
         #region IXmlSerializable Members
         public XmlSchema GetSchema()
         {

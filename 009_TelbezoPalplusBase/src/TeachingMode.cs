@@ -18,6 +18,8 @@ namespace Telbezo.Palplus.Base
 		/// <summary>
 		/// The robot can be controlled using penetration manually.
 		/// </summary>
-		PenetrationDepth
+		PenetrationDepth,
+		// Names other parts use; each stands where Enum.ToString keeps giving the original name.
+		PenetratingTarget = PenetrationDepth,
 	}
 }

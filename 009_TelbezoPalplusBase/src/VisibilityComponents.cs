@@ -18,6 +18,8 @@ namespace Telbezo.Palplus.Base
         /// </summary>
         Terminal = 2,
 
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        DirectExecutionDriver = Driver,
         /// <summary>
         /// The driver subsystem.
         /// </summary>

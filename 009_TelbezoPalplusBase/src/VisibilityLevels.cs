@@ -12,6 +12,8 @@ namespace Telbezo.Palplus.Base
         /// </summary>
         Private = VisibilityComponents.Machine,
 
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        Advanced = Internal,
         /// <summary>
         /// The machine object shall be visible at least to the originating subsystem machine and the
         /// originating subsystem terminal. This subsystem means that the machine shall be able to use and to
@@ -19,12 +21,20 @@ namespace Telbezo.Palplus.Base
         /// </summary>
         [PublicAPI]
         Internal = VisibilityComponents.Machine | VisibilityComponents.Terminal,
+        Administrator = Internal,
+        ForSchedulerExpert = Internal,
 
         /// <summary>
         /// The machine object shall be visible to all subsystems including the originating subsystem
         /// machine. This subsystem means that all subsystems shall be able to use this machine object and
         /// only the originating subsystem machine shall be able to modify this machine object.
         /// </summary>
-        Public = VisibilityComponents.Machine | VisibilityComponents.Terminal | VisibilityComponents.Driver
+        Public = VisibilityComponents.Machine | VisibilityComponents.Terminal | VisibilityComponents.Driver,
+        Visible = Public,
+        Everywhere = Public,
+        All = Public,
+        Basic = Public,
+        Runtime = Public,
+        User = Public,
     }
 }

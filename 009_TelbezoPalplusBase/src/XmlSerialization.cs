@@ -10,12 +10,22 @@ namespace Telbezo.Palplus.Base
     /// </summary>
     public static class XmlSerialization
     {
-        public const string PalPlusApiBaseNamespaceURI = "http://instrument.example/pal3/base/v1/";
-        public const string PalPlusApiNamespaceURI = "http://instrument.example/pal3/api/v1/";
-        public const string PalPlusInternalNamespaceURI = "http://instrument.example/pal3/internal/v1/";
-        public const string MachineObjectStoreNamespaceURI = "http://instrument.example/pal3/objectstore/v1/";
-        public const string PalPlusIntegrationNamespaceURI = "http://instrument.example/pal3/integration/v1/";
-        public const string PalPlusDataContractNamespaceURI = "http://instrument.example/pal3/datacontract/v1/";
+        public const string PalPlusApiBaseNamespaceURI = "http://telbezo.ch/pal3/base/v1/";
+        public const string PalPlusApiNamespaceURI = "http://telbezo.ch/pal3/api/v1/";
+        public const string PalPlusInternalNamespaceURI = "http://telbezo.ch/pal3/internal/v1/";
+        public const string MachineObjectStoreNamespaceURI = "http://telbezo.ch/pal3/objectstore/v1/";
+        public const string PalPlusIntegrationNamespaceURI = "http://telbezo.ch/pal3/integration/v1/";
+        public const string PalPlusDataContractNamespaceURI = "http://telbezo.ch/pal3/datacontract/v1/";
+
+        // Further names the callers use for the namespaces above.
+        public const string PalPlusApiNamespace = PalPlusApiNamespaceURI;
+        public const string PalPlusApiNamespaceUri = PalPlusApiNamespaceURI;
+        public const string PalPlusApiSchemaNamespace = PalPlusApiNamespaceURI;
+        public const string Namespace = PalPlusApiNamespaceURI;
+        public const string PalPlusApiBaseNamespace = PalPlusApiBaseNamespaceURI;
+        public const string PalPlusApiBaseNamespaceUri = PalPlusApiBaseNamespaceURI;
+        public const string PalBaseSchemaNamespace = PalPlusApiBaseNamespaceURI;
+        public const string XsiSchemaNamespace = "http://www.w3.org/2001/XMLSchema-instance";
 
         /// <summary>
         /// Current PAL+ API level.
@@ -37,6 +47,10 @@ namespace Telbezo.Palplus.Base
             {
                 palPlusApiSchema = ReadXmlSchema("PalPlusSchema.xsd");
                 palPlusApiBaseSchema = ReadXmlSchema("PalPlusBaseTypes.xsd");
+                if (palPlusApiSchema == null || palPlusApiBaseSchema == null)
+                {
+                    throw new FileNotFoundException("PAL+ XML schema not found");
+                }
             }
             catch (Exception)
             {

@@ -58,7 +58,7 @@ namespace Telbezo.Palplus.Base.Exceptions
         /// <param name="innerException">The exception that is the cause of the current exception. If the innerException parameter is not a null reference, the current exception is raised in a catch block that fis the inner exception.</param>
         /// <param name="localizationkey">Key to use at the client site to get a localized message</param>
         /// <param name="localizationArguments">Array of arguments to pass to the localized message (use string.Format formatting characters)</param>
-        public PalActivityRuntimeError(string message, PalError reason, Exception innerException, string localizationkey, object[] localizationArguments)
+        public PalActivityRuntimeError(string message, PalError reason, Exception innerException, string localizationkey, params object[] localizationArguments)
             : base(message, innerException, localizationkey, localizationArguments, (int)reason)
         {
             // The reason is also passed to the base as the error code, so Reason and ErrorCodeId

@@ -324,7 +324,10 @@ namespace Telbezo.Palplus.Base.Exceptions
         General_EnableParkstationError = 9038,
         General_EnableAxisNotAllowed = 9039,
         General_ParkToolUtility_NoChangeStation = 9040,
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        Scheduler_TypeNotImplemented = General_Scheduler_TypeNotImplemented,
         General_Scheduler_TypeNotImplemented = 9041,
+        UnknownType = General_Scheduler_TypeNotImplemented,
         General_UnmountTool_ToolStillMounted = 9042,
         General_MountTool_PlungerCouplingNotOpen = 9043,
         General_CheckOcAlignmentUtility_PenetrateFailed = 9044,
@@ -370,6 +373,12 @@ namespace Telbezo.Palplus.Base.Exceptions
         /// Renumbering a member changes the code every consumer sees, so add new codes instead of
         /// reusing or shifting existing ones.
         /// </summary>
-        General_Agitator_BeltSlipError = 9077
+        General_Agitator_BeltSlipError = 9077,
+
+        // Further values other parts use.
+        MachineObject = 9078,
+        UnknownError = 9999,
+        Unknown = UnknownError,
+        UndefinedError = UnknownError
     }
 }

@@ -9,6 +9,12 @@ namespace Telbezo.Palplus.Base.Exceptions
     public abstract class PalException : Exception
     {
         /// <summary>
+        /// Names a script raises these exceptions by.
+        /// </summary>
+        public const string PalInvalidOperationException = "PalInvalidOperationException";
+        public const string PalOperationFailedException = "PalOperationFailedException";
+
+        /// <summary>
         /// Error code included in this exception
         /// </summary>
         private readonly int errorCodeId;
@@ -158,6 +164,15 @@ namespace Telbezo.Palplus.Base.Exceptions
         /// Checks, if the exception is localized
         /// </summary>
         /// <returns>Returns true iff the exception is declared to be localized</returns>
+        /// <summary>
+        /// The message in the current culture, formatted from the localization key and arguments; the plain
+        /// message where the key has no text.
+        /// </summary>
+        public string GetLocalizedMessage()
+        {
+            return (this.IsLocalized() ? ModelTranslations.FormatMessage(this.localizationKey, this.localizationArguments) : null) ?? this.Message;
+        }
+
         public bool IsLocalized()
         {
             // Localization depends only on the key; an exception with arguments but no key is

@@ -232,7 +232,7 @@ namespace Telbezo.Palplus.Base.Extensions
                 {
                     // Both bounds are inclusive. For example, Min 2.0 and Max 2.5 accept platform
                     // 2.5.0.0.
-                    bool versionMatch = requiredVersion.MinVersion <= platformVersion && requiredVersion.MaxVersion >= platformVersion;
+                    bool versionMatch = WithZeros(requiredVersion.MinVersion) <= platformVersion && WithZeros(requiredVersion.MaxVersion) >= platformVersion;
 
                     if (versionMatch == false)
                     {
@@ -247,6 +247,14 @@ namespace Telbezo.Palplus.Base.Extensions
             logger.Debug(CultureInfo.InvariantCulture, "Assembly {0} was loaded but it did not provide a RequiredPlatformVersionAttribute.", assembly.GetName().Name);
             // An assembly without a version requirement is accepted.
             return true;
+        }
+
+        /// <summary>
+        /// Counts missing version parts as zero, so "2.5" compares as 2.5.0.0.
+        /// </summary>
+        private static Version WithZeros(Version version)
+        {
+            return new Version(version.Major, version.Minor, Math.Max(version.Build, 0), Math.Max(version.Revision, 0));
         }
     }
 }

@@ -64,5 +64,10 @@ namespace Telbezo.Palplus.Base.Messaging
         /// Gets the first message action or the an empty action if nothing has been defined. Sets an empty action, if index is less than 0 or the message does not exist.
         /// </summary>
         MessageAction DefaultAction { get; }
+
+        /// <summary>
+        /// The message text in the current culture, formatted from the localization key and arguments.
+        /// </summary>
+        string GetLocalizedMessage();
     }
 }

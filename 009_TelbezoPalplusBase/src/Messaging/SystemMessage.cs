@@ -151,6 +151,11 @@ namespace Telbezo.Palplus.Base.Messaging
             }
         }
 
+        public string GetLocalizedMessage()
+        {
+            return ModelTranslations.FormatMessage(this.LocalizationKey, this.Arguments) ?? this.LocalizationKey;
+        }
+
         public MessageAction GetAction(int index)
         {
             if (index < 0 || index >= this.availableActions.Count)

@@ -12,6 +12,8 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// Undefined
         /// </summary>
         None = 0,
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        Required = Mandatory,
         /// <summary>
         /// Mandatory
         /// </summary>
@@ -48,6 +50,8 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// Is versionable
         /// </summary>
         Versionable = 256,
+        Output = OutputParameter,
+        OUT = OutputParameter,
         /// <summary>
         /// Output parameter
         /// </summary>
@@ -59,6 +63,11 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <summary>
         /// Hardware based instead of user setting.
         /// </summary>
-        HardwareBased = 2048
+        HardwareBased = 2048,
+
+        // Further values other parts use.
+        IsMutable = 4096,
+        IsOptional = 8192,
+        HideConfirmation = 16384
     }
 }

@@ -1,8 +1,6 @@
 namespace Telbezo.Palplus.Base.ParameterFramework
 {
     using Telbezo.Palplus.Base.Exceptions;
-    using Telbezo.Palplus.Base.Properties;
-    using Telbezo.Palplus.Base.Settings;
     using Telbezo.Palplus.Base.Units;
     using System;
     using System.Collections.Generic;

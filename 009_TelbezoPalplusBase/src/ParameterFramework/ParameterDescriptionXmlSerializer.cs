@@ -102,7 +102,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             // All description elements are written in the same XML namespace; the reader matches
             // on reader.Name only, so the prefix written here must not change the local name it
             // compares.
-            writer.WriteStartElement("PositionParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("PositionParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
 
             WriteUnit(writer, description);
@@ -132,7 +132,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, ParameterDescription<Cuboid> description)
         {
-            writer.WriteStartElement("CuboidParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("CuboidParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
 
             WriteUnit(writer, description);
@@ -160,7 +160,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, IParameterDescription<MachineObjectReference> description)
         {
-            writer.WriteStartElement("ReferenceParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("ReferenceParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
 
             //write enumeration 
@@ -176,7 +176,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
                 // Reference child; the reader turns such an option back into a null value.
                 if (value != null)
                 {
-                    MachineObjectReference.ToXml(value, writer, "http://vendor.example/pal3/api/v1/");
+                    MachineObjectReference.ToXml(value, writer, "http://telbezo.ch/pal3/api/v1/");
                 }
                 writer.WriteEndElement();
             }
@@ -186,7 +186,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, ParameterDescription<string> description)
         {
-            writer.WriteStartElement("StringParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("StringParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
             if (description.HasDefault)
             {
@@ -235,7 +235,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, ParameterDescription<bool> description)
         {
-            writer.WriteStartElement("BooleanParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("BooleanParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
             if (description.HasDefault)
             {
@@ -250,7 +250,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, ParameterDescription<int> description)
         {
-            writer.WriteStartElement("IntParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("IntParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
             WriteNumericDescriptionAttributes(writer, description);
             WriteDescriptionEnumeration(writer, description.EnumValues);
@@ -259,7 +259,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, ParameterDescription<float> description)
         {
-            writer.WriteStartElement("FloatParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("FloatParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
             WriteNumericDescriptionAttributes(writer, description);
             WriteDescriptionEnumeration(writer, description.EnumValues);
@@ -268,7 +268,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, ParameterDescription<double> description)
         {
-            writer.WriteStartElement("DoubleParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("DoubleParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
             WriteNumericDescriptionAttributes(writer, description);
             WriteDescriptionEnumeration(writer, description.EnumValues);
@@ -277,7 +277,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
 
         static void WriteDescription(XmlWriter writer, ParameterDescription<DateTime> description)
         {
-            writer.WriteStartElement("DateTimeParameterDescription", "http://vendor.example/pal3/api/v1/");
+            writer.WriteStartElement("DateTimeParameterDescription", "http://telbezo.ch/pal3/api/v1/");
             WriteBaseDescriptionAttributes(writer, description);
             WriteNumericDescriptionAttributes(writer, description);
             WriteDescriptionEnumeration(writer, description.EnumValues);

@@ -9,10 +9,14 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// Input parameter where the value is provide by the user of the service.
         /// </summary>
         Input,
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        In = Input,
 
         /// <summary>
         /// Output parameter with value provided by the service s client.
         /// </summary>
-        Output
+        Output,
+        Out = Output,
+        PalOut = Output,
     }
 }

@@ -180,7 +180,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             // The typed overloads put the element in the API namespace, while the Type-based
             // overload above writes it with no namespace argument. The reader compares only
             // reader.Name, so it does not distinguish between them.
-            writer.WriteStartElement("Double", "http://palplus.example/pal3/api/v1/");
+            writer.WriteStartElement("Double", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteValue(value);
             writer.WriteEndElement();
         }
@@ -192,7 +192,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <param name="value">The value to write.</param>
         public static void WriteXml(XmlWriter writer, int value)
         {
-            writer.WriteStartElement("Int", "http://palplus.example/pal3/api/v1/");
+            writer.WriteStartElement("Int", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteValue(value);
             writer.WriteEndElement();
         }
@@ -204,7 +204,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <param name="value">The value to write.</param>
         public static void WriteXml(XmlWriter writer, float value)
         {
-            writer.WriteStartElement("Float", "http://palplus.example/pal3/api/v1/");
+            writer.WriteStartElement("Float", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteValue(value);
             writer.WriteEndElement();
         }
@@ -216,7 +216,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <param name="value">The value to write.</param>
         public static void WriteXml(XmlWriter writer, DateTime value)
         {
-            writer.WriteStartElement("DateTime", "http://palplus.example/pal3/api/v1/");
+            writer.WriteStartElement("DateTime", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteValue(value);
             writer.WriteEndElement();
         }
@@ -228,7 +228,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <param name="value">The value to write.</param>
         public static void WriteXml(XmlWriter writer, bool value)
         {
-            writer.WriteStartElement("Boolean", "http://palplus.example/pal3/api/v1/");
+            writer.WriteStartElement("Boolean", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteValue(value);
             writer.WriteEndElement();
         }
@@ -240,7 +240,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         /// <param name="value">The value to write.</param>
         public static void WriteXml(XmlWriter writer, string value)
         {
-            writer.WriteStartElement("String", "http://palplus.example/pal3/api/v1/");
+            writer.WriteStartElement("String", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteValue(value);
             writer.WriteEndElement();
         }
@@ -253,7 +253,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         public static void WriteXml(XmlWriter writer, Quantity value)
         {
             // A Quantity with no unit is written with an empty displayUnit attribute.
-            writer.WriteStartElement("Quantity", "http://palplus.example/pal3/api/v1/");
+            writer.WriteStartElement("Quantity", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteStartAttribute("displayUnit");
             writer.WriteValue(value.Unit != null ? value.Unit.UnitSymbol : string.Empty);
             writer.WriteEndAttribute();

@@ -15,7 +15,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         public void WriteXml(XmlWriter writer, IParameter parameter)
         {
             // The namespace selects API format; the base WriteXml does the actual writing.
-            WriteXml(writer, parameter, "http://palplus.example/pal3/api/v1/");
+            WriteXml(writer, parameter, "http://telbezo.ch/pal3/api/v1/");
         }
     }
 }

@@ -39,6 +39,10 @@ namespace Telbezo.Palplus.Base.Performance
         /// <summary>
         /// All categories.
         /// </summary>
-        All = 0x3F
+        All = 0x3F,
+
+        // Further values other parts use.
+        Generic = 0x40,
+        CustomerApplications = 0x80
     }
 }

@@ -8,10 +8,12 @@ namespace Telbezo.Palplus.Base.Session
     /// </remarks>
     public enum ClientLocation
     {
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        ControlModule = InProcess,
         /// <summary>
         /// The client runs in process
         /// </summary>
-        InProcess,
+        InProcess = 0,
 
         /// <summary>
         /// The client is remote

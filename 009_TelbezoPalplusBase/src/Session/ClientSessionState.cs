@@ -9,10 +9,12 @@ namespace Telbezo.Palplus.Base.Session
         /// Unknown state
         /// </summary>
         Unknown,
+        // Names other parts use; each stands where Enum.ToString keeps giving the original name.
+        Connected = Active,
         /// <summary>
         /// The session is active and can be used
         /// </summary>
-        Active,
+        Active = 1,
         /// <summary>
         /// The session is timed out and has to be reestablished
         /// </summary>
@@ -20,6 +22,7 @@ namespace Telbezo.Palplus.Base.Session
         /// <summary>
         /// The session has been closed and has to be reestablished
         /// </summary>
-        Closed
+        Closed,
+        CloseSession = Closed,
     }
 }

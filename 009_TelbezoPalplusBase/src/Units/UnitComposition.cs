@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 using NLog; 
 
@@ -10,6 +11,215 @@ using NLog;
 
 namespace Telbezo.Palplus.Base.Units
 {
+    #region UnitComposition
+
+    /// <summary>
+    /// A unit made of other units: the product of <see cref="MultiplierUnits"/> divided by the product of
+    /// <see cref="DivisorUnits"/>, e.g. mL/min. The listed composites (UnitCompositionSpeed...) hold SI base
+    /// units in their lists and take their factor from their symbol table; a composition built from parts
+    /// takes the product of its parts' factors.
+    /// </summary>
+    internal class UnitComposition : Unit
+    {
+        /// <summary>
+        /// Whether <see cref="Simplify"/> may cancel parts and rename the unit to its SI form.
+        /// </summary>
+        protected bool allowSimplify = true;
+
+        private readonly List<Unit> multiplierUnits = new List<Unit>();
+        private readonly List<Unit> divisorUnits = new List<Unit>();
+
+        public UnitComposition()
+        {
+            // A composition built from parts has a single symbol whose own factor is 1.
+            symbols = new[] { string.Empty };
+            factors = new[] { 1.0 };
+            offsets = new[] { 0.0 };
+        }
+
+        public List<Unit> MultiplierUnits
+        {
+            get { return multiplierUnits; }
+        }
+
+        public List<Unit> DivisorUnits
+        {
+            get { return divisorUnits; }
+        }
+
+        public bool AllowSimplify
+        {
+            get { return allowSimplify; }
+            set { allowSimplify = value; }
+        }
+
+        /// <summary>
+        /// Multiplies by <paramref name="unit"/>; the parts of a composition built from parts are taken over.
+        /// </summary>
+        public void AddToMultiplierUnits(Unit unit)
+        {
+            var composition = unit as UnitComposition;
+            if (composition != null && composition.GetType() == typeof(UnitComposition))
+            {
+                multiplierUnits.AddRange(composition.multiplierUnits);
+                divisorUnits.AddRange(composition.divisorUnits);
+            }
+            else
+            {
+                multiplierUnits.Add(unit);
+            }
+        }
+
+        /// <summary>
+        /// Divides by <paramref name="unit"/>; the parts of a composition built from parts are taken over inverted.
+        /// </summary>
+        public void AddToDivisorUnits(Unit unit)
+        {
+            var composition = unit as UnitComposition;
+            if (composition != null && composition.GetType() == typeof(UnitComposition))
+            {
+                divisorUnits.AddRange(composition.multiplierUnits);
+                multiplierUnits.AddRange(composition.divisorUnits);
+            }
+            else
+            {
+                divisorUnits.Add(unit);
+            }
+        }
+
+        /// <summary>
+        /// Sets the factor to the symbol's own factor times the multipliers' factors divided by the divisors'.
+        /// </summary>
+        public void CalculateInitialFactor()
+        {
+            double result = factors[GetIndex(unitSymbol)];
+            foreach (Unit unit in multiplierUnits)
+            {
+                result *= unit.Factor;
+            }
+            foreach (Unit unit in divisorUnits)
+            {
+                result /= unit.Factor;
+            }
+            factor = result;
+            offset = 0.0;
+        }
+
+        /// <summary>
+        /// Cancels equal parts above and below the line and names the unit by the SI symbols of its parts,
+        /// e.g. mm*s/s gives "m". The factor stays as it is.
+        /// </summary>
+        public void Simplify()
+        {
+            if (!allowSimplify)
+            {
+                return;
+            }
+
+            multiplierUnits.RemoveAll(IsNeutral);
+            divisorUnits.RemoveAll(IsNeutral);
+            for (int i = divisorUnits.Count - 1; i >= 0; i--)
+            {
+                Unit divisor = divisorUnits[i];
+                int match = multiplierUnits.FindIndex(m => m.GetType() == divisor.GetType() && m.Factor == divisor.Factor);
+                if (match >= 0)
+                {
+                    multiplierUnits.RemoveAt(match);
+                    divisorUnits.RemoveAt(i);
+                }
+            }
+
+            string numerator = SymbolOf(multiplierUnits);
+            string denominator = SymbolOf(divisorUnits);
+            if (denominator.Length == 0)
+            {
+                unitSymbol = numerator;
+            }
+            else
+            {
+                if (numerator.Length == 0)
+                {
+                    numerator = "1";
+                }
+                unitSymbol = numerator + "/" + (denominator.Contains("*") ? "(" + denominator + ")" : denominator);
+            }
+            symbols = new[] { unitSymbol };
+        }
+
+        /// <summary>
+        /// Compares dimensions: both units must have the same base units with the same powers.
+        /// </summary>
+        public override bool IsUnitCompatible(Unit unit)
+        {
+            if (ReferenceEquals(this, unit))
+            {
+                return true;
+            }
+            if (unit == null)
+            {
+                return false;
+            }
+
+            var own = new Dictionary<Type, int>();
+            AddDimensions(this, 1, own);
+            var other = new Dictionary<Type, int>();
+            AddDimensions(unit, 1, other);
+            return own.Count == other.Count && own.All(d => other.ContainsKey(d.Key) && other[d.Key] == d.Value);
+        }
+
+        private static void AddDimensions(Unit unit, int power, Dictionary<Type, int> dimensions)
+        {
+            var composition = unit as UnitComposition;
+            if (composition != null)
+            {
+                foreach (Unit part in composition.multiplierUnits)
+                {
+                    AddDimensions(part, power, dimensions);
+                }
+                foreach (Unit part in composition.divisorUnits)
+                {
+                    AddDimensions(part, -power, dimensions);
+                }
+                return;
+            }
+            if (unit is UnitConstant)
+            {
+                return;
+            }
+
+            int current;
+            dimensions.TryGetValue(unit.GetType(), out current);
+            if (current + power == 0)
+            {
+                dimensions.Remove(unit.GetType());
+            }
+            else
+            {
+                dimensions[unit.GetType()] = current + power;
+            }
+        }
+
+        private static bool IsNeutral(Unit unit)
+        {
+            return unit is UnitConstant && unit.Factor == 1.0;
+        }
+
+        /// <summary>
+        /// Joins the SI symbols of <paramref name="units"/> with "*", repeated ones as powers: m*m*s gives "m^2*s".
+        /// </summary>
+        private static string SymbolOf(List<Unit> units)
+        {
+            return string.Join("*", units
+                .Select(u => u.SIUnitSymbol)
+                .Where(s => s.Length > 0)
+                .GroupBy(s => s)
+                .Select(g => g.Count() == 1 ? g.Key : g.Key + "^" + g.Count())
+                .ToArray());
+        }
+    }
+
+    #endregion
+
     #region UnitFactory
 
     /// <summary>
@@ -820,7 +1030,7 @@ namespace Telbezo.Palplus.Base.Units
 		/// <summary>
 		/// Zero-filled by the language, so mass has no offset.
 		/// </summary>
-		protected static Double[] MassOffsets = new Double[8];
+		protected static Double[] MassOffsets = new Double[9];
 		#endregion
     }
 

@@ -1,0 +1,40 @@
+namespace Telbezo.Palplus.Base.Units
+{
+    class UnitCompositionPower : UnitComposition
+    {
+        protected static string[] CompositionSymbols = new string[] { "W", "mW", "kW" };
+        /// <summary>
+        /// Each factor converts the symbol at the same index to W.
+        /// </summary>
+        protected static double[] CompositionFactors = new double[] { 1.0, 1E-3, 1E3 };
+        protected static double[] CompositionOffsets = new double[3];
+        public UnitCompositionPower()
+            : base()
+        {
+            symbols = CompositionSymbols;
+            engSymbols = CompositionSymbols;
+            factors = CompositionFactors;
+            offsets = CompositionOffsets;
+            factor = 1f;
+            offset = 0f;
+            unitSymbol = "W";
+
+            // SI-based Units
+            this.MultiplierUnits.Add(new UnitMass());
+            this.MultiplierUnits.Add(new UnitLength());
+            this.MultiplierUnits.Add(new UnitLength());
+            this.DivisorUnits.Add(new UnitTime());
+            this.DivisorUnits.Add(new UnitTime());
+            this.DivisorUnits.Add(new UnitTime());
+            this.allowSimplify = false;
+        }
+
+        public UnitCompositionPower(string unit)
+            : this()
+        {
+            factor = factors[GetIndex(unit)];
+            offset = offsets[GetIndex(unit)];
+            unitSymbol = unit;
+        }
+    }
+}
