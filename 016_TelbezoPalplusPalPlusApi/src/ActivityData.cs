@@ -22,7 +22,7 @@ namespace Telbezo.Palplus.PalPlusApi
 	/// Provides a list of parameters which can be set prior to activity execution.
 	/// </summary>
 	[XmlSchemaProvider("GenerateSchema")]
-	[XmlRoot("Activity", Namespace = "http://robotics.example/pal3/api/v1/")]
+	[XmlRoot("Activity", Namespace = "http://telbezo.ch/pal3/api/v1/")]
 	public class ActivityData : IActivityData, IParameterContainer, IXmlSerializable, IPartialSerialized
 	{
 		/// <summary>
@@ -660,11 +660,11 @@ namespace Telbezo.Palplus.PalPlusApi
 
             // The base schema is added only once, since adding a schema for the same namespace
             // twice can conflict in the set.
-            if (schemaSet.Schemas("http://robotics.example/pal3/base/v1/").Count == 0) {
+            if (schemaSet.Schemas("http://telbezo.ch/pal3/base/v1/").Count == 0) {
 				schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
 			}
 
-			return new XmlQualifiedName("ActivityType", "http://robotics.example/pal3/api/v1/");
+			return new XmlQualifiedName("ActivityType", "http://telbezo.ch/pal3/api/v1/");
 		}
 
 		void IPartialSerialized.CompleteDeserialization(params object[] initializingObjects)

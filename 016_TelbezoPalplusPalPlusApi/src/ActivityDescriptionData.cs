@@ -18,7 +18,7 @@ namespace Telbezo.Palplus.PalPlusApi
     /// It also acts as a factory for creating new runtime instances of the activity, 
     /// i.e. instances of type <see cref="ActivityData"/>.
     /// </summary>
-    [XmlRoot("ActivityDescription", Namespace = "http://vendor.example/pal3/api/v1/")]
+    [XmlRoot("ActivityDescription", Namespace = "http://telbezo.ch/pal3/api/v1/")]
     [XmlSchemaProvider("GenerateSchema")]
     public class ActivityDescriptionData : IActivityDescriptionData, IParameterDescriptionContainer, IXmlSerializable
     {
@@ -602,12 +602,12 @@ namespace Telbezo.Palplus.PalPlusApi
 
             // The base schema is added only once, because adding a schema for the same namespace
             // twice would create duplicates in the set.
-            if (schemaSet.Schemas("http://vendor.example/pal3/base/v1/").Count == 0)
+            if (schemaSet.Schemas("http://telbezo.ch/pal3/base/v1/").Count == 0)
             {
                 schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
             }
 
-            return new XmlQualifiedName("ActivityDescriptionType", "http://vendor.example/pal3/api/v1/");
+            return new XmlQualifiedName("ActivityDescriptionType", "http://telbezo.ch/pal3/api/v1/");
         }
         #endregion
 

@@ -10,7 +10,7 @@ namespace Telbezo.Palplus.PalPlusApi
     /// <summary>
     /// Defines a class which is used to store one activity/resourcequery event argument.
     /// </summary>
-    [XmlRoot("ActivityEventArgument", Namespace = "http://vendor.example/pal3/api/v1/")]
+    [XmlRoot("ActivityEventArgument", Namespace = "http://telbezo.ch/pal3/api/v1/")]
     [XmlSchemaProvider("GenerateSchema")]
     public class ActivityEventArgumentData : IXmlSerializable
     {
@@ -57,7 +57,7 @@ namespace Telbezo.Palplus.PalPlusApi
             // Unlike the other types, this does not add the base schema.
             schemaSet.Add(XmlSerialization.PalPlusApiSchema);
 
-            return new XmlQualifiedName("ActivityEventArgumentDataType", "http://vendor.example/pal3/api/v1/");
+            return new XmlQualifiedName("ActivityEventArgumentDataType", "http://telbezo.ch/pal3/api/v1/");
         }
 
         #region IXmlSerializable Members

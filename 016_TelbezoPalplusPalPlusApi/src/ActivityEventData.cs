@@ -12,7 +12,7 @@ namespace Telbezo.Palplus.PalPlusApi
     /// <summary>
     /// Defines a class which is used to store one activity/resourcequery event.
     /// </summary>
-    [XmlRoot("ActivityEvent", Namespace = "http://vendor.example/pal3/api/v1/")]
+    [XmlRoot("ActivityEvent", Namespace = "http://telbezo.ch/pal3/api/v1/")]
     [XmlSchemaProvider("GenerateSchema")]
     public class ActivityEventData: IXmlSerializable
     {
@@ -114,11 +114,11 @@ namespace Telbezo.Palplus.PalPlusApi
         {
             schemaSet.Add(XmlSerialization.PalPlusApiSchema);
 
-            if (schemaSet.Schemas("http://vendor.example/pal3/base/v1/").Count == 0)
+            if (schemaSet.Schemas("http://telbezo.ch/pal3/base/v1/").Count == 0)
             {
                 schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
             }
-            return new XmlQualifiedName("ActivityEventDataType", "http://vendor.example/pal3/api/v1/");
+            return new XmlQualifiedName("ActivityEventDataType", "http://telbezo.ch/pal3/api/v1/");
         }
 
         #region IXmlSerializable Members

@@ -17,7 +17,7 @@ using Telbezo.Palplus.Base.Units;
 /// Internal implementation of <see cref="IActivityResultData"/>.
 /// </summary>
 [XmlSchemaProvider("GenerateSchema")]
-[XmlRoot("ActivityResult", Namespace = "http://palplus.example/pal3/api/v1/")]
+[XmlRoot("ActivityResult", Namespace = "http://telbezo.ch/pal3/api/v1/")]
 public class ActivityResultData : IActivityResultData, IParameterContainer, IXmlSerializable, IPartialSerialized
 {
     /// <summary>
@@ -564,12 +564,12 @@ public class ActivityResultData : IActivityResultData, IParameterContainer, IXml
         schemaSet.Add(XmlSerialization.PalPlusApiSchema);
         // Adds the base schema only once so a shared set does not get duplicate definitions for
         // that namespace.
-        if (schemaSet.Schemas("http://palplus.example/pal3/base/v1/").Count == 0)
+        if (schemaSet.Schemas("http://telbezo.ch/pal3/base/v1/").Count == 0)
         {
             schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
         }
 
-        return new XmlQualifiedName("ActivityResultType", "http://palplus.example/pal3/api/v1/");
+        return new XmlQualifiedName("ActivityResultType", "http://telbezo.ch/pal3/api/v1/");
     }
 
     /// <summary>

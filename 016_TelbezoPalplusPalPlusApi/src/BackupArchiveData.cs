@@ -11,7 +11,7 @@ using Telbezo.Palplus.Base;
 /// entry inside a combining archive, which is to be handled during a restore.
 /// </summary>
 [XmlSchemaProvider("GenerateSchema")]
-[XmlRoot(ElementName = "BackupArchive", Namespace = "http://palplus.example/pal3/api/v1/")]
+[XmlRoot(ElementName = "BackupArchive", Namespace = "http://telbezo.ch/pal3/api/v1/")]
 public class BackupArchiveData : IXmlSerializable
 {
     private string fileName;
@@ -76,7 +76,12 @@ public class BackupArchiveData : IXmlSerializable
         /// <summary>
         /// Backup of external data. Not supported yet.
         /// </summary>
-        External
+        External,
+
+        /// <summary>
+        /// Backup kept on the machine itself.
+        /// </summary>
+        Internal
     }
 
     /// <summary>
@@ -207,12 +212,12 @@ public class BackupArchiveData : IXmlSerializable
     public static XmlQualifiedName GenerateSchema(XmlSchemaSet schemaSet)
     {
         schemaSet.Add(XmlSerialization.PalPlusApiSchema);
-        if (schemaSet.Schemas("http://palplus.example/pal3/base/v1/").Count == 0)
+        if (schemaSet.Schemas("http://telbezo.ch/pal3/base/v1/").Count == 0)
         {
             schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
         }
 
-        return new XmlQualifiedName("BackupArchiveType", "http://palplus.example/pal3/api/v1/");
+        return new XmlQualifiedName("BackupArchiveType", "http://telbezo.ch/pal3/api/v1/");
     }
 
     /// <summary>

@@ -18,5 +18,13 @@ namespace Telbezo.Palplus.PalPlusApi
         /// Indicates that data is not valid.
         /// </summary>
         Invalid,
+        /// <summary>
+        /// Same as <see cref="Invalid"/>.
+        /// </summary>
+        Faulted = Invalid,
+        /// <summary>
+        /// Indicates that the object no longer exists on the machine.
+        /// </summary>
+        Vanished,
     }
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Automation;
 using Telbezo.Palplus.Base.ParameterFramework;
 
 namespace Telbezo.Palplus.PalPlusApi

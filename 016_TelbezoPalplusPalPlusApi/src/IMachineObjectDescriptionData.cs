@@ -82,5 +82,10 @@ namespace Telbezo.Palplus.PalPlusApi
         /// Gets the category of this description.
         /// </summary>
         string Category { get; }
+
+        /// <summary>
+        /// Gets the name to show for objects of this description.
+        /// </summary>
+        string GetDisplayName();
     }
 }   

@@ -12,7 +12,7 @@ using Telbezo.Palplus.Base.Mathematics;
 /// Inaccessibility zone information.
 /// </summary>
 [XmlSchemaProvider("GenerateSchema")]
-[XmlRoot("InaccessibleSpace", Namespace = "http://palplus.example/pal3/api/v1/")]
+[XmlRoot("InaccessibleSpace", Namespace = "http://telbezo.ch/pal3/api/v1/")]
 public class InaccessibleSpaceData : IXmlSerializable
 {
     /// <summary>
@@ -117,11 +117,11 @@ public class InaccessibleSpaceData : IXmlSerializable
         writer.WriteStartAttribute("owner");
         writer.WriteValue(this.owner.Address.AbsoluteUri);
         writer.WriteEndAttribute();
-        writer.WriteStartElement("Origin", "http://palplus.example/pal3/api/v1/");
+        writer.WriteStartElement("Origin", "http://telbezo.ch/pal3/api/v1/");
         Vector origin = this.cuboid.Origin;
         origin.WriteXml(writer);
         writer.WriteEndElement();
-        writer.WriteStartElement("Extents", "http://palplus.example/pal3/api/v1/");
+        writer.WriteStartElement("Extents", "http://telbezo.ch/pal3/api/v1/");
         // Width, depth, height go into X, Y, Z; keep this order in step with ReadXml.
         Vector extents = new Vector(this.cuboid.Width, this.cuboid.Depth, this.cuboid.Height);
         extents.WriteXml(writer);
@@ -132,12 +132,12 @@ public class InaccessibleSpaceData : IXmlSerializable
     public static XmlQualifiedName GenerateSchema(XmlSchemaSet schemaSet)
     {
         schemaSet.Add(XmlSerialization.PalPlusApiSchema);
-        if (schemaSet.Schemas("http://palplus.example/pal3/base/v1/").Count == 0)
+        if (schemaSet.Schemas("http://telbezo.ch/pal3/base/v1/").Count == 0)
         {
             schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
         }
 
-        return new XmlQualifiedName("InaccessibleSpaceType", "http://palplus.example/pal3/api/v1/");
+        return new XmlQualifiedName("InaccessibleSpaceType", "http://telbezo.ch/pal3/api/v1/");
     }
 
     XmlSchema IXmlSerializable.GetSchema()

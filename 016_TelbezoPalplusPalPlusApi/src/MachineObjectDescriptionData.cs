@@ -16,7 +16,7 @@ namespace Telbezo.Palplus.PalPlusApi
     /// Describes all concrete <see cref="IMachineObjectData" /> derived from this description by
     /// describing properties, sensors and instructions.
     /// </summary>
-    [XmlRoot("MachineObjectDescription", Namespace = PalPlusApiSchema.BaseUri)]
+    [XmlRoot("MachineObjectDescription", Namespace = XmlSerialization.PalPlusApiNamespace)]
     [XmlSchemaProvider("GenerateSchema")]
     public class MachineObjectDescriptionData : IMachineObjectDescriptionData, IParameterDescriptionContainer, ICloneable, IXmlSerializable
     {
@@ -175,7 +175,7 @@ namespace Telbezo.Palplus.PalPlusApi
         /// Gets the namespace for which object belong
         /// This is optional, if it is not defined
         /// it has default namespace which is specified
-        /// In PalPlusApiSchema.BaseUri.
+        /// In XmlSerialization.PalPlusApiNamespace.
         /// </summary>
         public string Namespace
         {
@@ -283,6 +283,14 @@ namespace Telbezo.Palplus.PalPlusApi
             // Guards against a null category left by the parameterless constructor before ReadXml
             // has run.
             get { return category ?? String.Empty; }
+        }
+
+        /// <summary>
+        /// Gets the translated display name of the description, or its name if no translation exists.
+        /// </summary>
+        public string GetDisplayName()
+        {
+            return ModelTranslations.ResolveText(Telbezo.Palplus.Resources.CoreMachineObjectResources.ResourceManager, name, null, "DisplayName") ?? name;
         }
 
         /// <summary>
@@ -647,9 +655,9 @@ namespace Telbezo.Palplus.PalPlusApi
             // The base schema is added only if no schema with its namespace is present yet, so
             // several types providing schemas do not add it twice.
             schemaSet.Add(XmlSerialization.PalPlusApiSchema);
-            if (schemaSet.Schemas(PalPlusApiBaseSchema.BaseUri).Count == 0)
+            if (schemaSet.Schemas(XmlSerialization.PalPlusApiBaseNamespace).Count == 0)
                 schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
-            return new XmlQualifiedName("MachineObjectDescriptionType", PalPlusApiSchema.BaseUri);
+            return new XmlQualifiedName("MachineObjectDescriptionType", XmlSerialization.PalPlusApiNamespace);
         }
 
         System.Xml.Schema.XmlSchema IXmlSerializable.GetSchema()

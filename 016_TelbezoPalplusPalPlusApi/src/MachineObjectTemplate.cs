@@ -6,7 +6,6 @@ using System.Xml;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.XmlSerialization;
 using NLog;
 
 namespace Telbezo.Palplus.PalPlusApi
@@ -382,7 +381,7 @@ namespace Telbezo.Palplus.PalPlusApi
 
             // The element name and namespace must match what DeserializeTemplate searches for, or
             // saved files cannot be read back.
-            writer.WriteStartElement("MachineObjectTemplate", "http://pal3.example/api/v1/");
+            writer.WriteStartElement("MachineObjectTemplate", "http://telbezo.ch/pal3/api/v1/");
 
             writer.WriteStartAttribute("version");
             // Loading only accepts a version exactly equal to XmlSerialization.Version, so
@@ -466,10 +465,10 @@ namespace Telbezo.Palplus.PalPlusApi
                 // Deserialize leaves the reader on the node after the element it consumed. If that
                 // node is already the next MachineObject, it must be used directly, because
                 // ReadToFollowing would skip past it.
-                for (var found = reader.ReadToDescendant("MachineObject", "http://pal3.example/api/v1/");
+                for (var found = reader.ReadToDescendant("MachineObject", "http://telbezo.ch/pal3/api/v1/");
                     found;
                     found = (reader.NodeType == XmlNodeType.Element && reader.Name == "MachineObject")
-                                || reader.ReadToFollowing("MachineObject", "http://pal3.example/api/v1/"))
+                                || reader.ReadToFollowing("MachineObject", "http://telbezo.ch/pal3/api/v1/"))
                 {
                     var serializer = new System.Xml.Serialization.XmlSerializer(typeof(MachineObjectData));
 

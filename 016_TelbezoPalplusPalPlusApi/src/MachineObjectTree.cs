@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Telbezo.Palplus.Base;
 using System.Xml.Serialization;
 using System.Xml;
-using Telbezo.Palplus.Base.Generation;
 
 namespace Telbezo.Palplus.PalPlusApi
 {
@@ -12,7 +11,7 @@ namespace Telbezo.Palplus.PalPlusApi
 	/// This is similar to what a <see cref="ITree&lt;T&gt;"/> is doing but uses MachineObjectReference as
 	/// node type.
 	/// </summary>
-	[XmlRoot("MachineObjectTree", Namespace = PalPlusApiSchema.BaseUri)]
+	[XmlRoot("MachineObjectTree", Namespace = XmlSerialization.PalPlusApiNamespace)]
 	[XmlSchemaProvider("GenerateSchema")]
     public class MachineObjectTree : ITree<MachineObjectReference>, IXmlSerializable
 	{
@@ -116,7 +115,7 @@ namespace Telbezo.Palplus.PalPlusApi
 				// and is checked below.
 				while(reader.NodeType == XmlNodeType.Element
 					&& reader.Name == "MachineObjectTree"
-					&& reader.NamespaceURI == PalPlusApiSchema.BaseUri)
+					&& reader.NamespaceURI == XmlSerialization.PalPlusApiNamespace)
 				{
 					MachineObjectTree child = new MachineObjectTree();
 					child.ReadXml(reader);
@@ -158,7 +157,7 @@ namespace Telbezo.Palplus.PalPlusApi
 			{
 				// Each child gets its own element in the API namespace, which is the element name
 				// and namespace ReadXml looks for.
-				writer.WriteStartElement("MachineObjectTree", PalPlusApiSchema.BaseUri);
+				writer.WriteStartElement("MachineObjectTree", XmlSerialization.PalPlusApiNamespace);
 				child.WriteXml(writer);
 				writer.WriteEndElement();
 			}
@@ -198,9 +197,9 @@ namespace Telbezo.Palplus.PalPlusApi
 		public static XmlQualifiedName GenerateSchema(System.Xml.Schema.XmlSchemaSet schemaSet)
 		{
 			schemaSet.Add(XmlSerialization.PalPlusApiSchema);
-			if(schemaSet.Schemas(PalPlusApiBaseSchema.BaseUri).Count == 0)
+			if(schemaSet.Schemas(XmlSerialization.PalPlusApiBaseNamespace).Count == 0)
 				schemaSet.Add(XmlSerialization.PalPlusApiBaseSchema);
-            return new XmlQualifiedName("MachineObjectTreeType", PalPlusApiSchema.BaseUri);
+            return new XmlQualifiedName("MachineObjectTreeType", XmlSerialization.PalPlusApiNamespace);
 		}
 
 		#endregion

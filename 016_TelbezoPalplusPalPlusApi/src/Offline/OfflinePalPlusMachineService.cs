@@ -1244,14 +1244,14 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
       // The element order here (SystemInformation, then ParameterFragment, then the cache content)
       // is the order ReadXml expects; changing one side breaks loading of the other.
       writer.WriteStartDocument();
-      writer.WriteStartElement("MachineConfiguration", "http://instrument-vendor.example/pal3/api/v1/");
+      writer.WriteStartElement("MachineConfiguration", "http://telbezo.ch/pal3/api/v1/");
 
-        writer.WriteStartElement("SystemInformation", "http://instrument-vendor.example/pal3/api/v1/");
+        writer.WriteStartElement("SystemInformation", "http://telbezo.ch/pal3/api/v1/");
         ((IXmlSerializable)this.systemInformation).WriteXml(writer);
         writer.WriteEndElement();
 
         //write meta data loaded for this process - events will be written persistently via the other service!
-        writer.WriteStartElement("ParameterFragment", "http://instrument-vendor.example/pal3/api/v1/");
+        writer.WriteStartElement("ParameterFragment", "http://telbezo.ch/pal3/api/v1/");
         writer.WriteValue((int)this.SynchronizedParameterFragment);
         writer.WriteEndElement();
      

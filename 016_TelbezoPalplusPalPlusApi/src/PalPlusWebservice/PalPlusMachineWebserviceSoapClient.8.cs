@@ -3,10 +3,6 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlSerializerAssemblyAttribute()]
-    [System.ServiceModel.XmlSerializerFormatAttribute()]
     internal partial class PalPlusMachineWebserviceSoapClient : System.ServiceModel.ClientBase<PalPlusMachineWebserviceSoap>, PalPlusMachineWebserviceSoap {
 
         private void OnGetMachineObjectByNamePathCompleted(object state) {

@@ -1,9 +1,5 @@
 namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlSerializerAssemblyAttribute]
-    [System.ServiceModel.XmlSerializerFormatAttribute()]
     internal partial class PalPlusMachineWebserviceSoapClient : System.ServiceModel.ClientBase<Telbezo.Palplus.PalPlusApi.PalPlusWebservice.PalPlusMachineWebserviceSoap>, Telbezo.Palplus.PalPlusApi.PalPlusWebservice.PalPlusMachineWebserviceSoap {
         
         public void CreateVialAsync(Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType target, int index, uint sampleScopeId, object userState) {

@@ -2,7 +2,7 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetIncompleteComposites", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetIncompleteComposites", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetIncompleteCompositesRequest {
         
         public GetIncompleteCompositesRequest() {
@@ -11,11 +11,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetIncompleteCompositesResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetIncompleteCompositesResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetIncompleteCompositesResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("Reference")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType[] GetIncompleteCompositesResult;
         
         public GetIncompleteCompositesResponse() {
@@ -28,7 +28,7 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetPalBusDevices", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetPalBusDevices", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetPalBusDevicesRequest {
         
         public GetPalBusDevicesRequest() {
@@ -37,11 +37,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetPalBusDevicesResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetPalBusDevicesResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetPalBusDevicesResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("PalBusDevice")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.PalBusDeviceType[] GetPalBusDevicesResult;
         
         public GetPalBusDevicesResponse() {
@@ -54,13 +54,13 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForDeviceFunction", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForDeviceFunction", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetCandidatesForDeviceFunctionRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType composite;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=1)]
         public string deviceFunction;
         
         public GetCandidatesForDeviceFunctionRequest() {
@@ -74,11 +74,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForDeviceFunctionResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForDeviceFunctionResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetCandidatesForDeviceFunctionResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("Reference")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType[] GetCandidatesForDeviceFunctionResult;
         
         public GetCandidatesForDeviceFunctionResponse() {
@@ -91,7 +91,7 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMissingDevices", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMissingDevices", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetMissingDevicesRequest {
         
         public GetMissingDevicesRequest() {
@@ -100,11 +100,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMissingDevicesResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMissingDevicesResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetMissingDevicesResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("Reference")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType[] GetMissingDevicesResult;
         
         public GetMissingDevicesResponse() {
@@ -117,10 +117,10 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForMissingDevice", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForMissingDevice", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetCandidatesForMissingDeviceRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType missingDevice;
         
         public GetCandidatesForMissingDeviceRequest() {
@@ -133,11 +133,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForMissingDeviceResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetCandidatesForMissingDeviceResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetCandidatesForMissingDeviceResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("Reference")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType[] GetCandidatesForMissingDeviceResult;
         
         public GetCandidatesForMissingDeviceResponse() {
@@ -150,16 +150,16 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackup", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackup", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetBackupRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public System.Guid clientId;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=1)]
         public string backupFilePath;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=2)]
         public int requestedChunk;
         
         public GetBackupRequest() {
@@ -174,11 +174,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackupResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackupResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetBackupResponse {
         
         [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public byte[] GetBackupResult;
         
         public GetBackupResponse() {
@@ -191,7 +191,7 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackupArchives", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackupArchives", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetBackupArchivesRequest {
         
         public GetBackupArchivesRequest() {
@@ -200,11 +200,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackupArchivesResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetBackupArchivesResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetBackupArchivesResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("BackupArchive")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.BackupArchiveType[] GetBackupArchivesResult;
         
         public GetBackupArchivesResponse() {
@@ -217,13 +217,13 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="TestRoundtrip", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="TestRoundtrip", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class TestRoundtrip {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public float input1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=1)]
         public float input2;
         
         public TestRoundtrip() {
@@ -237,10 +237,10 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="TestRoundtripResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="TestRoundtripResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class TestRoundtrip1 {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public float TestRoundtripResult;
         
         public TestRoundtrip1() {
@@ -253,10 +253,10 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ImportTemplates", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ImportTemplates", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class ImportTemplatesRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public string pathToTemplateDirectory;
         
         public ImportTemplatesRequest() {
@@ -269,11 +269,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ImportTemplatesResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ImportTemplatesResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class ImportTemplatesResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("MachineObject")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.MachineObjectType[] ImportTemplatesResult;
         
         public ImportTemplatesResponse() {
@@ -286,17 +286,17 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="Teach", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="Teach", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class TeachRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.RobotResources robotResource;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=1)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType machineObjectReference;
         
         [System.Xml.Serialization.XmlArrayItemAttribute(IsNullable=false)]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=2)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.Vector[] teachPoints;
         
         public TeachRequest() {
@@ -311,7 +311,7 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="TeachResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="TeachResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class TeachResponse {
         
         public TeachResponse() {
@@ -320,10 +320,10 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetEventMessages", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetEventMessages", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetEventMessagesRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public long currentId;
         
         public GetEventMessagesRequest() {
@@ -336,11 +336,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetEventMessagesResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetEventMessagesResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetEventMessagesResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("EventMessage")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.EventMessageType[] GetEventMessagesResult;
         
         public GetEventMessagesResponse() {
@@ -353,10 +353,10 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByName", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByName", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetMachineObjectByNameRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public string name;
         
         public GetMachineObjectByNameRequest() {
@@ -369,11 +369,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByNameResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByNameResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetMachineObjectByNameResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("MachineObject")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.MachineObjectType[] GetMachineObjectByNameResult;
         
         public GetMachineObjectByNameResponse() {
@@ -386,10 +386,10 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByNamePath", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByNamePath", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetMachineObjectByNamePathRequest {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public string[] pathNames;
         
         public GetMachineObjectByNamePathRequest() {
@@ -402,11 +402,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByNamePathResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetMachineObjectByNamePathResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetMachineObjectByNamePathResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("MachineObject")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.MachineObjectType[] GetMachineObjectByNamePathResult;
         
         public GetMachineObjectByNamePathResponse() {
@@ -419,7 +419,7 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetObstacles", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetObstacles", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetObstaclesRequest {
         
         public GetObstaclesRequest() {
@@ -428,11 +428,11 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetObstaclesResponse", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetObstaclesResponse", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class GetObstaclesResponse {
         
         [System.Xml.Serialization.XmlArrayItemAttribute("InaccessibleSpace")]
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.InaccessibleSpaceType[] GetObstaclesResult;
         
         public GetObstaclesResponse() {
@@ -445,16 +445,16 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="RegisterVolatileObject", WrapperNamespace="http://telbezo.example/pal3/api/v1/", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RegisterVolatileObject", WrapperNamespace="http://telbezo.ch/pal3/api/v1/", IsWrapped=true)]
     internal class RegisterVolatileObject {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=0)]
         public Telbezo.Palplus.PalPlusApi.PalPlusWebservice.ReferenceType target;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=1)]
         public int index;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.example/pal3/api/v1/", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://telbezo.ch/pal3/api/v1/", Order=2)]
         public uint sampleScopeId;
         
         public RegisterVolatileObject() {

@@ -17,6 +17,12 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		Opened = 3,
 		
 		/// <summary> The object is in the process of transitioning from the Opened to the Closed state. </summary>
-		Closing = 4
+		Closing = 4,
+		/// <summary> Same as <see cref="Opened"/>. </summary>
+		Open = Opened,
+		/// <summary> Same as <see cref="Closed"/>. </summary>
+		Close = Closed,
+		/// <summary> No channel exists. </summary>
+		None = 5
 	}
 }

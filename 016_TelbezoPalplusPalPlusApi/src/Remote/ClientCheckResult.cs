@@ -8,6 +8,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		Success,
 		ProtocolMismatch,
 		LoginDisallowed,
-		ServerOffline
+		ServerOffline,
+		Ok = Success
 	}
 }

@@ -15,6 +15,14 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		Reconnecting = 1,
 		
 		/// <summary> The channel is connected. </summary>
-		Connected = 2
+		Connected = 2,
+		/// <summary> Same as <see cref="Disconnected"/>. </summary>
+		NotConnected = Disconnected,
+		/// <summary> No connection has been attempted yet. </summary>
+		Undefined = 3,
+		/// <summary> The first connection is being established. </summary>
+		InitialConnect = 4,
+		/// <summary> The channel is connected and the machine configuration is loaded. </summary>
+		ConnectedWithConfiguration = 5
 	}
 }

@@ -97,8 +97,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                         // Only the root and version elements carry the namespace; the section
                         // elements are written without one, and the reader matches them by local
                         // name only.
-                        writer.WriteStartElement("MachineConfiguration", "http://vendor.example/pal3/api/v1/");
-                        writer.WriteStartElement("DescriptionVersion", "http://vendor.example/pal3/api/v1/");
+                        writer.WriteStartElement("MachineConfiguration", "http://telbezo.ch/pal3/api/v1/");
+                        writer.WriteStartElement("DescriptionVersion", "http://telbezo.ch/pal3/api/v1/");
                         writer.WriteString(version);
                         writer.WriteEndElement();
                         WriteXmlData(writer);

@@ -9,7 +9,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 	internal class PalPlusApiHeader : MessageHeader
 	{
 		internal const string ApiHeaderName = "PalPlusApi";
-		internal const string ApiNamespace = "http://instrument-vendor.example/pal3/api/v1/";
+		internal const string ApiNamespace = "http://telbezo.ch/pal3/api/v1/";
 
         private readonly string clientId;
 

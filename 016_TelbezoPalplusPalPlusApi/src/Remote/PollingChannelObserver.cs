@@ -6,6 +6,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
     using System.Threading;
     using Telbezo.Palplus.Base;
     using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
+    using Notification = Telbezo.Palplus.Base.Notification;
     using NLog;
 
     /// <summary>

@@ -28,6 +28,8 @@ using StackDrawerMagnetPlateLocation = Telbezo.Palplus.Base.StackDrawerMagnetPla
 using SystemMessageSeverity = Telbezo.Palplus.Base.Messaging.SystemMessageSeverity;
 using Vector = Telbezo.Palplus.Base.Mathematics.Vector;
 using MachineObjectChangedType = Telbezo.Palplus.Base.MachineObjectChangedType;
+using AccessLevels = Telbezo.Palplus.Base.AccessLevels;
+using ParameterFragment = Telbezo.Palplus.Base.ParameterFramework.ParameterFragment;
 
 
 namespace Telbezo.Palplus.PalPlusApi.Remote
@@ -738,7 +740,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         public IMachineObjectData GetMachineObject(MachineObjectReference objectReference)
         {
             CheckConnected();
-            return GetMachineObject(objectReference, DataAccess.ALL);
+            return GetMachineObject(objectReference, ParameterFragment.All);
         }
 
         public bool HasMachineObject(MachineObjectReference objectReference)
@@ -822,7 +824,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             CheckConnected();
 
-            return GetMachineObjects(DataAccess.ALL);
+            return GetMachineObjects(ParameterFragment.All);
         }
 
         public IEnumerable<InaccessibleSpaceData> GetObstacles()
@@ -1198,7 +1200,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             CheckConnected();
 
-            return GetMachineObjects(descriptionReference, DataAccess.ALL);
+            return GetMachineObjects(descriptionReference, ParameterFragment.All);
         }
 
         public IEnumerable<IMachineObjectData> GetMachineObjects(MachineObjectReference descriptionReference,
@@ -3216,7 +3218,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             PalPlusMachineWebserviceSoapClient soapClient = new PalPlusMachineWebserviceSoapClient(clientBinding, endpointAddress);
             // configure UDP messageheader only for ND, SNET (same namespace as class) and Http (different namespace) can handle soap header contents
-            if(transportFactory.TransportProtocol==eTransportType.ND)
+            if(transportFactory.TransportProtocol==TransportProtocol.ND)
             {
                 soapClient.ChannelFactory.Endpoint.Behaviors.Add(new MessageHeaderBehavior(ClientId));
             }

@@ -7,7 +7,7 @@ using System.Xml;
 using Telbezo.Palplus.Base.Exceptions;
 using NLog;
 using System.Collections.Generic;
-using ResourceKeys = Telbezo.Palplus.Resources.ResourceKeys;
+using ResourceKeys = Telbezo.Palplus.Resources.MessagesKeys;
 
 namespace Telbezo.Palplus.PalPlusApi.Remote
 {
@@ -301,7 +301,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                 // Requires both the Reason and LocalizationKey detail entries; if either is
                 // missing, a KeyNotFoundException is thrown, and a Reason that is not a PalError
                 // name throws ArgumentException.
-                throw new PalActivityRuntimeError(message, (PalError)Enum.Parse(typeof(PalError), parameters["Reason"]), parameters["LocalizationKey"]);
+                throw new PalActivityRuntimeError(message, (PalError)Enum.Parse(typeof(PalError), parameters["Reason"]), parameters["LocalizationKey"], new object[0]);
             }
             if (exceptionName == "PalAbortActivityException")
             {

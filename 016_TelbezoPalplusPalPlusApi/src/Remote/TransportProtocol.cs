@@ -7,5 +7,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 	{
 		Http,
 		NetTcp,
+		SoapTcp,
+		NamedPipe,
+		ND,
 	}
 }

@@ -3,7 +3,6 @@ using System.Linq;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Settings;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
 using RobotResources = Telbezo.Palplus.PalPlusApi.PalPlusWebservice.RobotResources;

@@ -11,6 +11,7 @@ using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using Telbezo.Palplus.PalPlusApi.Serialization;
+using RobotResources = Telbezo.Palplus.PalPlusApi.PalPlusWebservice.RobotResources;
 
 using NLog;
 

@@ -45,7 +45,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
         static readonly Logger logger = LogManager.GetLogger("Telbezo.Palplus.PalPlusApi.Serialization.PalPlusDataContractSerializer");
 
         internal static readonly XmlSerializerNamespaces NS = new XmlSerializerNamespaces();
-        static readonly string NAMESPACE = "http://datacontract.example/pal3/datacontract/v1/";
+        static readonly string NAMESPACE = "http://telbezo.ch/pal3/datacontract/v1/";
         static PalPlusDataContractSerializer()
         {
             NS.Add("", "");
