@@ -1,6 +1,4 @@
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.Base.Logging;
-using Telbezo.Palplus.PalPlusObjects.ProcessObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 
 namespace Telbezo.Palplus.PalPlusObjects

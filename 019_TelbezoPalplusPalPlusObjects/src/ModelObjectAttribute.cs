@@ -2,7 +2,6 @@ namespace Telbezo.Palplus.PalPlusObjects {
     using System;
     using NLog;
     using Telbezo.Palplus.PalPlusApi;
-    using System.Windows.Forms;
     
     /// <summary>
     /// Marks a wrapper class with its object type and name; the wrappers read it back by reflection

@@ -1,8 +1,5 @@
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Data;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Statements;
-using Telbezo.Palplus.PalPlusApi.Bindings;
 
 
 namespace Telbezo.Palplus.PalPlusObjects

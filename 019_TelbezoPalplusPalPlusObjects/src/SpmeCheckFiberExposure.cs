@@ -1,10 +1,7 @@
 using System;
 
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Data;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.Statements;
-using Telbezo.Palplus.PalPlusApi.Bindings;
 
 
 namespace Telbezo.Palplus.PalPlusObjects

@@ -1,11 +1,6 @@
 using System.Reflection;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.AxisMotion;
-using Telbezo.Palplus.ObjectModel;
-using Telbezo.Palplus.ObjectModel.Utilities;
-using Telbezo.Palplus.ObjectModel.Utilities.PathGeneration;
-using Telbezo.Palplus.Base.AxisMotion.Profiling;
 using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities

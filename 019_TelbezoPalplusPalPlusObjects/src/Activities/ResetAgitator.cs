@@ -1,9 +1,6 @@
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Javascript;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.Activities;
-using Telbezo.Palplus.SystemBase.ScriptEngine;
-using Telbezo.Palplus.SystemBase.ScriptEngine.Generator;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

@@ -1,8 +1,5 @@
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.PalPlusClient;
-using Telbezo.Palplus.PalPlusObjects.Shared;
-using Telbezo.Palplus.Base.Reference;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

@@ -2,9 +2,6 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.Units;
-using Telbezo.Palplus.Base.Reference;
-using Telbezo.Palplus.PalPlusClient;
-using Telbezo.Palplus.PalPlusObjects.Shared;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

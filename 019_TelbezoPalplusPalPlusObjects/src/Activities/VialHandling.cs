@@ -1,9 +1,6 @@
 using System;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.PalPlusClient;
-using Telbezo.Palplus.PalPlusObjects.Shared;
-using Telbezo.Palplus.Base.Reference;
 
 namespace Telbezo.Palplus.PalPlusObjects.Activities
 {

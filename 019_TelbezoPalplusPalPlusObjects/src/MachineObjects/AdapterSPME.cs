@@ -189,6 +189,14 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 			}
 		}
 
+		public ParameterAccessor<bool> NeedsFiberAlignment
+		{
+			get
+			{
+				return new ParameterAccessor<bool>(this, "NeedsFiberAlignment");
+			}
+		}
+
 		public ParameterAccessor<double> MaxPlungerStrokeLength
 		{
 			get

@@ -4,7 +4,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusCore;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 

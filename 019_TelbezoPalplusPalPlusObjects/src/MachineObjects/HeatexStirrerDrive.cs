@@ -1,5 +1,4 @@
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.SolutionFramework;
 using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects

@@ -1,7 +1,6 @@
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
 	using Telbezo.Palplus.Base;
-	using Telbezo.Palplus.Base.Generic;
 	using Telbezo.Palplus.Base.Mathematics;
 	using Telbezo.Palplus.Base.ParameterFramework;
 	using Telbezo.Palplus.PalPlusApi;

@@ -1,7 +1,6 @@
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using Telbezo.Palplus.Base.Mathematics;
-using Telbezo.Palplus.Base.Measurement;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

@@ -1,14 +1,8 @@
 using System;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Base.Containers;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.LabConfig;
-using Telbezo.Palplus.PalPlusObjects.SystemObjects;
-using Telbezo.Palplus.PalPlusObjects.Base;
-using Telbezo.Palplus.PalPlusObjects.MethodObjects;
-using Telbezo.Palplus.PalPlusObjects.UserInterface;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

@@ -3,7 +3,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Xml.Serialization;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusCore;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 

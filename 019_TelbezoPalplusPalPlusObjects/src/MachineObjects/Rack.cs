@@ -3,7 +3,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
-using Telbezo.Palplus.PalPlusObjects.Base;
 using Vector = Telbezo.Palplus.Base.Mathematics.Vector;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
@@ -21,6 +20,14 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		/// RackItemType.
 		/// </summary>
 		public const string TypeName = "RackDescription";
+		/// <summary>
+		/// Description names of the rack and of its two type classes, and the type parameter that
+		/// gives how many tray slots a rack covers; the tray system matches objects by these.
+		/// </summary>
+		public const string ClassDescriptionName = TypeName;
+		public const string ClassCustomTypeDescriptionName = RackTypeCustom.TypeName;
+		public const string ClassTypeRectangleDescriptionName = RackTypeRectangle.TypeName;
+		public const string ClassSlotSpanParameter = "SlotSpan";
 		#region construction
 
         internal Rack(MachineObjectData dataObject) : base(dataObject)

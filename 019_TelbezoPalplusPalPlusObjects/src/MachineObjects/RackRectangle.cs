@@ -7,7 +7,7 @@ using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
    {
-   [ModelObject(ModelObjectType.MachineObject, typeName: "RackRectangleDescription")]
+   [ModelObject(ModelObjectType.MachineObject, name: "RackRectangleDescription")]
    public class RackRectangle : MachineObjectData, ICreatable, IRack, ITray
       {
       #region ModelObject Implementation ==============================================================================

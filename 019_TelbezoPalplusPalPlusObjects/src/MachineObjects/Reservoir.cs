@@ -2,11 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.Base;
-using Telbezo.Palplus.PalPlusObjects.LabConfig;
-using Telbezo.Palplus.PalPlusObjects.MethodObjects;
-using Telbezo.Palplus.PalPlusObjects.SystemObjects;
-using Telbezo.Palplus.PalPlusObjects.UserInterface;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

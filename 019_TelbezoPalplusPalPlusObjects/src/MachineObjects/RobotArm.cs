@@ -2,7 +2,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.Libraries;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

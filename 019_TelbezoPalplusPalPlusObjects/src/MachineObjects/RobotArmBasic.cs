@@ -66,6 +66,22 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 			}
 		}
 
+		public ParameterAccessor<bool> HomePositionExplicitlySet
+		{
+			get
+			{
+				return new ParameterAccessor<bool>(this, "HomePositionExplicitlySet");
+			}
+		}
+
+		public ParameterAccessor<Vector> EjectPosition
+		{
+			get
+			{
+				return new ParameterAccessor<Vector>(this, "EjectPosition");
+			}
+		}
+
 		public ParameterAccessor<double> TouchdownCurrent
 		{
 			get

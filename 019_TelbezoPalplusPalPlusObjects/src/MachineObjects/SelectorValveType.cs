@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Base.SolutionFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base.ParameterFramework;
 

@@ -3,9 +3,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.ParameterFramework;
-using Telbezo.Palplus.PalPlusObjects.Reporting;
-using Telbezo.Palplus.PalPlusObjects.Reporting.ArgumentParsers;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

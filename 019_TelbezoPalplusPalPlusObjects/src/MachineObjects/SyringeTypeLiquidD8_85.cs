@@ -1,8 +1,6 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Messaging;
-using Telbezo.Palplus.Base.Messaging.Commands;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Messaging.Actions;
 using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects

@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.Base;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

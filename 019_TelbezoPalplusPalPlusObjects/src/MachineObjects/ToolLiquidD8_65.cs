@@ -1,9 +1,7 @@
 using System.Xml.Serialization;
-using System.Windows.Media.Media3D;
 
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
-using Telbezo.Palplus.Base.Sequences;
 using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects

@@ -2,7 +2,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
-using Telbezo.Palplus.PalPlusObjects.Base;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

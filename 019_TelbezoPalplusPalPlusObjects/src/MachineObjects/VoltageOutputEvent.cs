@@ -2,7 +2,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Xml.Schema;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.Base;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

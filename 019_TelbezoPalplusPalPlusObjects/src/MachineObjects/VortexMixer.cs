@@ -1,7 +1,6 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusObjects.Libraries;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {

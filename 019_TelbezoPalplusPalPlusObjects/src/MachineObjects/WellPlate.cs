@@ -3,7 +3,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
-using Telbezo.Palplus.PalPlusObjects.Base;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 {
@@ -20,6 +19,13 @@ namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
 		/// reference.
 		/// </summary>
 		public const string TypeName = "WellPlateDescription";
+		/// <summary>
+		/// Description names of the well plate and of its two type classes; the tray system
+		/// matches objects by these.
+		/// </summary>
+		public const string ClassDescriptionName = TypeName;
+		public const string ClassCustomTypeDescriptionName = WellPlateTypeCustom.TypeName;
+		public const string ClassTypeRectangleDescriptionName = WellPlateTypeRectangle.TypeName;
 		#region construction
 
         internal WellPlate(MachineObjectData dataObject) : base(dataObject)

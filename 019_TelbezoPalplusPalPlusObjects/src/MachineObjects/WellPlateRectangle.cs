@@ -7,7 +7,7 @@ using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.PalPlusObjects.MachineObjects
    {
-   [ModelObject(ModelObjectType.MachineObject, typeName:"WellPlateRectangleDescription")]
+   [ModelObject(ModelObjectType.MachineObject, name: "WellPlateRectangleDescription")]
    public class WellPlateRectangle : MachineObjectData, ICreatable, IWellPlate, ITray
       {
       #region ModelObject Implementation ==============================================================================

@@ -18,6 +18,13 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
 		/// </summary>
 		private readonly IMachineObjectData containerObject;
 
+		/// <summary>
+		/// Capabilities by which the tray system finds tray containers, tray types and rack item types.
+		/// </summary>
+		internal const string CapabilityTrayContainer = MachineObjects.Capabilities.TrayContainer;
+		internal const string CapabilityITrayType = MachineObjects.Capabilities.ITrayType;
+		internal const string CapabilityIRackItemType = MachineObjects.Capabilities.IRackItemType;
+
         private readonly TraySystem traySystem;
 
         /// <summary>

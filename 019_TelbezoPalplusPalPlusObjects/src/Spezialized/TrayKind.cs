@@ -1,5 +1,4 @@
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.ModelHandling;
 
 namespace Telbezo.Palplus.PalPlusObjects.Spezialized
 {

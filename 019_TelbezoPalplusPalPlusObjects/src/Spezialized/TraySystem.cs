@@ -3,7 +3,6 @@ using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Integration.Driver.Implementation;
-using Telbezo.Palplus.PalPlusObjects.PlatformRuntimeServics;
 
 using NLog;
 
@@ -13,7 +12,6 @@ using System.Diagnostics;
 using System.Linq;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.MachineObjects.TemplateCopies.Machine;
 
 namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
     /// <summary>
@@ -156,7 +154,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
                     }
                 }
 
-                if (description.HasCapability(Telbezo.Palplus.PalPlusObjects.MachineObjects.TemplateCopies.Machine.ITrayMachine.CapabilityITray)) {
+                if (description.HasCapability(Capabilities.ITray)) {
                     // The slot is found by the event's parent when one is given, otherwise by the
                     // tray it currently holds. A tray that matches neither gives a null slot, and
                     // the calls below would then fail.

@@ -1,6 +1,5 @@
 using System;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.Character;
 
 namespace Telbezo.Palplus.Integration.Driver
 {

@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Base.Character;
 using System.Xml.Serialization;
 
 namespace Telbezo.Palplus.Integration.Driver

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Serialization;
-using Telbezo.Palplus.PalPlusApi.Workflow;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
 
 namespace Telbezo.Palplus.Integration.Driver.Controls

@@ -2,7 +2,6 @@ using System;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
-using Telbezo.Palplus.Integration.Driver.Implementation.Services;
 
 namespace Telbezo.Palplus.Integration.Driver.Controls
 {

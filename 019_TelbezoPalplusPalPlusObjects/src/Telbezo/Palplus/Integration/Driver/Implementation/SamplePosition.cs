@@ -1,5 +1,4 @@
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Integration.Driver.Tasking;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using System;
 using System.Diagnostics.CodeAnalysis;

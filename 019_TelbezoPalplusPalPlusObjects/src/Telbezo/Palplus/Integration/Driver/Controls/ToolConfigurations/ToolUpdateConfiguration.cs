@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
-using Telbezo.Palplus.Integration.Driver.Implementation.Services;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using Telbezo.Palplus.PalPlusObjects;

@@ -7,13 +7,12 @@ using System.Xml;
 using System.Xml.Serialization;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Integration.Driver.Implementation.Services;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
-using Telbezo.Palplus.PalPlusObjects.Specialized.Service;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
+using TrayContainer = Telbezo.Palplus.PalPlusObjects.MachineObjects.TrayContainer;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
 
 

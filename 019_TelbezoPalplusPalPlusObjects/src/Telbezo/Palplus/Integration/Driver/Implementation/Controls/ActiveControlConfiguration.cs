@@ -20,7 +20,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Controls {
 
 
         protected ActiveControlConfiguration(ControlType type, IServiceFactory machineServices) :
-            base(type, machineServices) { }
+            base(machineServices) { }
 
 
         public IServiceFactory ServiceFactory {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Telbezo.Palplus.Base.Character;
 using Telbezo.Palplus.Base.ParameterFramework;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Controls
