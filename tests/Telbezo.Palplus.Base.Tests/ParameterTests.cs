@@ -61,6 +61,12 @@ namespace Telbezo.Palplus.Base.Tests
         {
             IParameterDescription<double> speed = SpeedDescription();
             var reference = MachineObjectReference.FromObject("RackDescription", "Rack 1", System.Guid.NewGuid());
+            // A reference description without options is written with an empty Enumeration element.
+            IParameterDescription<MachineObjectReference> target = new ParameterFactory<MachineObjectReference>
+            {
+                Name = "Target", Unit = UnitPool.NoUnit,
+                Enumeration = new Enumeration<MachineObjectReference>(new System.Collections.Generic.List<MachineObjectReference>(), new System.Collections.Generic.List<string>()),
+            }.Create();
             IParameter[] parameters =
             {
                 speed.CreateParameter(0.03),
@@ -72,6 +78,7 @@ namespace Telbezo.Palplus.Base.Tests
             {
                 writer.WriteStartElement("Data", XmlSerialization.PalPlusApiNamespace);
                 ParameterDescriptionXmlSerializer.WriteXml(writer, speed);
+                ParameterDescriptionXmlSerializer.WriteXml(writer, target);
                 ParameterValueXmlSerializer.WriteXml(writer, new Quantity(2.5, "mL"));
                 var serializer = new ParameterXmlSerializerApi();
                 foreach (var parameter in parameters)
@@ -89,6 +96,7 @@ namespace Telbezo.Palplus.Base.Tests
                 Assert.Equal("mm/s", description.Unit.UnitSymbol);
                 Assert.Equal(0.1, description.MaxValue, 12);
                 Assert.Equal(0.05, description.DefaultValue, 12);
+                Assert.Equal("Target", ParameterDescriptionXmlSerializer.ReadXml(reader).Name);
 
                 var quantity = (Quantity)ParameterValueXmlSerializer.ReadXml(reader);
                 Assert.Equal(2.5, quantity.ValueUnit, 12);

@@ -610,7 +610,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             if (!reader.IsEmptyElement)
             {
                 reader.Read();
-                if (reader.NodeType == XmlNodeType.Element && reader.Name == "Enumeration")
+                if (reader.NodeType == XmlNodeType.Element && reader.Name == "Enumeration" && !reader.IsEmptyElement)
                 {
                     reader.Read();
                     while (reader.NodeType == XmlNodeType.Element && reader.Name == "Option")
