@@ -19,6 +19,8 @@ namespace Telbezo.Palplus.Base
         RobotArm1 = LeftHead,
         Robot1 = LeftHead,
         Head = LeftHead,
+        // The offline data cache copies an object's two teach-point sets under these names.
+        Workspace = LeftHead,
         /// <summary>
         /// The resource identifier defining exclusive motion commands of the left robot head.
         /// </summary>
@@ -26,6 +28,7 @@ namespace Telbezo.Palplus.Base
 
         Right = RightHead,
         SecondaryArm = RightHead,
+        Joint = RightHead,
         /// <summary>
         /// The resource identifier defining exclusive motion commands of the right robot head.
         /// </summary>
@@ -45,8 +48,6 @@ namespace Telbezo.Palplus.Base
         // Further values other parts use.
         NRlService = 16,
         SafetyMode = 32,
-        Workspace = 64,
-        Joint = 128,
         GripArm = 256,
         Locations = 512,
         Robot = LeftHead | RightHead,

@@ -53,6 +53,9 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             Assert.Equal(3, holder.GetValue<int>("SlotCount"));
             Assert.Equal(0.05, holder.GetValue<double>("Height"));   // the description's default
             Assert.Equal(0.3, holder.GetTeachPoints(RobotResources.LeftHead).Single().Z, 6);
+            // a copy without parameters keeps the teach points
+            var bare = data.GetMachineObjects(MachineObjectReference.FromDescription("TrayHolderDescription"), Telbezo.Palplus.Base.ParameterFramework.ParameterFragment.None).Single();
+            Assert.Equal(0.3, bare.GetTeachPoints(RobotResources.LeftHead).Single().Z, 6);
 
             // an activity runs on the simulated machine for the configured time
             var activity = new ActivityData(data.GetActivityDescription("MoveToHomeUtility"));
