@@ -1584,7 +1584,7 @@ namespace Sysalin.FastInfoset
             get { return _internalWriter.getMaxVocabularyStringLength(); }
             set
             {
-                if ((value < 0) || (value > 2048))
+                if ((value < 0) || (value > 131071))
                     throw new ArgumentException("The value of MaxVocabularyStringLength should be from 0 to 131071.");
                 _internalWriter.setMaxVocabularyStringLength(value);
             }
@@ -3518,7 +3518,7 @@ namespace Sysalin.FastInfoset
                 {
                     write(_b | length - 1);
                 }
-                else if (length < 3 + 255)
+                else if (length < 3 + 256)
                 {
                     write(_b | 0x02);
                     write(length - 3);
@@ -3526,7 +3526,7 @@ namespace Sysalin.FastInfoset
                 else
                 {
                     write(_b | 0x03);
-                    length -= 3 + 255;
+                    length -= 3 + 256;
                     write((length >> 24) & 0xFF);
                     write((length >> 16) & 0xFF);
                     write((length >> 8) & 0xFF);

@@ -15,6 +15,35 @@ namespace Sysalin.Utils
         {
         }
 
+        public TimeoutHelper(TimeSpan timeout)
+        {
+            Init(timeout);
+        }
+
+        /// <summary>
+        /// TimeSpan.MaxValue (and anything at or beyond Int32.MaxValue milliseconds) never expires.
+        /// </summary>
+        public void Init(TimeSpan timeout)
+        {
+            Init(timeout == TimeSpan.MaxValue || timeout.TotalMilliseconds >= Int32.MaxValue ? Timeout.Infinite : (int)Math.Max(0, timeout.TotalMilliseconds));
+        }
+
+        public TimeSpan TimeRemaining
+        {
+            get
+            {
+                if (_infinite)
+                    return TimeSpan.MaxValue;
+                TimeSpan left = _deadline - DateTime.UtcNow;
+                return left <= TimeSpan.Zero ? TimeSpan.Zero : left;
+            }
+        }
+
+        public bool Expired()
+        {
+            return !_infinite && DateTime.UtcNow >= _deadline;
+        }
+
         public void Init(int milliseconds)
         {
             _infinite = milliseconds == Timeout.Infinite;

@@ -24,7 +24,7 @@ namespace System.Diagnostics
 		/// <summary>
 		/// Not conditional, so it always returns e and can be used as "throw TraceError(ex)".
 		/// </summary>
-		public static Exception TraceError(Exception e)
+		public static Exception TraceError(this Exception e)
 		{
 			TraceError(e.Message);
 			return e;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel.Channels;
-using Sysalin.Diagnostics;
 using Sysalin.Utils;
 using System.ServiceModel;
 using System.Threading;

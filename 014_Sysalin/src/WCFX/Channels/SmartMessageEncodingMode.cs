@@ -17,6 +17,7 @@ namespace Sysalin.WCFX.Channels
     {
         Text = 1,
         Fi = 4,
+        FastInfoset = Fi,
         FiText = Text | Fi,
         Custom = Int32.MaxValue,
     }

@@ -4,10 +4,7 @@ using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
 using System.Net.Mime;
 using System.Threading;
-using Sysalin.WCFX.Description;
-using Sysalin.WCFX.Assertions;
 using Sysalin.FastInfoset;
-using Sysalin.Diagnostics;
 
 namespace Sysalin.WCFX.Channels
 {

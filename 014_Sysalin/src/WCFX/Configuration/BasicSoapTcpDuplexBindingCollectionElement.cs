@@ -9,7 +9,7 @@ namespace Sysalin.WCFX.Configuration
     /// Configuration collection that lets named BasicSoapTcpDuplexBinding entries appear in config
     /// files.
     /// </summary>
-    public class BasicSoapTcpDuplexBindingCollectionElement : StandardBindingCollectionElement<BasicSoapTcpDuplexBinding, BasicSoapTcpDuplexBindingElement>
+    public class BasicSoapTcpDuplexBindingCollectionElement : StandardBindingCollectionElement<DuplexSoapTcpBinding, BasicSoapTcpDuplexBindingElement>
     {
     }
 }

@@ -6,7 +6,6 @@ namespace Sysalin.WCFX.Configuration
     using System.ServiceModel.Configuration;
     using Sysalin.WCFX.Behaviors;
     using Sysalin.WCFX.Channels;
-    using Sysalin.WCFX.Security;
 
     /// <summary>
     /// Configuration element for the duplex binding; it reuses every base setting and changes only
@@ -28,7 +27,7 @@ namespace Sysalin.WCFX.Configuration
 
         protected override Type BindingElementType
         {
-            get { return typeof(BasicSoapTcpDuplexBinding); }
+            get { return typeof(DuplexSoapTcpBinding); }
         }
     }
 }

@@ -1,6 +1,7 @@
 namespace Sysalin.WCFX.Configuration
 {
     using System;
+    using Sysalin.WCFX.Channels;
 
     /// <summary>
     /// DuplexSoapTcpBindingElement

@@ -91,21 +91,21 @@ namespace Sysalin.WCFX.Configuration
                 FastInfosetSettings targetProperty = (FastInfosetSettings)target;
 
                 // Any profile value not handled by the switch falls back to Basic.
-                XmlFastInfosetWriterProfile profile = XmlFastInfosetWriterProfile.Basic;
+                Sysalin.FastInfoset.XmlFastInfosetWriterProfile profile = Sysalin.FastInfoset.XmlFastInfosetWriterProfile.Basic;
 
                 switch (sourceElement.WriterProfile)
                 {
                     case XmlFastInfosetWriterProfile.Basic:
-                        profile = XmlFastInfosetWriterProfile.Basic;
+                        profile = Sysalin.FastInfoset.XmlFastInfosetWriterProfile.Basic;
                         break;
                     case XmlFastInfosetWriterProfile.DotNet:
-                        profile = XmlFastInfosetWriterProfile.DotNet;
+                        profile = Sysalin.FastInfoset.XmlFastInfosetWriterProfile.DotNet;
                         break;
                     case XmlFastInfosetWriterProfile.Literal:
-                        profile = XmlFastInfosetWriterProfile.Literal;
+                        profile = Sysalin.FastInfoset.XmlFastInfosetWriterProfile.Literal;
                         break;
                     case XmlFastInfosetWriterProfile.Compact:
-                        profile = XmlFastInfosetWriterProfile.Compact;
+                        profile = Sysalin.FastInfoset.XmlFastInfosetWriterProfile.Compact;
                         break;
                 }
 

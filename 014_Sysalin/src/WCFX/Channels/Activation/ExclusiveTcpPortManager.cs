@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Diagnostics;
 using Sysalin.Utils;
 
 namespace Sysalin.WCFX.Channels.Activation
