@@ -13,6 +13,7 @@ using Sysalin.GZip;
 using Sysalin.FastInfoset;
 using System.Timers;
 using System.ServiceModel.Web;
+using Sysalin.ServiceModel.Web;
 
 namespace Sysalin.FastInfoset
 {

@@ -34,7 +34,15 @@ namespace Sysalin.Utils
             {
                 result.OnFault(e);
             }
-            result.OnCompleted(false);
+            result.OnCompleted();
+        }
+
+        /// <summary>
+        /// Runs when OnWork has finished (or failed); completes the result.
+        /// </summary>
+        protected virtual void OnCompleted()
+        {
+            OnCompleted(false);
         }
     }
 }

@@ -52,6 +52,14 @@ namespace Sysalin.WCFX.Channels
 
         public bool ForceStreamedCompression { get; set; }
 
+        /// <summary>
+        /// The content encoding an optimistic sender applies before it knows what the peer accepts.
+        /// </summary>
+        internal ContentEncoding GetDefaultContentEncoding()
+        {
+            return ContentNegotiationContextFactory.GetContentEncoding(CompressionAlgorithms, CompressionLevel, ZlibFormat);
+        }
+
         public override BindingElement Clone()
         {
             return new ContentNegotiationBindingElement(this);

@@ -22,6 +22,7 @@ namespace Sysalin.WCFX.Channels
         private bool _useDefaultWebProxy = true;
         private SocketConnector _connector;
         private StreamUpgradeProvider _streamUpgradeProvider;
+        private TransportSecurityProvider _securityProvider;
 
         public HttpConnectionFactoryPool(HttpRequestChannelFactory factory)
             : base(10000)
@@ -30,6 +31,7 @@ namespace Sysalin.WCFX.Channels
             _useDefaultWebProxy = factory._useDefaultWebProxy;
             _connector = new SocketConnector();
             _streamUpgradeProvider = factory._streamUpgradeProvider;
+            _securityProvider = factory._securityProvider;
         }
 
         /// <summary>
@@ -101,6 +103,10 @@ namespace Sysalin.WCFX.Channels
                 connection = new HttpConnectionContext(socket, via, remoteAddress);
                 connection._proxy = proxy;
                 connection._keepAlive = _keepAlive;
+                if (_securityProvider != null)
+                {
+                    connection.SecureClientStream(_securityProvider, remoteAddress, via);
+                }
                 var upgrade = GetStreamUpgrade(remoteAddress, via);
                 if (upgrade != null)
                 {

@@ -571,15 +571,19 @@ namespace Sysalin.WCFX.Channels {
 		/// </summary>
 		protected override void OnClose(TimeSpan timeout) {
 			lock (_messageQueue) {
-				foreach (HttpRequestContext context in _waitersQueue) {
+				// The queues are emptied before the waiters are completed: a waiter's callback may
+				// close this channel again on the same thread.
+				HttpRequestContext[] waiters = _waitersQueue.ToArray();
+				HttpRequestContext[] messages = _messageQueue.ToArray();
+				_waitersQueue.Clear();
+				_messageQueue.Clear();
+				foreach (HttpRequestContext context in waiters) {
 					context.Complete(null, null, null, null, false);
 					context.Close();
 				}
-				foreach (HttpRequestContext context in _messageQueue) {
+				foreach (HttpRequestContext context in messages) {
 					context.Close();
 				}
-				_waitersQueue.Clear();
-				_messageQueue.Clear();
 			}
 		}
 

@@ -10,6 +10,7 @@ using System.ServiceModel.Description;
 using System.IO;
 using System.Diagnostics;
 using Sysalin.Utils;
+using MeselvaLor = System.ServiceModel.Channels.MessageState;
 namespace Sysalin.WCFX.Channels
 {
     class HttpRequestChannelFactory : ChannelFactoryBase<IRequestChannel>
@@ -28,7 +29,7 @@ namespace Sysalin.WCFX.Channels
         internal bool _manualAddressing;
 		internal int _thrashold;
         internal MessageEncodingBindingElementCollection _messageEncodingSet;
-        internal HttpConnectionFactory _connectionFactoryPool;
+        internal HttpConnectionFactoryPool _connectionFactoryPool;
         private int _compressionLevel;
 		// Constructors
         public HttpRequestChannelFactory(LiteHttpTransportBindingElement element,
@@ -93,13 +94,14 @@ namespace Sysalin.WCFX.Channels
 			else
 				cne = null;
 			_encodingContext = CreateEncodingContext();
-            _connectionFactoryPool = new HttpConnectionFactory(this);
+            _connectionFactoryPool = new HttpConnectionFactoryPool(this);
         }
 		internal CompressionAlgorithms _compressionAlgorithms;
 		private ContentEncoding _defaultContentEncoding;
 
         // Transport Security
         internal TransportSecurityProvider _securityProvider;
+        internal StreamUpgradeProvider _streamUpgradeProvider;
         internal ISecurityCapabilities _securityCapabilities;
 
         private AuthenticationSchemes _proxyAuthScheme;
@@ -242,7 +244,7 @@ namespace Sysalin.WCFX.Channels
             bool _manualAddressing;
             SmartCompressionMode _compressionMode;
             SmartMessageEncodingMode _messageEncodingMode;
-            HttpConnectionFactory _connectionFactoryPool;
+            HttpConnectionFactoryPool _connectionFactoryPool;
             string _accept;
             string _acceptEncodings;
             IDictionary<string, string> _authenticationHeaders;

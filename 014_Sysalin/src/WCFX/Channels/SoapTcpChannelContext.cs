@@ -50,6 +50,11 @@ namespace Sysalin.WCFX.Channels
             for (int i = 0; i < factories.Length; i++) _encoders[i] = factories[i].Encoder;
         }
 
+        public void Init(MessageEncoder[] encoders)
+        {
+            _encoders = encoders;
+        }
+
         public MessageEncoder[] Encoders
         {
             get { return _encoders; }

@@ -7,12 +7,12 @@ namespace Sysalin.WCFX.Channels
 	/// </summary>
 	static class UriExtensions
 	{ 
-		public static string getAuthority(Uri uri)
+		public static string getAuthority(this Uri uri)
 		{
 			return uri.Authority;
 		}
 
-		public static string getPathAndQuery(Uri uri)
+		public static string getPathAndQuery(this Uri uri)
 		{
 			return uri.PathAndQuery;
 		}
