@@ -5,9 +5,7 @@ using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using System.Collections;
 using Telbezo.Palplus.Integration.Driver.Direct;
-using Telbezo.Palplus.Integration.Driver.Defaults;
 using System.Diagnostics;
-using Telbezo.Palplus.Integration.Driver.Utility;
 using Telbezo.Palplus.Integration.Driver.Modules;
 
 namespace Telbezo.PalSharp
