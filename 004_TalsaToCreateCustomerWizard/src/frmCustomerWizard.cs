@@ -1045,10 +1045,10 @@ namespace TalsaTo_Create_Customer_Wizard
                 {
                     // An empty setting falls back to cit_main.xml beside the executable. The same
                     // fallback applies to cit_doc.xml below.
-                    configfilename = Microsoft.VisualBasic.Interaction.IIf(string.IsNullOrEmpty(Properties.Settings.Default.ConfigFileNameMain), Application.StartupPath + "\\cit_main.xml", Properties.Settings.Default.ConfigFileNameMain).ToString();
+                    configfilename = Microsoft.VisualBasic.Interaction.IIf(string.IsNullOrEmpty(My.MySettingsProperty.Settings.ConfigFileNameMain), Application.StartupPath + "\\cit_main.xml", My.MySettingsProperty.Settings.ConfigFileNameMain).ToString();
                     confMain = new hit.Shared.Config.Settings(ref configfilename);
 
-                    configfilename = Microsoft.VisualBasic.Interaction.IIf(string.IsNullOrEmpty(Properties.Settings.Default.ConfigFileNameDoc), Application.StartupPath + "\\cit_doc.xml", Properties.Settings.Default.ConfigFileNameDoc).ToString();
+                    configfilename = Microsoft.VisualBasic.Interaction.IIf(string.IsNullOrEmpty(My.MySettingsProperty.Settings.ConfigFileNameDoc), Application.StartupPath + "\\cit_doc.xml", My.MySettingsProperty.Settings.ConfigFileNameDoc).ToString();
                     confDoc = new hit.Shared.Config.Settings(ref configfilename);
 
                     // Both files must load. The non-short-circuit & evaluates both flags, but
@@ -1585,7 +1585,7 @@ namespace TalsaTo_Create_Customer_Wizard
 
 
                         // convert the country to a UK if within list specified in settings
-                        arrTemp = Properties.Settings.Default.CountryUKVariants.Split(pcstrSplitCharacter.ToCharArray());
+                        arrTemp = My.MySettingsProperty.Settings.CountryUKVariants.Split(pcstrSplitCharacter.ToCharArray());
                         for (IntCount = arrTemp.GetLowerBound(0); IntCount <= arrTemp.GetUpperBound(0); IntCount++)
                         {
                             // A null country is compared as "", so an empty variant entry, such as
@@ -1595,7 +1595,7 @@ namespace TalsaTo_Create_Customer_Wizard
                                 // Setting Text on a DropDownList combo selects only an existing
                                 // item. The caption setting must equal a combo entry exactly, e.g.
                                 // "GB - UNITED KINGDOM".
-                                cboCountry.Text = Properties.Settings.Default.CountryUKCaption;
+                                cboCountry.Text = My.MySettingsProperty.Settings.CountryUKCaption;
                                 CountryFound = true;
                                 break;
                             }
@@ -1604,13 +1604,13 @@ namespace TalsaTo_Create_Customer_Wizard
 
                         if (!CountryFound)
                         {
-                            arrTemp = Properties.Settings.Default.CountryUSVariants.Split(pcstrSplitCharacter.ToCharArray());
+                            arrTemp = My.MySettingsProperty.Settings.CountryUSVariants.Split(pcstrSplitCharacter.ToCharArray());
 
                             for (IntCount = arrTemp.GetLowerBound(0); IntCount <= arrTemp.GetUpperBound(0); IntCount++)
                             {
                                 if (string.Compare(Microsoft.VisualBasic.Interaction.IIf(string.IsNullOrEmpty(oContact.Country), "", oContact.Country).ToString(), arrTemp[IntCount].ToString(), true) == 0)
                                 {
-                                    cboCountry.Text = Properties.Settings.Default.CountryUSCaption;
+                                    cboCountry.Text = My.MySettingsProperty.Settings.CountryUSCaption;
                                     CountryFound = true;
                                     break;
                                 }
@@ -1668,7 +1668,7 @@ namespace TalsaTo_Create_Customer_Wizard
                             if (string.Compare(confMain.GetOption(ref optionName), "True", true) == 0)
                             {
                                 // determine if code is in list of predefined codes which indicates an EU country
-                                arrTemp = Properties.Settings.Default.CountryEuroVariants.Split(pcstrSplitCharacter.ToCharArray());
+                                arrTemp = My.MySettingsProperty.Settings.CountryEuroVariants.Split(pcstrSplitCharacter.ToCharArray());
                                 for (IntCount = 0; IntCount <= arrTemp.GetUpperBound(0); IntCount++)
                                 {
                                     if (string.Compare(Microsoft.VisualBasic.Interaction.IIf(string.IsNullOrEmpty(oContact.Country), "", oContact.Country).ToString(), arrTemp[IntCount].ToString(), true) == 0)
@@ -1679,7 +1679,7 @@ namespace TalsaTo_Create_Customer_Wizard
                                 }
 
                                 // determine if code is in list of predefined codes which indicates an UK country
-                                arrTemp = Properties.Settings.Default.CountryUKVariants.Split(pcstrSplitCharacter.ToCharArray());
+                                arrTemp = My.MySettingsProperty.Settings.CountryUKVariants.Split(pcstrSplitCharacter.ToCharArray());
                                 for (IntCount = 0; IntCount <= arrTemp.GetUpperBound(0); IntCount++)
                                 {
                                     if (string.Compare(Microsoft.VisualBasic.Interaction.IIf(string.IsNullOrEmpty(oContact.Country), "", oContact.Country).ToString(), arrTemp[IntCount].ToString(), true) == 0)
