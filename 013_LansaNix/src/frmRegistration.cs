@@ -555,7 +555,7 @@ namespace LansaNix
                             // those entries instead of duplicating them. The prefixes must match
                             // the captions written below. The final ReadLine returns null, which
                             // IsNullOrEmpty also drops.
-                            if ((!string.IsNullOrEmpty(currLine)) & (!(string.Compare(Strings.Left(currLine, 23), "Create Document in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 25), "Create Product(s) in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 26), "Create Customer(s) in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 26), "Create Supplier(s) in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 22), "TalsaTo Offline Help", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 21), "TalsaTo Online Help", true) == 0)))
+                            if ((!string.IsNullOrEmpty(currLine)) & (!(string.Compare(Strings.Left(currLine, 23), "Create Document in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 25), "Create Product(s) in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 26), "Create Customer(s) in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 26), "Create Supplier(s) in Sage", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 20), "TalsaTo Offline Help", true) == 0)) & (!(string.Compare(Strings.Left(currLine, 19), "TalsaTo Online Help", true) == 0)))
                             {
                                 // Grows the array by one slot per kept line; CopyArray preserves
                                 // the earlier lines.
