@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.Base.Info;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.Activities;

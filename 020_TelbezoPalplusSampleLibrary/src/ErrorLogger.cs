@@ -5,8 +5,6 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.Helper;
-using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.Nodes;
-using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.SampleInformation;
 using GoldParser;
 
 namespace Telbezo.Palplus.SampleLibrary
@@ -948,7 +946,7 @@ namespace Telbezo.Palplus.SampleLibrary
 		/// <param name="bounds">source position bounds</param>
 		/// <param name="currentType">current type</param>
 		/// <param name="expectedTypes">expected type</param>
-		public void AddWrongTypeError(ISourceBounds bounds,  string currentType, string[] expectedTypes)
+		public void AddWrongTypeError(ISourceBounds bounds,  string currentType, params string[] expectedTypes)
 		{
 			StringBuilder temp = new StringBuilder();
 			// The separators build a readable list: three types give "'A', 'B', or 'C'", two give

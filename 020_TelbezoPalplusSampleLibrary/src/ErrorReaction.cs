@@ -54,5 +54,8 @@ namespace Telbezo.Palplus.SampleLibrary
         /// insufficient vial barcode and insufficient volume , send cleaning cmd
         /// </summary>                                
         OnBarcodeAndMissingVialErrorAbortSampleAndContinueSequence = 8,
+        // Names the scheduler's code uses that this enum lacked.
+        KeepSchedulerRunning,
+        ShowMessageYesNo
         };
     }

@@ -17,7 +17,14 @@ namespace Telbezo.Palplus.SampleLibrary
 		/// <summary>
 		/// Only the framework has access to the machine.
 		/// </summary>
-		Exclusive
+		Exclusive,
+		// Names the scheduler's code uses that this enum lacked.
+		ExclusiveOwnership,
+		Normal,
+		PM,
+		Parallel,
+		ReadOnly,
+		ReadWrite
 	}
 
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.Base.Info;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects;
 using NLog;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Telbezo.Palplus.PalPlusApi.Security;
 using Telbezo.Palplus.SampleLibrary.Implementation;
 using Telbezo.Palplus.SampleLibrary.Implementation.ScriptDefinition;
 

@@ -11,6 +11,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 		Procedure = 0x01,
 		Activity = 0x02,
 		BuiltIn = 0x04,
-		Function = 0x08
+		Function = 0x08,
+		Error = 0x10
 	}
 }

@@ -43,6 +43,14 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
         /// <returns>A value obtained by using the visitor.</returns>
         public abstract object Visit(Visitors.IVisitor visitor, object argument);
 
+        /// <summary>
+        /// Visits the specified visitor without an argument.
+        /// </summary>
+        public object Visit(Visitors.IVisitor visitor)
+        {
+            return Visit(visitor, null);
+        }
+
         #endregion Methods
 
         #region Constructors

@@ -2,7 +2,6 @@ using System.Globalization;
 using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.Helper;
 using Telbezo.Palplus.SampleLibrary.ContextAnalysis;
 using Telbezo.Palplus.SampleLibrary.Execution;
-using Telbezo.Palplus.SampleLibrary.Properties;
 using Telbezo.Palplus.SampleLibrary.Visitors;
 
 namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree

@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Base.LogExtension;
 using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.Helper;
 using Telbezo.Palplus.SampleLibrary.Execution;
 using Telbezo.Palplus.SampleLibrary.Visitors;

@@ -1,9 +1,5 @@
 using System;
-using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.Nodes;
-using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.PalModelObjects;
 using GoldParser;
-using PalPlus.Enumerations;
-using PalPlus.Helpers;
 
 namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 {

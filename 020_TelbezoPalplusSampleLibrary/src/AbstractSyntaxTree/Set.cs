@@ -5,7 +5,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.Helper;
 using Telbezo.Palplus.SampleLibrary.ContextAnalysis;
 using Telbezo.Palplus.SampleLibrary.Execution;
-using Telbezo.Palplus.SampleLibrary.Properties;
 using Telbezo.Palplus.SampleLibrary.Visitors;
 
 

@@ -13,7 +13,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
     /// Data types are plain strings; object types come from the machine data service and have no
     /// constant here.
     /// </summary>
-    internal class Type
+    internal static class Type
     {
         #region Type constants
 
@@ -64,6 +64,17 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 
         public const string Unknown = "Unknown";
 
+        // The names the execution code uses for the same data types.
+        public const string IntegerDataType = Integer;
+        public const string FloatDataType = Float;
+        public const string PercentageDataType = Percentage;
+        public const string BooleanDataType = Boolean;
+        public const string StringDataType = String;
+        public const string EnumerationDataType = Enumeration;
+        public const string SetDataType = Set;
+        public const string NoneDataType = None;
+        public const string QuantityDataType = "Quantity";
+
         /// <summary>
         /// Percentage is absent here but present in QuantityTypes, so it counts as a quantity and
         /// not a simple type.
@@ -76,7 +87,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 
         #endregion
 
-        public static bool IsNumericType(string candidate)
+        public static bool IsNumericType(this string candidate)
         {
             return (candidate == Integer || candidate == Float || candidate == Percentage);
         }
@@ -86,7 +97,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
             return SimpleTypes.Contains(candidate);
         }
 
-        public static bool IsQuantityType(string candidate)
+        public static bool IsQuantityType(this string candidate)
         {
             return QuantityTypes.Contains(candidate);
         }
@@ -96,7 +107,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
         /// A name is an object type if it is a capability, a machine object (looked up with the
         /// Description suffix), or one of the generic Object and Polymorphic types.
         /// </summary>
-        public static bool IsObjectType(string candidate)
+        public static bool IsObjectType(this string candidate)
         {
             return MachineDataServiceWrapper.GetCapabilityDescription(candidate) != null ||
                    MachineDataServiceWrapper.GetMachineObjectDescription(candidate + descriptionSuffix) != null ||
@@ -104,7 +115,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
                    candidate == Polymorphic;
         }
 
-        public static bool IsValidType(string candidate)
+        public static bool IsValidType(this string candidate)
         {
             return IsSimpleType(candidate) || IsQuantityType(candidate) || IsObjectType(candidate);
         }
@@ -290,7 +301,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
         /// </summary>
         public static object ToDotNetType(string identifier)
         {
-            var capabilityType = MachineDataServiceWrapper.GetCapabilityDescription(identifier);
+            object capabilityType = MachineDataServiceWrapper.GetCapabilityDescription(identifier);
             if (capabilityType == null)
                 capabilityType = MachineDataServiceWrapper.GetMachineObjectDescription(identifier + descriptionSuffix);
             return capabilityType;
@@ -344,7 +355,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
         /// Enumerations of plain values become Set; enumerations of object references fall through
         /// to Polymorphic.
         /// </summary>
-        public static string ToDataType(IParameterDescription description)
+        public static string ToDataType(this IParameterDescription description)
         {
             if (description.IsEnumeration && !description.ValueType.Equals(typeof(MachineObjectReference)))
                 return Set;

@@ -530,11 +530,11 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 			                        Environment.CurrentErrorLogger.AddWrongTypeError(argument.ParameterName.Bounds,
 			                                                                          argument.ArgumentExpression.Value.GetType().ToString(),
 			                                                                          Type.IntegerDataType);
-			                        string error = string.Format(CultureInfo.InvariantCulture,
+			                        string errorMessage = string.Format(CultureInfo.InvariantCulture,
 			                                                            "Type mismatch in parameter '{0}' of call '{1}'. Expected Integer, got '{2}'.",
 			                                                            argument.ParameterName.String, call.Identifier.String, parameterType);
-			                        throw new PalActivityRuntimeError(error,
-			                                                      PalError.UnknownType, MessagesKeys.Scheduler_TypeNotImplemented, parameterType);
+			                        throw new PalActivityRuntimeError(errorMessage,
+			                                                      PalError.UnknownType, MessagesKeys.Scheduler_TypeNotImplemented, new object[] { parameterType });
 			                    }
 			                }
 			                catch (PalInvalidResourceException)
@@ -652,7 +652,7 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 			        string error = string.Format(CultureInfo.InvariantCulture,
 			                                        "Type mismatch in parameter '{0}' of call '{1}'. Expected Quantity, got '{2}'.",
 			                                        argument.ParameterName.String, call.Identifier.String, argument.ArgumentExpression.DataType);
-			        throw new PalActivityRuntimeError(error, PalError.UnknownType, MessagesKeys.Scheduler_TypeNotImplemented, argument.ArgumentExpression.DataType);
+			        throw new PalActivityRuntimeError(error, PalError.UnknownType, MessagesKeys.Scheduler_TypeNotImplemented, new object[] { argument.ArgumentExpression.DataType });
 			    }
 
 			    // The activity runs only after all parameters are set. The base implementation

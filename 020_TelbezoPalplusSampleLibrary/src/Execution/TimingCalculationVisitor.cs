@@ -16,6 +16,7 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
     using Telbezo.Palplus.SampleLibrary.TimingInformation;
 
     using NLog;
+    using Type = Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree.Type;
 
     /// <summary>
     ///     Class holding timing information for a sample script
@@ -549,7 +550,7 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
                 else
                 {
                     var message = String.Format(CultureInfo.InvariantCulture, "Type '{0}' not implemented", argument.ArgumentExpression.DataType);
-                    throw new PalActivityRuntimeError(message, PalError.Scheduler_TypeNotImplemented, MessagesKeys.Scheduler_TypeNotImplemented, argument.ArgumentExpression.DataType);
+                    throw new PalActivityRuntimeError(message, PalError.Scheduler_TypeNotImplemented, MessagesKeys.Scheduler_TypeNotImplemented, new object[] { argument.ArgumentExpression.DataType });
                 }
             }
         }

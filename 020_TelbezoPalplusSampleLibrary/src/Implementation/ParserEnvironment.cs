@@ -6,14 +6,12 @@ using System.Threading;
 using System.Xml.XPath;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
-using Telbezo.Palplus.Base.Resources;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree;
 using Telbezo.Palplus.SampleLibrary.ContextAnalysis;
 using Telbezo.Palplus.SampleLibrary.TimingInformation;
-using Telbezo.Palplus.Base.Diagnostics;
 
 namespace Telbezo.Palplus.SampleLibrary.Implementation
 {
@@ -501,6 +499,11 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
     }
 
     public List<IParameterDescription> ModuleEntryProcedure { get; set; }
+
+    /// <summary>
+    /// The procedures the module being analysed declares; calls to them are resolved against this list.
+    /// </summary>
+    internal List<ProcedureDeclaration> ThermoProcedureList { get; set; }
 
     internal IdentificationTable IdentificationTable { get; private set; }
 

@@ -1,12 +1,6 @@
 namespace Telbezo.Palplus.SampleLibrary.Implementation
 {
-    using Telbezo.Palplus.Procedure;
 
-    using Telbezo.Palplus.CommandList;
-    using Telbezo.Palplus.Implementation;
-    using Telbezo.Palplus.Procedure.Implementation;
-    using Telbezo.Palplus.Procedure.Implementation.Abstraction;
-    using Telbezo.Palplus.Procedure.Implementation.Concrete;
 
     internal class Procedure : ParserValidator, IProcedure
     {

@@ -6,7 +6,6 @@ using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree;
 using Telbezo.Palplus.SampleLibrary.ContextAnalysis;
 using Telbezo.Palplus.SampleLibrary.Visitors;
-using Telbezo.Palplus.Base.Diagnostics;
 
 namespace Telbezo.Palplus.SampleLibrary.Implementation
 {

@@ -14,10 +14,7 @@ using Telbezo.Palplus.SampleLibrary.Implementation.ErrorReactionStrategies;
 using Telbezo.Palplus.SampleLibrary.SampleStatus;
 using Telbezo.Palplus.SampleLibrary.TimingInformation;
 using NLog;
-using Telbezo.Palplus.Scheduler.Implementation;
-using ErrorLogger = Telbezo.Palplus.SampleLibrary.Execution.ErrorLogger;
-using SampleContext = Telbezo.Palplus.Scheduler.Implementation.SampleContext;
-using Telbezo.Palplus.SampleLibrary.Execution.Strategies;
+using ErrorLogger = Telbezo.Palplus.SampleLibrary.ErrorLogger;
 
 namespace Telbezo.Palplus.SampleLibrary.Implementation
 {

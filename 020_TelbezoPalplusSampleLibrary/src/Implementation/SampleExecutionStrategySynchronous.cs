@@ -187,7 +187,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
 
             theSample.ExecutionLogger.IncreaseIndentationLevel();
             ExecutorVisitor executor = new ExecutorVisitor(theSample.Context);
-            theSample.Script.ParsedScript.SyntaxTree.Root.Visit(executor, null);
+            ((AbstractSyntaxTree.Node)theSample.Script.ParsedScript.SyntaxTree.Root).Visit(executor, null);
             // An abort requested during the visit is turned into the abort path. Note that the
             // indentation is then left increased.
             if (theSample.ParserEnvironment.RequestAbort)

@@ -20,6 +20,12 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 		/// <summary>
 		/// Action block is done and all clean-up action has finished as well.
 		/// </summary>
-		Done
+		Done,
+		// Names the scheduler's code uses that this enum lacked.
+		Executing = Running,
+		NotStarted = Pending,
+		Completed = Done,
+		Waiting,
+		Forced_Finished
 	}
 }

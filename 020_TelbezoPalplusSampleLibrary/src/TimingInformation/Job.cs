@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Text;
-using Telbezo.Palplus.Base.ComponentModel;
 using NLog;
 
 namespace Telbezo.Palplus.SampleLibrary.TimingInformation

@@ -20,6 +20,16 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 		/// <summary>
 		/// Informs about an unknown resource.
 		/// </summary>
-		Unknown
+		Unknown,
+		/// <summary>
+		/// Informs about an analysis module resource.
+		/// </summary>
+		AnalysisModule,
+		// Names the scheduler's code uses that this enum lacked.
+		Actor,
+		Chromatograph,
+		LogicalResourceGroup,
+		None,
+		Platform
 	}
 }

@@ -12,7 +12,7 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
     /// <summary>
     /// Detailed timing information of an action block, used for calculating schedules.
     /// </summary>
-    [XmlSchemaProvider("GenerateSchema"), XmlRoot(ElementName = "ActionBlock", Namespace = PalPlusApiSchema.Namespace)]
+    [XmlSchemaProvider("GenerateSchema"), XmlRoot(ElementName = "ActionBlock", Namespace = XmlSerialization.PalPlusApiSchemaNamespace)]
     public class ActionBlockTimingInformation : IActionBlockTimingInformation, IXmlSerializable
     {
         /// <summary>
@@ -124,7 +124,7 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
         public static XmlQualifiedName GenerateSchema(XmlSchemaSet schemaSet)
         {
             schemaSet.Add(XmlSerialization.PalPlusApiSchema);
-            return new XmlQualifiedName("ActionBlockTimingInformationDataType", PalPlusApiSchema.Namespace);
+            return new XmlQualifiedName("ActionBlockTimingInformationDataType", XmlSerialization.PalPlusApiSchemaNamespace);
         }
 
         public XmlSchema GetSchema()

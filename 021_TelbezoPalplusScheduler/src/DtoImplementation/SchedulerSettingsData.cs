@@ -9,6 +9,7 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
     using Telbezo.Palplus.Scheduler.PalPlusSchedulerWebservice;
     using Telbezo.Palplus.SampleLibrary;
     using Telbezo.Palplus.Base;
+    using SchedulerAccessMode = Telbezo.Palplus.SampleLibrary.SchedulerAccessMode;
 
     /// <summary>
     /// Scheduler settings exchanged with the service interface; they can be built from the web

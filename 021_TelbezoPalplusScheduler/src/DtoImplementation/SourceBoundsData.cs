@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Base.Configuration;
 using Telbezo.Palplus.SampleLibrary;
 
 namespace Telbezo.Palplus.Scheduler.DtoImplementation

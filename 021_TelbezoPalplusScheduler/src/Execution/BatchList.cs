@@ -10,7 +10,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
   /// <summary> Implementation of a sample list. Provides operations to manage the list of batches including event indication 
   /// with each change of the content.
   /// </summary>
-  internal class BatchList : ICollectionChanged, ISampleSequence
+  internal class BatchList : ICollectionChanged, ISampleSequence, IEnumerable<Batch>
   {
     #region private members
     /// <summary>

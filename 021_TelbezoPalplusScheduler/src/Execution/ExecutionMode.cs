@@ -13,5 +13,15 @@ namespace Telbezo.Palplus.Scheduler.Execution {
         /// Runs against a calculated schedule.
         /// </summary>
         Scheduled = 1,
+
+        /// <summary>
+        /// The standard scheduler runs samples one after the other, without a schedule.
+        /// </summary>
+        Standard = NonScheduled,
+
+        /// <summary>
+        /// The overlapping scheduler runs the samples' jobs by a schedule.
+        /// </summary>
+        Overlapped = Scheduled,
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Telbezo.Palplus.Base.Configuration;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Scheduler.Implementation;

@@ -32,7 +32,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
         ///     Processes the sample.
         /// </summary>
         /// <param name="sample">The sample.</param>
-        protected override void DoProcess(ISample sample)
+        protected override bool DoProcess(ISample sample)
         {
             // Put the sample in the print queue only if it has not already been printed...
             if (sample.State != SampleState.Printed)
@@ -41,6 +41,8 @@ namespace Telbezo.Palplus.Scheduler.Execution
                 // processing the same sample twice enqueues it twice unless the queue rejects it.
                 sampleQueue.Enqueue(sample);
             }
+
+            return true;
         }
         #endregion
     }

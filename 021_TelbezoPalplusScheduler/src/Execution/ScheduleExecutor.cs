@@ -10,7 +10,6 @@ using System.Text;
 using System.Windows.Forms;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.RobotSimulation;
 using Telbezo.Palplus.SampleLibrary;
 using Telbezo.Palplus.SampleLibrary.Implementation;
 using Telbezo.Palplus.SampleLibrary.TimingInformation;

@@ -10,6 +10,8 @@ namespace Telbezo.Palplus.Scheduler.Execution
 {
     internal class UpdateTimingInfo : SamplePostProcessor
     {
+        private static readonly Logger logger = LogManager.GetCurrentClassLogger();
+
         /// <summary>
         /// Checks if sample state is Completed, then updates
         /// sample timing info in a separate thread.

@@ -4,7 +4,6 @@ using System.Linq;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.Session;
-using Telbezo.Palplus.Data;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SampleLibrary;
 using NLog;

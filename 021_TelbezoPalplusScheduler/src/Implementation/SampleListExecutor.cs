@@ -5,8 +5,6 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SampleLibrary;
 using Telbezo.Palplus.SampleLibrary.Implementation;
 using NLog;
-using Telbezo.Palplus.PalModel.MachineExecutionContext;
-using Telbezo.Palplus.SampleLibrary.MachineExecutionContext;
 using Telbezo.Palplus.Base.Exceptions;
 
 

@@ -7,5 +7,8 @@ namespace Telbezo.Palplus.Scheduler.Implementation {
         StandardScheduler = 0,
         
         OverlappingScheduler = 1,
+        // Names the scheduler's code uses that this enum lacked.
+        Standard = StandardScheduler,
+        Overlapping = OverlappingScheduler
     }
 }

@@ -8,7 +8,6 @@ namespace Telbezo.Palplus.Scheduler.Local
     using System.Text;
     using Telbezo.Palplus.Base.Exceptions;
     using Telbezo.Palplus.Base.ParameterFramework;
-    using Telbezo.Palplus.Base.ResourceManagement;
     using Telbezo.Palplus.SampleLibrary;
     using Telbezo.Palplus.Scheduler.DtoImplementation;
     using Telbezo.Palplus.Scheduler.Implementation;

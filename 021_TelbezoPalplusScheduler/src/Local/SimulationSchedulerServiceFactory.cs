@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Remote;
-using Telbezo.Palplus.RobotSimulation;
+using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.Scheduler.Implementation;
 
 namespace Telbezo.Palplus.Scheduler.Local 
@@ -23,7 +23,7 @@ public class SimulationSchedulerServiceFactory : ServiceFactoryBase
 		/// Every machine service comes from this one simulation factory, so they all act on the
 		/// same simulated robot.
 		/// </summary>
-		private readonly RobotSimulationFactory robotSimulationFactory = new RobotSimulationFactory();
+		private readonly OfflineMachineServiceFactory robotSimulationFactory = new OfflineMachineServiceFactory();
 		
 		public SimulationSchedulerServiceFactory() {
 			IMachineDataService machineDataService = null;

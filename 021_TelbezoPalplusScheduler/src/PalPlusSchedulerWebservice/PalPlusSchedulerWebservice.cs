@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 
 namespace Telbezo.Palplus.Scheduler.PalPlusSchedulerWebservice {
+    using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.5485")]

@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Telbezo.Palplus.Scheduler.DtoImplementation;
-using SampleExecutionInformation=Telbezo.Palplus.Scheduler.Implementation.SampleExecutionInformation;
+using SampleExecutionInformation=Telbezo.Palplus.Scheduler.DtoImplementation.SampleExecutionInformation;
 
 namespace Telbezo.Palplus.Scheduler.Remote 
 {

@@ -1788,7 +1788,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 			if (myArgs != null && myArgs.NextActivity != null)
 			{
 				var ad = dataService.GetActivityDescription(myArgs.NextActivity.activityName);
-				var a = DataObjectFactory.CreateActivity(ad, myArgs.NextActivity);
+				var a = PalPlusApi.Remote.DataObjectFactory.CreateActivity(ad, myArgs.NextActivity);
 				ISourceBounds bounds =
 					new SourceBoundsData(myArgs.NextActivityBounds.startLine,
 										  myArgs.NextActivityBounds.startColumn,

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Telbezo.Palplus.Base.Configuration;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using Telbezo.Palplus.Scheduler.Implementation;

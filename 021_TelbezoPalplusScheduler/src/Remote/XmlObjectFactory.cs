@@ -4,12 +4,11 @@ using System.Linq;
 
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SampleLibrary;
-using Telbezo.Palplus.Scheduler.Properties;
 using Telbezo.Palplus.Scheduler.DtoImplementation;
 using Telbezo.Palplus.Scheduler.Implementation;
-using Telbezo.Palplus.Base.Configuration;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Scheduler.PalPlusSchedulerWebservice;
+using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
 using Telbezo.Palplus.Base.Units;
 
 namespace Telbezo.Palplus.Scheduler.Remote

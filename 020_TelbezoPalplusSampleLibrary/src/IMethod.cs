@@ -1,0 +1,9 @@
+namespace Telbezo.Palplus.SampleLibrary
+{
+	/// <summary>
+	///    A method script: parsed and validated before samples run it.
+	/// </summary>
+	public interface IMethod : IValidatable
+	{
+	}
+}
