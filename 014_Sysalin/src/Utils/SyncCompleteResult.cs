@@ -11,6 +11,11 @@ namespace Sysalin.Utils
     {
         ManualResetEvent _waitHandle;
 
+        public SyncCompleteResult()
+            : this(null, true)
+        {
+        }
+
         public SyncCompleteResult(object state, bool completedSynchronously)
         {
             AsyncState = state;
@@ -18,6 +23,15 @@ namespace Sysalin.Utils
         }
 
         public object Context { get; set; }
+
+        /// <summary>
+        /// Reuses the result for a new call that completed at once, and runs its callback.
+        /// </summary>
+        public void Complete(AsyncCallback callback, object state)
+        {
+            AsyncState = state;
+            if (callback != null) callback(this);
+        }
 
         public object AsyncState { get; private set; }
 

@@ -23,6 +23,11 @@ namespace Sysalin.Utils
         /// <summary>
         /// TimeSpan.MaxValue (and anything at or beyond Int32.MaxValue milliseconds) never expires.
         /// </summary>
+        public TimeoutHelper(int milliseconds)
+        {
+            Init(milliseconds);
+        }
+
         public void Init(TimeSpan timeout)
         {
             Init(timeout == TimeSpan.MaxValue || timeout.TotalMilliseconds >= Int32.MaxValue ? Timeout.Infinite : (int)Math.Max(0, timeout.TotalMilliseconds));

@@ -21,7 +21,7 @@ namespace Sysalin.WebSockets
     class WebSocketFactory : IHttpRequestChannel
     {
         TraceSource traceSource;
-        HttpConnectionFactory _connectionFactoryPool = null;
+        HttpConnectionFactoryPool _connectionFactoryPool = null;
         bool bypassProxyOnLocal;
         bool useDefaultProxy;
         Uri proxyAddress;
@@ -344,7 +344,7 @@ namespace Sysalin.WebSockets
         { 
             if(_connectionFactoryPool == null)
             {
-               _connectionFactoryPool = new HttpConnectionFactory(_securityProvider, _streamUpgradeProvider);
+               _connectionFactoryPool = new HttpConnectionFactoryPool(_securityProvider, _streamUpgradeProvider);
                _connectionFactoryPool.UseDefaultWebProxy = UseDefaultWebProxy;
                _connectionFactoryPool.ProxyAddress = ProxyAddress;
                // A proxy, if there is one, is always crossed by a tunnel, so the upgrade request

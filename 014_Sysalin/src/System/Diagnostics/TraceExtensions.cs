@@ -89,36 +89,36 @@ namespace System.Diagnostics
 		}
 
 		[Conditional("TRACE")]
-		public static void TraceError(TraceSource source, string message, params object[] args)
+		public static void TraceError(this TraceSource source, string message, params object[] args)
 		{
 			TraceEvent(source, TraceEventType.Error, message, args);
 		}
 
-		public static void TraceError(TraceSource source, string description, Exception e)
+		public static void TraceError(this TraceSource source, string description, Exception e)
 		{
 			TraceEvent(source, TraceEventType.Error, "{0},{1}", description, e.Message);
 		}
 
 		[Conditional("TRACE")]
-		public static void TraceError(TraceSource source, Exception e)
+		public static void TraceError(this TraceSource source, Exception e)
 		{
 			TraceError(e.Message);
 		}
 
 		[Conditional("TRACE")]
-		public static void TraceWarning(TraceSource source, string message, params object[] args)
+		public static void TraceWarning(this TraceSource source, string message, params object[] args)
 		{
 			TraceEvent(source, TraceEventType.Warning, message, args);
 		}
 
 		[Conditional("TRACE")]
-		public static void TraceInformation(TraceSource source, string message, params object[] args)
+		public static void TraceInformation(this TraceSource source, string message, params object[] args)
 		{
 			TraceEvent(source, TraceEventType.Information, message, args);
 		}
 
 		[Conditional("TRACE")]
-		public static void TraceVerbose(TraceSource source, string message, params object[] args)
+		public static void TraceVerbose(this TraceSource source, string message, params object[] args)
 		{
 
 			TraceEvent(source, TraceEventType.Verbose, message, args);

@@ -34,6 +34,14 @@ namespace Sysalin.WCFX.Channels
             _securityProvider = factory._securityProvider;
         }
 
+        public HttpConnectionFactoryPool(TransportSecurityProvider securityProvider, StreamUpgradeProvider streamUpgradeProvider)
+            : base(10000)
+        {
+            _connector = new SocketConnector();
+            _streamUpgradeProvider = streamUpgradeProvider;
+            _securityProvider = securityProvider;
+        }
+
         /// <summary>
         /// A pooled connection is handed out only if it was opened for the same endpoint address;
         /// otherwise it goes back to the pool and a fresh one is created.
@@ -78,7 +86,13 @@ namespace Sysalin.WCFX.Channels
             var port = via.Port;
             IWebProxy proxy = null;
 
-            if (_useDefaultWebProxy)
+            if (ProxyAddress != null)
+            {
+                proxy = new WebProxy(ProxyAddress);
+                host = ProxyAddress.Host;
+                port = ProxyAddress.Port;
+            }
+            else if (_useDefaultWebProxy)
             {
                 proxy = GlobalProxySelection.Select;
                 if (proxy != null && (!proxy.IsBypassed(via)))
@@ -103,6 +117,10 @@ namespace Sysalin.WCFX.Channels
                 connection = new HttpConnectionContext(socket, via, remoteAddress);
                 connection._proxy = proxy;
                 connection._keepAlive = _keepAlive;
+                if (proxy != null && ForceTunnelTraverseProxy)
+                {
+                    OpenTunnel(connection, via);
+                }
                 if (_securityProvider != null)
                 {
                     connection.SecureClientStream(_securityProvider, remoteAddress, via);
@@ -127,6 +145,25 @@ namespace Sysalin.WCFX.Channels
             return connection;
         }
 
+        /// <summary>
+        /// Asks the proxy for a CONNECT tunnel, so what follows goes to the server unchanged.
+        /// </summary>
+        private static void OpenTunnel(HttpConnectionContext connection, Uri via)
+        {
+            var writer = new HttpRequestWriter();
+            writer.Init(connection);
+            writer.WriteStartLine("CONNECT", via.Host + ":" + via.Port);
+            writer.WriteHeaderLine("Host", via.Host + ":" + via.Port);
+            writer.WriteEndHeader();
+            writer.Flush();
+            var reader = new HttpResponseReader(null);
+            reader.Init(connection);
+            reader.ReadStartLine();
+            HttpHeader.ReadHttpResponseHeaders(reader, new System.Collections.Generic.Dictionary<string, string>());
+            if (reader.StatusCode != "200")
+                throw new CommunicationException(String.Format("The proxy refused the tunnel to '{0}': {1} {2}.", via.Authority, reader.StatusCode, reader.ReasonPhrase));
+        }
+
         private StreamUpgradeInitiator GetStreamUpgrade(EndpointAddress remoteAddress, Uri via)
         {
             if (_streamUpgradeProvider != null)
@@ -139,6 +176,13 @@ namespace Sysalin.WCFX.Channels
             get { return _keepAlive; }
             set { _keepAlive = value; }
         }
+
+        public Uri ProxyAddress { get; set; }
+
+        /// <summary>
+        /// Through a proxy, opens a CONNECT tunnel first instead of sending requests to the proxy.
+        /// </summary>
+        public bool ForceTunnelTraverseProxy { get; set; }
 
         public bool UseDefaultWebProxy
         {

@@ -16,7 +16,6 @@ using System.ServiceModel.Security.Tokens;
 using Sysalin.Utils;
 using Sysalin.WCFX.Channels.WebSockets;
 using Sysalin.WebSockets;
-using Sysalin.Diagnostics;
 using System.Diagnostics;
 
 namespace Sysalin.WCFX.Channels

@@ -10,7 +10,6 @@ using Microsoft.Win32;
 using System.ServiceModel.Security;
 using System.ServiceModel.Description;
 using Sysalin.WCFX.Channels.WebSockets;
-using Sysalin.Trace;
 using Sysalin.WebSockets;
 
 namespace Sysalin.WCFX.Channels {

@@ -1,4 +1,3 @@
-using Sysalin.Trace;
 using Sysalin.Utils;
 using Sysalin.WebSockets;
 using System;
