@@ -520,7 +520,7 @@ namespace CalbeLorAdmin.AddOns
         /// taken off addOnsProcessed again and its new package counts when menus, add-ins and
         /// restores are rebuilt afterwards.
         /// </summary>
-        public static bool AddOnProcessFiles(CalbeLorAdmin.DBSchema.AddOns.AddOn addonsRemoved, CalbeLorAdmin.DBSchema.AddOns.AddOn addonsInstalled, CalbeLorAdmin.TaskManagement.IAsyncTaskProgress progressIndicator = null)
+        public static bool AddOnProcessFiles(CalbeLorAdmin.DBSchema.AddOns.AddOn addonsRemoved, CalbeLorAdmin.DBSchema.AddOns.AddOn addonsInstalled, IAsyncTaskProgress progressIndicator = null)
         {
             ResultLogger.Info(_logger, "{AddOnProcessFiles");
 
@@ -698,7 +698,7 @@ namespace CalbeLorAdmin.AddOns
         /// from fileIndex. If the target file already exists, it is not overwritten; it is queued
         /// for the restore pass instead, where an installed add-on's package rewrites it.
         /// </summary>
-        private static int ProcessingFilesAdd(CalbeLorAdmin.AddOnPackager.AddOnFile sdbx, IEnumerable<CalbeLorAdmin.ManifestSchema.File> fileList, int fileIndex, Guid guid, List<CalbeLorAdmin.ManifestSchema.File> filesToRestore, Dictionary<string, Dictionary<int, CalbeLorAdmin.DBEngine.SQL.Extensions.Extension>> extensionsAdded, ICollection<CalbeLorAdmin.ManifestSchema.FileType> fileTypesProcessed, CalbeLorAdmin.TaskManagement.IAsyncTaskProgress progressIndicator = null)
+        private static int ProcessingFilesAdd(CalbeLorAdmin.AddOnPackager.AddOnFile sdbx, IEnumerable<CalbeLorAdmin.ManifestSchema.File> fileList, int fileIndex, Guid guid, List<CalbeLorAdmin.ManifestSchema.File> filesToRestore, Dictionary<string, Dictionary<int, CalbeLorAdmin.DBEngine.SQL.Extensions.Extension>> extensionsAdded, ICollection<CalbeLorAdmin.ManifestSchema.FileType> fileTypesProcessed, IAsyncTaskProgress progressIndicator = null)
         {
             if ((sdbx == null) || (sdbx.Manifest.Files == null))
             {
@@ -837,7 +837,7 @@ namespace CalbeLorAdmin.AddOns
         /// are also queued for restore, so another installed add-on that ships the same path and
         /// type can put the file back afterwards.
         /// </summary>
-        private static int ProcessingFilesRemove(CalbeLorAdmin.AddOnPackager.AddOnFile sdbx, IEnumerable<CalbeLorAdmin.ManifestSchema.File> fileList, int fileIndex, Guid guid, List<CalbeLorAdmin.ManifestSchema.File> filesToRestore, IDictionary<string, Dictionary<int, CalbeLorAdmin.DBEngine.SQL.Extensions.Extension>> extensionsRemoved, ICollection<CalbeLorAdmin.ManifestSchema.FileType> fileTypesProcessed, CalbeLorAdmin.TaskManagement.IAsyncTaskProgress progressIndicator = null)
+        private static int ProcessingFilesRemove(CalbeLorAdmin.AddOnPackager.AddOnFile sdbx, IEnumerable<CalbeLorAdmin.ManifestSchema.File> fileList, int fileIndex, Guid guid, List<CalbeLorAdmin.ManifestSchema.File> filesToRestore, IDictionary<string, Dictionary<int, CalbeLorAdmin.DBEngine.SQL.Extensions.Extension>> extensionsRemoved, ICollection<CalbeLorAdmin.ManifestSchema.FileType> fileTypesProcessed, IAsyncTaskProgress progressIndicator = null)
         {
             if ((sdbx == null) || (sdbx.Manifest.Files == null))
             {
@@ -980,7 +980,7 @@ namespace CalbeLorAdmin.AddOns
                     Uri extensionFilePath = new Uri(extensionFile);
                     if (Sage.IO.SageIOFactory.File.Exists(extensionFilePath))
                     {
-                        extensionsTmp = MMSAdmin.Util.SerializationHelper.Deserialize<CalbeLorAdmin.DBEngine.SQL.Extensions.Extensions>(MMSAdmin.Util.SerializationHelper.ReadFromFile(extensionFile));
+                        extensionsTmp = CalbeLorAdmin.Util.SerializationHelper.Deserialize<CalbeLorAdmin.DBEngine.SQL.Extensions.Extensions>(CalbeLorAdmin.Util.SerializationHelper.ReadFromFile(extensionFile));
                         if (extensionsTmp != null && extensionsTmp.ExtensionsList != null && extensionsTmp.ExtensionsList.Length > 0)
                         {
                             extensions.AddRange(extensionsTmp.ExtensionsList);
@@ -1041,7 +1041,7 @@ namespace CalbeLorAdmin.AddOns
                     if (extensionsTmp.ExtensionsList != null && extensionsTmp.ExtensionsList.Length > 0)
                     {
                         // save extensions
-                        CalbeLorAdmin.Util.SerializationHelper.SaveToFile(extensionFile, MMSAdmin.Util.SerializationHelper.Serialize(extensionsTmp));
+                        CalbeLorAdmin.Util.SerializationHelper.SaveToFile(extensionFile, CalbeLorAdmin.Util.SerializationHelper.Serialize(extensionsTmp));
                     }
                     else
                     {

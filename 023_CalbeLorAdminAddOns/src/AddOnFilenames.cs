@@ -49,7 +49,7 @@ namespace CalbeLorAdmin.AddOns
         public const string Dir_DefaultExcelWorkbookSchema = "schema";
         public const string Dir_CustomExcelWorkbook = "workbooks";
 
-        private static readonly Common.Logging.ILogger _logger = Common.Logging.LoggingManager.GetLoggerForCurrentType();
+        private static readonly Sage.Common.Logging.ILogger _logger = Sage.Common.Logging.LoggingManager.GetLoggerForCurrentType();
         /// <summary>
         /// Maps a manifest file to its absolute install path on the site. Returns an empty string
         /// when the file must not be installed.

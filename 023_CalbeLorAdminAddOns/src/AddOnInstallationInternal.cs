@@ -13,7 +13,6 @@ using Sage.Common.Schemas;
 using Sage.Common.Tracking;
 
 using CalbeLorAdmin.AddOnPackager;
-using CalbeLorAdmin.AddOnPackager.Addon;
 using CalbeLorAdmin.AdminAPI;
 using CalbeLorAdmin.DBSchema.AddOns;
 using CalbeLorAdmin.DBLayer;
@@ -21,9 +20,9 @@ using CalbeLorAdmin.DBSchema.Others;
 using CalbeLorAdmin.ManifestSchema;
 using CalbeLorAdmin.Packager;
 using CalbeLorAdmin.Util;
-using CalbeLorAdmin.Util.Helpers;
 
 using Sage.Validation;
+using SchemaType = Sage.Common.Schemas.SchemaType;
 using Sage.Common.Utilities;
 
 namespace CalbeLorAdmin.AddOns

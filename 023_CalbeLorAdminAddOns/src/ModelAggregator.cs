@@ -1,6 +1,5 @@
 using Sage.Common.Logging;
 using CalbeLorAdmin.Util;
-using CalbeLorAdmin.Util.Helpers;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -9,8 +9,8 @@ using CalbeLorAdmin.GeneratorSchema;
 using CalbeLorAdmin.AdminAPI;
 using CalbeLorAdmin.DBSchema.AddOns;
 using CalbeLorAdmin.DBLayer;
-using CalbeLorAdmin.DBSchema.Licensing;
 using CalbeLorAdmin.GeneratorAPI;
+using File = System.IO.File;
 
 namespace CalbeLorAdmin.AddOns
 {

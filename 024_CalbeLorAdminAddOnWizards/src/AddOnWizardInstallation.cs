@@ -383,7 +383,7 @@ namespace CalbeLorAdmin.AddOnWizards
 
                         switch (ats.Status)
                         {
-                            case Common.AsyncTaskStatus.CheckStatus.Processing:
+                            case AsyncTaskStatus.CheckStatus.Processing:
                                 if (ats.Result == null)
                                 {
                                     lblProgressDetail.Text = string.Empty;
@@ -397,7 +397,7 @@ namespace CalbeLorAdmin.AddOnWizards
                                 System.Threading.Thread.Sleep(PollTimeout);
                                 break;
 
-                            case Common.AsyncTaskStatus.CheckStatus.Success:
+                            case AsyncTaskStatus.CheckStatus.Success:
                                 this.logList.Add(il.Manifest.Name + txtres.AddOnInstallationOK);
                                 // The server task is removed once its result has been read.
                                 SrvcAcc.AddOnDeleteAsyncTask(null, il.gTaskGuid);
@@ -405,7 +405,7 @@ namespace CalbeLorAdmin.AddOnWizards
                                 bTaskFinished = true;
                                 break;
 
-                            case Common.AsyncTaskStatus.CheckStatus.Error:
+                            case AsyncTaskStatus.CheckStatus.Error:
                                 ResultInfo ri = new ResultInfo();
                                 try
                                 {

@@ -4,7 +4,7 @@ using Npgsql;
 
 namespace CalbeLorAdmin.DBLayer
 {
-    public static class DatabaseFactory
+    public static partial class DatabaseFactory
     {
         /// <summary>Name of the connection string, in the application's .config file, of the configuration database.</summary>
         public const string CONFIGURATION_DATABASE = "CalbeLorConfiguration";

@@ -10,7 +10,7 @@ namespace CalbeLorAdmin.DBLayer
         public int UserID { get; set; }
     }
 
-    public static class SessionHelper
+    public static partial class SessionHelper
     {
         /// <summary>The session recorded under this ID, or null when there is none.</summary>
         public static SAASession SessionInfo(string sessionID)

@@ -6,7 +6,7 @@ namespace CalbeLorAdmin.ManifestSchema
     /// A file the package carries: Path is where it is stored in the add-on, under its Type.
     /// </summary>
     [XmlType("File")]
-    public class File
+    public partial class File
     {
         [XmlAttribute]
         public string Path { get; set; }

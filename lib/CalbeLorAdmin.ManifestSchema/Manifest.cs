@@ -8,7 +8,7 @@ namespace CalbeLorAdmin.ManifestSchema
     /// it carries. A list stays null while it holds nothing.
     /// </summary>
     [XmlRoot("Manifest")]
-    public class Manifest
+    public partial class Manifest
     {
         public Manifest()
         {
@@ -56,7 +56,7 @@ namespace CalbeLorAdmin.ManifestSchema
         [XmlArrayItem("DataModel")]
         public List<DataModel> DataModels { get; set; }
 
-        [XmlArrayItem(typeof(File)), XmlArrayItem(typeof(ModelExtensionFile)), XmlArrayItem(typeof(ReportFile))]
+        [XmlArrayItem(typeof(File)), XmlArrayItem(typeof(ModelExtensionFile)), XmlArrayItem(typeof(ReportFile)), XmlArrayItem(typeof(DBScript)), XmlArrayItem(typeof(ResourceFile))]
         public List<File> Files { get; set; }
     }
 }

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace CalbeLorAdmin.ManifestSchema
 {
-    public static class SchemaTools
+    public static partial class SchemaTools
     {
         /// <summary>How a manifest's CreationDate is written (sortable, culture-free).</summary>
         public const string ValidDateTimeFormat = "yyyy-MM-ddTHH:mm:ss";

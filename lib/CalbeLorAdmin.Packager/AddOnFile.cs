@@ -7,7 +7,7 @@ using CalbeLorAdmin.Packager;
 namespace CalbeLorAdmin.AddOnPackager
 {
     /// <summary>An add-on read from its bytes: its manifest and the files it carries.</summary>
-    public sealed class AddOnFile : IDisposable
+    public sealed partial class AddOnFile : IDisposable
     {
         /// <summary>The manifest's name among the add-on's files, under the type Manifest.</summary>
         public const string C_MANIFEST_NAME = "Manifest.xml";

@@ -8,7 +8,7 @@ using CalbeLorAdmin.ManifestSchema;
 namespace CalbeLorAdmin.Packager
 {
     /// <summary>Reads a package file: its components and the manifests of their add-ons.</summary>
-    public sealed class PackageFile : IDisposable
+    public sealed partial class PackageFile : IDisposable
     {
         private Package _package;
 
@@ -70,7 +70,7 @@ namespace CalbeLorAdmin.Packager
     }
 
     /// <summary>One add-on of a package file, by component and add-on name.</summary>
-    public static class PackageAddOn
+    public static partial class PackageAddOn
     {
         public static byte[] GetAddOnByteArray(string path, string component, string addOn)
         {

@@ -14,7 +14,7 @@ namespace Schema.Menu.V5_1
         public MenuOption[] Options { get; set; }
     }
 
-    public class MenuOption
+    public partial class MenuOption
     {
         [XmlAttribute]
         public string Guid { get; set; }

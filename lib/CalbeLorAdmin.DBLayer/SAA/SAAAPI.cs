@@ -14,7 +14,7 @@ namespace CalbeLorAdmin.DBLayer.SAA
         public DateTime NextSurveyDate { get; set; }
     }
 
-    public static class SAAAPI
+    public static partial class SAAAPI
     {
         /// <summary>The user with this ID, or null when there is none.</summary>
         public static SAAUser GetUserById(int userID)

@@ -62,3 +62,120 @@ CREATE TABLE tblComponent (
     OpLock                         bytea NOT NULL
 );
 CREATE TRIGGER tblComponent_OpLock BEFORE INSERT OR UPDATE ON tblComponent FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+-- The add-on installer (023) and its wizard (024): installed add-ons with their manifest and package, the
+-- features and targets they define, the conflicts accepted at install, information-management data sources and
+-- models, the navigation menu built from the add-ons' menus, and the companies.
+CREATE TABLE tblAddOn (
+    AddOnID                     serial PRIMARY KEY,
+    AddOnTitle                  varchar(256) NULL,
+    AddOnGuid                   varchar(64) NOT NULL UNIQUE,
+    AddOnDateOfPackaging        timestamp NULL,
+    AddOnAuthor                 varchar(256) NULL,
+    AddOnVersion                varchar(64) NULL,
+    AddOnDescription            text NULL,
+    AddOnManifest               bytea NULL,
+    AddOnSDBX                   bytea NULL,
+    AddOnIsCyraliaCoreComponent smallint NOT NULL DEFAULT 0,
+    AddOnInstalledBy            int NULL,
+    OpLock                      bytea NOT NULL
+);
+CREATE TRIGGER tblAddOn_OpLock BEFORE INSERT OR UPDATE ON tblAddOn FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+-- FeatureFeatureSourceID: 1 core, 3 add-on. A feature an add-on brought goes with it.
+CREATE TABLE tblFeature (
+    FeatureID               serial PRIMARY KEY,
+    FeatureGUID             varchar(64) NOT NULL UNIQUE,
+    FeatureName             varchar(256) NULL,
+    FeatureFeatureSourceID  int NOT NULL,
+    FeatureFeatureGroupPath varchar(1024) NULL,
+    FeatureAddOnID          int NULL REFERENCES tblAddOn (AddOnID) ON DELETE CASCADE,
+    OpLock                  bytea NOT NULL
+);
+CREATE TRIGGER tblFeature_OpLock BEFORE INSERT OR UPDATE ON tblFeature FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+CREATE TABLE tblFeatureTarget (
+    FeatureTargetID                serial PRIMARY KEY,
+    FeatureTargetFeatureID         int NOT NULL REFERENCES tblFeature (FeatureID) ON DELETE CASCADE,
+    FeatureTargetFeatureTargetType int NOT NULL,
+    FeatureTargetGUID              varchar(64) NOT NULL UNIQUE,
+    FeatureTargetName              varchar(256) NULL,
+    FeatureTargetAction            varchar(2048) NULL,
+    FeatureTargetLauncher          varchar(256) NULL,
+    FeatureTargetWebURL            varchar(2048) NULL,
+    FeatureTargetDescription       text NULL,
+    FeatureTargetSearchTag         varchar(1024) NULL,
+    OpLock                         bytea NOT NULL
+);
+CREATE TRIGGER tblFeatureTarget_OpLock BEFORE INSERT OR UPDATE ON tblFeatureTarget FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+-- ConflictKind is the conflict DataSet's name, ConflictXml the DataSet as XML.
+CREATE TABLE tblAddOnConflict (
+    AddOnID      int NOT NULL REFERENCES tblAddOn (AddOnID) ON DELETE CASCADE,
+    ConflictKind varchar(64) NOT NULL,
+    ConflictXml  text NOT NULL
+);
+
+CREATE TABLE tblConnectionInfo (
+    ConnectionInfoID         serial PRIMARY KEY,
+    ConnectionInfoType       varchar(64) NULL,
+    ConnectionInfoParameters text NULL
+);
+
+CREATE TABLE tblDataSource (
+    DataSourceID                         serial PRIMARY KEY,
+    DataSourceName                       varchar(256) NOT NULL UNIQUE,
+    DataSourceDefaultConnectionInfoID    int NULL REFERENCES tblConnectionInfo (ConnectionInfoID),
+    DataSourceUseCompanyConnectionString smallint NOT NULL DEFAULT 0,
+    OpLock                               bytea NOT NULL
+);
+CREATE TRIGGER tblDataSource_OpLock BEFORE INSERT OR UPDATE ON tblDataSource FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+CREATE TABLE tblModel (
+    ModelID                 serial PRIMARY KEY,
+    ModelName               varchar(256) NOT NULL UNIQUE,
+    ModelDescription        text NULL,
+    ModelVersionNo          int NOT NULL DEFAULT 1,
+    ModelDataSourceID       int NOT NULL DEFAULT 0,
+    ModelAssemblyDefinition text NULL,
+    ParentModelID           int NOT NULL DEFAULT 0,
+    OpLock                  bytea NOT NULL
+);
+CREATE TRIGGER tblModel_OpLock BEFORE INSERT OR UPDATE ON tblModel FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+CREATE TABLE tblNavigationItem (
+    NavigationItemID       varchar(64) PRIMARY KEY,
+    ParentNavigationItemID varchar(64) NULL,
+    Title                  varchar(256) NULL,
+    Icon                   varchar(256) NULL,
+    ItemType               int NOT NULL,
+    PositionIndex          int NOT NULL DEFAULT 0,
+    TargetFeatureGUID      varchar(64) NULL,
+    WebTitle               varchar(256) NULL,
+    WebIcon                varchar(256) NULL,
+    WebURL                 varchar(2048) NULL,
+    Edited                 smallint NOT NULL DEFAULT 0
+);
+
+CREATE TABLE tblOriginalNavigationItem (
+    NavigationItemID       varchar(64) PRIMARY KEY,
+    ParentNavigationItemID varchar(64) NULL,
+    Title                  varchar(256) NULL,
+    Icon                   varchar(256) NULL,
+    ItemType               int NOT NULL,
+    PositionIndex          int NOT NULL DEFAULT 0,
+    TargetFeatureGUID      varchar(64) NULL,
+    WebTitle               varchar(256) NULL,
+    WebIcon                varchar(256) NULL,
+    WebURL                 varchar(2048) NULL,
+    Edited                 smallint NOT NULL DEFAULT 0
+);
+
+CREATE TABLE tblCompany (
+    CompanyID           serial PRIMARY KEY,
+    CompanyName         varchar(256) NOT NULL,
+    CompanyDBServerName varchar(256) NULL,
+    CompanyDBName       varchar(256) NULL,
+    OpLock              bytea NOT NULL
+);
+CREATE TRIGGER tblCompany_OpLock BEFORE INSERT OR UPDATE ON tblCompany FOR EACH ROW EXECUTE FUNCTION SetOpLock();
