@@ -36,6 +36,8 @@ namespace Telbezo.Palplus.Integration.Driver
         Error = 3,
         Busy = 4,
         Disconnected = 5,
+        // Not yet known: the state the direct service refuses to send in.
+        Undefined = -1,
     }
 
     public enum PalPlusLockType
@@ -81,6 +83,10 @@ namespace Telbezo.Palplus.Integration.Driver
         RightHead = 2,
         NoHead = 0,
         Invalid = -1,
+        // Names the syringe exchange helper and the tools helper use for the heads.
+        RoboticArmLeftArm = LeftHead,
+        RoboticArmRightArm = RightHead,
+        Head1 = LeftHead,
     }
 
     public enum PalPlusValveDriveStatusType

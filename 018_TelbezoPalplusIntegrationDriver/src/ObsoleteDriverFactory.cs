@@ -4,6 +4,7 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation;
+using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
 using Telbezo.Palplus.PalPlusApi;
 using NLog;
 

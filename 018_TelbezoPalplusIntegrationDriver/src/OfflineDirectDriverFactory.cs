@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 using Telbezo.Palplus.Integration.Driver.Implementation.OfflineMachineServices;
+using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 
 namespace Telbezo.Palplus.Integration.Driver
 {
   [Obsolete("This Factory is indended to be used for Development purposes only.")]
-  public class OfflineDirectDriverFactory : DirectDriverFactory
+  internal class OfflineDirectDriverFactory : DirectDriverFactory
   {
     private readonly string offlineConfigurationFile;
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Telbezo.Palplus.Integration.Driver.Implementation.OfflineMachineServices;
+using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.Scheduler;
@@ -9,7 +10,7 @@ using Telbezo.Palplus.Scheduler.Remote;
 namespace Telbezo.Palplus.Integration.Driver
 {
   [Obsolete("This Factory is indended to be used for Development purposes only.")]
-  public class OfflineSchedulerDriverFactory : SchedulerDriverFactory
+  internal class OfflineSchedulerDriverFactory : SchedulerDriverFactory
   {
     private readonly string offlineConfigurationFile;
 

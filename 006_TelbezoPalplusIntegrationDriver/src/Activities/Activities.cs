@@ -1,4 +1,5 @@
 using System;
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Metadata;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.PalPlusApi;

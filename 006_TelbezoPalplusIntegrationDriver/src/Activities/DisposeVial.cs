@@ -1,11 +1,8 @@
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Base;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.Integration.Driver.Implementation.Native;
-using Telbezo.Palplus.Integration.Driver.Implementation.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 
 namespace Telbezo.Palplus.Integration.Driver.Activities

@@ -4,8 +4,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.ODEV.Workshop.Data;
-using Telbezo.ODEV.Workshop.Extensions;
 
 namespace Telbezo.Palplus.Integration.Driver.Activities
 {

@@ -1,7 +1,6 @@
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Direct;
-using Telbezo.Palplus.Integration.Driver.Base.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 
 namespace Telbezo.Palplus.Integration.Driver.Activities

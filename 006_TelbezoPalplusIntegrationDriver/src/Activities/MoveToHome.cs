@@ -1,5 +1,4 @@
 using Telbezo.Palplus.Integration.Driver.Direct;
-using Telbezo.Palplus.Integration.Driver.Implementation.Metadata;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.PalPlusApi;

@@ -2,10 +2,10 @@ using System;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
-using Telbezo.Palplus.Integration.Driver.Implementation.Metadata;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.PalPlusApi;
+using Activity = Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities.Activity;
 
 namespace Telbezo.Palplus.Integration.Driver.Activities
 {
@@ -139,10 +139,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             // fields as "Target|Index" so both can be flagged. Any other target type accepts an
             // Index, and a null target passes.
             if (target != null && target is IVialReference && nullable.HasValue)
-                return (IActivityValidationMessage)new ActivityValidationMessage((IActivity)this, "The Target volatile Object cannot have an Index.", new string[1]
-                {
-                    "Target|Index"
-                });
+                return (IActivityValidationMessage)new ActivityValidationMessage((IActivity)this, "The Target volatile Object cannot have an Index.", "Target|Index");
             return (IActivityValidationMessage)null;
         }
     }

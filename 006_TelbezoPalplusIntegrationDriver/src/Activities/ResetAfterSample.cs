@@ -1,8 +1,6 @@
 using System.Diagnostics;
 using System.Linq;
-using Telbezo.Palplus.Integration.Driver.Attributes.Composition;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Reflection.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Direct;

@@ -2,8 +2,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Signals;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Errors;
 using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
 using Telbezo.Palplus.PalPlusApi;
 using System.Runtime.CompilerServices;

@@ -2,10 +2,10 @@ using System;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
-using Telbezo.Palplus.Integration.Driver.Implementation.Metadata;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.PalPlusApi;
+using Activity = Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities.Activity;
 
 namespace Telbezo.Palplus.Integration.Driver.Activities
 {

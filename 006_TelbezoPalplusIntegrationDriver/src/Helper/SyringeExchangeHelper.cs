@@ -18,7 +18,7 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
 		private readonly PalPlusDriver _driver;
 		private readonly PalPlusConfigurationService _configuration;
 		private readonly RobotArm _arm;
-		private readonly PalPlusResourceLockType _resource;
+		private readonly RobotResources _resource;
 		private readonly PalPlusObjects.ActivityExecutorHelper _activityExecutorHelper;
 		/// <summary>
 		/// Whether to Lock and Unlock the PalPlusResourceLockType
@@ -52,7 +52,7 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
 				_configuration.GetSystemInformation().RobotType != PALRobotType.XSI)
 				throw new DriverException("Must have an LSI or RSI robot head!");
 
-			_resource = resource;
+			_resource = (RobotResources)resource;
 			switch (resource)
 			{
 				case PalPlusResourceType.RoboticArmLeftArm:

@@ -1,11 +1,4 @@
 using System.Reflection;
-using Telbezo.Palplus.Explorer.Behaviors;
-using Telbezo.Palplus.Explorer.Entities;
-using Telbezo.Palplus.Explorer.Implementation;
-using Telbezo.Palplus.Explorer.Implementation.Device;
-using Telbezo.Palplus.Explorer.Implementation.Entities;
-using Telbezo.Palplus.Explorer.Implementation.Execution;
-using Telbezo.Palplus.Explorer.UI;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;

@@ -1,15 +1,9 @@
 using System;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Interfaces;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Controls;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Attributes;
-using Telbezo.Palplus.Integration.Driver.Attributes;
  using System.Reflection;
  using Telbezo.Palplus.Integration.Driver.Implementation;
- using Telbezo.Palplus.Integration.Driver.Implementation.ModuleManagement;
- using Telbezo.Palplus.Integration.Driver.Types;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

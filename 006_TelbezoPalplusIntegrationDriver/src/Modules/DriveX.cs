@@ -4,7 +4,6 @@ using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.DriverModel;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using Telbezo.Palplus.Integration.Driver.Entities;
 

@@ -8,7 +8,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
     /// made in both places.
     /// </summary>
     [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectAttribute(global::Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ModuleType, "RackRectangleDescription")]
-    public class RackRectangle : global::Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DirectModule, global::Telbezo.Palplus.Integration.Driver.Modules.IRack {
+    public class RackRectangle : global::Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, global::Telbezo.Palplus.Integration.Driver.Modules.IRack {
         
         /// <summary>
         /// The constructor is internal, so instances are created only within this assembly and not
@@ -103,9 +103,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
         /// Reference-typed settings come back as null when they are absent, the same as the string
         /// settings.
         /// </summary>
-        public global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference TrayContainerReference {
+        public global::Telbezo.Palplus.Integration.Driver.IModuleReference TrayContainerReference {
             get {
-                global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference);
+                global::Telbezo.Palplus.Integration.Driver.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.IModuleReference);
                 if (this.TryGetValue("TrayContainerReference", out value)) {
                         return value;
                 }
@@ -114,9 +114,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
             }
         }
         
-        public global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference TrayVialTypeReference {
+        public global::Telbezo.Palplus.Integration.Driver.IModuleReference TrayVialTypeReference {
             get {
-                global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference);
+                global::Telbezo.Palplus.Integration.Driver.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.IModuleReference);
                 if (this.TryGetValue("TrayVialTypeReference", out value)) {
                         return value;
                 }
@@ -158,9 +158,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
             }
         }
         
-        public global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference RackType {
+        public global::Telbezo.Palplus.Integration.Driver.IModuleReference RackType {
             get {
-                global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference);
+                global::Telbezo.Palplus.Integration.Driver.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.IModuleReference);
                 if (this.TryGetValue("RackType", out value)) {
                         return value;
                 }
@@ -169,9 +169,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
             }
         }
         
-        public global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference VialType {
+        public global::Telbezo.Palplus.Integration.Driver.IModuleReference VialType {
             get {
-                global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference);
+                global::Telbezo.Palplus.Integration.Driver.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.IModuleReference);
                 if (this.TryGetValue("VialType", out value)) {
                         return value;
                 }
@@ -226,7 +226,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
     /// made in both places.
     /// </summary>
     [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectAttribute(global::Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.ModuleType, "WellPlateRectangleDescription")]
-    public class WellPlateRectangle : global::Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DirectModule, global::Telbezo.Palplus.Integration.Driver.Modules.IWellPlate {
+    public class WellPlateRectangle : global::Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, global::Telbezo.Palplus.Integration.Driver.Modules.IWellPlate {
         
         /// <summary>
         /// The constructor is internal, so instances are created only within this assembly.
@@ -352,9 +352,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
             }
         }
         
-        public global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference TrayContainerReference {
+        public global::Telbezo.Palplus.Integration.Driver.IModuleReference TrayContainerReference {
             get {
-                global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference);
+                global::Telbezo.Palplus.Integration.Driver.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.IModuleReference);
                 if (this.TryGetValue("TrayContainerReference", out value)) {
                         return value;
                 }
@@ -363,9 +363,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
             }
         }
         
-        public global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference TrayVialTypeReference {
+        public global::Telbezo.Palplus.Integration.Driver.IModuleReference TrayVialTypeReference {
             get {
-                global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference);
+                global::Telbezo.Palplus.Integration.Driver.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.IModuleReference);
                 if (this.TryGetValue("TrayVialTypeReference", out value)) {
                         return value;
                 }
@@ -407,9 +407,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules {
             }
         }
         
-        public global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference WellPlateType {
+        public global::Telbezo.Palplus.Integration.Driver.IModuleReference WellPlateType {
             get {
-                global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.Modules.IModuleReference);
+                global::Telbezo.Palplus.Integration.Driver.IModuleReference value = default(global::Telbezo.Palplus.Integration.Driver.IModuleReference);
                 if (this.TryGetValue("WellPlateType", out value)) {
                         return value;
                 }

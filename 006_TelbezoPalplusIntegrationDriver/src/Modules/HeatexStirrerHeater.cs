@@ -1,6 +1,5 @@
 using System;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Implementation.Base;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 

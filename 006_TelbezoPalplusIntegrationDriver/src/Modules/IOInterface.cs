@@ -1,7 +1,6 @@
 using System;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Values;
 using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;

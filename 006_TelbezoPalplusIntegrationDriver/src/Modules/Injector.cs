@@ -5,10 +5,7 @@ using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.Runtime;
-using Telbezo.Palplus.Integration.Foundation.Entities;
 
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Parameters;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

@@ -1,4 +1,5 @@
 using Telbezo.Palplus.Integration.Driver.Modules;
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {

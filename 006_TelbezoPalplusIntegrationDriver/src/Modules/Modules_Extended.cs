@@ -5,9 +5,6 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 	using System;
 	using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 	using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-	using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Properties;
-	using Telbezo.Palplus.Integration.Driver.Interface.Objects.Modules;
-	using Telbezo.Palplus.Integration.Driver.Interface.Objects.Properties;
 
 	/// <summary>
 	/// The name in this attribute and the string returned by TypeName are kept in step by hand.

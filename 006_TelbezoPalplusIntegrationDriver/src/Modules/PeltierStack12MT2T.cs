@@ -3,17 +3,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     using System;
     using System.Collections.Concurrent;
     using System.Reflection;
-    using Telbezo.Palplus.Integration.Driver.Business;
     using Telbezo.Palplus.Integration.Driver.Entities;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Extensions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Resources.Definitions.Model;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Resources.Definitions;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Exceptions;
-    using Telbezo.Palplus.Integration.Driver.EntityObjects;
 
     /// <summary>
     /// The description name in this attribute must stay equal to the string returned by TypeName.

@@ -3,7 +3,6 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     using global::System;
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Description.Model;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
     
     

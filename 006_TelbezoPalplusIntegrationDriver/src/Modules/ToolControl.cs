@@ -1,22 +1,11 @@
 namespace Telbezo.Palplus.Integration.Driver.Modules
 {
     using Telbezo.Palplus.Integration.Driver;
-    using Telbezo.Palplus.Integration.Driver.Commands;
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Implementation;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Constructors;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Entities;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Events;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Extensions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Parameters;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Properties;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Statuses;
-    using Telbezo.Palplus.Integration.Driver.Shared;
-    using Telbezo.Palplus.Integration.Driver.TPC;
-    using Telbezo.Palplus.Integration.Driver.UnitTests;
     using System;
 
     /// <summary>

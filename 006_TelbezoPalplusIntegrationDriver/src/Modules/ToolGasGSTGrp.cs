@@ -4,7 +4,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// The name in this attribute equals what TypeName returns. Edit both strings together.
     /// </summary>
     [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.DynamicModule, "ToolGasGSTGrpDescription")]
-    public class ToolGasGSTGrp : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.IToolGSTGripper, Telbezo.Palplus.Integration.Driver.IToolGas, Telbezo.Palplus.Integration.Driver.IPurgeable
+    public class ToolGasGSTGrp : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Modules.IToolGSTGripper, Telbezo.Palplus.Integration.Driver.Modules.IToolGas, Telbezo.Palplus.Integration.Driver.Modules.IPurgeable
     {
         /// <summary>
         /// Only code in this assembly can create instances, since the constructor is internal.

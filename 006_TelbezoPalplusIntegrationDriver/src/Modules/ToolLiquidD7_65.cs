@@ -5,7 +5,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// the two never disagree about which type this class is.
     /// </summary>
     [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.DynamicModule, "ToolLiquidD7_65Description")]
-    public class ToolLiquidD7_65 : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.IToolLiquid
+    public class ToolLiquidD7_65 : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Modules.IToolLiquid
     {
         /// <summary>
         /// Being internal, only code inside this assembly can create instances.

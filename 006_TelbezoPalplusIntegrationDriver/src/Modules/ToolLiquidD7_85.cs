@@ -18,7 +18,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		/// This string is the key the attribute registers, so renaming it changes which description
 		/// maps to this class. It differs from the class name by the "Description" suffix.
 		/// </summary>
-		public static string TypeName => "ToolLiquidD7_85Description";
+		public const string TypeName = "ToolLiquidD7_85Description";
 		#endregion
 		
 		#region TypeMetadata

@@ -5,7 +5,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// when either one changes.
     /// </summary>
     [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.DynamicModule, "ToolLiquidD8_65Description")]
-    public class ToolLiquidD8_65 : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.IToolLiquid
+    public class ToolLiquidD8_65 : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Modules.IToolLiquid
     {
         /// <summary>
         /// Internal constructor: instances can only be made by code in this assembly.

@@ -4,7 +4,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     /// TypeName repeats this attribute's name string; the two must change together.
     /// </summary>
     [Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObject(Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions.DriverModelObjectType.DynamicModule, "ToolLiquidGSTGrpD8_65Description")]
-    public class ToolLiquidGSTGrpD8_65 : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.IToolGSTGripper, Telbezo.Palplus.Integration.Driver.IToolLiquid
+    public class ToolLiquidGSTGrpD8_65 : Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.DynamicModule, Telbezo.Palplus.Integration.Driver.Modules.IToolGSTGripper, Telbezo.Palplus.Integration.Driver.Modules.IToolLiquid
     {
         /// <summary>
         /// Internal: only code in this assembly can construct it.

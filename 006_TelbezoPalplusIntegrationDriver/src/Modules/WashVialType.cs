@@ -1,13 +1,8 @@
-using Telbezo.Palplus.Integration.Driver.Attributes;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.DataModelObjects;
-using Telbezo.Palplus.Integration.Driver.DataModelObjects.Capabilities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Properties;
-using Telbezo.Palplus.Integration.Driver.Consts;
 
 
 namespace Telbezo.Palplus.Integration.Driver.Modules

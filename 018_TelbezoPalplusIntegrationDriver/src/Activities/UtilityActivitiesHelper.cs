@@ -51,7 +51,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             try
             {
-                var activity = this.activityExecutor.Create<Reset>();
+                var activity = this.activityExecutor.Create<PalPlusObjects.Activities.Reset>();
                 // Reset is booked against the left head resource even though the summary speaks of
                 // the right arm; the resource chosen decides what the executor reserves.
                 this.activityExecutor.ExecuteActivity(activity, PalPlusDriverDirectService.ToRobotResources(PalPlusResourceType.LeftHead), "UtilityActivitiesHelper");
@@ -80,7 +80,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
 
             try
             {
-                var activity = this.activityExecutor.Create<Beep>();
+                var activity = this.activityExecutor.Create<PalPlusObjects.Activities.Beep>();
                 activity.Frequency.QuantityValue = frequency.QuantityObject;
 
                 if (duration != null)
@@ -111,7 +111,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
 
             try
             {
-                var activity = this.activityExecutor.Create<ChangeTool>();
+                var activity = this.activityExecutor.Create<PalPlusObjects.Activities.ChangeTool>();
                 // Only the module address is carried over; the activity refers to the tool by
                 // machine object reference, not by the caller's reference object.
                 var machineObjectReference = MachineObjectReference.FromAddress(tool.Address);
@@ -155,7 +155,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
 
             try
             {
-                var activity = this.activityExecutor.Create<SetTemperature>();
+                var activity = this.activityExecutor.Create<PalPlusObjects.Activities.SetTemperature>();
                 activity.Target.Value = MachineObjectReference.FromAddress(targetModule.Address);
                 activity.Temperature.QuantityValue = temperature.QuantityObject;
 

@@ -1,7 +1,6 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
-using Telbezo.Palplus.PalPlusApi.Configuration;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using System.Runtime.Serialization;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Telbezo.Palplus.Integration.Driver.DataExchange;
-using Telbezo.Palplus.PalPlusApi.Configuration;
 using System.Runtime.Serialization;
 using System.Collections.Generic;
 

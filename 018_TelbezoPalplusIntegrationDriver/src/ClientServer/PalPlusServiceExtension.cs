@@ -1,6 +1,5 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver;
-using Telbezo.Palplus.Integration.Driver.Control.Localization;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.DataExchange;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;

@@ -1,12 +1,10 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel;
-using Telbezo.Palplus.Integration.Driver.Control.Collection;
 using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using System.Linq;
 using System.Text;
-using Telbezo.Palplus.Integration.Driver.Control.Localization;
 
 namespace Telbezo.Palplus.Integration.Driver.Controls
 {

@@ -3,7 +3,6 @@ namespace Telbezo.Palplus.Integration.Driver.Direct
 	using System;
 	using System.Collections.Generic;
 	using Telbezo.Palplus.Integration.Driver.Exceptions;
-	using Telbezo.Palplus.Schedulers.Common.Entity;
 
 	/// <summary>
 	/// The activity batch action

@@ -25,7 +25,7 @@ namespace Telbezo.Palplus.Integration.Driver.Exceptions
             // combines them with no space before the message, e.g. "[formatted id:category]text".
             // Activity stays null until set internally.
             ErrorCodeId = (int) innerException.Reason;
-            ErrorCode = innerException.ErrorCategory;
+            ErrorCode = (ActivityRuntimeErrorCodes)innerException.ErrorCategory;
         }
 
         /// <summary>

@@ -14,7 +14,6 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using NLog;
-using Resources = Telbezo.Palplus.Resources.ExceptionResource;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation
 {

@@ -15,6 +15,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
     {
         Manual = 0,
         Automatic = 1,
+        ManualUpdateRequired = Manual,
     }
 }
 
@@ -49,6 +50,23 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
         Activity = 0,
         Module = 1,
         Capability = 2,
+        // Names the generated model classes give the same three kinds.
+        ActivityObject = Activity,
+        Description = Module,
+        ModuleDescription = Module,
+        ModuleDefinition = Module,
+        ModuleType = Module,
+        ModuleTypeDesignator = Module,
+        Type = Module,
+        Table = Module,
+        Dynamic = Module,
+        DynamicModule = Module,
+        Modules = Module,
+        ResourceModule = Module,
+        PrimitiveValueObject = Module,
+        Contract = Capability,
+        Interface = Capability,
+        ModuleCapability = Capability,
     }
 
     internal enum DriverParameterValueHandling
@@ -81,14 +99,6 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
     }
 }
 
-namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
-{
-    internal interface ITranslationContext
-    {
-        string ResolveText(string element, string attribute);
-    }
-}
-
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Validation
 {
     /// <summary>
@@ -99,6 +109,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Validation
         Complete = 0,
         Local = 1,
         Full = 2,
+        // Depth one, as the script parameter validator names it.
+        One = Local,
     }
 
     public enum ValidationFindingSeverity

@@ -121,7 +121,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         private void AddSubscription(MachineObjectReference dataPublisher, PalPlusNotificationEvent eventType)
         {
             // CreateLocal wants a delegate accepting an object.
-            SubscriptionEndpoint endpoint = DataLoggerEndpoint.CreateLocal(HandleStatusUpdate);
+            DataLoggerEndpoint endpoint = DataLoggerEndpoint.CreateLocal(HandleStatusUpdate);
             StatusSubscriptionData data = new StatusSubscriptionData(endpoint, SubscriptionTopics.StatusAndErrorPublish);
             int subscriptionId = machineStatusService.AddDataLoggingSubscription(clientContext.ClientId, data);
             // A negative id means the service refused the subscription. Nothing is recorded and

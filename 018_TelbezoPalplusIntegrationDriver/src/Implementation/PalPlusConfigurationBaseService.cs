@@ -28,6 +28,7 @@ using NLog;
 using IParameterDescription = Telbezo.Palplus.Base.ParameterFramework.IParameterDescription;
 using ParameterFragment = Telbezo.Palplus.Base.ParameterFramework.ParameterFragment;
 using Quantity = Telbezo.Palplus.Base.Units.Quantity;
+using Module = Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.Module;
 using TrayConfigurations = Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation
@@ -843,7 +844,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 if (systemInformation == null)
                 {
                     CheckConnected();
-                    ISystemInformation deviceSystemInformation = machineDataService.GetSystemInformation();
+                    PalPlusApi.ISystemInformation deviceSystemInformation = machineDataService.GetSystemInformation();
                     systemInformation = new SystemInformation();
                     if (deviceSystemInformation != null)
                     {
@@ -1412,8 +1413,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     var eventArgs = new HeadToolChangeEventArgs
                                         {
                                             ObjectId = controller.ObjectId,
-                                            Head = robotArm.Orientation,
-                                            Tool = robotArm.DriverToolModule
+                                            Head = (PalPlusResourceType)robotArm.Orientation,
+                                            Tool = (IModule)robotArm.DriverToolModule
                                         };
                     FireToolOnHeadChanged(eventArgs);
                 }

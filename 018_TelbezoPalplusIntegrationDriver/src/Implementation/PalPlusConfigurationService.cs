@@ -10,9 +10,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
     using Telbezo.Palplus.Base;
     using Telbezo.Palplus.Base.Exceptions;
     using Telbezo.Palplus.Base.Messaging;
-    using Telbezo.Palplus.Base.NotificationFramework;
     using Telbezo.Palplus.Base.ParameterFramework;
-    using Telbezo.Palplus.Base.States;
     using Telbezo.Palplus.Integration.Driver.Entities;
     using Telbezo.Palplus.Integration.Driver.Exceptions;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
@@ -152,7 +150,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         private void machineDataService_MachineObjectChanged(object sender, MachineObjectEventArgs e)
         {
             IMachineObjectData data = e.ModifiedMachineObject;
-            ChangeType changedType = e.ChangedType;
+            MachineObjectChangedType changedType = e.ChangedType;
 
             TraySystemChangeEventArgs traySystemArgs;
             // When the tray configuration returns false, the change stops here: the module cache
@@ -626,7 +624,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 {
                     // System messages have no guard of their own: a failure here goes to the outer
                     // handlers, and the messages gathered so far are discarded.
-                    var message = new ValidationMessage(null, null, sysMessage.GetLocalizedMessage(), sysMessage.MessageSeverity);
+                    var message = new ValidationMessage(null, null, sysMessage.GetLocalizedMessage(), (MessageSeverity)sysMessage.MessageSeverity);
                     ret.Add(message);
                 }
 

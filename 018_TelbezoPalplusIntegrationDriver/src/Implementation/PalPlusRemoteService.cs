@@ -6,11 +6,9 @@ using System.ServiceModel;
 
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation;
-using Telbezo.Palplus.Integration.Driver.Implementation.Sample;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
-using Telbezo.Palplus.PalPlusApi.Sample;
 
 using NLog;
 using Telbezo.Palplus.Base;

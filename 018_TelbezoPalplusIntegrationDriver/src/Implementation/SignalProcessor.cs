@@ -3,7 +3,6 @@ using System.Threading;
 using NLog;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.Base.DialogInfo;
 using Telbezo.Palplus.Resources;
 using Telbezo.Palplus.Integration.Driver.Implementation.Direct;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
@@ -110,7 +109,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         private void SubscribeForSignals()
         {
             StatusSubscriptionData subscriptionData =
-                new StatusSubscriptionData((SubscriptionEndpoint) DataLoggerEndpoint.CreateLocal(this.HandleSignalUpdate),
+                new StatusSubscriptionData((DataLoggerEndpoint) DataLoggerEndpoint.CreateLocal(this.HandleSignalUpdate),
                     SubscriptionTopics.ExportedSignals | SubscriptionTopics.FrameworkCommunication);
             // A negative id is logged but still stored, so WaitForSignal will not try to subscribe
             // again until Close resets it.
@@ -124,8 +123,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         /// </summary>
         internal void TestPulseSignal(Guid signalID)
         {
-            this.HandleSignalUpdate((object) new DataLoggingPacket(signalID, DateTime.Now, "SignalTest",
-                SubscriptionTopics.ExportedSignals | SubscriptionTopics.FrameworkCommunication, (object) true));
+            this.HandleSignalUpdate((object) new DataLoggingPacket { ObjectId = signalID, TimeStamp = DateTime.Now, ParameterName = "SignalTest",
+                Topic = SubscriptionTopics.ExportedSignals | SubscriptionTopics.FrameworkCommunication, Data = (object) true });
         }
 
         private void HandleSignalUpdate(object packetObject)

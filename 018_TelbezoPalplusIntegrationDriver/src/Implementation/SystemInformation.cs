@@ -1,11 +1,9 @@
 using System;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.PalPlusApi.DataModel;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
 using System.ComponentModel;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Common;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation

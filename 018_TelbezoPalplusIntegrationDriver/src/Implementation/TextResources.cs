@@ -36,7 +36,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         {
             foreach (var set in resources)
             {
-                string value = set.ResolveText(prefix, element, attribute);
+                string value = ModelTranslations.ResolveText(set, prefix, element, attribute);
                 if (value != null)
                 {
                     return value;
@@ -52,7 +52,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         /// </summary>
         public static string ResolveText(IDictionary<string, string> resourceSet, string prefix, string element, string attribute)
         {
-            return resourceSet.ResolveText(prefix, element, attribute);
+            return ModelTranslations.ResolveText(resourceSet, prefix, element, attribute);
         }
 
     }

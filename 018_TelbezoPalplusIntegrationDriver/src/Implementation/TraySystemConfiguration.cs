@@ -7,7 +7,6 @@ using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
-using Telbezo.Palplus.Reporting;
 using NLog;
 using ParameterFragment = Telbezo.Palplus.Base.ParameterFramework.ParameterFragment;
 namespace Telbezo.Palplus.Integration.Driver.Implementation

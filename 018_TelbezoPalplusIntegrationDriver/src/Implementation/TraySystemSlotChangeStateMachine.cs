@@ -4,7 +4,6 @@ using System.Threading;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Modules;
-using Telbezo.Palplus.Integration.Driver.Modules.Systems;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using NLog;

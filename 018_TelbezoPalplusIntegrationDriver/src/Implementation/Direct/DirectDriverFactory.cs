@@ -11,7 +11,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation.OfflineMachineServices;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
-using Resources = Telbezo.Palplus.Resources.DriverResource;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
 {
@@ -114,7 +113,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
 
             IMachineOfflineService offlineMachineService = simulationFactory.GetService<IMachineOfflineService>();
             // Change synchronize to Direct
-            offlineMachineService.SynchronizedParameterFragment = ParameterFramework.ParameterFragment.DefinitionWithValues;
+            offlineMachineService.SynchronizedParameterFragment = Base.ParameterFramework.ParameterFragment.DefinitionWithValues;
 
             // Simulation Config Service:
             PalPlusOfflineConfigurationService sims = new PalPlusOfflineConfigurationService(

@@ -9,7 +9,6 @@ using Telbezo.Palplus.Integration.Driver.Implementation.OfflineMachineServices;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
-using Resources = Telbezo.Palplus.Resources.ExceptionResource;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
 {
@@ -105,7 +104,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             IMachineOfflineService offlineMachineService = offlineServices.GetService<IMachineOfflineService>();
 
             // We want to work in Direct mode, not virtually (the default):
-            offlineMachineService.SynchronizedParameterFragment = ParameterFramework.ParameterFragment.DefinitionWithValues;
+            offlineMachineService.SynchronizedParameterFragment = Base.ParameterFramework.ParameterFragment.DefinitionWithValues;
 
             // Loads the configuration given at construction; a second Create reads it again, and a
             // consumed stream may then be at its end.

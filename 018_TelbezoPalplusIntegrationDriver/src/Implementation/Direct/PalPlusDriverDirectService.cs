@@ -7,11 +7,9 @@ using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Notification;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using NLog;
-using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Faults;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
 {
@@ -158,12 +156,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
         /// </summary>
         internal static RobotResources ToRobotResources(PalPlusResourceType resources)
         {
-            return resources;
+            return (RobotResources)resources;
         }
 
         internal static RobotResources ToRobotResources(PalPlusResourceLockType lockResources)
         {
-            return lockResources;
+            return (RobotResources)lockResources;
         }
 
         /// <summary>
@@ -406,7 +404,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
         /// </summary>
         internal bool LockAgainWithCurrentResources()
         {
-            return Lock(currentLockedResources);
+            return Lock((PalPlusResourceLockType)currentLockedResources);
         }
 
 

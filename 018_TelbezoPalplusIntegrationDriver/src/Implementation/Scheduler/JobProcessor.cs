@@ -17,7 +17,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
     using NLog;
 
-    using CollectionExtensions = Telbezo.Palplus.Base.CollectionExtensions;
+    using CollectionExtensions = Telbezo.Palplus.Base.DictionaryExtensions;
 
     /// <summary>
     /// Tracks the samples this client submitted, turns scheduler state events into job states and

@@ -12,6 +12,7 @@ using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
 using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.PalPlusApi.Serialization;
 using Telbezo.Palplus.SampleLibrary;
+using IMethodDefinition = Telbezo.Palplus.Integration.Driver.Scheduled.IMethodDefinition;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 {
@@ -544,8 +545,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
         {
             get
             {
-                Quantity quantity = defaultValue as Quantity;
-                if (quantity != null)
+                if (defaultValue is Quantity quantity)
                 {
                     return new Quantity(Unit.ConvertFromSI(quantity.ValueSI), Unit);
                 }

@@ -11,7 +11,6 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Remote;
 using Telbezo.Palplus.Resources;
 using NLog;
-using Telbezo.Palplus.Integration.Driver.Implementation.Faults.ClientServer;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 {

@@ -265,7 +265,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             {
                 // A failure while mapping the error reaction mode is only logged, so the rest of
                 // the configuration is still returned.
-                result.ErrorReactionMode = cfg.ErrorReactionMode;
+                result.ErrorReactionMode = (Scheduled.ErrorReactionMode)cfg.ErrorReactionMode;
             }
             catch (Exception ex)
             {
@@ -302,7 +302,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             cfg.BufferTime = theConfiguration.BufferTime;
             try
             {
-                cfg.ErrorReactionMode = theConfiguration.ErrorReactionMode;
+                cfg.ErrorReactionMode = (SampleLibrary.ErrorReaction)theConfiguration.ErrorReactionMode;
             }
             catch (Exception ex)
             {

@@ -253,14 +253,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 					// injection subscription.
 					if (this.Locking.GCName.StartsWith("GC"))
 					{
-						MachineObjects.GC gcSystem = null;
+						PalPlusObjects.MachineObjects.GC gcSystem = null;
 						var gcDescriptionReference = MachineObjectReference.FromDescription ("GCDescription");
 						// If several objects share the name, the last one found wins.
 						foreach (var data in this.machineDataService.GetMachineObjects (gcDescriptionReference, ParameterFragment.None))
 						{
 							if (data.Name == this.Locking.GCName)
 							{
-								gcSystem = data.ToModelObject<MachineObjects.GC>();
+								gcSystem = data.ToModelObject<PalPlusObjects.MachineObjects.GC>();
 							}
 						}
 
@@ -269,7 +269,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 							// The first query loads no parameters (ParameterFragment.None); this
 							// second fetch loads the children so that the Injected parameter can
 							// be read.
-							gcSystem = this.machineDataService.GetMachineObject (gcSystem.GetReference (), ParameterFragment.Children).ToModelObject<MachineObjects.GC>();
+							gcSystem = this.machineDataService.GetMachineObject (gcSystem.GetReference (), ParameterFragment.Children).ToModelObject<PalPlusObjects.MachineObjects.GC>();
 
 							// Configuration from GC
 							var injectedSignalValue = gcSystem.Injected.Value;
@@ -289,7 +289,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 					}
 					else if (this.Locking.GCName.StartsWith("LC"))
 					{
-						MachineObjects.LC system = null;
+						PalPlusObjects.MachineObjects.LC system = null;
 						var lcDescriptionReference = MachineObjectReference.FromDescription ("LCDescription");
 						foreach (var data in this.machineDataService.GetMachineObjects (lcDescriptionReference, ParameterFragment.None))
 						{
@@ -372,7 +372,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 			}
 		}
 
-		private void HandleNotificationReceived (object sender, NotificationEventArgs e)
+		private void HandleNotificationReceived (object sender, Base.NotificationEventArgs e)
 		{
 			if (e.NotificationEvent == Notification.NotifyGuiStatus) {
 				this.UpdateRobotState ();

@@ -1,9 +1,6 @@
 using System;
-using Telbezo.Palplus.Integration.Driver.IntraCentric;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
-using Telbezo.Palplus.Integration.Driver.Direct.Extensions;
-using Telbezo.Palplus.PalPlusObjects.GraphComponents;
 using Telbezo.Palplus.PalPlusObjects.Activities;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler

@@ -15,7 +15,6 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Validation {
     using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
     using Telbezo.Palplus.Integration.Driver.Implementation.Objects;
     using Telbezo.Palplus.Integration.Driver;
-    using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Common;
 
     /// <summary>
     /// Internal class which can be used to validate script data against a scripts parameter definition.

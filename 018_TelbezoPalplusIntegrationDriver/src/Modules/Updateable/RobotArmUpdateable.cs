@@ -3,7 +3,6 @@ using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
-using Telbezo.Palplus.Integration.Driver.Modules.Systems;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
 {

@@ -5,6 +5,8 @@ using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Driver.Implementation;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules;
 using Telbezo.Palplus.PalPlusApi;
+using ModuleDataManager = Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.ModuleDataManager;
+using Module = Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules.Module;
 
 namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
 {

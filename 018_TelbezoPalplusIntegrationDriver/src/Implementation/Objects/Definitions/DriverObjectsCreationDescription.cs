@@ -1,4 +1,3 @@
-using Telbezo.Palplus.Integration.Driver.Implementation.Serialization;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
@@ -8,8 +7,6 @@ using System.Linq;
 using System.Text;
 using Telbezo.Palplus.Integration.Driver.Implementation.Scheduler;
 using Telbezo.Palplus.Integration.Driver.Entities;
-using Telbezo.Palplus.Integration.Driver.Nlog;
-using Telbezo.Palplus.Integration.Driver.Implementation.Globalization;
 
 
 

@@ -1,7 +1,6 @@
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Integration.Driver.Nlog;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
 {

@@ -5,9 +5,7 @@ using System.Text;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
-using Telbezo.Palplus.Integration.Driver.Nlog;
 using Telbezo.Palplus.PalPlusApi;
-using Telbezo.Palplus.Base.Model;
 using System.Diagnostics.Contracts;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules

@@ -6,7 +6,6 @@ using System.Linq;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.ParameterFramework;
-using Telbezo.Palplus.Base.PlatformUtilitites;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
@@ -17,9 +16,10 @@ using Telbezo.Palplus.PalPlusObjects;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
-using Telbezo.Palplus.PalPlusObjects.Xml;
 
 using NLog;
+using RobotArm = Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem.RobotArm;
+using TrayContainer = Telbezo.Palplus.PalPlusObjects.Spezialized.TrayContainer;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
 {
@@ -325,7 +325,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
         {
             if (UseSharedSpace == false) return false;
 
-            var loc = module.DataObject.GetTeachPoints().FirstOrDefault();
+            var loc = module.DataObject.GetTeachPoints(RobotResources.LeftHead).FirstOrDefault();
             var len = _collisionAvoidanceSystem.LeftBoundary.Value;
             var rlen = _collisionAvoidanceSystem.RightBoundary.Value;
             return (loc.X > len) && (loc.X < rlen);

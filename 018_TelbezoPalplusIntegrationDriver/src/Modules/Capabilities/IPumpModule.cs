@@ -1,0 +1,12 @@
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
+
+namespace Telbezo.Palplus.Integration.Driver.Modules
+{
+    /// <summary>
+    /// Contract: the driver side of the machine capability IPumpModule; it adds no members of its own.
+    /// </summary>
+    [DriverModelObject(DriverModelObjectType.Contract, "IPumpModule")]
+    public interface IPumpModule : IModule
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
+
+namespace Telbezo.Palplus.Integration.Driver.Modules
+{
+    /// <summary>
+    /// Contract: the driver side of the machine capability IStack; it adds no members of its own.
+    /// </summary>
+    [DriverModelObject(DriverModelObjectType.Contract, "IStack")]
+    public interface IStack : IModule
+    {
+    }
+}

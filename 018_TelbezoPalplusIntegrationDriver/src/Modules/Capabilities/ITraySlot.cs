@@ -1,0 +1,12 @@
+using Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions;
+
+namespace Telbezo.Palplus.Integration.Driver.Modules
+{
+    /// <summary>
+    /// Contract: the driver side of the machine capability ITraySlot; it adds no members of its own.
+    /// </summary>
+    [DriverModelObject(DriverModelObjectType.Contract, "ITraySlot")]
+    public interface ITraySlot : IModule
+    {
+    }
+}
