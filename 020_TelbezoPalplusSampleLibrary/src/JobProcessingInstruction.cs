@@ -24,5 +24,8 @@ namespace Telbezo.Palplus.SampleLibrary
 		///    The job may be overlapped.
 		/// </summary>
 		Overlappable = 8,
+		// Names the driver's code uses for the same flags.
+		WaitForCdsBeforeStart = HasToWaitForCdsBeforeStart,
+		WaitForChromatographBeforeStart = HasToWaitForChromatographBeforeStart,
 	}
 }

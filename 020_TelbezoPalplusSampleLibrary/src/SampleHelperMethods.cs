@@ -31,5 +31,38 @@ namespace Telbezo.Palplus.SampleLibrary
 		{
 			return state == SampleState.NotAssigned || state == SampleState.Created || state == SampleState.Parsed;
 		}
+
+		/// <summary>
+		///    A sample that ended with an error.
+		/// </summary>
+		public static bool IsErrorState(this SampleState state)
+		{
+			return state == SampleState.Error;
+		}
+
+		public static bool IsAbortedState(this SampleState state)
+		{
+			return state == SampleState.Aborted;
+		}
+
+		public static bool IsDeletedState(this SampleState state)
+		{
+			return state == SampleState.Deleted;
+		}
+
+		public static bool IsRunningState(this SampleState state)
+		{
+			return state == SampleState.Running;
+		}
+
+		public static bool IsDoneState(this SampleState state)
+		{
+			return state == SampleState.Done;
+		}
+
+		public static bool IsRefusedState(this SampleState state)
+		{
+			return state == SampleState.Refused;
+		}
 	}
 }

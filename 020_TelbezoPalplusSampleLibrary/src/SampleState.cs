@@ -44,6 +44,9 @@ namespace Telbezo.Palplus.SampleLibrary
 		Starting,
 		Submitted,
 		Waiting,
-		WaitingToStart
+		WaitingToStart,
+		// States the driver's job processor tells apart: a sample stopped by a break condition before it ran, and a locked sample.
+		BreakCondition,
+		Locked
 	}
 }

@@ -235,9 +235,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             try
             {
                 // A limit of 1 makes scheduler access exclusive to this client, and any larger
-                // limit makes it shared. For example, 1 gives Exclusive and 3 gives Share. The
+                // limit makes it shared. For example, 1 gives Exclusive and 3 gives Shared. The
                 // count itself is not passed on.
-                this.schedulerAdministrationService.SetAccessMode(this.ClientId.ToString(), newLimit <= 1 ? SchedulerAccessMode.Exclusive : SchedulerAccessMode.Share);
+                this.schedulerAdministrationService.SetAccessMode(this.ClientId.ToString(), newLimit <= 1 ? SchedulerAccessMode.Exclusive : SchedulerAccessMode.Shared);
                 return true;
             }
             catch (PalException)

@@ -459,7 +459,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
             var cycle = driver.MethodStore.GetMethodConfiguration(methodName);
 
-            methodEditConfiguration.MethodParameters = cycle.Definition.MethodParameters.Select(d => ((ParameterDefinition)d).ParameterDescription).ToList();
+            methodEditConfiguration.MethodParameters = cycle.Definition.MethodParameters.Select(d => (IParameterDescription)((ParameterDefinition)d).ParameterDescription).ToList();
             methodEditConfiguration.MethodValues = cycle.Parameters.ToPalPlusDictionaryValues();
             methodEditConfiguration.Groups = cycle.Definition.MethodGroups.ToList();
 
@@ -772,6 +772,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             moduleManager.UpdateTrayConfigurationCache();
             moduleManager.LoadAllTemperatureControledModules();
             moduleManager.LoadAllValvesModules();
+            systemInformation = null;
         }
 
         /// <summary>
@@ -866,8 +867,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     if (deviceConfiguration != null)
                         systemInformation.Edition = deviceConfiguration.Configuration;
 
-                    systemInformation.ToolHandlingBehaviorLeft = moduleManager.ToolHandlingLeft;
-                    systemInformation.ToolHandlingBehaviorRight = moduleManager.ToolHandlingRight;
+                    // Connect validates the features before the module manager is built (InitService
+                    // then reads the information afresh).
+                    if (moduleManager != null)
+                    {
+                        systemInformation.ToolHandlingBehaviorLeft = moduleManager.ToolHandlingLeft;
+                        systemInformation.ToolHandlingBehaviorRight = moduleManager.ToolHandlingRight;
+                    }
 
                     systemInformation.Region = "N/A";
                     systemInformation.Language = "N/A";

@@ -12,6 +12,10 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
         Rack,
         Wellplate,
         RackCustom,
-        WellplateCustom
+        WellplateCustom,
+        // Names the driver's code uses for the same kinds: a vial tray, a custom vial rack, a custom well plate.
+        Tray = Rack,
+        VialHolder = RackCustom,
+        WellplateProxy = WellplateCustom
     }
 }

@@ -20,7 +20,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.OfflineMachineServic
         internal OfflineMachineRemoteService()
         {
             this.ConnectionState = ConnectionState.NotConnected;
-            this.ChannelState = ChannelState.None;
+            this.ChannelState = ChannelState.Closed;
             this.ConnectionContext = new OfflineConnectionContext();
         }
 
@@ -60,7 +60,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.OfflineMachineServic
             this.endpoint = null;
             var oldConnectionState = this.ConnectionState;
             this.ConnectionState = ConnectionState.NotConnected;
-            this.ChannelState = ChannelState.None;
+            this.ChannelState = ChannelState.Closed;
             ConnectionStateChanged?.Invoke(this, new ConnectionStateEventArgs(oldConnectionState, this.ConnectionState));
         }
 

@@ -304,9 +304,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             bool decrementCounter = false;
             var state = e.NewState;
             bool sampleSequenceStatusChanged = false;
-            // Leaving Executing drops the sample's estimate. Only an actual removal requests a new
+            // Leaving Running drops the sample's estimate. Only an actual removal requests a new
             // sequence status.
-            if (state != SampleState.Executing)
+            if (state != SampleState.Running)
             {
                 sampleSequenceStatusChanged = this._activeSequenceJobStatuses.Remove(sampleId);
             }
@@ -321,7 +321,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
                     case SampleState.Aborted:
                         // Every terminal state decrements the running counter and loads results
-                        // before the state changes. Aborted, BreakCondition and SampleError all
+                        // before the state changes. Aborted, BreakCondition and Error all
                         // map to Aborted.
                         decrementCounter = true;
                         this.FetchResults(e);
@@ -334,7 +334,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                         this.UpdateState(sampleId, PalPlusSampleState.Aborted);
                         break;
 
-                    case SampleState.Finished:
+                    case SampleState.Done:
                         decrementCounter = true;
                         this.FetchResults(e);
                         this.UpdateState(sampleId, PalPlusSampleState.Done);
@@ -346,18 +346,18 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                         this.UpdateState(sampleId, PalPlusSampleState.Queued);
                         break;
 
-                    case SampleState.Rejected:
+                    case SampleState.Refused:
                         decrementCounter = true;
                         this.FetchResults(e);
                         this.UpdateState(sampleId, PalPlusSampleState.Refused);
                         break;
 
-                    case SampleState.Executing:
+                    case SampleState.Running:
                         this.UpdateState(sampleId, PalPlusSampleState.Running);
                         sampleSequenceStatusChanged = true;
                         break;
 
-                    case SampleState.SampleError:
+                    case SampleState.Error:
                         decrementCounter = true;
                         this.FetchResults(e);
                         this.UpdateState(sampleId, PalPlusSampleState.Aborted);

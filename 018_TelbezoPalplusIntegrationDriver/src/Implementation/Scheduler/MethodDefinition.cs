@@ -215,6 +215,15 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             return CreateDefinitionInternal(builder, builtIn, new Dictionary<string, string>(),null);
         }
 
+        /// <summary>
+        /// Makes a definition from a method's definition document, with its text resources and XML document.
+        /// </summary>
+        internal static MethodDefinition From(string definitionDocument, bool builtIn)
+        {
+            var result = SampleLibrary.Implementation.ScriptDefinition.SampleBuilder.From(definitionDocument, true);
+            return CreateDefinitionInternal((ISampleBuilder)result.JobBuilder, builtIn, result.Resources, result.Document);
+        }
+
         private static MethodDefinition CreateDefinitionInternal(ISampleBuilder builder, bool builtIn, IDictionary<string, string> resources, XDocument document)
         {
             var hasTray = builder.SampleDefinition.HasParameter(SampleParameterSampleTray);

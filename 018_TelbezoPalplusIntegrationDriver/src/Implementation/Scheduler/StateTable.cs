@@ -15,7 +15,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
     public StateTable(IEnumerable<ISample> samples)
     {
       foreach (ISample sample in samples)
-        entries.Add(new StateEntry(null,SampleState.Undefined, sample));
+        entries.Add(new StateEntry(null,SampleState.NotAssigned, sample));
     }
 
     public bool TryUpdate(JobInfo jobInfo, SampleState newState)

@@ -44,6 +44,31 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
         #region  DefinitionManagerBase<TDefinition> Members
 
         /// <summary>
+        /// Builds a definition per description container: its own parameters first, then those of its
+        /// capabilities; the client (filtered) definitions are the ones visible to the driver.
+        /// </summary>
+        protected internal override void InitializeDefinitions()
+        {
+            base.InitializeDefinitions();
+            _filteredDefinitions = new Dictionary<string, TDefinition>();
+            foreach (IParameterDescriptionContainer container in ProvideDescriptionContainers())
+            {
+                TDefinition definition = CreateDefinition(container);
+                foreach (IParameterDescription parameter in ProvideParameters(container))
+                {
+                    definition.MapParameterDefinition(new DriverParameterDefinition(parameter, GetParameterVisability(parameter)), MapParameterBehavior.DoNothingIfExisting);
+                }
+                capabilityManager.SetCapabilityParameters(definition, ProvideCapabilities(container));
+                definitions[definition.Name] = definition;
+
+                if (definition.Visability.HasComponent(VisibilityComponents.Driver))
+                    _filteredDefinitions[definition.Name] = definition;
+                else
+                    logger.Trace("Omitted client definition {0} because it is not VisibilityComponents.Driver", definition.Name);
+            }
+        }
+
+        /// <summary>
         /// Enumeration follows the filter flag, so it may list fewer entries than Definitions.
         /// </summary>
         public override IEnumerator<TDefinition> GetEnumerator()

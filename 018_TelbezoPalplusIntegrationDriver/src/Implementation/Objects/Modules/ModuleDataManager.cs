@@ -888,8 +888,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
         }
 
         /// <summary>
-        /// Copies each definition parameter that the object's description also declares. Shared
-        /// parameters are skipped. A parameter that is declared but has no value is removed from
+        /// Copies each definition parameter that the object's description also declares. Driver
+        /// calculated parameters are skipped. A parameter that is declared but has no value is removed from
         /// the collection instead of being left with a stale value.
         /// </summary>
         private void ApplyAllModuleParameterValuesFromMachineObject(DriverObject moduleObj, ParameterCollection parameters, IParameterContainer machineObject)
@@ -899,7 +899,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
 
             foreach (DriverParameterDefinition parameterDef in definition)
             {
-                if (parameterDef.ValueHandling == DriverParameterHandling.Shared) continue;
+                if (parameterDef.ValueHandling == DriverParameterValueHandling.DriverCalculatedValue) continue;
                 if (!machineObject.DescriptionContainer.HasParameter(parameterDef.Name))
                     continue;
 

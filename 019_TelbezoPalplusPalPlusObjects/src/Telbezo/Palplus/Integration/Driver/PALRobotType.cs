@@ -26,6 +26,18 @@ namespace Telbezo.Palplus.Integration.Driver
         /// <summary>
         /// Undefined / invalid robot arm.
         /// </summary>
-        Invalid 
+        Invalid,
+        /// <summary>
+        /// PAL XSI robot arm.
+        /// </summary>
+        XSI,
+        /// <summary>
+        /// Robot arm whose type has no single shortcut.
+        /// </summary>
+        Unknown,
+        /// <summary>
+        /// The driver's name for the dual head robot arm.
+        /// </summary>
+        CogScidor = DualHead
     }
 }

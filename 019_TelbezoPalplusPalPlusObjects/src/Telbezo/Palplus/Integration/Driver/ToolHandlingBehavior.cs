@@ -24,7 +24,14 @@ namespace Telbezo.Palplus.Integration.Driver
         /// <summary>
         /// Indicates that the method can not be executed since necessary modules are not installed.
         /// </summary>
-        NotInstalled
+        NotInstalled,
+
+        // Names the driver's code uses for the same behaviors (see Robot.GetToolHandlingType).
+        Unknown = NotInstalled,
+        None = NotInstalled,
+        RobotWithRobotToolHandling = Automatic,
+        RobotWithRobotSampleInjection = Manual,
+        RobotWithLiquidHandlingAndSampleInjection = Adapter
     }
 
 }

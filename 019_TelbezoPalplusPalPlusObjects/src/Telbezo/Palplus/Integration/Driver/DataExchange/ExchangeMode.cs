@@ -48,6 +48,12 @@ namespace Telbezo.Palplus.Integration.Driver.DataExchange
         /// Custom mode.
         /// A custom mode is used to send data to a module outside of the defined interface. Can only be triggered manually.
         /// </summary>
-        Custom = 100
+        Custom = 100,
+
+        /// <summary>
+        /// Entire mode.
+        /// A package holding entire methods, exchanged as a whole.
+        /// </summary>
+        Entire
     }
 }

@@ -27,6 +27,14 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <summary>
         /// The failed
         /// </summary>
-        Failed
+        Failed,
+        /// <summary>
+        /// No known state
+        /// </summary>
+        Unknown,
+        /// <summary>
+        /// The driver's name for Success
+        /// </summary>
+        Successful = Success
     }
 }
