@@ -39,5 +39,18 @@ namespace CalbeLorAdmin.Controls
                 return helpFile + "::/" + Name + ".htm";
             }
         }
+
+        /// <summary>
+        /// Puts a prefix before the topic's name (the core component's pages have their own topics).
+        /// </summary>
+        public void PrefixName(string prefix)
+        {
+            Name = prefix + Name;
+        }
+
+        public override string ToString()
+        {
+            return FullPath;
+        }
     }
 }

@@ -6,9 +6,9 @@ namespace CalbeLorAdmin.Controls
     /// <summary>
     /// The admin tools' message boxes: one icon and button set per kind of message.
     /// </summary>
-    public static class MsgBox
+    public static partial class MsgBox
     {
-        private const string Caption = "CalbeLor Admin";
+        private const string Caption = UITools.ApplicationTitle;
 
         public static DialogResult Error(string message)
         {

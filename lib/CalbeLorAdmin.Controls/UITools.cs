@@ -5,6 +5,11 @@ namespace CalbeLorAdmin.Controls
     public static class UITools
     {
         /// <summary>
+        /// The caption of the admin tools' message boxes.
+        /// </summary>
+        public const string ApplicationTitle = "CalbeLor Admin";
+
+        /// <summary>
         /// This function hosts a form inside a Control object
         /// </summary>
         /// <param name="f"></param>
