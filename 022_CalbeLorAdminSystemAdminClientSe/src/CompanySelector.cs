@@ -1,18 +1,18 @@
 using System;
 
 using CalbeLor.Admin.Common;
-using CalbeLor.Admin.Common.DTO;
 using CalbeLor.Admin.Contracts;
 using Sage.Web.Common.Contracts;
 using CalbeLorAdmin.DBLayer;
 using Sage.Common.Logging;
 using CalbeLorAdmin.DBLayer.SAA;
+using CalbeLorAdmin.Licensing.Common;
 namespace CalbeLor.Admin.SystemAdminClientService
 {
     /// <summary>
     /// Service <see cref="ICompanySelector"/> implementation.
     /// </summary>
-    [ErrorHandler(typeof(SystemAdminErrorHandler<SystemAdminClient>))]
+    [ErrorHandler(typeof(SystemAdminErrorHandler<CompanySelector>))]
     public partial class CompanySelector : ServiceBase<CompanySelector>, ICompanySelector
     {
         /// <summary>
