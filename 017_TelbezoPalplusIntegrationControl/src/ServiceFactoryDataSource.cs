@@ -1,5 +1,4 @@
 using System;
-using Telbezo.Palplus.Api;
 using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.Integration.Controls

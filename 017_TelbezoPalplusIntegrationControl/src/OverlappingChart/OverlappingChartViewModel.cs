@@ -268,7 +268,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 return;
             }
 
-            foundJob.State = e.NewState;
+            foundJob.State = (JobState)e.NewState;
             this.OnPropertyChanged("Schedule");
             logger.Debug(string.Format("{0} {1}.{2} state changed", DateTime.Now, foundJob.Id, foundJob.State));
         }

@@ -9,7 +9,6 @@ using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Implementation.Controls;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Remote;
-using Telbezo.Palplus.Integration.Driver.Implementation.RemoteApi;
 
 #endregion
 

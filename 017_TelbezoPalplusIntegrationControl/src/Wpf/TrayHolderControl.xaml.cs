@@ -5,6 +5,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
   using System.Linq;
   using System.Windows;
   using System.Windows.Controls;
+  using SelectionMode = Telbezo.Palplus.Integration.Controls.SelectionMode;
   using System.Windows.Documents;
   using System.Windows.Input;
 

@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.Collections;
-using Telbezo.Palplus.BaseTypes;
 using Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Resources;
 using Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations;
-using Telbezo.Palplus.Integration.Driver.ObjectModel;
 
 namespace Telbezo.Palplus.Integration.Controls.Wpf
 {

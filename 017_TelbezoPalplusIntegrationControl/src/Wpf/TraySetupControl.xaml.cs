@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Telbezo.Palplus.BaseTypes;
 using Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel;
 using Telbezo.Palplus.Resources;
 using Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations;
-using Telbezo.Palplus.Integration.Driver.ObjectModel;
 
 namespace Telbezo.Palplus.Integration.Controls.Wpf
 {

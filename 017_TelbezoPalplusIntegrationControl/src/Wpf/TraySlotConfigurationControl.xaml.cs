@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel;
 using System.Windows.Markup;
-using Telbezo.Palplus.Integration.Driver.Rack;
-using Telbezo.Palplus.Integration.Driver.Vial;
 
 namespace Telbezo.Palplus.Integration.Controls.Wpf
 {

@@ -16,6 +16,15 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
         // Names the driver's code uses for the same kinds: a vial tray, a custom vial rack, a custom well plate.
         Tray = Rack,
         VialHolder = RackCustom,
-        WellplateProxy = WellplateCustom
+        WellplateProxy = WellplateCustom,
+        // Names the integration controls' tray views use: the same rectangular rack and well plate kinds, and other tray formats.
+        RackRectangle = Rack,
+        WellPlateRectangle = Wellplate,
+        WellPlateCustom = WellplateCustom,
+        Tube = WellplateCustom + 1,
+        Liner,
+        HPLCPlate,
+        SBS96,
+        SBS384
     }
 }

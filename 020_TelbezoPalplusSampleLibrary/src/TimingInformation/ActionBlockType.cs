@@ -75,6 +75,26 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 		WaitEjected,
 		WaitForPin,
 		WaitOverlap,
-		WashSampleNeedle
+		WashSampleNeedle,
+		// Names the integration controls' overlapping chart uses that this enum lacked.
+		Analyzing,
+		BufferBlock,
+		Centrifuge,
+		CheckBufferReturnTime,
+		CheckBufferTopTime,
+		DataTransferWithRobotArm,
+		DataTransferWithoutRobotArm,
+		Gripper,
+		Incubating,
+		IncubationTime,
+		InjectSampleStart,
+		LiquidDispensing,
+		Mix,
+		Nonexecuable,
+		Pipette,
+		PreloadingMagazine,
+		ReturnMagazine,
+		Robot,
+		Setup
 	}
 }

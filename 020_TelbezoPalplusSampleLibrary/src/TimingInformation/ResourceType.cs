@@ -30,6 +30,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 		Chromatograph,
 		LogicalResourceGroup,
 		None,
-		Platform
+		Platform,
+		// A name the integration controls' overlapping chart uses that this enum lacked.
+		Device
 	}
 }

@@ -13,5 +13,12 @@ namespace Telbezo.Palplus.Scheduler.Implementation {
         ExecutionStarted = 3,
         
         ExecutionStopped = 4,
+
+        // Names the integration controls' overlapping chart uses for the same events.
+        ActionBlockJitter = ActionBlockJitters,
+
+        PlanExecutionStarted = ExecutionStarted,
+
+        PlanExecutionEnded = ExecutionStopped,
     }
 }

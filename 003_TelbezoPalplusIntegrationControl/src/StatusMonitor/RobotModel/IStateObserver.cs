@@ -1,4 +1,4 @@
-using Telbezo.Palplus.Base;
+using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
 {

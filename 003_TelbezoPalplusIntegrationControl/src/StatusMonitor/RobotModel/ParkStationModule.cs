@@ -1,7 +1,6 @@
 namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
 {
     using Telbezo.Palplus.Base;
-    using Telbezo.Palplus.Base.DataManager;
     using Telbezo.Palplus.Base.ParameterFramework;
     using Telbezo.Palplus.PalPlusApi;
     using System.Linq;

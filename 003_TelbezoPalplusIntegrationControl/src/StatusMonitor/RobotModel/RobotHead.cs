@@ -2,16 +2,12 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
 {
     using System;
     using System.Windows.Media.Media3D;
-    using Telbezo.Palplus.Controls.ColorValueConverters;
-    using Telbezo.Palplus.Controls.StatusMonitor.Backstage;
     using System.Windows.Controls;
     using Telbezo.Palplus.Integration.Controls.Interaction;
     using Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel;
-    using Telbezo.Palplus.Integration.Interfaces;
     using NLog;
     using Telbezo.Palplus.Base.ParameterFramework;
     using System.Windows;
-    using Telbezo.Palplus.Integration.Controls.Enumerations;
 
     /// <summary>
     /// Robot Head Model

@@ -4,7 +4,6 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
     using System.Collections.Generic;
     using System.Linq;
     using System.Windows.Media.Media3D;
-    using Telbezo.Palplus.Controls.StatusMonitor.Backstage;
     using Telbezo.Palplus.Integration.Controls.Interaction;
     using Telbezo.Palplus.PalPlusApi;
     using NLog;

@@ -42,7 +42,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
                 }
             }
 
-            IMachineObjectData moData = this.Robot.GetMachineObject(machineObjectReference);
+            IMachineObjectData moData = this.Robot.GetMachineObject(machineObjectReference, ParameterFragment.All);
             if (moData != null)
             {
                 // One drawer per child object; drawer numbers are 1-based, matching GetDrawer.

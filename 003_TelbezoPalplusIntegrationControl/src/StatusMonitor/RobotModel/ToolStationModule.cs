@@ -63,7 +63,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             try
             {
                 var slotObject = this.Robot.GetMachineObject(slotObjectReference, ParameterFragment.Head);
-                if (!((IParameterContainer)slotObject).TryGetValue("DockingPositionLeftHead", ref dockingPosition))
+                if (!((IParameterContainer)slotObject).TryGetValue("DockingPositionLeftHead", out dockingPosition))
                 {
                     return ret;
                 }
@@ -71,7 +71,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
                 // left head is empty, using right head
                 if (dockingPosition.Equals(ret))
                 {
-                    if (!((IParameterContainer)slotObject).TryGetValue("DockingPositionRightHead", ref dockingPosition))
+                    if (!((IParameterContainer)slotObject).TryGetValue("DockingPositionRightHead", out dockingPosition))
                     {
                         return ret;
                     }

@@ -5,12 +5,12 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Controls.Base;
-using Telbezo.Palplus.Integration.Controls.Base.ResourcesWpfMapper;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.Base.ParameterFramework;
 using System.Collections.Generic;
+using static Telbezo.Palplus.Integration.Controls.Base.ResourcesWpfMapper;
 
 namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 {

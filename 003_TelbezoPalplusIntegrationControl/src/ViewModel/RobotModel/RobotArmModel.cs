@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Telbezo.Palplus.Base;
-using Telbezo.Palplus.Binding;
-using Telbezo.Palplus.Integration.Utility;
 using Telbezo.Palplus.PalPlusApi;
 
 namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel

@@ -250,7 +250,7 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
                 }
                 #endregion Register for notification
             }
-            catch (Base.Exceptions.PalException ex)
+            catch (Telbezo.Palplus.Base.Exceptions.PalException ex)
             {
                 logger.ErrorException("Could not initialize StatusMonitor", ex);
             }
@@ -286,7 +286,7 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 			        }
 			        this.statusService.StatusMessageChanged -= new EventHandler<StatusEventArgs>(this.HandleStatusMessageChanged);
 		        }
-		        catch (Base.Exceptions.PalException ex)
+		        catch (Telbezo.Palplus.Base.Exceptions.PalException ex)
 		        {
 			        Trace.TraceError(ex.Message, ex);
 		        }
@@ -429,7 +429,7 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
                 invoke(action);
 
             }
-            catch (Base.Exceptions.PalException ex)
+            catch (Telbezo.Palplus.Base.Exceptions.PalException ex)
             {
                 logger.ErrorException("Error while processing status update.", ex);
             }

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows;
 using System.Windows.Forms;
-using Telbezo.Palplus.Api;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Integration.Controls.SchedulerStatusControl.ViewModel;
@@ -28,7 +27,7 @@ namespace Telbezo.Palplus.Integration.Controls.SchedulerStatusControl.Forms
         /// Starts on the Net transport; assigning TransportProtocol while disconnected swaps in a
         /// new source of the chosen kind.
         /// </summary>
-        private RemoteConnectionDataSource dataSource = new RemoteConnectionDataSource(TransportProtocol.Net);
+        private RemoteConnectionDataSource dataSource = new RemoteConnectionDataSource(TransportProtocol.NetTcp);
 
         public SchedulerStatusControl()
         {

@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.Threading;
 using System.Windows.Threading;
-using Telbezo.Palplus.Api;
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Controls.Base;
 using Telbezo.Palplus.Integration.Controls.StatusMonitor.ViewModel;

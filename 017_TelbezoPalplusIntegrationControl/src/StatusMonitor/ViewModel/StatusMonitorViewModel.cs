@@ -1,7 +1,6 @@
 #region Using Directives
 
 using Telbezo.Palplus.Controls.Base;
-using Telbezo.Palplus.Integration.Controls.Base.Monitoring;
 using Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel;
 using Telbezo.Palplus.Integration.Controls.OverlappingChart;
 using Telbezo.Palplus.PalPlusApi;
@@ -9,6 +8,7 @@ using System;
 using System.Linq.Expressions;
 using NLog;
 using System.Threading;
+using System.Windows.Threading;
 using Telbezo.Palplus.Base.Exceptions;
 using System.ServiceModel;
 #endregion
@@ -36,8 +36,8 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.ViewModel
         /// </summary>
         public StatusMonitorViewModel()
         {
-          robotViewModel = new RobotViewModel();
-          overlappingChartViewModel = new OverlappingChartViewModel();
+          robotViewModel = new RobotViewModel(Dispatcher.CurrentDispatcher);
+          overlappingChartViewModel = new OverlappingChartViewModel(Dispatcher.CurrentDispatcher);
         }
 
         public bool ShowOverlappingChart

@@ -1,7 +1,6 @@
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Controls.Base;
 using Telbezo.Palplus.Integration.Controls.Base;
-using Telbezo.Palplus.Integration.Driver.Adapter.PalPlus.ToolConfigurations;
 using Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations;
 
 namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel

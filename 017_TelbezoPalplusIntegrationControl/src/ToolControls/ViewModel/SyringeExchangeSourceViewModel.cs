@@ -16,6 +16,7 @@ using Telbezo.Palplus.PalPlusObjects.Specialized;
 using Telbezo.Palplus.Resources;
 using Binding=System.Windows.Data.Binding;
 using DelegateCommand=System.Waf.Applications.DelegateCommand;
+using PalSystem = Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem;
 
 namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
 {

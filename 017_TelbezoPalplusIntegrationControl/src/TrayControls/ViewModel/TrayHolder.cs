@@ -12,6 +12,7 @@ using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusObjects.MachineObjects;
 using Telbezo.Palplus.PalPlusObjects.Spezialized;
 using Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations;
+using TrayContainer = Telbezo.Palplus.PalPlusObjects.MachineObjects.TrayContainer;
 
 namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 {

@@ -330,7 +330,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         {
             string objectName = null;
             int slotIndex = 0, index = 0;
-            if (Driver.Implementation.SamplePosition.ParseVialLocation(vialLocation, ref objectName, ref slotIndex, ref index))
+            if (Driver.Implementation.SamplePosition.ParseVialLocation(vialLocation, out objectName, out slotIndex, out index))
                 return GetPosition(objectName, slotIndex, index);
 
             return null;

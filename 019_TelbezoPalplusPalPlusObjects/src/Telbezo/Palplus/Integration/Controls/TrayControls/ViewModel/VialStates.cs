@@ -35,6 +35,17 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// <summary>
         /// The driver's name for Success
         /// </summary>
-        Successful = Success
+        Successful = Success,
+        // Names the integration controls' tray views use that this enum lacked.
+        None = Unknown + 1,
+        Prepared,
+        Processing,
+        WaitingOnHandling,
+        WaitingOnAnalysis,
+        Incubation,
+        Equilibrated,
+        Injected,
+        Finished,
+        Error
     }
 }
