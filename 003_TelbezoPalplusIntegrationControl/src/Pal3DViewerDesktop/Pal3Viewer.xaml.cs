@@ -54,7 +54,7 @@ namespace Telbezo.Palplus.Integration.Controls.Pal3DViewerDesktop
 
             var app = (App)Application.Current;
             PalRemoteAddress remoteAddress = null;
-            if (!PalRemoteAddress.TryParse(app.Arguments, ref remoteAddress))
+            if (!PalRemoteAddress.TryParse(app.Arguments, out remoteAddress))
             {
                 //Connect manually with ConnectControl form.
                 var connectForm = new ConnectForm { Title = "Connecting 3DViewer ..." };

@@ -1,0 +1,112 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.Integration.Controls;
+using Telbezo.Palplus.Integration.Controls.MethodEditorControl;
+using Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel;
+using Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel;
+using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Offline;
+using Telbezo.Palplus.PalPlusApi.Remote;
+using Xunit;
+
+namespace PalPlusControls.Tests
+{
+    /// <summary>
+    /// The control jobs, as far as they touch no WPF type, on 016's offline machine: the method editor's parameter
+    /// view models, the connection sources, and the status monitor's arm models.
+    /// </summary>
+    public class ControlJobsTests
+    {
+        static IServiceFactory Offline(string file, IServiceFactory factory = null)
+        {
+            factory = factory ?? PalPlusMachineServiceFactory.CreateOffline();
+            using (var provider = new FilePalPlusDataProvider(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file)))
+            {
+                factory.GetService<IMachineOfflineService>().ReadConfiguration(provider);
+            }
+            return factory;
+        }
+
+        [Fact]
+        public void MethodParameterOutsideItsBoundsFailsValidation()
+        {
+            IParameterDescription description = Offline("MachineConfiguration.xml").GetService<IMachineDataService>()
+                .GetMachineObjectDescription("RobotArmDescription").GetParameterDescription("AccelerationFactor");
+            // Built as MethodEditorViewModel.SynchronizeFromModel builds it, in a group of its own.
+            var parameter = new ParameterViewModel(description);
+            parameter.SetInitialValue(0.8);
+            var group = new MethodGroupViewModel(new MethodGroup { GroupName = "Motion", GroupItems = new List<MethodGroupItem>() });
+            parameter.MethodGroupItem = new MethodGroupItemViewModel(group, new MethodGroupItem { PropertyName = description.Name });
+            Assert.True(parameter.CheckInputValue());
+            Assert.Equal(string.Empty, parameter["Value"]);
+            Assert.False(parameter.IsDirty);
+
+            // The user types a value above the bound of 1.
+            parameter.Value = "2";
+            Assert.True(parameter.IsDirty);
+            Assert.False(parameter.CheckInputValue());
+            Assert.Equal("Value Out of Range", parameter["Value"]);
+            var result = new MethodEditorValidationResult(parameter);
+            Assert.Equal(("Motion", (object)2.0), (result.GroupName, result.CurrentValue));
+            Assert.Contains("AccelerationFactor", result.ParameterName);
+
+            parameter.SetToDefault();
+            Assert.Equal(1.0, parameter.GetValue());
+            Assert.True(parameter.CheckInputValue());
+        }
+
+        [Fact]
+        public void ConnectionSourcesOverAServiceFactoryTheHostOwns()
+        {
+            // An offline factory the host loads itself: connecting loads nothing, loading connects.
+            var offline = PalPlusMachineServiceFactory.CreateOffline();
+            var offlineSource = new OfflineConfigurationDataSource(offline);
+            offlineSource.Connect();
+            Assert.False(offlineSource.IsConnected);
+            Offline("MachineConfiguration.xml", offline);
+            Assert.True(offlineSource.IsConnected);
+            Assert.Same(offline, offlineSource.GetServices());
+
+            // A factory whose connection the host opens: connected as far as its remote service is.
+            Assert.Throws<ArgumentNullException>(() => new ServiceFactoryDataSource(null));
+            Assert.False(new ServiceFactoryDataSource(offline).IsConnected);
+            var remote = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.NetTcp);
+            var remoteSource = new ServiceFactoryDataSource(remote);
+            remoteSource.Connect();
+            Assert.False(remoteSource.IsConnected);
+            Assert.Same(remote, remoteSource.GetServices());
+        }
+
+        [Fact]
+        public void StatusMonitorArmModelsComeFromTheOfflineConfiguration()
+        {
+            var data = Offline("StatusMonitorMachine.xml").GetService<IMachineDataService>();
+            // Read as RobotViewModel.InitializeModel reads the arms.
+            Func<string, RobotArmModel> arm = description => new RobotArmModel(
+                data.GetMachineObjects(MachineObjectReference.FromDescription(description), ParameterFragment.None, false).Single());
+            var full = arm("RobotArmDescription");
+            var basic = arm("RobotArmRsiDescription");
+
+            Assert.True(full.IsRobotArmLeft);
+            Assert.Equal(RobotArmTypes.RobotArm, full.RobotArmType);
+            Assert.Equal(new[] { "DriveX1", "DriveY1", "DriveZ1", "ToolControl1" },
+                new[] { full.DriveX, full.DriveY, full.DriveZ, full.ToolControl }.Select(r => r.ObjectName));
+            Assert.False(basic.IsRobotArmLeft);
+            Assert.Equal(RobotArmTypes.RobotArmBasic, basic.RobotArmType);
+            Assert.Null(basic.DriveX);
+            Assert.Equal(("DriveZRsi", "ToolControlRsi1"), (basic.DriveZ.ObjectName, basic.ToolControl.ObjectName));
+
+            // Robot.Initialize builds each head from the 3D model its arm type names, on the rail model RobotBasic.
+            foreach (var model in new[] { full.RobotArmType.ToString(), basic.RobotArmType.ToString(), "RobotBasic" })
+            {
+                Assert.NotNull(typeof(RobotArmModel).Assembly.GetManifestResourceStream(
+                    "Telbezo.Palplus.Integration.Controls.Pal3DViewerDesktop.Resources." + model + ".xaml"));
+            }
+        }
+    }
+}
