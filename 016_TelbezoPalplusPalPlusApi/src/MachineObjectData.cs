@@ -347,6 +347,12 @@ namespace Telbezo.Palplus.PalPlusApi
 
         public void SetValue(string parameterName, object value)
         {
+            // The driver's module updates hand a quantity in for its double parameter.
+            if (value is Quantity)
+            {
+                SetQuantity(parameterName, (Quantity)value);
+                return;
+            }
             CheckParameter(parameterName);
 
             SetValueInternal(parameterName, value);

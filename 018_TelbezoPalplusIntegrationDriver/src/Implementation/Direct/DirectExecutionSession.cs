@@ -181,7 +181,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
                     if (value is Uri)
                         value = MachineObjectReference.FromAddress((Uri)value);
                 }
-                if (value != null)
+                // A quantity is written in the SI unit of its double parameter, checked against its unit.
+                if (value is Base.Units.Quantity)
+                    data.SetQuantity(parameterName, (Base.Units.Quantity)value);
+                else if (value != null)
                     data.SetValue(parameterName, value);
             }
             // Setting the data clears the activity's parameters, so they are put back from a copy.
