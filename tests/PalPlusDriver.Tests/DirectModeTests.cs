@@ -12,6 +12,10 @@ using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Modules.Updateable;
 using Xunit;
 
+// Each driver stores its client id in the registry when it connects; Mono's registry keys can't be opened from
+// two threads at once (closing one handle marks the other's key as deleted), so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PalPlusDriver.Tests
 {
     /// <summary>
