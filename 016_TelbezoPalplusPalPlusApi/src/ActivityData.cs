@@ -401,7 +401,7 @@ namespace Telbezo.Palplus.PalPlusApi
             if (!description.Unit.IsUnitCompatible(value.Unit))
             {
                 throw new PalInvalidResourceException(String.Format("The Quantity value Unit [{0}] is not compatible with target Unit [{1}]",
-                    description.Unit, value.Unit));
+                    value.Unit, description.Unit));
             }
 
             SetValueInternal(parameterName, value.ValueSI);

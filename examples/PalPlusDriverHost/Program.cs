@@ -162,7 +162,7 @@ namespace PalPlusDriverHost
                     bool valid = activities.Count == 1 ? session.Validate(activities[0], out messages) : session.Validate(batch, out messages);
                     foreach (IActivityValidationMessage message in messages)
                     {
-                        Console.WriteLine("validation: {0} {1}: {2}", message.Activity.Name, message.ParameterName, message.Message);
+                        Console.WriteLine("validation: {0}: {1}", message.Activity.Name, message.Message);
                     }
                     if (!valid)
                     {

@@ -119,7 +119,7 @@ namespace PalPlusDriver.Tests
                 wait["Time"] = Quantity.Parse("5 mm");
                 IEnumerable<IActivityValidationMessage> messages;
                 Assert.False(session.Validate(wait, out messages));
-                Assert.Contains("not compatible", messages.Single().Message);
+                Assert.Contains("Unit [mm] is not compatible with target Unit [s]", messages.Single().Message);
                 Assert.Throws<DriverOperationFailedException>(() => session.CreateActivity("NoSuchActivity"));
             }
         }
