@@ -347,6 +347,12 @@ namespace Telbezo.Palplus.PalPlusApi
 
         public void SetValue(string parameterName, object value)
         {
+            // The driver's module updates hand a quantity in for its double parameter.
+            if (value is Quantity)
+            {
+                SetQuantity(parameterName, (Quantity)value);
+                return;
+            }
             CheckParameter(parameterName);
 
             SetValueInternal(parameterName, value);
@@ -360,7 +366,7 @@ namespace Telbezo.Palplus.PalPlusApi
             if (!description.Unit.IsUnitCompatible(value.Unit))
             {
                 throw new PalInvalidResourceException(String.Format("The Quantity value Unit [{0}] is not compatible with target Unit [{1}]",
-                    description.Unit, value.Unit));
+                    value.Unit, description.Unit));
             }
 
             SetValueInternal(parameterName, value.ValueSI);
