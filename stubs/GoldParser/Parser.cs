@@ -103,7 +103,7 @@ namespace GoldParser
                             SkipTo("\n", false);
                             continue;
                         case SymbolType.CommentStart:
-                            if (!SkipTo(grammar.SymbolOfType(SymbolType.CommentEnd).Name, true))
+                            if (!SkipBlockComment())
                             {
                                 return ParseMessage.CommentError;
                             }
@@ -221,6 +221,19 @@ namespace GoldParser
             result.Text = text.Substring(position, acceptLength);
             Advance(acceptLength);
             return result;
+        }
+
+        /// <summary>Reads tokens on inside a block comment up to its end symbol; false when the text ends first.</summary>
+        private bool SkipBlockComment()
+        {
+            for (Token inner = ReadToken(); inner.Symbol.SymbolType != SymbolType.CommentEnd; inner = ReadToken())
+            {
+                if (inner.Symbol.SymbolType == SymbolType.End)
+                {
+                    return false;
+                }
+            }
+            return true;
         }
 
         /// <summary>Skips past the next occurrence of the marker; false when the text ends first.</summary>
