@@ -231,7 +231,7 @@ namespace Telbezo.Palplus.SampleLibrary
             }
             script.Append(procedureName).Append("(");
             script.Append(string.Join(", ", arguments.Select(a => a.Key + " = " + a.Value)));
-            script.Append(");").Append(NewLine);
+            script.Append(")").Append(NewLine);
         }
 
         /// <summary>

@@ -994,6 +994,8 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             }
             
             ExpandScript();
+            // The sample script parses, checks and times this same expanded text.
+            Script.PlainTextScript = GetScript();
 
             // A leftover validation result means Reset was not called, which is treated as an
             // inconsistent state.

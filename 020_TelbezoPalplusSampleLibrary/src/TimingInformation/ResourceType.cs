@@ -27,11 +27,12 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 		AnalysisModule,
 		// Names the scheduler's code uses that this enum lacked.
 		Actor,
-		Chromatograph,
 		LogicalResourceGroup,
 		None,
 		Platform,
 		// A name the integration controls' overlapping chart uses that this enum lacked.
-		Device
+		Device,
+		// The scheduler's name for the GC resource the timing calculation books.
+		Chromatograph = GC
 	}
 }
