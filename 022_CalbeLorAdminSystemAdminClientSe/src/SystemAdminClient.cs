@@ -17,12 +17,12 @@ using System.ServiceModel;
 using System.Security.Principal;
 using CalbeLorAdmin.DBEngine.SQL;
 using Sage.Common.Tracking;
-using Sage.Common.Utility;
 using Sage.Common.Contexts;
 using CalbeLorAdmin.AdminAPI;
 using CalbeLorAdmin.DBSchema.RemoteAuthorisation;
 using CalbeLorAdmin.DBSchema.PaymentCloud;
 using CalbeLorAdmin.Surveys;
+using CalbeLorAdmin.Licensing.Common;
 
 
 namespace CalbeLor.Admin.SystemAdminClientService

@@ -1,48 +1,48 @@
 using System.Collections.Generic;
-using System.Runtime.Serialization;
+using System.ServiceModel;
 using CalbeLorAdmin.DBLayer;
 using CalbeLorAdmin.DBLayer.SAA;
 using Sage.Web.Common.Contracts;
 
 namespace CalbeLor.Admin.Contracts
 {
-    [DataContract]
+    [MessageContract]
     public class CompanyListResponse
     {
-        [DataMember]
+        [MessageBodyMember]
         public List<SAACompany> Companies { get; set; }
     }
 
     /// <summary>The company to connect to and the client computer that connects.</summary>
-    [DataContract]
+    [MessageContract]
     public class ConnectRequest : MessagePrincipalHeader
     {
-        [DataMember] public int CompanyID { get; set; }
-        [DataMember] public string Source { get; set; }
-        [DataMember] public string Computer { get; set; }
-        [DataMember] public string IPAddress { get; set; }
-        [DataMember] public string OSVersion { get; set; }
-        [DataMember] public string ScreenResolution { get; set; }
+        [MessageBodyMember] public int CompanyID { get; set; }
+        [MessageBodyMember] public string Source { get; set; }
+        [MessageBodyMember] public string Computer { get; set; }
+        [MessageBodyMember] public string IPAddress { get; set; }
+        [MessageBodyMember] public string OSVersion { get; set; }
+        [MessageBodyMember] public string ScreenResolution { get; set; }
     }
 
-    [DataContract]
+    [MessageContract]
     public class GetSessionContextDataResponse
     {
-        [DataMember]
+        [MessageBodyMember]
         public SAASessionContextData SessionContextData { get; set; }
     }
 
-    [DataContract]
+    [MessageContract]
     public class KeepAliveRequest : MessagePrincipalHeader
     {
-        [DataMember]
+        [MessageBodyMember]
         public string AuthenticationTicket { get; set; }
     }
 
-    [DataContract]
+    [MessageContract]
     public class KeepAliveResponse
     {
-        [DataMember]
+        [MessageBodyMember]
         public bool IsAlive { get; set; }
     }
 }

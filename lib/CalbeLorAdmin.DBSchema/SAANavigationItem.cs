@@ -28,6 +28,9 @@ namespace CalbeLorAdmin.DBSchema
 
         /// <summary>True once a user has changed the item; installs then leave it alone.</summary>
         public bool Edited { get; set; }
+
+        /// <summary>The words a client searches the item by: its target's search tag.</summary>
+        public string SearchTag { get; set; }
     }
 
     /// <summary>The kinds of navigation item, under the names the data layer's callers use.</summary>

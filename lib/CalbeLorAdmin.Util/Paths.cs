@@ -24,6 +24,12 @@ namespace CalbeLorAdmin.Util
         {
             return Path.Combine(GetModelRootPath(modelName), "bin");
         }
+
+        /// <summary>Where the report spool keeps the reports' files: the "SpoolPath" setting, by default Spool beside the program.</summary>
+        public static string GetSpoolPath()
+        {
+            return ConfigurationManager.AppSettings["SpoolPath"] ?? Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Spool");
+        }
     }
 
     /// <summary>Where the server runs: cloud-hosted sites (the "CloudHosted" setting) get the size limits and package checks.</summary>

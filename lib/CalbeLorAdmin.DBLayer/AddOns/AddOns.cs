@@ -11,7 +11,7 @@ namespace CalbeLorAdmin.DBLayer
     /// The add-ons installed in the configuration database (tblAddOn), the features and targets they define
     /// (tblFeature, tblFeatureTarget) and the conflicts accepted when they were installed (tblAddOnConflict).
     /// </summary>
-    public static class AddOns
+    public static partial class AddOns
     {
         /// <summary>Where a feature checked for conflicts comes from.</summary>
         public enum FeatureSource

@@ -3,7 +3,7 @@ using CalbeLorAdmin.DBSchema.Others;
 namespace CalbeLorAdmin.DBLayer
 {
     /// <summary>The features recorded in the configuration database (tblFeature).</summary>
-    public static class Features
+    public static partial class Features
     {
         public static FeatureList FeatureGetList()
         {
@@ -17,7 +17,7 @@ FROM tblFeature ORDER BY FeatureID");
     }
 
     /// <summary>The feature targets recorded in the configuration database (tblFeatureTarget).</summary>
-    public static class Targets
+    public static partial class Targets
     {
         public static TargetList TargetGetList()
         {

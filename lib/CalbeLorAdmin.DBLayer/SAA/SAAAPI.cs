@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Linq;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace CalbeLorAdmin.DBLayer.SAA
@@ -12,6 +13,13 @@ namespace CalbeLorAdmin.DBLayer.SAA
 
         /// <summary>When the user is next due a survey check; DateTime.MinValue when never deferred.</summary>
         public DateTime NextSurveyDate { get; set; }
+
+        public string UserLoginName { get; set; }
+
+        public string UserName { get; set; }
+
+        /// <summary>Whether the user may create and change workspaces.</summary>
+        public bool CanEditWorkspaces { get; set; }
     }
 
     public static partial class SAAAPI
@@ -19,21 +27,7 @@ namespace CalbeLorAdmin.DBLayer.SAA
         /// <summary>The user with this ID, or null when there is none.</summary>
         public static SAAUser GetUserById(int userID)
         {
-            Database db = DatabaseFactory.CreateDefault();
-            DbCommand cmd = db.GetSqlStringCommand("SELECT UserID, NextCheckSurvey FROM tblUser WHERE UserID = @userID");
-            db.AddInParameter(cmd, "@userID", DbType.Int32, userID);
-            using (IDataReader reader = db.ExecuteReaderWithRetry(cmd))
-            {
-                if (!reader.Read())
-                {
-                    return null;
-                }
-                return new SAAUser
-                {
-                    UserID = reader.GetInt32(0),
-                    NextSurveyDate = reader.IsDBNull(1) ? DateTime.MinValue : reader.GetDateTime(1)
-                };
-            }
+            return UsersWhere("UserID = @userID", "@userID", userID).FirstOrDefault();
         }
     }
 }

@@ -61,9 +61,11 @@ namespace CalbeLorAdmin.DBLayer.SAA
             return list;
         }
 
-        public static void AddNavigationItem(SAANavigationItem item)
+        /// <summary>Records the item; returns it.</summary>
+        public static SAANavigationItem AddNavigationItem(SAANavigationItem item)
         {
             AddItem("tblNavigationItem", item);
+            return item;
         }
 
         /// <summary>Records the item as the add-ons' menus define it (tblOriginalNavigationItem), to revert to.</summary>
@@ -77,18 +79,24 @@ namespace CalbeLorAdmin.DBLayer.SAA
             AddOnStore.NonQuery(DatabaseFactory.CreateDefault(), null, "DELETE FROM tblOriginalNavigationItem");
         }
 
-        public static void DeleteNavigationItem(Guid navigationItemID)
+        /// <summary>Deletes the item, and what it holds where it is a folder; false where there is no such item.</summary>
+        public static bool DeleteNavigationItem(Guid navigationItemID)
         {
-            AddOnStore.NonQuery(DatabaseFactory.CreateDefault(), null, "DELETE FROM tblNavigationItem WHERE NavigationItemID = @id", "@id", navigationItemID.ToString());
+            return AddOnStore.NonQuery(DatabaseFactory.CreateDefault(), null, @"
+WITH RECURSIVE doomed AS (SELECT NavigationItemID FROM tblNavigationItem WHERE NavigationItemID = @id
+ UNION SELECT n.NavigationItemID FROM tblNavigationItem n JOIN doomed d ON n.ParentNavigationItemID = d.NavigationItemID)
+DELETE FROM tblNavigationItem WHERE NavigationItemID IN (SELECT NavigationItemID FROM doomed)", "@id", navigationItemID.ToString()) > 0;
         }
 
-        public static void UpdateNavigationItems(List<SAANavigationItem> items)
+        /// <summary>Writes the items over the recorded ones; returns them.</summary>
+        public static List<SAANavigationItem> UpdateNavigationItems(List<SAANavigationItem> items)
         {
             foreach (SAANavigationItem item in items)
                 AddOnStore.NonQuery(DatabaseFactory.CreateDefault(), null, @"
 UPDATE tblNavigationItem SET ParentNavigationItemID = @parent, Title = @title, Icon = @icon, ItemType = @type, PositionIndex = @position,
  TargetFeatureGUID = @target, WebTitle = @webTitle, WebIcon = @webIcon, WebURL = @webURL, Edited = @edited
 WHERE NavigationItemID = @id", ItemValues(item));
+            return items;
         }
 
         private static void AddItem(string table, SAANavigationItem item)

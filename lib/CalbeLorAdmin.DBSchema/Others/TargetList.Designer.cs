@@ -386,6 +386,9 @@ namespace CalbeLorAdmin.DBSchema.Others {
                 this.Columns.Add(this.columnFeatureFeatureSourceID);
                 this.columnOpLock = new System.Data.DataColumn("OpLock", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOpLock);
+                this.columnFeatureTargetID.AutoIncrement = true;
+                this.columnFeatureTargetID.AutoIncrementSeed = -1;
+                this.columnFeatureTargetID.AutoIncrementStep = -1;
                 this.columnFeatureTargetID.AllowDBNull = false;
             }
             

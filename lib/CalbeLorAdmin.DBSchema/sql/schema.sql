@@ -179,3 +179,134 @@ CREATE TABLE tblCompany (
     OpLock              bytea NOT NULL
 );
 CREATE TRIGGER tblCompany_OpLock BEFORE INSERT OR UPDATE ON tblCompany FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+-- 022: the admin client service (SystemAdminClient). Written so that it can run beside other parts' statements
+-- for the same tables (IF NOT EXISTS). Users' roles and companies, the roles each feature is assigned to, feature
+-- groups, favourites, the site parameters, logging levels, e-mail and remote-authorisation settings, the report
+-- spool, exclusive locks held by sessions, payment configurations and the mobile clients' documents.
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserCanEditWorkspaces int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserAllCompaniesAccess smallint NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIsMarketingEnabled int NOT NULL DEFAULT 0;
+-- The company a session is connected to; NULL until it connects.
+ALTER TABLE tblSessionInfo ADD COLUMN IF NOT EXISTS CompanyID int NULL;
+
+CREATE TABLE IF NOT EXISTS tblRole (
+    RoleID   serial PRIMARY KEY,
+    RoleName varchar(256) NOT NULL UNIQUE,
+    OpLock   bytea NOT NULL
+);
+CREATE OR REPLACE TRIGGER tblRole_OpLock BEFORE INSERT OR UPDATE ON tblRole FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+CREATE TABLE IF NOT EXISTS refUserRole (
+    UserID int NOT NULL REFERENCES tblUser (UserID) ON DELETE CASCADE,
+    RoleID int NOT NULL REFERENCES tblRole (RoleID) ON DELETE CASCADE,
+    PRIMARY KEY (UserID, RoleID)
+);
+
+CREATE TABLE IF NOT EXISTS refRoleFeature (
+    RoleID    int NOT NULL REFERENCES tblRole (RoleID) ON DELETE CASCADE,
+    FeatureID int NOT NULL REFERENCES tblFeature (FeatureID) ON DELETE CASCADE,
+    PRIMARY KEY (RoleID, FeatureID)
+);
+
+-- Users without UserAllCompaniesAccess reach only the companies listed here.
+CREATE TABLE IF NOT EXISTS refUserCompany (
+    UserID    int NOT NULL REFERENCES tblUser (UserID) ON DELETE CASCADE,
+    CompanyID int NOT NULL REFERENCES tblCompany (CompanyID) ON DELETE CASCADE,
+    PRIMARY KEY (UserID, CompanyID)
+);
+
+CREATE TABLE IF NOT EXISTS tblFeatureGroup (
+    FeatureGroupID            serial PRIMARY KEY,
+    FeatureGroupName          varchar(256) NOT NULL,
+    FeatureGroupParentGroupID int NULL REFERENCES tblFeatureGroup (FeatureGroupID) ON DELETE CASCADE
+);
+
+CREATE TABLE IF NOT EXISTS refFeatureGroupFeature (
+    FeatureGroupID int NOT NULL REFERENCES tblFeatureGroup (FeatureGroupID) ON DELETE CASCADE,
+    FeatureID      int NOT NULL REFERENCES tblFeature (FeatureID) ON DELETE CASCADE,
+    PRIMARY KEY (FeatureGroupID, FeatureID)
+);
+
+-- A user's favourites: folders (IsFolder 1) and links to a target's action (FavouriteType is the TargetType).
+CREATE TABLE IF NOT EXISTS tblFavourite (
+    FavouriteID       bigserial PRIMARY KEY,
+    ParentFavouriteID bigint NULL REFERENCES tblFavourite (FavouriteID) ON DELETE CASCADE,
+    UserID            int NOT NULL REFERENCES tblUser (UserID) ON DELETE CASCADE,
+    Title             varchar(256) NULL,
+    Action            varchar(2048) NULL,
+    FavouriteType     int NOT NULL DEFAULT 0,
+    IsFolder          smallint NOT NULL DEFAULT 0,
+    IndexPosition     int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS tblParameters (
+    ParameterName  varchar(256) PRIMARY KEY,
+    ParameterValue text NULL
+);
+
+-- The logging levels switched on for the site's clients.
+CREATE TABLE IF NOT EXISTS tblLogging (
+    LoggingLevel int PRIMARY KEY
+);
+
+CREATE TABLE IF NOT EXISTS tblEmailServerConfiguration (
+    ServerName   varchar(256) NULL,
+    Port         int NULL,
+    UseSSL       smallint NULL,
+    UserLogin    varchar(256) NULL,
+    UserPassword varchar(256) NULL,
+    FromAddress  varchar(256) NULL,
+    ReplyAddress varchar(256) NULL
+);
+
+CREATE TABLE IF NOT EXISTS tblRemoteAuthorisationConfiguration (
+    WebSite     varchar(2048) NULL,
+    IncludeLink smallint NULL
+);
+
+CREATE TABLE IF NOT EXISTS tblSpoolMetadata (
+    ReportNumber serial PRIMARY KEY,
+    UserID       int NOT NULL,
+    CompanyID    int NOT NULL,
+    Title        varchar(256) NULL,
+    FileName     varchar(1024) NULL,
+    DateCreated  timestamp NOT NULL DEFAULT LOCALTIMESTAMP,
+    Printed      smallint NOT NULL DEFAULT 0
+);
+
+-- One session at a time holds a lock of each type; it goes with the session.
+CREATE TABLE IF NOT EXISTS tblLock (
+    LockType  varchar(64) PRIMARY KEY,
+    SessionID varchar(64) NOT NULL REFERENCES tblSessionInfo (SessionID) ON DELETE CASCADE,
+    LockDate  timestamp NOT NULL DEFAULT LOCALTIMESTAMP
+);
+
+CREATE TABLE IF NOT EXISTS tblPaymentConfiguration (
+    PaymentConfigurationID       serial PRIMARY KEY,
+    PaymentConfigurationName     varchar(256) NULL,
+    PaymentVendorName            varchar(256) NULL,
+    PaymentProviderName          varchar(256) NULL,
+    PaymentUseRepeatTransactions smallint NOT NULL DEFAULT 0
+);
+
+-- The payment configuration each company uses.
+CREATE TABLE IF NOT EXISTS refPaymentConfigurationCompany (
+    PaymentConfigurationID int NOT NULL REFERENCES tblPaymentConfiguration (PaymentConfigurationID) ON DELETE CASCADE,
+    CompanyID              int NOT NULL PRIMARY KEY REFERENCES tblCompany (CompanyID) ON DELETE CASCADE
+);
+
+-- Where a payment configuration takes each type of transaction.
+CREATE TABLE IF NOT EXISTS tblPaymentURL (
+    PaymentConfigurationID int NOT NULL REFERENCES tblPaymentConfiguration (PaymentConfigurationID) ON DELETE CASCADE,
+    TransactionType        int NOT NULL,
+    PaymentURL             varchar(2048) NOT NULL,
+    PRIMARY KEY (PaymentConfigurationID, TransactionType)
+);
+
+-- The documents the mobile clients download; one row.
+CREATE TABLE IF NOT EXISTS tblMobileSchemaAndManifest (
+    SchemaDocument   text NULL,
+    ManifestDocument text NULL,
+    MappingsDocument text NULL
+);

@@ -5,7 +5,8 @@ namespace Sage.Common.Tracking
 {
     public enum TrackingUpdateType
     {
-        MMSDownloadsConfiguration
+        MMSDownloadsConfiguration,
+        Cyralia
     }
 
     public abstract class TrackingControllerBase
