@@ -28,6 +28,13 @@ namespace CalbeLor.Admin.SystemAdminClientService.Tests
             return Guid.NewGuid().ToString("N");
         }
 
+        /// <summary>The site parameter as a flag ("1" or "true"), read straight from the database.</summary>
+        private static bool Flag(string name)
+        {
+            string value = Convert.ToString(Scalar("SELECT ParameterValue FROM tblParameters WHERE ParameterName = @p0", name));
+            return value == "1" || value.Equals("true", StringComparison.OrdinalIgnoreCase);
+        }
+
         [Fact]
         public void Sessions_are_kept_alive_and_read_and_connecting_a_company_is_refused_by_the_licence()
         {
@@ -43,10 +50,8 @@ namespace CalbeLor.Admin.SystemAdminClientService.Tests
             Assert.Equal(company, context.CompanyID);
             Assert.Null(client.GetSessionContextData(Header(NewID())).SessionContextData);
             Assert.Equal(session, client.GetActiveUsers(With(new ActiveUsersRequest { CompanyId = company }, session)).ActiveUsers.Single().SessionID);
-            Assert.Equal(Convert.ToString(Scalar("SELECT ParameterValue FROM tblParameters WHERE ParameterName = 'RequireClientLogon'")) == "1",
-                client.RequireClientLogon(Header(session)).Flag);
-            Assert.Equal(Convert.ToString(Scalar("SELECT ParameterValue FROM tblParameters WHERE ParameterName = 'SiteRestrictedMode'")) == "1",
-                client.SiteInRestrictedMode().Restricted);
+            Assert.Equal(Flag("RequireClientLogon"), client.RequireClientLogon(Header(session)).Flag);
+            Assert.Equal(Flag("SiteRestrictedMode"), client.SiteInRestrictedMode().Restricted);
 
             var fault = Assert.Throws<FaultException>(() => client.ConnectCompany(With(new ConnectRequest { CompanyID = company, Computer = "PC1" }, session)));
             Assert.Contains("licence", fault.Message);
