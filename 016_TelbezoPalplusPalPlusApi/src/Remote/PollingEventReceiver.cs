@@ -75,7 +75,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                         }
                     }
                 }
-                catch (Exception ex) when (ex is PalException || ex is CommunicationException || ex is TimeoutException || ex is ObjectDisposedException) {
+                catch (Exception ex) when (ex is PalException || ex is CommunicationException || ex is TimeoutException || ex is ObjectDisposedException || ex is System.Net.WebException) {
                     if (polling) {
                         logger.ErrorException("Error while retrieving event messages.", ex);
                         Thread.Sleep(1000);

@@ -1,0 +1,92 @@
+// Stand-in for the robot controller: hosts its services on one address. Port P serves HTTP (the version page
+// and /PalPlusWebservice), port P+1 net.tcp (/PalPlusWebservice), as the client API's defaults 64000/64001 do;
+// the status stream listens on the port the client API fixes. A further contract (the scheduler's web service)
+// is added beside the machine service with Add.
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.ServiceModel.Dispatcher;
+using NLog;
+using Telbezo.Palplus.PalPlusApi.Remote;
+
+namespace PalPlusController
+{
+    public class ControllerHost : IDisposable
+    {
+        private static readonly Logger logger = LogManager.GetCurrentClassLogger();
+
+        private readonly List<ServiceHost> hosts = new List<ServiceHost>();
+        private readonly int backEndPort = FreePort();
+        private readonly MachineController controller;
+        private readonly HttpFrontEnd frontEnd;
+
+        /// <summary>Loads the machine configuration and opens the controller's services on address:port.</summary>
+        public ControllerHost(string configurationFile, IPAddress address, int port)
+        {
+            Address = address;
+            Port = port;
+            controller = new MachineController(configurationFile, address.ToString());
+            try
+            {
+                controller.StatusStream = new StatusStream(address, TcpStatusSubscriptionReceiver.Port);
+            }
+            catch (SocketException e)
+            {
+                logger.Warn("No status stream on port {0}: {1}", TcpStatusSubscriptionReceiver.Port, e.Message);
+            }
+            Add(typeof(IMachineWebservice), controller, "PalPlusWebservice");
+            frontEnd = new HttpFrontEnd(new Uri(string.Format("http://{0}:{1}/", address, port)), new Uri(string.Format("http://127.0.0.1:{0}/", backEndPort)));
+        }
+
+        public IPAddress Address { get; private set; }
+
+        public int Port { get; private set; }
+
+        public bool HasStatusStream
+        {
+            get { return controller.StatusStream != null; }
+        }
+
+        /// <summary>Serves a contract's singleton on path over HTTP and over net.tcp.</summary>
+        public void Add(Type contract, object service, string path)
+        {
+            var http = RemoteMachineServiceFactory.CreateTransport(TransportProtocol.Http);
+            var httpHost = new ServiceHost(service, http.GetEndpointUri("127.0.0.1", backEndPort, string.Empty));
+            httpHost.AddServiceEndpoint(contract, http.CreateBinding(), path);
+            httpHost.Open();
+            // Requests come through the front end, addressed to its port; Mono leaves AddressFilterMode.Any out.
+            foreach (ChannelDispatcher dispatcher in httpHost.ChannelDispatchers)
+                foreach (var endpoint in dispatcher.Endpoints)
+                    endpoint.AddressFilter = new MatchAllMessageFilter();
+            hosts.Add(httpHost);
+
+            // Mono's net.tcp listener takes the whole port for one endpoint, so each contract gets a port of its own
+            // after P+1.
+            var tcp = RemoteMachineServiceFactory.CreateTransport(TransportProtocol.NetTcp);
+            var tcpHost = new ServiceHost(service, tcp.GetEndpointUri(Address.ToString(), Port + hosts.Count / 2 + 1, string.Empty));
+            tcpHost.AddServiceEndpoint(contract, tcp.CreateBinding(), path);
+            tcpHost.Open();
+            hosts.Add(tcpHost);
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            frontEnd.Dispose();
+            if (controller.StatusStream != null)
+                controller.StatusStream.Dispose();
+            foreach (var host in hosts)
+                host.Close(TimeSpan.FromSeconds(1));
+        }
+    }
+}
