@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
 using NLog;
 using Telbezo.Palplus.PalPlusApi.Remote;
@@ -58,8 +59,11 @@ namespace PalPlusController
             httpHost.Open();
             // Requests come through the front end, addressed to its port; Mono leaves AddressFilterMode.Any out.
             foreach (ChannelDispatcher dispatcher in httpHost.ChannelDispatchers)
+            {
+                dispatcher.ErrorHandlers.Add(new FaultReasonHandler());
                 foreach (var endpoint in dispatcher.Endpoints)
                     endpoint.AddressFilter = new MatchAllMessageFilter();
+            }
             hosts.Add(httpHost);
 
             // Mono's net.tcp listener takes the whole port for one endpoint, so each contract gets a port of its own
@@ -68,7 +72,28 @@ namespace PalPlusController
             var tcpHost = new ServiceHost(service, tcp.GetEndpointUri(Address.ToString(), Port + hosts.Count / 2 + 1, string.Empty));
             tcpHost.AddServiceEndpoint(contract, tcp.CreateBinding(), path);
             tcpHost.Open();
+            foreach (ChannelDispatcher dispatcher in tcpHost.ChannelDispatchers)
+                dispatcher.ErrorHandlers.Add(new FaultReasonHandler());
             hosts.Add(tcpHost);
+        }
+
+        /// <summary>
+        /// Sends a FaultException's reason ("ExceptionName: message", which the client turns back into its exception);
+        /// Mono's dispatcher otherwise answers every fault with its generic internal-error text.
+        /// </summary>
+        private class FaultReasonHandler : IErrorHandler
+        {
+            public bool HandleError(Exception error)
+            {
+                return error is FaultException;
+            }
+
+            public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
+            {
+                var faultException = error as FaultException;
+                if (faultException != null)
+                    fault = Message.CreateMessage(version, MessageFault.CreateFault(new FaultCode("Receiver"), faultException.Message), null);
+            }
         }
 
         private static int FreePort()

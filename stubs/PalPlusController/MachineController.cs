@@ -34,7 +34,7 @@ namespace PalPlusController
         /// <summary>The offline machine runs activities in its one session scope.</summary>
         private const uint OfflineScope = 777;
         /// <summary>Backups are handed out in chunks of this many bytes.</summary>
-        internal const int BackupChunkSize = 1024;
+        internal const int BackupChunkSize = 256;
 
         private readonly object sync = new object();
         private readonly IServiceFactory machine;
@@ -233,7 +233,8 @@ namespace PalPlusController
             Run(() =>
             {
                 var reference = DataObjectFactory.CreateMachineObjectReference(objectReference);
-                var deleted = data.GetMachineObject(reference);
+                var deleted = data.GetMachineObject(reference)
+                    ?? throw new PalResourceNotAvailableException("The specified MachineObject does not exist or was already deleted.");
                 var parent = ParentOf(deleted);
                 data.DeleteMachineObject(reference);
                 return Changed(deleted, MachineObjectChangedType.Deleted, parent);
