@@ -42,7 +42,7 @@ namespace CalbeLorAdmin.AddOns {
                     using (var sbdx = AddOnFileProcessing.GetAddOnsSDBXFile(addOnRow)) {
                         if ((sbdx.Manifest.Files != null) && (sbdx.Manifest.Files.Count > 0)) {
                             _logger.Info("UpdateModelSource, sbdx.ManifestFiles.Count=" + sbdx.Manifest.Files.Count);
-                            IEnumerable<File> filesWithSource = sbdx.Manifest.Files.Where(files => files.Type == FileType.Source);
+                            IEnumerable<File> filesWithSource = sbdx.Manifest.Files.Where(files => files.Type == FileType.DataModelExtension);
                             if ((filesWithSource != null) && ( filesWithSource.Count() > 0 )) {
                                 _logger.Info("UpdateModelSource, filesWithSource.Count=" + filesWithSource.Count());
 

@@ -39,7 +39,7 @@ namespace CalbeLorAdmin.AddOns
             {
                 foreach (CalbeLorAdmin.ManifestSchema.File file in mFragment.Files)
                 {
-                    if (file.Type == FileType.ModelExtension)
+                    if (file.Type == FileType.DataModelExtension)
                     {
                         ModelExtensionFile extensionFile = file as ModelExtensionFile;
                         if (extensionFile != null)
@@ -76,7 +76,7 @@ namespace CalbeLorAdmin.AddOns
                 Directory.CreateDirectory(fragmentDir);
 
                 // Convert the fragment to a package based on its path
-                byte[] fragmentData = AddOnInfoHelper.FileGet(addOnGuid, fragmentPath, FileType.ModelExtension.ToString());
+                byte[] fragmentData = AddOnInfoHelper.FileGet(addOnGuid, fragmentPath, FileType.DataModelExtension.ToString());
                 MemoryStream ms = new MemoryStream(fragmentData);
 
                 // get the package contents

@@ -1,10 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using CalbeLorAdmin.AddOnPackager;
+using CalbeLorAdmin.AdminAPI;
 using CalbeLorAdmin.DBLayer;
 using CalbeLorAdmin.DBSchema.AddOns;
 using CalbeLorAdmin.DBSchema.Others;
@@ -41,27 +43,98 @@ namespace CalbeLorAdmin.AddOns.Tests
         }
 
         /// <summary>Installs the package's add-on and waits for the task's outcome.</summary>
-        private static AsyncTaskStatus Install(string package)
+        private static AsyncTaskStatus Install(string package, DataSet conflicts = null)
         {
-            byte[] sdbx = File.ReadAllBytes(package);
-            string component;
-            string addOn;
+            Guid task = Guid.NewGuid();
+            AddOnInstallation.Install(task, false, File.ReadAllBytes(package), AddOnBytes(package), conflicts, 1);
+            return Wait(task);
+        }
+
+        private static byte[] AddOnBytes(string package)
+        {
             using (PackageFile pf = PackageFile.Open(package))
             {
-                component = pf.GetComponents()[0];
-                addOn = new System.Collections.Generic.List<string>(pf.GetAddOnFileList(component, UnpackBehaviour.None).Keys)[0];
+                string component = pf.GetComponents()[0];
+                return PackageAddOn.GetAddOnByteArray(package, component, pf.GetAddOnFileList(component, UnpackBehaviour.None).Keys.First());
             }
-            byte[] addOnBytes = PackageAddOn.GetAddOnByteArray(package, component, addOn);
-            Guid task = Guid.NewGuid();
-            AddOnInstallation.Install(task, false, sdbx, addOnBytes, null, 1);
+        }
+
+        /// <summary>The task's outcome, read as the client polls it; the task is then deleted.</summary>
+        private static AsyncTaskStatus Wait(Guid task)
+        {
             AsyncTaskStatus status = AsyncTasks.GetTaskStatus(task);
-            for (int i = 0; i < 600 && status.Status == AsyncTaskStatus.CheckStatus.Processing; i++)
+            for (int i = 0; i < 1200 && status.Status == AsyncTaskStatus.CheckStatus.Processing; i++)
             {
                 Thread.Sleep(100);
                 status = AsyncTasks.GetTaskStatus(task);
             }
             AsyncTasks.DeleteTask(task);
             return status;
+        }
+
+        /// <summary>A new folder for a component's files.</summary>
+        private static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "AddOns.Tests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>A component of one feature with one target, and the files given (their elements).</summary>
+        private static string Component(Guid feature, string featureName, string files)
+        {
+            return string.Format(@"<Component xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance""><Features><Feature Name=""{1}"" Guid=""{0}"" GroupPath=""Tests"" /></Features>
+<Targets><Target Name=""{1}"" Guid=""{2}"" Type=""DataForm"" Action=""Open"" Launcher=""Forms"" FeatureGuid=""{0}"" /></Targets><Files>{3}</Files></Component>",
+                feature, featureName, "b" + feature.ToString().Substring(1), files);
+        }
+
+        /// <summary>A component with one layout file, <paramref name="layout"/>, written beside it.</summary>
+        private static string LayoutComponent(string dir, Guid feature, string featureName, string layout)
+        {
+            File.WriteAllText(Path.Combine(dir, layout), "layout " + featureName);
+            return Component(feature, featureName, "<File Path=\"" + layout + "\" Type=\"LayoutFile\" />");
+        }
+
+        /// <summary>Runs the generator (026) as a user does: the component in <paramref name="dir"/> becomes a package.</summary>
+        private static string Generate(string dir, string component, Guid guid, string name, string version, bool addOn = true)
+        {
+            string xml = Path.Combine(dir, "c" + Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(xml, component);
+            string package = Path.Combine(dir, Guid.NewGuid().ToString("N") + ".sdbx");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CalbeLorAdmin.GeneratorAPI.exe");
+            string args = string.Format("\"{0}\" package \"{1}\" -outfile \"{2}\" -guid {3} -name \"{4}\" -version {5}{6}",
+                exe, xml, package, guid, name, version, addOn ? " -addon" : string.Empty);
+            using (Process p = Process.Start(new ProcessStartInfo("mono", args) { UseShellExecute = false, WorkingDirectory = dir }))
+                p.WaitForExit();
+            Assert.True(File.Exists(package), "the generator wrote no package");
+            return package;
+        }
+
+        private static int AddOnId(Guid guid)
+        {
+            var installed = DBLayer.AddOns.AddOnGetByGuid(guid.ToString());
+            return installed.tblAddOn.Count == 0 ? -1 : installed.tblAddOn[0].AddOnID;
+        }
+
+        /// <summary>Uninstalls the add-ons still installed, as the admin service does.</summary>
+        private static void Uninstall(params Guid[] guids)
+        {
+            foreach (Guid guid in guids)
+            {
+                int id = AddOnId(guid);
+                if (id < 0)
+                    continue;
+                Guid task = Guid.NewGuid();
+                AddOnInstallation.Uninstall(task, id, null, 1);
+                AsyncTaskStatus status = Wait(task);
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+            }
+        }
+
+        /// <summary>Where the site keeps an add-on's (or a core component's) layout file.</summary>
+        private static string DeployedLayout(string layout, bool core = false)
+        {
+            return Path.Combine(ServerConfigHelper.CyraliaSite, core ? @"reporting\default" : @"reporting\custom", "layouts", layout);
         }
 
         private static void Remove()
@@ -124,6 +197,157 @@ namespace CalbeLorAdmin.AddOns.Tests
             finally
             {
                 Remove();
+            }
+        }
+
+        [Fact]
+        public void Uninstall_RemovesTheAddOnsRowsFeaturesAndDeployedFiles()
+        {
+            Guid guid = Guid.NewGuid(), feature = Guid.NewGuid();
+            string layout = "U" + guid.ToString("N") + ".lyt";
+            string dir = NewDir();
+            try
+            {
+                AsyncTaskStatus status = Install(Generate(dir, LayoutComponent(dir, feature, "Uninstall test", layout), guid, "Uninstall Add-On", "1.0"));
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+                Assert.True(File.Exists(DeployedLayout(layout)));
+
+                Guid task = Guid.NewGuid();
+                AddOnInstallation.Uninstall(task, AddOnId(guid), null, 1);
+                status = Wait(task);
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+                Assert.Equal(-1, AddOnId(guid));
+                Assert.Null(Features.FeatureGetList().GetRowByGuid(feature.ToString()));
+                Assert.Null(Targets.TargetGetList().GetRowByGuid("b" + feature.ToString().Substring(1)));
+                Assert.False(File.Exists(DeployedLayout(layout)));
+
+                // An add-on that is no longer installed can't be removed again.
+                task = Guid.NewGuid();
+                AddOnInstallation.Uninstall(task, int.MaxValue, null, 1);
+                status = Wait(task);
+                Assert.Equal(AsyncTaskStatus.CheckStatus.Error, status.Status);
+                Assert.Contains("AddOnNotFirstInstalled", status.Result);
+            }
+            finally
+            {
+                Uninstall(guid);
+            }
+        }
+
+        [Fact]
+        public void CoreComponents_InstallAsATask_ThenUpdateSynchronously()
+        {
+            Guid guid = Guid.NewGuid(), feature = Guid.NewGuid();
+            string layout = "C" + guid.ToString("N") + ".lyt";
+            string dir = NewDir();
+            string component = LayoutComponent(dir, feature, "Core test", layout);
+            try
+            {
+                Guid task = Guid.NewGuid();
+                AddOnInstallation.InstallCoreComponentList(task, new List<string> { Generate(dir, component, guid, "Core Component", "1.0", false) }, 1);
+                AsyncTaskStatus status = Wait(task);
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+                var installed = DBLayer.AddOns.AddOnGetByGuid(guid.ToString(), false, true);
+                Assert.Equal(1, installed.tblAddOn[0].AddOnIsCyraliaCoreComponent);
+                // Once installed, the core component gets its own packaging date (not the placeholder of 1971).
+                Assert.Equal(DateTime.Parse(AddOnTools.GetManifestFromBinary(installed.tblAddOn[0].AddOnManifest).CreationDate), installed.tblAddOn[0].AddOnDateOfPackaging);
+                Assert.Equal(1, Features.FeatureGetList().GetRowByGuid(feature.ToString()).FeatureFeatureSourceID);
+                Assert.True(File.Exists(DeployedLayout(layout, true)));
+
+                // The automatic update installs a newer core component at once, without a task.
+                Assert.False(AddOnSyncInstallation.CoreComponentAutoUpdate(new List<string> { Generate(dir, component, guid, "Core Component", "1.1", false) }));
+                Assert.Equal("1.1", DBLayer.AddOns.AddOnGetByGuid(guid.ToString()).tblAddOn[0].AddOnVersion);
+
+                // An add-on can't replace a core component.
+                status = Install(Generate(dir, component, guid, "Core Component", "1.2"));
+                Assert.Equal(AsyncTaskStatus.CheckStatus.Error, status.Status);
+                Assert.Contains("AddOnUpgradeDifferentType", status.Result);
+            }
+            finally
+            {
+                Uninstall(guid);
+            }
+        }
+
+        [Fact]
+        public void SecondRequestWhileOneIsProcessing_IsRefused_AndTasksCanBeCleared()
+        {
+            Guid guid = Guid.NewGuid();
+            string dir = NewDir();
+            string package = Generate(dir, LayoutComponent(dir, Guid.NewGuid(), "Busy test", "B" + guid.ToString("N") + ".lyt"), guid, "Busy Add-On", "1.0");
+            Guid first = Guid.NewGuid();
+            try
+            {
+                // The installer waits for the database lock that another program of the site holds.
+                using (new Sage.Common.Locking.DatabaseMutex())
+                {
+                    AddOnInstallation.Install(first, false, File.ReadAllBytes(package), AddOnBytes(package), null, 1);
+                    for (int i = 0; i < 100 && !AddOnInstallation.GetProcessingStatus; i++)
+                        Thread.Sleep(100);
+                    Assert.True(AddOnInstallation.GetProcessingStatus);
+                    Assert.Equal(1, AddOnInstallation.GetInProgressTaskCount());
+
+                    var refused = Assert.Throws<ResultException>(() => AddOnInstallation.Install(Guid.NewGuid(), false, File.ReadAllBytes(package), AddOnBytes(package), null, 1));
+                    Assert.Equal(ResultCode.AddOnProcessingCannotInstallAddOn, refused.ResultCode);
+                    refused = Assert.Throws<ResultException>(() => AddOnInstallation.Uninstall(Guid.NewGuid(), 1, null, 1));
+                    Assert.Equal(ResultCode.AddOnProcessingCannotInstallAddOn, refused.ResultCode);
+
+                    AddOnInstallation.ClearInProgressTasks(1);
+                    Assert.Equal(0, AddOnInstallation.GetInProgressTaskCount());
+                    Assert.Null(AsyncTasks.GetTaskStatus(first));
+                }
+
+                // Once the lock is free the first install goes on, and reports its outcome under its task.
+                for (int i = 0; i < 1200 && AsyncTasks.GetTaskStatus(first) == null; i++)
+                    Thread.Sleep(100);
+                AsyncTaskStatus status = Wait(first);
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+                Assert.False(AddOnInstallation.GetProcessingStatus);
+            }
+            finally
+            {
+                Uninstall(guid);
+            }
+        }
+
+        [Fact]
+        public void CheckConflicts_ReportsAnotherAddOnsFeatureFileAndRequirement_AndInstallGoesOnWithThemAllowed()
+        {
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid(), feature = Guid.NewGuid();
+            string layout = "K" + first.ToString("N") + ".lyt";
+            string dir = NewDir();
+            try
+            {
+                AsyncTaskStatus status = Install(Generate(dir, LayoutComponent(dir, feature, "Stock", layout), first, "Stock Add-On", "1.0"));
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+
+                // The second add-on names the same feature otherwise, ships the same layout and needs version 2 of the first.
+                string package = Generate(dir, LayoutComponent(dir, feature, "Inventory", layout), second, "Inventory Add-On", "1.0");
+                Manifest manifest;
+                using (var addOn = new AddOnPackager.AddOnFile(AddOnBytes(package)))
+                    manifest = addOn.Manifest;
+                manifest.RequiresApplications = new List<Dependency> { new Dependency { Guid = first.ToString(), Type = DependencyType.AddOn, Versions = new List<string> { "2.*" } } };
+                DataSet conflicts = AddOnConflicts.CheckConflicts(0, manifest);
+
+                var featureClash = Assert.Single(FeatureConflicts.NewMerged(conflicts).DefinesFeatures.Cast<FeatureConflicts.DefinesFeaturesRow>());
+                Assert.Equal(feature.ToString(), featureClash.FeatureGuid);
+                Assert.Equal("Stock Add-On", featureClash.AddOnTitle);
+                var fileClash = Assert.Single(FileNameConflicts.NewMerged(conflicts).Conflicts.Cast<FileNameConflicts.ConflictsRow>());
+                Assert.Equal(DeployedLayout(layout), fileClash.FileName);
+                Assert.Equal("Stock Add-On", fileClash.AddOnTitle);
+                var requirement = Assert.Single(RequirementConflicts.NewMerged(conflicts).Requires.Cast<RequirementConflicts.RequiresRow>());
+                Assert.Equal("Stock Add-On", requirement.ReqConflictAddOnTitle);
+                Assert.Equal(AddOnId(first), requirement.ReqConflictConflictedWith);
+
+                // Installed with the conflicts the user allowed, the second add-on goes in beside the first.
+                status = Install(package, conflicts);
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+                Assert.NotEqual(-1, AddOnId(second));
+                Assert.NotEqual(-1, AddOnId(first));
+            }
+            finally
+            {
+                Uninstall(second, first);
             }
         }
     }

@@ -36,8 +36,10 @@ namespace Sage.IO
             System.IO.File.Delete(uri.LocalPath);
         }
 
+        /// <summary>Copies a file; like Put, the destination's folder is made where it is missing.</summary>
         public void Copy(Uri source, Uri destination)
         {
+            System.IO.Directory.CreateDirectory(Path.GetDirectoryName(destination.LocalPath));
             System.IO.File.Copy(source.LocalPath, destination.LocalPath, true);
         }
 
