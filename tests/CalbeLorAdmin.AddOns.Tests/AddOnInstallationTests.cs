@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.IO.Packaging;
 using System.Linq;
 using System.Threading;
 using CalbeLorAdmin.AddOnPackager;
@@ -14,6 +15,8 @@ using CalbeLorAdmin.ManifestSchema;
 using File = System.IO.File;
 using CalbeLorAdmin.Packager;
 using CalbeLorAdmin.TaskManagement;
+using CalbeLorAdmin.Util;
+using Sage.Accounting.ExcelReporting;
 using Xunit;
 
 namespace CalbeLorAdmin.AddOns.Tests
@@ -348,6 +351,99 @@ namespace CalbeLorAdmin.AddOns.Tests
             finally
             {
                 Uninstall(second, first);
+            }
+        }
+
+        /// <summary>A model fragment as an add-on carries it: a package of model.cfg and the model's sources.</summary>
+        private static string Fragment(string dir, string model, Guid modelGuid, string source)
+        {
+            string path = Path.Combine(dir, "f" + Guid.NewGuid().ToString("N") + ".mdl");
+            string config = string.Format("<ModelConfig><ModelName>{0}</ModelName><ModelGUID>{1}</ModelGUID><AssemblyName>{0}Model.dll</AssemblyName><References /></ModelConfig>", model, modelGuid);
+            using (Package package = Package.Open(path, FileMode.Create))
+                foreach (var part in new[] { Tuple.Create("/model.cfg", config), Tuple.Create("/Source/Order.cs", source) })
+                    using (var w = new StreamWriter(package.CreatePart(new Uri(part.Item1, UriKind.Relative), "text/plain").GetStream()))
+                        w.Write(part.Item2);
+            return "<File xsi:type=\"ModelExtensionFile\" Path=\"" + Path.GetFileName(path) + "\" Type=\"DataModelExtension\" DataModel=\"" + model + "\" />";
+        }
+
+        [Fact]
+        public void ModelRebuild_CompilesTheFragmentsIntoAnInstalledModel_AndRefusesOneThatDoesNotCompile()
+        {
+            Guid good = Guid.NewGuid(), broken = Guid.NewGuid(), modelGuid = Guid.NewGuid();
+            string model = "M" + modelGuid.ToString("N").Substring(0, 8);
+            string dir = NewDir();
+            try
+            {
+                string files = Fragment(dir, model, modelGuid, "namespace Sales { public class Order { public int Number; } }");
+                AsyncTaskStatus status = Install(Generate(dir, Component(Guid.NewGuid(), "Orders model", files), good, "Orders Model Add-On", "1.0"));
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+                string assembly = Path.Combine(Paths.GetModelCompiledPath(model), model + "Model.dll");
+                Assert.NotNull(System.Reflection.Assembly.LoadFile(assembly).GetType("Sales.Order"));
+                Assert.Equal(model + " Compiled Model", DBLayer.AddOns.AddOnGetByGuid(modelGuid.ToString()).tblAddOn[0].AddOnTitle);
+
+                // Rebuilt on request, the model add-on goes up a version.
+                new ModelBuilder().AggregateAndUpdate(model);
+                Assert.Equal("1.1", DBLayer.AddOns.AddOnGetByGuid(modelGuid.ToString()).tblAddOn[0].AddOnVersion);
+
+                files = Fragment(dir, model, modelGuid, "namespace Sales { public class Line { int Number } }");
+                status = Install(Generate(dir, Component(Guid.NewGuid(), "Broken model", files), broken, "Broken Model Add-On", "1.0"));
+                Assert.Equal(AsyncTaskStatus.CheckStatus.Error, status.Status);
+                Assert.Contains("ModelCompilationFailed", status.Result);
+                var failed = Assert.Throws<ResultException>(() => new ModelBuilder().AggregateAndUpdate(model));
+                Assert.Equal(ResultCode.ModelCompilationFailed, failed.ResultCode);
+                Assert.Equal("1.1", DBLayer.AddOns.AddOnGetByGuid(modelGuid.ToString()).tblAddOn[0].AddOnVersion);
+
+                // With its last fragment gone, the model add-on is removed.
+                Uninstall(broken, good);
+                Assert.Equal(-1, AddOnId(modelGuid));
+            }
+            finally
+            {
+                Uninstall(broken, good, modelGuid);
+            }
+        }
+
+        [Fact]
+        public void ExcelWorkbooks_AreCopiedForANewCompany_AndDeletedWithIt()
+        {
+            int company = new Random().Next(100000, 999999);
+            string workbook = "W" + Guid.NewGuid().ToString("N") + ".xlsx";
+            string defaultWorkbook = Path.Combine(ExcelDocumentManager.DEFAULT_EXCEL_BLOB_PATH, workbook);
+            Directory.CreateDirectory(ExcelDocumentManager.DEFAULT_EXCEL_BLOB_PATH);
+            File.WriteAllText(defaultWorkbook, "workbook");
+            try
+            {
+                ExcelWorkbookManager.CopyForCompany(company, "Test Company");
+                Assert.Equal("workbook", File.ReadAllText(Path.Combine(ExcelDocumentManager.EXCEL_BLOB_PATH + company, workbook)));
+
+                ExcelWorkbookManager.DeleteForCompany(company, "Test Company");
+                Assert.False(Directory.Exists(ExcelDocumentManager.EXCEL_BLOB_PATH + company));
+                Assert.True(File.Exists(defaultWorkbook));
+            }
+            finally
+            {
+                File.Delete(defaultWorkbook);
+            }
+        }
+
+        [Fact]
+        public void ReportValidator_InItsOwnAppDomain_AcceptsAReportAndRejectsABrokenOne()
+        {
+            string dir = NewDir();
+            string good = Path.Combine(dir, "good.report"), broken = Path.Combine(dir, "broken.report");
+            File.WriteAllText(good, "<Report><Title>Orders</Title></Report>");
+            File.WriteAllText(broken, "<Report><Title>Orders</Report>");
+            // As the installer validates a package's reports: in a domain of their own, unloaded afterwards.
+            AppDomain domain = AppDomain.CreateDomain("validationDomain", AppDomain.CurrentDomain.Evidence, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var validator = (ReportValidator)domain.CreateInstanceAndUnwrap(typeof(ReportValidator).Assembly.FullName, typeof(ReportValidator).FullName);
+                Assert.True(validator.ValidateReport(good));
+                Assert.False(validator.ValidateReport(broken));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
             }
         }
     }
