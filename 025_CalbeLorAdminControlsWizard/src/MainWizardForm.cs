@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace CalbeLorAdmin.Controls.Wizard
@@ -81,6 +82,17 @@ namespace CalbeLorAdmin.Controls.Wizard
         public MainWizardForm()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Mono's ShowDialog disables every other form of the thread, the pages hosted in this one too (Windows disables
+        /// only top-level windows): they are enabled again once the wizard shows.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            foreach (Form hosted in Application.OpenForms.Cast<Form>().Where(f => !f.TopLevel && f.TopLevelControl == this).ToList())
+                hosted.Enabled = true;
+            base.OnShown(e);
         }
 
         #region AddPage
