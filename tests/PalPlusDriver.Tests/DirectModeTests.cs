@@ -3,14 +3,22 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Telbezo.Palplus.Base.Exceptions;
+using Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel;
 using Telbezo.Palplus.Integration.Driver;
+using Telbezo.Palplus.Integration.Driver.Activities;
+using Telbezo.Palplus.Integration.Driver.Apps;
+using Telbezo.Palplus.Integration.Driver.Controls;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
 using Telbezo.Palplus.Integration.Driver.Modules;
 using Telbezo.Palplus.Integration.Driver.Modules.Updateable;
+using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Xunit;
+using DriverImplementation = Telbezo.Palplus.Integration.Driver.Implementation;
 
 // Each driver stores its client id in the registry when it connects; Mono's registry keys can't be opened from
 // two threads at once (closing one handle marks the other's key as deleted), so the tests run one at a time.
@@ -121,6 +129,7 @@ namespace PalPlusDriver.Tests
                 Assert.False(session.Validate(wait, out messages));
                 Assert.Contains("Unit [mm] is not compatible with target Unit [s]", messages.Single().Message);
                 Assert.Throws<DriverOperationFailedException>(() => session.CreateActivity("NoSuchActivity"));
+                Assert.Throws<DriverResourceException>(() => new UtilityActivitiesHelper(driver).Reset());
             }
         }
 
@@ -209,6 +218,52 @@ namespace PalPlusDriver.Tests
             offline.ReadConfiguration(new MemoryStream(file.ToArray()));
             Assert.True(offline.HasConfigurationLoaded);
             Assert.Equal(configuration.QueryModules().Select(m => m.Name), offline.QueryModules().Select(m => m.Name));
+        }
+    
+        [Fact]
+        public void ShowsAMissingAppsInstallationAsARobotIssueWhileConnected()
+        {
+            var center = ((DriverImplementation.PalPlusDriver)driver).RobotInformationCenter;
+            var notice = (NotifyIcon)center.GetType().GetField("desktopNotification", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(center);
+            Assert.False(notice.Visible);
+
+            // The example's robot reports no firmware version: no apps installation matches it.
+            IPalPlusAppsLauncherService apps = driver.Services.GetAppsService();
+            string info;
+            Assert.False(apps.CheckCompatibility(out info));
+            Assert.Contains("0.0", info);
+            Assert.True(notice.Visible);
+            Assert.False(apps.IsAppAvailable("3DViewerDesktop"));
+            Assert.Throws<DriverException>(() => apps.Start("3DViewerDesktop"));
+
+            center.SetIssue("$AppsCheckCompatibility", "Apps", (string)null);
+            Assert.False(notice.Visible);
+            apps.CheckCompatibility(out info);
+            driver.Shutdown();
+            Assert.False(notice.Visible);
+        }
+
+        [Fact]
+        public void TurnsJobUpdatesIntoTrayHistoryEntries()
+        {
+            var collector = new TrayStatusControlCollector();
+            ISamplePosition vial = configuration.GetVial("Tray1:Slot1:5");
+            var job = new DriverImplementation.JobInfo("S1", null, vial) { JobState = PalPlusSampleState.Queued };
+            collector.Update(job);
+            job.JobState = PalPlusSampleState.Running;
+            collector.Update(job);
+            job.JobState = PalPlusSampleState.Done;
+            collector.Update(job);
+            collector.Update(new DriverImplementation.JobInfo("S2", null, vial) { JobState = PalPlusSampleState.Refused });
+            collector.Update(new DriverImplementation.JobInfo("S3", null, vial) { JobState = PalPlusSampleState.Done, ProcessingError = "Vial lost" });
+            // A job without a sample position has no place on the tray.
+            collector.Update(new DriverImplementation.JobInfo("S4") { JobState = PalPlusSampleState.Done });
+
+            Assert.All(collector.CollectedData, row => Assert.Equal("Tray1:Slot1:5", row.Key));
+            SamplePositionHistory[] entries = collector.CollectedData.Select(row => (SamplePositionHistory)row.Data).ToArray();
+            Assert.Equal(new[] { VialStates.Queued, VialStates.Running, VialStates.Successful, VialStates.Failed, VialStates.Failed }, entries.Select(e => e.State).ToArray());
+            Assert.Equal(new[] { "S1", "S1", "S1", "S2", "S3" }, entries.Select(e => e.ID));
+            Assert.Contains("Processing:Vial lost", entries[4].Error);
         }
     }
 }
