@@ -70,7 +70,7 @@ namespace PalPlusDriver.Tests
                 }
             }
         }
-    
+
         [Fact]
         public void FindsScriptExtensionProvidersInAssemblies()
         {
@@ -105,7 +105,7 @@ public class SampleScripts : IScriptExtensionProvider
             string folder = NewFolder();
             File.Copy(typeof(IPalPlusDriver).Assembly.Location, Path.Combine(folder, "PalPlusDriver.dll"));
             Compile(Path.Combine(folder, "Echo.exe"), "class Echo { static void Main(string[] a) { System.IO.File.WriteAllText(System.AppDomain.CurrentDomain.BaseDirectory + \"args.txt\", string.Join(\"|\", a)); } }");
-            Compile(Path.Combine(folder, "Sleeper.exe"), "class Sleeper { static void Main() { System.Threading.Thread.Sleep(-1); } }");
+            Compile(Path.Combine(folder, "Sleeper.exe"), "class Sleeper { static void Main() { System.Threading.Thread.Sleep(60000); } }");
             using (IPalPlusDriver driver = DirectFactory.CreateSimpleSimulationDriver(GZippedConfiguration(), null))
             {
                 driver.Startup(new IPEndPoint(IPAddress.Loopback, 8000));
