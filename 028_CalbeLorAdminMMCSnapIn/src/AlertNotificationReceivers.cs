@@ -5,7 +5,6 @@ using log4net;
 using CalbeLorAdmin.Controls;
 using CalbeLorAdmin.DBSchema.Alerts;
 using CalbeLorAdmin.Kernel;
-using Sage.Common.Syndication;
 
 
 

@@ -6,7 +6,7 @@ namespace CalbeLorAdmin.MMCSnapIn
     /// <summary>
     /// Base of the snap-in's scope nodes: the node's icon, and the refresh its views follow.
     /// </summary>
-    public class BaseNode : ScopeNode
+    public partial class BaseNode : ScopeNode
     {
         /// <summary>
         /// Set when the node's list must be reloaded the next time its view is shown.

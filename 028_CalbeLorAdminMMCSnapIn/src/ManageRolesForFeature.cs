@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Microsoft.ManagementConsole;
 using CalbeLorAdmin.Kernel;
-using CalbeLorAdmin.DataSource.Plugins;
 using CalbeLorAdmin.ManifestSchema;
 
 namespace CalbeLorAdmin.MMCSnapIn

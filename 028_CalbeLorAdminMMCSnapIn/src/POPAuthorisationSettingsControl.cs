@@ -8,7 +8,6 @@ using CalbeLorAdmin.Kernel;
 using CalbeLorAdmin.Util;
 using ConMsgBox = CalbeLorAdmin.Controls.MsgBox;
 using CalbeLor.Admin.Common;
-using CalbeLor.Admin.Common.Service;
 
 namespace CalbeLorAdmin.MMCSnapIn
 {

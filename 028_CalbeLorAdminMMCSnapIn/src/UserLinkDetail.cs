@@ -1,6 +1,5 @@
 using Sage.Common.IdentityProvider;
 using CalbeLorAdmin.DBSchema.Users;
-using CalbeLorAdmin.Util.Extensions;
 
 namespace CalbeLorAdmin.MMCSnapIn
 {

@@ -8,7 +8,6 @@ using Microsoft.ManagementConsole;
 
 using CalbeLorAdmin.DBSchema.Users;
 using CalbeLorAdmin.Kernel;
-using CalbeLorAdmin.Common.Constants;
 using CalbeLorAdmin.Util;
 using CalbeLorAdmin.Controls;
 

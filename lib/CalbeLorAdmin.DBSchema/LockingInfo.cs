@@ -15,5 +15,10 @@ namespace CalbeLorAdmin.DBSchema
         public int Id { get; private set; }
 
         public byte[] OpLock { get; private set; }
+
+        /// <summary>None yet: what a call that hands one back fills in.</summary>
+        public LockingInfo()
+        {
+        }
     }
 }

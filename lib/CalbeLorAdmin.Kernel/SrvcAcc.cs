@@ -20,7 +20,7 @@ namespace CalbeLorAdmin.Kernel
     /// configuration database, reached in this process. Each call returns true where it failed; with an owner
     /// window it has then shown the user why, without one the exception is the caller's.
     /// </summary>
-    public static class SrvcAcc
+    public static partial class SrvcAcc
     {
         /// <summary>What installing the add-on would clash with; no lists (null) where nothing clashes.</summary>
         public static bool AddOnInstallationConflicts(IWin32Window owner, Manifest manifest, out RequirementConflicts reqConflicts,

@@ -8,7 +8,7 @@ namespace CalbeLorAdmin.Util
     /// Where the data models are built: one folder per model under the models folder (the "ModelsPath" setting,
     /// by default Models beside the program), with the compiled assembly in its bin folder.
     /// </summary>
-    public static class Paths
+    public static partial class Paths
     {
         public static string GetCommonModelsRootPath()
         {

@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace CalbeLorAdmin.Util
 {
-    public static class ReflectionHelper
+    public static partial class ReflectionHelper
     {
         /// <summary>
         /// The classes that implement the named interface (full name) in the assemblies of a folder whose file

@@ -19,7 +19,9 @@ namespace Microsoft.ManagementConsole
             DisplayName = displayName; Description = description; ImageIndex = imageIndex; Tag = tag; Enabled = true;
         }
 
-        public string DisplayName { get; set; }
+        private string displayName;
+
+        public string DisplayName { get { return displayName; } set { displayName = value; Console.Changed(); } }
         public string Description { get; set; }
         public int ImageIndex { get; set; }
         public bool Enabled { get; set; }
@@ -38,7 +40,7 @@ namespace Microsoft.ManagementConsole
         public ActionsPaneItemCollection Items { get; } = new ActionsPaneItemCollection();
     }
 
-    public class ActionsPaneItemCollection : Collection<ActionsPaneItem>
+    public class ActionsPaneItemCollection : ObservedCollection<ActionsPaneItem>
     {
         public void AddRange(ActionsPaneItem[] items) { foreach (ActionsPaneItem i in items) Add(i); }
     }

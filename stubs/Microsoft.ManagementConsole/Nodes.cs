@@ -16,18 +16,35 @@ namespace Microsoft.ManagementConsole
     /// <summary>Base of scope and result nodes.</summary>
     public abstract class Node
     {
-        private readonly List<string> subItems = new List<string>();
+        private string displayName;
+        private int imageIndex = -1;
 
-        public string DisplayName { get; set; }
+        /// <summary>What the console shows for the node; a change shows at once.</summary>
+        public string DisplayName { get { return displayName; } set { displayName = value; Console.Changed(); } }
         public object Tag { get; set; }
-        public int ImageIndex { get; set; } = -1;
+        public int ImageIndex { get { return imageIndex; } set { imageIndex = value; Console.Changed(); } }
         public int SelectedImageIndex { get; set; } = -1;
         public StandardVerbs EnabledStandardVerbs { get; set; }
         public string HelpTopic { get; set; }
-        public IList<string> SubItemDisplayNames { get { return subItems; } }
+        public NodeSubItemDisplayNameCollection SubItemDisplayNames { get; } = new NodeSubItemDisplayNameCollection();
         public ActionsPaneItemCollection ActionsPaneItems { get; } = new ActionsPaneItemCollection();
         public ActionsPaneItemCollection ActionsPaneHelpItems { get; } = new ActionsPaneItemCollection();
         public PropertyPageCollection PropertyPages { get; } = new PropertyPageCollection();
+    }
+
+    /// <summary>The texts a result node shows in the list's columns after the first.</summary>
+    public class NodeSubItemDisplayNameCollection : ObservedCollection<string>
+    {
+        public void AddRange(string[] names) { foreach (string n in names) Add(n); }
+    }
+
+    /// <summary>A collection whose changes the console shows at once.</summary>
+    public class ObservedCollection<T> : Collection<T>
+    {
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Console.Changed(); }
+        protected override void SetItem(int index, T item) { base.SetItem(index, item); Console.Changed(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Console.Changed(); }
+        protected override void ClearItems() { base.ClearItems(); Console.Changed(); }
     }
 
     /// <summary>A row in a list view.</summary>
@@ -35,7 +52,7 @@ namespace Microsoft.ManagementConsole
     {
     }
 
-    public class ResultNodeCollection : Collection<ResultNode>
+    public class ResultNodeCollection : ObservedCollection<ResultNode>
     {
         public void AddRange(ResultNode[] nodes) { foreach (ResultNode n in nodes) Add(n); }
     }
@@ -59,20 +76,33 @@ namespace Microsoft.ManagementConsole
         protected virtual void OnExpand(AsyncStatus status) { }
         protected virtual void OnAddPropertyPages(PropertyPageCollection propertyPageCollection) { }
 
-        // What the console does when the user picks an action, asks a refresh or expands the node.
+        // What the console does when the user picks an action, asks a refresh, expands the node or opens its
+        // property sheet (the pages the node adds).
+        public PropertyPageCollection GetPropertyPages() { PropertyPageCollection pages = new PropertyPageCollection(); OnAddPropertyPages(pages); return pages; }
         public void DoAction(Action action) { OnAction(action, new AsyncStatus()); }
         public void DoRefresh() { OnRefresh(new AsyncStatus()); }
         public void DoExpand() { OnExpand(new AsyncStatus()); }
         public void DoDelete() { OnDelete(new SyncStatus()); }
     }
 
-    public class ScopeNodeCollection : Collection<ScopeNode>
+    public class ScopeNodeCollection : ObservedCollection<ScopeNode>
     {
         private readonly ScopeNode owner;
         internal ScopeNodeCollection(ScopeNode owner) { this.owner = owner; }
         public void AddRange(ScopeNode[] nodes) { foreach (ScopeNode n in nodes) Add(n); }
         protected override void InsertItem(int index, ScopeNode item) { item.Parent = owner; base.InsertItem(index, item); }
         protected override void SetItem(int index, ScopeNode item) { item.Parent = owner; base.SetItem(index, item); }
+    }
+
+    /// <summary>Names the snap-in class the console registers and loads.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class SnapInSettingsAttribute : Attribute
+    {
+        public SnapInSettingsAttribute(string snapInId) { SnapInId = snapInId; }
+        public string SnapInId { get; private set; }
+        public string DisplayName { get; set; }
+        public string Description { get; set; }
+        public string Vendor { get; set; }
     }
 
     /// <summary>The snap-in the console creates; it hands the console its root node.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for the management console host's property sheets (Microsoft.ManagementConsole): the sheet
 // the console opens for a node's Properties verb, with the pages the snap-in adds.
+using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using Microsoft.ManagementConsole.Advanced;
@@ -62,19 +63,49 @@ namespace Microsoft.ManagementConsole
         public void CancelToClose() { CancelToCloseCalled = true; }
 
         public DialogResult ShowDialog(MessageBoxParameters parameters) { return Console.ShowMessage(parameters); }
-        public DialogResult ShowDialog(Form form) { return form.ShowDialog(); }
+        public DialogResult ShowDialog(Form form) { return form.ShowDialog(Console.Window); }
     }
 
-    /// <summary>The console's own window services.</summary>
+    /// <summary>
+    /// The console's own window services. The console window (the host) sets Window and handles the requests; what
+    /// the snap-in changes in its nodes, lists and actions counts up ModelVersion, which the window follows.
+    /// </summary>
     public class Console
     {
+        private static int modelVersion;
+
+        /// <summary>The console's main window: the owner of the dialogs the snap-in shows through it.</summary>
+        public static IWin32Window Window { get; set; }
+
+        /// <summary>Counts every change of the snap-in's nodes, lists and actions.</summary>
+        public static int ModelVersion { get { return modelVersion; } }
+
+        /// <summary>Raised when the snap-in asks the console to select a scope node.</summary>
+        public event EventHandler<ScopeNodeEventArgs> SelectScopeNodeRequested;
+
+        internal static void Changed() { System.Threading.Interlocked.Increment(ref modelVersion); }
+
         internal static DialogResult ShowMessage(MessageBoxParameters p)
         {
-            return MessageBox.Show(p.Text, p.Caption, p.Buttons, p.Icon, p.DefaultButton);
+            return MessageBox.Show(Window, p.Text, p.Caption, p.Buttons, p.Icon, p.DefaultButton);
         }
 
         public DialogResult ShowDialog(MessageBoxParameters parameters) { return ShowMessage(parameters); }
-        public DialogResult ShowDialog(Form form) { return form.ShowDialog(); }
+        public DialogResult ShowDialog(Form form) { return form.ShowDialog(Window); }
+        public DialogResult ShowDialog(CommonDialog dialog) { return dialog.ShowDialog(Window); }
+
+        public void SelectScopeNode(ScopeNode node)
+        {
+            EventHandler<ScopeNodeEventArgs> handler = SelectScopeNodeRequested;
+            if (handler != null)
+                handler(this, new ScopeNodeEventArgs(node));
+        }
+    }
+
+    public class ScopeNodeEventArgs : EventArgs
+    {
+        public ScopeNodeEventArgs(ScopeNode node) { ScopeNode = node; }
+        public ScopeNode ScopeNode { get; private set; }
     }
 
     /// <summary>Installer the snap-in assembly carries so it is registered with the console (nothing to register here).</summary>

@@ -105,6 +105,7 @@ namespace Microsoft.ManagementConsole
         // What the console does when the user acts in the view.
         public void DoAction(Action action) { OnAction(action, new AsyncStatus()); }
         public void DoSelectionAction(Action action) { OnSelectionAction(action, new AsyncStatus()); }
+        public PropertyPageCollection GetPropertyPages() { PropertyPageCollection pages = new PropertyPageCollection(); OnAddPropertyPages(pages); return pages; }
         public void DoRefresh() { OnRefresh(new AsyncStatus()); }
         public void Close() { OnHide(); OnShutdown(new SyncStatus()); }
     }
@@ -130,8 +131,25 @@ namespace Microsoft.ManagementConsole
         }
     }
 
+    /// <summary>A view that shows a message: its title, body text and icon, taken from the description and changeable.</summary>
     public class MessageView : View
     {
+        private string bodyText;
+        private MessageViewIcon iconId;
+
+        public string Title { get; set; }
+        public string BodyText { get { return bodyText; } set { bodyText = value; Console.Changed(); } }
+        public MessageViewIcon IconId { get { return iconId; } set { iconId = value; Console.Changed(); } }
+
+        internal override void Attach()
+        {
+            MessageViewDescription d = ViewDescription as MessageViewDescription;
+            if (d == null)
+                return;
+            Title = d.DisplayName;
+            bodyText = d.BodyText;
+            iconId = d.IconId;
+        }
     }
 
     public enum MmcListViewColumnSortOrder { Ascending, Descending }
@@ -146,7 +164,7 @@ namespace Microsoft.ManagementConsole
         public void SetWidth(int width) { Width = width; }
     }
 
-    public class MmcListViewColumnCollection : Collection<MmcListViewColumn>
+    public class MmcListViewColumnCollection : ObservedCollection<MmcListViewColumn>
     {
         public void AddRange(MmcListViewColumn[] columns) { foreach (MmcListViewColumn c in columns) Add(c); }
     }
@@ -160,6 +178,9 @@ namespace Microsoft.ManagementConsole
     public class MmcListView : View
     {
         private readonly List<ResultNode> selected = new List<ResultNode>();
+
+        /// <summary>A list starts with the one column that shows the result nodes' display names.</summary>
+        public MmcListView() { Columns.Add(new MmcListViewColumn("Name", 150)); }
 
         public MmcListViewColumnCollection Columns { get; } = new MmcListViewColumnCollection();
         public ResultNodeCollection ResultNodes { get; } = new ResultNodeCollection();

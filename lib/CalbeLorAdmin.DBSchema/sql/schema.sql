@@ -179,3 +179,17 @@ CREATE TABLE tblCompany (
     OpLock              bytea NOT NULL
 );
 CREATE TRIGGER tblCompany_OpLock BEFORE INSERT OR UPDATE ON tblCompany FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+-- 028 (the admin console, through CalbeLorAdmin.Kernel.SrvcAcc): the site's parameters by name (restricted mode,
+-- enforce login, usage tracking, ...), and the configuration database's versions: the one it was created at and the
+-- one the shipped schema last brought it to. An update runs this file again with its CREATEs made IF NOT EXISTS.
+CREATE TABLE IF NOT EXISTS tblParameters (
+    ParameterName  varchar(256) PRIMARY KEY,
+    ParameterValue text NULL
+);
+CREATE TABLE IF NOT EXISTS tblConfigDBVersion (
+    InitialVersion varchar(32) NOT NULL,
+    ActiveVersion  varchar(32) NOT NULL
+);
+INSERT INTO tblConfigDBVersion (InitialVersion, ActiveVersion) SELECT '17.0.5.0', '17.0.5.0' WHERE NOT EXISTS (SELECT 1 FROM tblConfigDBVersion);
+UPDATE tblConfigDBVersion SET ActiveVersion = '17.0.5.0';

@@ -10,6 +10,8 @@ pg_ctlcluster 15 main status >/dev/null 2>&1 || pg_ctlcluster 15 main start
 runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 <<'SQL'
 SET client_min_messages = warning;
 SELECT 'CREATE ROLE calbelor LOGIN PASSWORD ''calbelor''' WHERE NOT EXISTS (SELECT 1 FROM pg_roles WHERE rolname = 'calbelor')\gexec
+-- The admin console (028) creates configuration databases on this server.
+ALTER ROLE calbelor CREATEDB;
 DROP DATABASE IF EXISTS calbelor_config WITH (FORCE);
 CREATE DATABASE calbelor_config OWNER calbelor;
 SQL
