@@ -215,6 +215,16 @@ namespace CalbeLorAdmin.MMCSnapIn
         /// <param name="EnforceLoginEnabled">Admin properties</param>
         internal void UpdateEnforceLoginAction(bool EnforceLoginEnabled)
         {
+            // One action offers the opposite of the current state; its tag is the literal OnAction switches on.
+            Action action = this.GetActionFromActionPanelViaTag( "Enable Enforce Login", "Disable Enforce Login" );
+            if ( action == null )
+            {
+                action = new Action();
+                this.ActionsPaneItems.Add( action );
+            }
+            action.Tag         = EnforceLoginEnabled ? "Disable Enforce Login" : "Enable Enforce Login";
+            action.Description = EnforceLoginEnabled ? "Let clients in without logging on" : "Make clients log on";
+            action.DisplayName = (string) action.Tag;
         }  // UpdateEnforceLoginAction
 
         #endregion

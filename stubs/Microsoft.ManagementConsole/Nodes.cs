@@ -134,6 +134,8 @@ namespace Microsoft.ManagementConsole
     public class SnapInImageList
     {
         public System.Windows.Forms.ImageList.ImageCollection Images { get { return list.Images; } }
+        /// <summary>The images as the console window's tree and lists take them.</summary>
+        internal System.Windows.Forms.ImageList List { get { return list; } }
         public System.Drawing.Size ImageSize { get { return list.ImageSize; } set { list.ImageSize = value; } }
         public System.Drawing.Color TransparentColor { get { return list.TransparentColor; } set { list.TransparentColor = value; } }
         private readonly System.Windows.Forms.ImageList list = new System.Windows.Forms.ImageList();

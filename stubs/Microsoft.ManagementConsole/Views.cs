@@ -90,7 +90,10 @@ namespace Microsoft.ManagementConsole
 
         internal virtual void Attach() { }
 
-        /// <summary>What the console does to open the view a scope node describes: creates it, initializes and shows it.</summary>
+        /// <summary>
+        /// What the console does to open the view a scope node describes: creates and initializes it. The console then
+        /// places it in the result pane and calls Show.
+        /// </summary>
         public static View Open(ScopeNode node, ViewDescription description)
         {
             View view = (View)Activator.CreateInstance(description.ViewType, true);
@@ -98,9 +101,11 @@ namespace Microsoft.ManagementConsole
             view.ViewDescription = description;
             view.Attach();
             view.OnInitialize(new AsyncStatus());
-            view.OnShow();
             return view;
         }
+
+        /// <summary>What the console does once the view is in the result pane.</summary>
+        public void Show() { OnShow(); }
 
         // What the console does when the user acts in the view.
         public void DoAction(Action action) { OnAction(action, new AsyncStatus()); }
