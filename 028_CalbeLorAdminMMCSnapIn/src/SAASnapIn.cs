@@ -192,6 +192,7 @@ namespace CalbeLorAdmin.MMCSnapIn
         public void NodeRefresh_RootNodeFlag(object sender, RefreshNodesEventArgs e)
         {
             Logon();
+            ((BaseNode)this.RootNode).RefreshList();
         }
 
         /// <summary>Selects the node in the console's scope tree.</summary>

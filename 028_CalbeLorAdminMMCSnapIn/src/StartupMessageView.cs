@@ -18,6 +18,18 @@ namespace CalbeLorAdmin.MMCSnapIn
                 SAASnapIn.Current.Logon();
             }
             ShowSiteStatus();
+            ((BaseNode)this.ScopeNode).Refreshed += RootNode_Refreshed;
+        }
+
+        protected override void OnShutdown(SyncStatus status)
+        {
+            ((BaseNode)this.ScopeNode).Refreshed -= RootNode_Refreshed;
+        }
+
+        /// <summary>The snap-in logged on again (another configuration database): the view shows the new state.</summary>
+        private void RootNode_Refreshed(object sender, System.EventArgs e)
+        {
+            ShowSiteStatus();
         }
 
         protected override void OnRefresh(AsyncStatus status)

@@ -328,6 +328,11 @@ namespace CalbeLorAdmin.Kernel
 
         private static bool NotServed(IWin32Window owner, string call, string area)
         {
+            // A control not yet placed in a window cannot own the message (Mono would load it without its parent):
+            // the failure then goes to the caller.
+            Control control = owner as Control;
+            if (control != null && !(control is Form) && control.Parent == null)
+                owner = null;
             return Failed(owner, "The admin service does not serve " + call + " (the site's " + area + ") yet.", null);
         }
     }

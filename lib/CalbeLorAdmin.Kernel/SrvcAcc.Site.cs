@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using CalbeLorAdmin.DBLayer;
@@ -111,6 +112,7 @@ namespace CalbeLorAdmin.Kernel
                     settings.ConnectionString = config.ConnectionString;
                 file.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("connectionStrings");
+                DropCachedConfiguration();
                 return false;
             }
             catch (Exception ex)
@@ -337,6 +339,20 @@ namespace CalbeLorAdmin.Kernel
             for (int i = 0; i < nameValuePairs.Length; i += 2)
                 Database().AddInParameter(command, (string)nameValuePairs[i], DbType.String, nameValuePairs[i + 1]);
             return command;
+        }
+
+        /// <summary>
+        /// Mono's configuration system keeps the .config as it first read it, whatever RefreshSection asks (.NET reads
+        /// the section again): its copy is dropped, so that the next read takes the saved file, as a service host that
+        /// restarts on a changed .config does.
+        /// </summary>
+        private static void DropCachedConfiguration()
+        {
+            const BindingFlags flags = BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic;
+            object system = typeof(ConfigurationManager).GetField("configSystem", flags)?.GetValue(null);
+            FieldInfo cached = system?.GetType().GetField("cfg", flags);
+            if (cached != null && cached.FieldType == typeof(Configuration))
+                cached.SetValue(system, null);
         }
 
         /// <summary>The configuration database's connection string; null where the .config names none.</summary>

@@ -161,32 +161,36 @@ namespace MMCHost
 
         #region Result pane
 
-        /// <summary>Opens the view the node describes (its default one) in the result pane.</summary>
+        /// <summary>Shows the node's view in the result pane and its actions.</summary>
         private void ShowNode(ScopeNode node)
         {
             CloseView();
             resultPane.Controls.Clear();
             if (node != null && node.ViewDescriptions.Count > 0)
-            {
-                view = MmcView.Open(node, node.ViewDescriptions[node.ViewDescriptions.DefaultIndex]);
-                FormView form = view as FormView;
-                if (form != null)
-                {
-                    form.Control.Dock = DockStyle.Fill;
-                    resultPane.Controls.Add(form.Control);
-                }
-                else if (view is MmcListView)
-                {
-                    resultPane.Controls.Add(list);
-                }
-                else
-                {
-                    resultPane.Controls.Add(message);
-                }
-                view.Show();
-            }
+                Run(() => OpenView(node));
             ShowResults();
             ShowActions();
+        }
+
+        /// <summary>Opens the view the node describes (its default one) and places it in the result pane.</summary>
+        private void OpenView(ScopeNode node)
+        {
+            view = MmcView.Open(node, node.ViewDescriptions[node.ViewDescriptions.DefaultIndex]);
+            FormView form = view as FormView;
+            if (form != null)
+            {
+                form.Control.Dock = DockStyle.Fill;
+                resultPane.Controls.Add(form.Control);
+            }
+            else if (view is MmcListView)
+            {
+                resultPane.Controls.Add(list);
+            }
+            else
+            {
+                resultPane.Controls.Add(message);
+            }
+            view.Show();
         }
 
         private void CloseView()

@@ -11,7 +11,7 @@ namespace Microsoft.ManagementConsole
     /// <summary>An entry of the actions pane; the console hands it back to OnAction when picked.</summary>
     public class Action : ActionsPaneItem
     {
-        public Action() { }
+        public Action() { Enabled = true; }
         public Action(string displayName, string description) : this(displayName, description, -1, null) { }
         public Action(string displayName, string description, int imageIndex) : this(displayName, description, imageIndex, null) { }
         public Action(string displayName, string description, int imageIndex, object tag)
