@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CalbeLorAdmin.Controls;
+using CalbeLorAdmin.Kernel;
 using CalbeLorAdmin.Licensing.Common;
 
 namespace CalbeLorAdmin.MMCSnapIn
@@ -35,13 +36,14 @@ namespace CalbeLorAdmin.MMCSnapIn
 
         private void btnRequest_Click(object sender, EventArgs e)
         {
-            LicencingOperationResult<bool> result = LicensingService.RefreshLicence();
-            if (result.Object)
+            LicencingOperationResult<bool> result;
+            if (!SrvcAcc.ForceRefreshLicence(this, out result))
             {
                 DialogResult = DialogResult.OK;
                 return;
             }
-            MsgBox.Exclamation(this, result.ErrorString);
+            if (!string.IsNullOrEmpty(result.ErrorString))
+                MsgBox.Exclamation(this, result.ErrorString);
         }
     }
 }
