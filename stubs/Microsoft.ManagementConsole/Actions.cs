@@ -11,7 +11,7 @@ namespace Microsoft.ManagementConsole
     /// <summary>An entry of the actions pane; the console hands it back to OnAction when picked.</summary>
     public class Action : ActionsPaneItem
     {
-        public Action() { }
+        public Action() { Enabled = true; }
         public Action(string displayName, string description) : this(displayName, description, -1, null) { }
         public Action(string displayName, string description, int imageIndex) : this(displayName, description, imageIndex, null) { }
         public Action(string displayName, string description, int imageIndex, object tag)
@@ -19,7 +19,9 @@ namespace Microsoft.ManagementConsole
             DisplayName = displayName; Description = description; ImageIndex = imageIndex; Tag = tag; Enabled = true;
         }
 
-        public string DisplayName { get; set; }
+        private string displayName;
+
+        public string DisplayName { get { return displayName; } set { displayName = value; Console.Changed(); } }
         public string Description { get; set; }
         public int ImageIndex { get; set; }
         public bool Enabled { get; set; }
@@ -38,7 +40,7 @@ namespace Microsoft.ManagementConsole
         public ActionsPaneItemCollection Items { get; } = new ActionsPaneItemCollection();
     }
 
-    public class ActionsPaneItemCollection : Collection<ActionsPaneItem>
+    public class ActionsPaneItemCollection : ObservedCollection<ActionsPaneItem>
     {
         public void AddRange(ActionsPaneItem[] items) { foreach (ActionsPaneItem i in items) Add(i); }
     }

@@ -310,3 +310,13 @@ CREATE TABLE IF NOT EXISTS tblMobileSchemaAndManifest (
     ManifestDocument text NULL,
     MappingsDocument text NULL
 );
+
+-- 028 (the admin console, through CalbeLorAdmin.Kernel.SrvcAcc): the site's parameters (tblParameters above: restricted mode,
+-- enforce login, usage tracking, ...), and the configuration database's versions: the one it was created at and the
+-- one the shipped schema last brought it to. An update runs this file again with its CREATEs made IF NOT EXISTS.
+CREATE TABLE IF NOT EXISTS tblConfigDBVersion (
+    InitialVersion varchar(32) NOT NULL,
+    ActiveVersion  varchar(32) NOT NULL
+);
+INSERT INTO tblConfigDBVersion (InitialVersion, ActiveVersion) SELECT '17.0.5.0', '17.0.5.0' WHERE NOT EXISTS (SELECT 1 FROM tblConfigDBVersion);
+UPDATE tblConfigDBVersion SET ActiveVersion = '17.0.5.0';
