@@ -41,11 +41,12 @@ namespace Telbezo.Palplus.Base
         }
 
         /// <summary>
-        /// The folder that holds the stored machine objects and their data, below <see cref="RootPath"/>.
+        /// The folder that holds the stored machine objects and their data, below <see cref="RootPath"/>;
+        /// made on first use.
         /// </summary>
         public static string ObjectDataStorePath
         {
-            get { return Path.Combine(RootPath, "ObjectDataStore"); }
+            get { return Directory.CreateDirectory(Path.Combine(RootPath, "ObjectDataStore")).FullName; }
         }
 
         public static string TempPath

@@ -45,6 +45,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             this.RegisterService(typeof(IMachineOfflineService), machineService);
             this.RegisterService(typeof(IMachineStatusService), machineService);
             this.RegisterService(typeof(IMachineMaintenanceService), machineService);
+            this.RegisterService(typeof(IMachineLocalService), machineService);
         }
     }
 }

@@ -14,11 +14,12 @@ using Telbezo.Palplus.Base.Messaging;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.Resources;
 using Telbezo.Palplus.Base.Mathematics;
+using Telbezo.Palplus.Base.Session;
 using NLog;
 
 namespace Telbezo.Palplus.PalPlusApi.Offline
   {
-  internal class OfflinePalPlusMachineService : IMachineDataService, IMachineControlService, IMachineExecutionService, IMachineOfflineService, IMachineStatusService, IMachineMaintenanceService, IService
+  internal class OfflinePalPlusMachineService : IMachineDataService, IMachineControlService, IMachineExecutionService, IMachineOfflineService, IMachineStatusService, IMachineMaintenanceService, IMachineLocalService, IService
   {
     public event EventHandler<MachineObjectEventArgs>  MachineObjectChanged;
     public event EventHandler<StatusEventArgs>        StatusMessageChanged;
@@ -1575,6 +1576,105 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
     public bool GetStorageDeviceState()
       {
       throw new NotImplementedException();
+      }
+
+    #endregion
+    #region IMachineLocalService
+
+    /// <summary>The clients with an open session on the simulated machine, by id.</summary>
+    private readonly Dictionary<Guid, OfflineClient> clientSessions = new Dictionary<Guid, OfflineClient>();
+
+    public event EventHandler<ClientSessionEventArgs> ClientStateChanged;
+
+    public void AbortActivities()
+      {
+      logger.Info("AbortActivities");
+      }
+
+    public void OpenClientSession(Guid clientId, ClientLocation clientLocation, string role, string description)
+      {
+      var client = new OfflineClient(clientId, clientLocation, role);
+      lock (clientSessions)
+        clientSessions[clientId] = client;
+      logger.Info("Client {0} ({1}, {2}) opened a session.", clientId, role, description);
+      OnClientStateChanged(client, ClientSessionState.Connected);
+      }
+
+    public bool CanOpenClientSession(Guid clientId, string role)
+      {
+      return true;
+      }
+
+    public bool CanOpenClientSession(Guid clientId, string role, out string information)
+      {
+      information = string.Empty;
+      return true;
+      }
+
+    public void CloseClientSession(Guid clientId)
+      {
+      OfflineClient client;
+      lock (clientSessions)
+        {
+        if (!clientSessions.TryGetValue(clientId, out client))
+          return;
+        clientSessions.Remove(clientId);
+        }
+      OnClientStateChanged(client, ClientSessionState.CloseSession);
+      }
+
+    public void InitializeRobot()
+      {
+      logger.Info("InitializeRobot");
+      }
+
+    /// <summary>The simulated machine holds no keys, so it can decrypt nothing.</summary>
+    public byte[] DecryptData(EncryptedData encryptedData)
+      {
+      throw new NotSupportedException("The simulated machine cannot decrypt data.");
+      }
+
+    private void OnClientStateChanged(IClient client, ClientSessionState state)
+      {
+      var handler = ClientStateChanged;
+      if (handler != null)
+        handler(this, new ClientSessionEventArgs(client, state));
+      }
+
+    /// <summary>A client session on the simulated machine and the resources it registered.</summary>
+    private class OfflineClient : IClient
+      {
+      private readonly List<object> resources = new List<object>();
+
+      public OfflineClient(Guid clientId, ClientLocation location, string role)
+        {
+        ClientId = clientId;
+        Location = location;
+        Role = role;
+        }
+
+      public Guid ClientId { get; private set; }
+
+      public ClientLocation Location { get; private set; }
+
+      public string Role { get; private set; }
+
+      public void Register(object value)
+        {
+        lock (resources)
+          resources.Add(value);
+        }
+
+      public void Unregister(object value)
+        {
+        lock (resources)
+          resources.Remove(value);
+        }
+
+      public IEnumerable<object> Resources
+        {
+        get { lock (resources) return resources.ToArray(); }
+        }
       }
 
     #endregion

@@ -29,7 +29,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             var batch = new Batch(clientId, samples, executionMode);
             foreach (ISample sample in batch.Samples)
             {
-                sample.Context.Batch = batch;
+                sample.Batch = sample.Context.Batch = batch;
             }
             return batch;
         }

@@ -44,6 +44,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
         private ScheduleExecutor scheduleExecutor;
         private BatchExecutor currentExecutor;
         private Batch currentBatch;
+        private JobList calculatedSchedule;
         private Thread worker;
         private volatile bool stopWorker;
 
@@ -117,18 +118,45 @@ namespace Telbezo.Palplus.Scheduler.Execution
         /// </summary>
         public void AddBatch(Batch batch)
         {
-            var preparation = new PrepareSample(batch.ClientId, machineLayerAccess, machineStatusService, machineDataService,
-                machineExecutionService, schedulerConfiguration, schedulerSettings, pendingBatches);
-            preparation.AppendProcessor(new ParseSample());
-            preparation.AppendProcessor(new ValidateSample());
+            var preparation = CreatePreparation(batch.ClientId, batch.ExecutionMode, batch.Jobs);
             if (batch.ExecutionMode == ExecutionMode.Overlapped)
             {
-                preparation.AppendProcessor(new CalculateSampleTimingInfo(machineLayerAccess.GetAvailableResources()));
-                preparation.AppendProcessor(new SettleAfterRun());
-                preparation.AppendProcessor(new CalculateSchedule(batch.Jobs));
                 preparation.AppendProcessor(new PrepareForRun(batch.Jobs));
             }
 
+            Prepare(batch, preparation);
+            pendingBatches.Add(batch);
+            batchAdded.Set();
+        }
+
+        /// <summary>
+        /// Passes the samples through the preparing steps up to their place in the given
+        /// schedule; they are not queued and do not run. DeleteSchedule empties that schedule.
+        /// </summary>
+        public void CalculateSchedule(string clientId, IEnumerable<ISample> samples, JobList schedule)
+        {
+            calculatedSchedule = schedule;
+            var batch = Batch.Create(clientId, samples, ExecutionMode.Overlapped);
+            Prepare(batch, CreatePreparation(clientId, ExecutionMode.Overlapped, schedule));
+        }
+
+        private ISampleProcessor CreatePreparation(string clientId, ExecutionMode executionMode, JobList jobs)
+        {
+            var preparation = new PrepareSample(clientId, machineLayerAccess, machineStatusService, machineDataService,
+                machineExecutionService, schedulerConfiguration, schedulerSettings, pendingBatches);
+            preparation.AppendProcessor(new ParseSample());
+            preparation.AppendProcessor(new ValidateSample());
+            if (executionMode == ExecutionMode.Overlapped)
+            {
+                preparation.AppendProcessor(new CalculateSampleTimingInfo(machineLayerAccess.GetAvailableResources()));
+                preparation.AppendProcessor(new SettleAfterRun());
+                preparation.AppendProcessor(new CalculateSchedule(jobs));
+            }
+            return preparation;
+        }
+
+        private static void Prepare(Batch batch, ISampleProcessor preparation)
+        {
             foreach (var sample in batch.Samples.ToList())
             {
                 if (!preparation.ProcessSample(sample))
@@ -136,9 +164,6 @@ namespace Telbezo.Palplus.Scheduler.Execution
                     logger.Info("Sample {0} of client {1} was not prepared and does not run", sample.SampleId, batch.ClientId);
                 }
             }
-
-            pendingBatches.Add(batch);
-            batchAdded.Set();
         }
 
         /// <summary>
@@ -158,9 +183,21 @@ namespace Telbezo.Palplus.Scheduler.Execution
             return batches.SelectMany(b => b.Jobs.FindAll(j => true));
         }
 
+        /// <summary>
+        /// Empties the schedule CalculateSchedule filled and frees the resources its jobs held.
+        /// </summary>
         public void DeleteSchedule()
         {
-            scheduleExecutor.DeleteSchedule();
+            var schedule = calculatedSchedule;
+            if (schedule == null)
+            {
+                return;
+            }
+            foreach (var job in schedule.ToList())
+            {
+                job.DeallocateResources();
+            }
+            schedule.Clear();
         }
 
         public SampleExecutionStatus GetExecutionStatus(string clientId)

@@ -92,6 +92,9 @@ namespace Telbezo.Palplus.Scheduler.Execution
                 return false;
             }
 
+            // The sample script parses, checks and times the expanded text (the runnable program).
+            sample.ExpandScript();
+            sample.Script.PlainTextScript = sample.GetScript();
             return true;
         }
     }

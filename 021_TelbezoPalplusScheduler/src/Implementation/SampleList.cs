@@ -18,7 +18,8 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
     public void Add(ISample sampleToAdd)
     {
-      Contract.Requires<ArgumentNullException>(sampleToAdd != null, "sampleToAdd");
+      // The preconditions are written out: Contract.Requires<T> throws unless the contracts rewriter ran.
+      if (sampleToAdd == null) throw new ArgumentNullException("sampleToAdd");
 
       if (String.IsNullOrEmpty(sampleToAdd.Context.ClientId))
         throw new InvalidOperationException("Cannot add samples without CDS ClientID");
@@ -71,7 +72,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
     public int CountOfSpecificCds(string clientId)
     {
-      Contract.Requires<ArgumentNullException>(!string.IsNullOrEmpty(clientId), "clientId");
+      if (string.IsNullOrEmpty(clientId)) throw new ArgumentNullException("clientId");
 
       IList<ISample> sampleList;
 
@@ -85,8 +86,8 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
     public bool ContainsSample(string clientId, string sampleId)
     {
-      Contract.Requires<ArgumentNullException>(!string.IsNullOrEmpty(clientId), "clientId");
-      Contract.Requires<ArgumentNullException>(!string.IsNullOrEmpty(sampleId), "sampleId");
+      if (string.IsNullOrEmpty(clientId)) throw new ArgumentNullException("clientId");
+      if (string.IsNullOrEmpty(sampleId)) throw new ArgumentNullException("sampleId");
 
       IList<ISample> sampleList;
 
@@ -99,7 +100,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
     public void RemoveSample(ISample sampleToRemove)
     {
-      Contract.Requires<ArgumentNullException>(sampleToRemove != null, "sampleToRemove");
+      if (sampleToRemove == null) throw new ArgumentNullException("sampleToRemove");
 
       IList<ISample> sampleList;
       bool foundList = samples.TryGetValue(sampleToRemove.AssignedClientId, out sampleList);
@@ -121,7 +122,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
     public void StopSpecificSamples(string clientId)
     {
-      Contract.Requires<ArgumentNullException>(!string.IsNullOrEmpty(clientId), "clientId");
+      if (string.IsNullOrEmpty(clientId)) throw new ArgumentNullException("clientId");
 
       IList<ISample> sampleList;
 
@@ -137,7 +138,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
     public void StopSamplesByRole(string roleName)
     {
-      Contract.Requires<ArgumentNullException>(!string.IsNullOrEmpty(roleName), "roleName");
+      if (string.IsNullOrEmpty(roleName)) throw new ArgumentNullException("roleName");
 
       foreach (var sampleList in samples) {
         var cdsSamples = sampleList.Value;

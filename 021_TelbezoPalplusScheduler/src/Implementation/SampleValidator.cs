@@ -3,6 +3,7 @@ using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.SampleLibrary;
+using Telbezo.Palplus.SampleLibrary.Implementation;
 using NLog;
 
 namespace Telbezo.Palplus.Scheduler.Implementation
@@ -53,6 +54,12 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             var sample = procedure as ISample;
             if (sample != null)
             {
+                // A sample not yet prepared for a run gets its environment over the machine data.
+                if (sample.Context.ParserEnvironment == null)
+                {
+                    sample.Context.ParserEnvironment = new ParserEnvironment(sample, sample.Context.ErrorLogger, machineObjectDataCache, null, machineDataService, null);
+                    sample.ParserEnvironment = sample.Context.ParserEnvironment;
+                }
                 sample.Context.ParserEnvironment.MachineObjectCache = machineObjectDataCache;
                 // Takes a fresh settings snapshot from ReadSettings, so later settings writes do
                 // not reach a sample prepared earlier.

@@ -241,6 +241,19 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             // the lock.
             isCalculateScheduleCall = true;
             lockAndRoleManager.HasLockAndThrowExceptionIfNot(clientId);
+
+            // The samples are prepared as ExecuteSamples prepares them, and their jobs join the
+            // schedule ReadSchedule reads.
+            foreach (var sample in samples)
+            {
+                sample.AssignedClientId = clientId;
+                sample.Context.SchedulerSettings = schedulerSettings.ReadSettings();
+                sample.Context.ClientId = clientId;
+                sample.Context.ClientRoleName = lockAndRoleManager.GetAssignedRole(clientId);
+                sample.Status.Enqueue();
+            }
+            batchProcessor.CalculateSchedule(clientId, samples, sampleList);
+            NotifyScheduleUpdated(EventArgs.Empty);
         }
 
         public ITimingInformation ReadEntireSchedule()

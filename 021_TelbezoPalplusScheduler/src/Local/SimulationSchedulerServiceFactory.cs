@@ -51,8 +51,11 @@ public class SimulationSchedulerServiceFactory : ServiceFactoryBase
 			IMachineRemoteService machineRemoteService = 
 				(IMachineRemoteService)robotSimulationFactory.GetService(typeof(IMachineRemoteService));
 
-			// register services
-			RegisterService(typeof(IMachineRemoteService), machineRemoteService);
+			// register services; the simulated machine offers no remote service of its own, and
+			// its configuration is read through the offline service.
+			if (machineRemoteService != null)
+				RegisterService(typeof(IMachineRemoteService), machineRemoteService);
+			RegisterService(typeof(IMachineOfflineService), (IMachineOfflineService)robotSimulationFactory.GetService(typeof(IMachineOfflineService)));
 			RegisterService(typeof(IMachineDataService), machineDataService);
 			RegisterService(typeof(IMachineExecutionService), machineExecutionService);
 			RegisterService(typeof(IMachineStatusService), machineStatusService);
