@@ -78,7 +78,7 @@ namespace Telbezo.Palplus.Scheduler.Tests
 
     public class SchedulerJobs
     {
-        internal const string Incubation = @"<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Incubate' version='1.0.0' entryPoint='Incubate'>
+        public const string Incubation = @"<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Incubate' version='1.0.0' entryPoint='Incubate'>
   <ReturnValue><DoubleParameterDescription name='result' typeName='Float' defaultValue='0' minValue='0' maxValue='1000' /></ReturnValue>
   <MethodParameters>
     <DoubleParameterDescription name='incubationTime' defaultValue='2' minValue='0' maxValue='5000' unitFamily='Time' displayUnit='s' />
@@ -99,6 +99,48 @@ begin
    return total
 end</Script>
 </Cycle>";
+
+        // Holds an incubator position while it incubates, then keeps the injector busy.
+        public const string Overlapped = @"<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Overlap' version='1.0.0' entryPoint='Overlap'>
+  <MethodParameters>
+    <DoubleParameterDescription name='analysisTime' defaultValue='2' minValue='0' maxValue='5000' unitFamily='Time' displayUnit='s' />
+  </MethodParameters>
+  <SampleParameters>
+    <DoubleParameterDescription name='incubationTime' defaultValue='3' minValue='0' maxValue='5000' unitFamily='Time' displayUnit='s' />
+  </SampleParameters>
+  <Metadata><Item name='Overlappable' value='true' /></Metadata>
+  <Script>procedure Overlap(incubationTime : Time, analysisTime : Time)
+var position: Integer
+begin
+   position = Allocate(resource = pal.Incubator1)
+   WaitOverlap(time = incubationTime)
+   SetBusy(time = analysisTime, resource = pal.Injector1)
+   Release(resource = pal.Incubator1, position = position)
+end</Script>
+</Cycle>";
+
+        [Fact]
+        public void SchedulesABatchAndComputesItsTiming()
+        {
+            using (var host = new SchedulerHost())
+            {
+                var ids = new[] { "O1", "O2", "O3" };
+                host.Execution.CalculateSchedule(host.Client, ids.Select(id => host.Sample(Overlapped, id)).ToList());
+                var schedule = host.Execution.ReadSchedule(ids, true);
+                foreach (var t in schedule.SampleTimings)
+                    Console.WriteLine(t.SampleId + " " + t.StartTime + " " + t.Duration + ": " + string.Join(", ", t.ActionBlocks.Select(b => b.Type + "@" + b.AssignedResourceType + b.AssignedResourceIndex)));
+                host.Execution.DeleteSchedule();
+                Console.WriteLine(host.Execution.ReadSchedule(ids, true).SampleTimings.Count());
+
+                var samples = ids.Select(id => host.Sample(Overlapped, "X" + id)).ToArray();
+                host.Execution.ExecuteSamples(host.Client, samples, true);
+                Thread.Sleep(500);
+                var entire = host.Execution.ReadEntireSchedule();
+                Console.WriteLine("entire " + entire.SampleTimings.Count());
+                host.WaitFor(samples);
+                Console.WriteLine(string.Join(",", samples.Select(s => s.State)));
+            }
+        }
 
         [Fact]
         public void CreatesAndValidatesMethodsProceduresAndSamples()

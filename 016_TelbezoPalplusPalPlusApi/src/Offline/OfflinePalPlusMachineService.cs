@@ -966,17 +966,23 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
       {
       if (scopeId != 777)
         throw new NotSupportedException();
+      lock (activityEvents)
+        activityEvents.Clear();
       }
 
-    // new event-handling - not yet supported
+    /// <summary>The activity events emitted in the session scope until it closes.</summary>
+    private readonly List<ActivityEventData> activityEvents = new List<ActivityEventData>();
+
     public void EmitActivityEvent(uint scopeId, ActivityEventData activityEvent)
       {
-      throw new NotSupportedException();
+      lock (activityEvents)
+        activityEvents.Add(activityEvent);
       }
     
     public IEnumerable<ActivityEventData> GetActivityEvents(uint scopeId)
       {
-      throw new NotSupportedException();
+      lock (activityEvents)
+        return activityEvents.ToArray();
       }
     
     #endregion

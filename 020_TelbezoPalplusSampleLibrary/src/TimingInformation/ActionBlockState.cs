@@ -25,7 +25,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 		Executing = Running,
 		NotStarted = Pending,
 		Completed = Done,
-		Waiting,
-		Forced_Finished
+		Forced_Finished,
+		// A block waits for its start time from the moment it is made.
+		Waiting = Pending
 	}
 }
