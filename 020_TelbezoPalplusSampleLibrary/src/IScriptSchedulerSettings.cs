@@ -19,12 +19,12 @@ namespace Telbezo.Palplus.SampleLibrary
 		/// </summary>
 		Exclusive,
 		// Names the scheduler's code uses that this enum lacked.
-		ExclusiveOwnership,
-		Normal,
-		PM,
+		PM = 2,
 		Parallel,
 		ReadOnly,
-		ReadWrite
+		ReadWrite,
+		ExclusiveOwnership = Exclusive,
+		Normal = Shared
 	}
 
 	/// <summary>

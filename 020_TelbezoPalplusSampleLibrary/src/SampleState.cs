@@ -37,16 +37,17 @@ namespace Telbezo.Palplus.SampleLibrary
 		PENDING,
 		Pending,
 		RUNNING,
-		Ready,
 		Removed,
 		Reset,
-		Scheduled,
 		Starting,
 		Submitted,
 		Waiting,
 		WaitingToStart,
 		// States the driver's job processor tells apart: a sample stopped by a break condition before it ran, and a locked sample.
 		BreakCondition,
-		Locked
+		Locked,
+		// A sample that is parsed and checked waits for its start in the schedule.
+		Ready = Parsed,
+		Scheduled = Parsed
 	}
 }

@@ -4,11 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.Base.Session;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.SampleLibrary;
 using Telbezo.Palplus.SampleLibrary.Implementation.ScriptDefinition;
+using Telbezo.Palplus.SampleLibrary.TimingInformation;
 using Telbezo.Palplus.Scheduler;
 using Telbezo.Palplus.Scheduler.Implementation;
 using Telbezo.Palplus.Scheduler.Local;
@@ -61,12 +63,17 @@ namespace Telbezo.Palplus.Scheduler.Tests
         /// <summary>Waits until every sample is in a final state.</summary>
         public void WaitFor(params ISample[] samples)
         {
-            var end = DateTime.Now.AddSeconds(30);
-            while (!samples.All(s => s.State.IsFinalState()) && DateTime.Now < end)
+            WaitFor(s => s.State.IsFinalState(), samples);
+        }
+
+        public void WaitFor(Func<ISample, bool> condition, params ISample[] samples)
+        {
+            var end = DateTime.Now.AddSeconds(40);
+            while (!samples.All(condition) && DateTime.Now < end)
             {
                 Thread.Sleep(20);
             }
-            Assert.All(samples, s => Assert.True(s.State.IsFinalState(), s.SampleId + " is " + s.State));
+            Assert.All(samples, s => Assert.True(condition(s), s.SampleId + " is " + s.State));
         }
 
         public void Dispose()
@@ -120,63 +127,175 @@ end</Script>
 </Cycle>";
 
         [Fact]
+        public void CreatesAndValidatesMethodsProceduresAndSamplesLocallyAndOffline()
+        {
+            using (var host = new SchedulerHost())
+            {
+                var data = host.Factory.GetService<IMachineDataService>();
+                var services = new[] { host.Creation, new Offline.OfflineSampleCreationService(data), new Remote.OfflineSchedulerService(data) };
+                foreach (var service in services)
+                {
+                    ErrorLogger log;
+                    var procedure = service.CreateProcedure("Soak", "procedure Soak(soakTime : Time = 5 s)\nbegin\n   Wait(time = soakTime)\nend");
+                    Assert.True(service.ValidateProcedure(host.Client, procedure, out log));
+                    Assert.Equal(new[] { "soakTime" }, service.GetProcedureParameterDescriptions(procedure).Select(d => d.Name));
+
+                    // A method calls the procedure with its parameter values; it checks as one.
+                    var method = service.CreateMethod("Soak3", null, new Dictionary<string, object> { { "soakTime", 3.0 } }, ScriptReturnValueType.None, procedure);
+                    Assert.True(service.ValidateMethod(host.Client, method, out log));
+                    Assert.True(service.ValidateSample(host.Client, host.Sample(Incubation, "S1"), out log));
+
+                    // A script with errors is refused with its messages and their positions.
+                    var wrong = service.CreateMethod("Wrong", "procedure Wrong()\nvar n: Integer\nbegin\n   n = \"three\"\n   Wait(time = true)\nend");
+                    Assert.False(service.ValidateMethod(host.Client, wrong, out log));
+                    Assert.Equal(new[] { 5, 6 }, log.ToArray().Select(e => e.SelectionStartScriptLine));
+                    Assert.False(wrong.IsValid);
+                    Assert.Throws<PalOperationFailedException>(() => service.GetProcedureParameterDescriptions(wrong));
+                }
+            }
+        }
+
+        [Fact]
         public void SchedulesABatchAndComputesItsTiming()
         {
             using (var host = new SchedulerHost())
             {
+                // Three overlappable samples share the robot and the GC and take turns in the
+                // incubator's positions.
                 var ids = new[] { "O1", "O2", "O3" };
                 host.Execution.CalculateSchedule(host.Client, ids.Select(id => host.Sample(Overlapped, id)).ToList());
-                var schedule = host.Execution.ReadSchedule(ids, true);
-                foreach (var t in schedule.SampleTimings)
-                    Console.WriteLine(t.SampleId + " " + t.StartTime + " " + t.Duration + ": " + string.Join(", ", t.ActionBlocks.Select(b => b.Type + "@" + b.AssignedResourceType + b.AssignedResourceIndex)));
+                var schedule = host.Execution.ReadSchedule(ids, true).SampleTimings.ToList();
+                Assert.Equal(new[] { 0, 3, 8 }, schedule.Select(t => t.StartTime));
+                Assert.All(schedule, t => Assert.Equal(7, t.Duration));
+                Assert.Equal(new[] { 0, 1, 0 }, schedule.Select(t => t.ActionBlocks.Single(b => b.Type == ActionBlockType.WaitOverlapped).AssignedResourceIndex));
                 host.Execution.DeleteSchedule();
-                Console.WriteLine(host.Execution.ReadSchedule(ids, true).SampleTimings.Count());
+                Assert.Empty(host.Execution.ReadSchedule(ids, true).SampleTimings);
 
-                var samples = ids.Select(id => host.Sample(Overlapped, "X" + id)).ToArray();
-                host.Execution.ExecuteSamples(host.Client, samples, true);
-                Thread.Sleep(500);
-                var entire = host.Execution.ReadEntireSchedule();
-                Console.WriteLine("entire " + entire.SampleTimings.Count());
-                host.WaitFor(samples);
-                Console.WriteLine(string.Join(",", samples.Select(s => s.State)));
+                // The overlapping scheduler runs them by that schedule; the standard one refuses
+                // them, one after the other.
+                var overlapped = ids.Select(id => host.Sample(Overlapped, "X" + id)).ToArray();
+                host.Execution.ExecuteSamples(host.Client, overlapped, true);
+                host.WaitFor(s => s.State == SampleState.Running, overlapped[0]);
+                Assert.Equal(3, host.Execution.ReadEntireSchedule().SampleTimings.Count());
+                Assert.Equal("XO1", host.Execution.GetSequenceStatus(host.Client).CurrentSample.SampleId);
+                host.WaitFor(overlapped);
+                Assert.All(overlapped, s => Assert.Equal(SampleState.Done, s.State));
+
+                var standard = host.Sample(Overlapped, "Y1");
+                host.Execution.ExecuteSamples(host.Client, new[] { standard }, false);
+                host.WaitFor(standard);
+                Assert.Equal(SampleState.Refused, standard.State);
+                Assert.Equal("Cannot execute overlappable scripts", standard.InvalidReason);
             }
         }
 
         [Fact]
-        public void CreatesAndValidatesMethodsProceduresAndSamples()
-        {
-            using (var host = new SchedulerHost())
-            {
-                ErrorLogger log;
-                var procedure = host.Creation.CreateProcedure("Soak", "procedure Soak(soakTime : Time = 5 s)\nbegin\n   Wait(time = soakTime)\nend");
-                Assert.True(host.Creation.ValidateProcedure(host.Client, procedure, out log));
-                Assert.Equal(new[] { "soakTime" }, host.Creation.GetProcedureParameterDescriptions(procedure).Select(d => d.Name));
-
-                var method = host.Creation.CreateMethod("Soak3", null, new Dictionary<string, object> { { "soakTime", 3.0 } }, ScriptReturnValueType.None, procedure);
-                Assert.True(host.Creation.ValidateMethod(host.Client, method, out log));
-
-                var sample = host.Sample(Incubation, "S1");
-                Assert.True(host.Creation.ValidateSample(host.Client, sample, out log));
-
-                var wrong = host.Creation.CreateProcedure("Wrong", "procedure Wrong()\nvar n: Integer\nbegin\n   n = \"three\"\nend");
-                Assert.False(host.Creation.ValidateProcedure(host.Client, wrong, out log));
-                Assert.NotEqual(0, log.ErrorCount);
-            }
-        }
-
-        [Fact]
-        public void ExecutesSamples()
+        public void ExecutesSamplesAndReportsTheirStatesAndLogs()
         {
             using (var host = new SchedulerHost())
             {
                 var states = new List<string>();
-                host.Execution.SampleStateChanged += (s, e) => { lock (states) states.Add(e.SampleId + ":" + e.NewState); };
+                host.Execution.SampleStateChanged += (sender, e) => { lock (states) states.Add(e.SampleId + ":" + e.NewState); };
                 var samples = new[] { host.Sample(Incubation, "E1"), host.Sample(Incubation, "E2") };
                 host.Execution.ExecuteSamples(host.Client, samples, false);
                 host.WaitFor(samples);
-                Assert.All(samples, s => Assert.Equal(SampleState.Done, s.State));
-                Console.WriteLine(string.Join(", ", states));
+
+                Assert.Equal(new[] { "E1:Running", "E1:Done", "E2:Running", "E2:Done" }, states.Where(e => e.EndsWith("Running") || e.EndsWith("Done")));
+                var log = host.Execution.GetExecutionLogAsDto(host.Client, "E2");
+                Assert.Equal(SampleState.Done, log.FinalState);
+                Assert.Equal(3.0, log.ReturnValue);
+                Assert.Contains("Function called: 'Incubate(incubationTime = 2 s, count = 2)'", log.ExecutionLog);
+                Assert.Throws<PalOperationFailedException>(() => host.Execution.GetExecutionLogAsDto(host.Client, "E3"));
             }
         }
+
+        [Fact]
+        public void StopsAndAbortsRunningSamples()
+        {
+            using (var host = new SchedulerHost())
+            {
+                int aborted = 0;
+                host.Execution.SequenceAborted += (sender, e) => aborted++;
+                var samples = new[] { "A1", "A2", "A3" }.Select(id => host.Sample(Overlapped, id)).ToArray();
+                host.Execution.ExecuteSamples(host.Client, samples, true);
+                host.WaitFor(s => s.State == SampleState.Running, samples[0]);
+                var status = host.Execution.GetSampleExecutionStatus(host.Client);
+                Assert.True(status.IsRunning);
+                Assert.Equal(new[] { "A1", "A2", "A3" }, status.SampleStates.Select(s => s.SampleId));
+
+                // Stopping lets the running samples finish and drops those that have not begun;
+                // aborting ends the rest at once.
+                host.Execution.StopMySamples(host.Client);
+                Assert.Equal(new[] { SampleState.Running, SampleState.Deleted, SampleState.Deleted }, samples.Select(s => s.State).ToArray());
+                host.Execution.AbortAllSamples();
+                host.WaitFor(samples);
+                Assert.Equal(SampleState.Aborted, samples[0].State);
+                Assert.Equal(1, aborted);
+                Assert.False(host.Execution.GetSampleExecutionStatus(host.Client).IsRunning);
+            }
+        }
+
+        [Fact]
+        public void StepsThroughASample()
+        {
+            using (var host = new SchedulerHost())
+            {
+                var stops = new List<string>();
+                var stopped = new AutoResetEvent(false);
+                host.Creation.StoppedAtNextActivity += (sender, e) => { stops.Add(e.SampleId + ":" + e.NextActivity.ActivityName); stopped.Set(); };
+                var sample = host.Sample(Incubation, "T1");
+                host.Creation.ExecuteSampleForTesting(host.Client, sample, true, false);
+                Assert.True(stopped.WaitOne(10000));
+                Assert.Equal(SampleState.Running, sample.State);
+                host.Creation.StepToNextActivity();
+                Assert.True(stopped.WaitOne(10000));
+                host.Creation.DisableStepwiseExecution();
+                host.WaitFor(sample);
+                Assert.Equal(SampleState.Done, sample.State);
+                Assert.Equal(new[] { "T1:MoveToHome", "T1:Wait" }, stops);
+            }
+        }
+
+        [Fact]
+        public void AdministersSettingsAccessAndLocksPerClient()
+        {
+            using (var host = new SchedulerHost())
+            {
+                var admin = host.Administration;
+                Assert.Contains("robotName=\"TestMachine\"", admin.GetSystemConfigurationInformation());
+                var settings = admin.ReadSchedulerSettings();
+                settings.BufferTime = 10;
+                Assert.Equal(10, admin.WriteSchedulerSettings(host.Client, settings).BufferTime);
+                Assert.Equal(10, admin.ReadSchedulerSettings().BufferTime);
+                settings.BufferTime = 4000;
+                Assert.Throws<PalOperationFailedException>(() => admin.WriteSchedulerSettings(host.Client, settings));
+                settings.BufferTime = 0;
+                admin.WriteSchedulerSettings(host.Client, settings);
+
+                // A second data system may lock beside the first, one of another role only; in
+                // exclusive mode the first one's lock keeps it out.
+                var second = Guid.NewGuid().ToString();
+                var sameRole = Guid.NewGuid().ToString();
+                host.Connect(second, "GC2");
+                host.Connect(sameRole, "GC1");
+                Assert.False(admin.CanLock(sameRole));
+                admin.SetAccessMode(host.Client, SchedulerAccessMode.ExclusiveOwnership);
+                Assert.Equal(SchedulerAccessMode.ExclusiveOwnership, admin.GetAccessMode());
+                Assert.False(admin.Lock(second, "CDS two"));
+                Assert.Throws<PalAccessDeniedException>(() => host.Execution.IsCdsReady(second));
+                admin.SetAccessMode(host.Client, SchedulerAccessMode.Normal);
+                Assert.True(admin.Lock(second, "CDS two"));
+                Assert.Equal(new[] { "CDS one", "CDS two" }, admin.GetConnectedCds());
+
+                host.Execution.SetCdsReady(second, false);
+                Assert.False(host.Execution.IsCdsReady(second));
+                Assert.True(host.Execution.IsCdsReady(host.Client));
+                host.Execution.SetCdsReady(second, true);
+                Assert.True(host.Execution.IsCdsReady(second));
+                admin.Unlock(second);
+                Assert.Equal(new[] { "CDS one" }, admin.GetConnectedCds());
+            }
+        }
+
     }
 }

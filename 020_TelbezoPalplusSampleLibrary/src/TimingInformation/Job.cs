@@ -155,8 +155,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
         {
             get
             {
-                // An empty block list counts as done.
-                return ActionBlocks.All(actionBlock => (actionBlock.State == ActionBlockState.Done));
+                // An empty block list counts as done; the executor marks a block Finished when it ends.
+                return ActionBlocks.All(actionBlock => actionBlock.IsFinished);
             }
         }
 
