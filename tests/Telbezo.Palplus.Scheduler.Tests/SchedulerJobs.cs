@@ -297,5 +297,71 @@ end</Script>
             }
         }
 
+
+        // A script file as the scheduler stores it: the cycle with its metadata and parameters.
+        private const string SoakScript = @"<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Soak' scriptVersion='1.0' entryPoint='Soak'>
+  <ReturnValue />
+  <Metadata><Parameter name='Overlappable' value='false' /><Parameter name='WaitForCdsBeforeStart' value='false' /><Parameter name='WaitForChromatographBeforeStart' value='false' /></Metadata>
+  <Description>Soaks a vial</Description>
+  <SampleParameters><IntParameterDescription name='count' hasDefault='true' defaultValue='2' /></SampleParameters>
+  <MethodParameters><DoubleParameterDescription name='soakTime' hasDefault='true' defaultValue='5' displayUnit='s' /></MethodParameters>
+  <Script>procedure Soak(soakTime : Time, count : Integer)
+begin
+   Wait(time = soakTime)
+end</Script>
+</Cycle>";
+
+        [Fact]
+        public void StoresScriptsMethodsAndJobsAndImportsFromAUsbFolder()
+        {
+            // The USB disk is the folder USBDisk\Scripts below the current directory (under Mono
+            // one folder of that name).
+            var usb = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            var scripts = Directory.CreateDirectory(Path.Combine(usb, "USBDisk\\Scripts")).FullName;
+            var id = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string script = "Soak" + id, method = "Method" + id, job = "Job" + id;
+            File.WriteAllText(Path.Combine(scripts, script + ".xml"), SoakScript);
+            File.WriteAllText(Path.Combine(scripts, "Broken" + id + ".xml"), "<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Broken' />");
+            var workingDirectory = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = usb;
+            try
+            {
+                var storage = new LocalScriptStorageService();
+                Assert.Contains(script, storage.GetScriptFilesOnUsbDisk());
+                storage.ImportScriptFile(script);
+                Assert.Contains(script, storage.GetAllStoredScriptNames());
+                Assert.Equal("Soaks a vial", storage.GetScript(script).Description);
+                Assert.Throws<PalInvalidOperationException>(() => storage.ImportScriptFile("Broken" + id));
+                Assert.DoesNotContain("Broken" + id, storage.GetAllStoredScriptNames());
+
+                // A method takes the script's method parameters, a job the sample parameters.
+                storage.CreateMethod(script, method);
+                Assert.Throws<PalOperationFailedException>(() => storage.CreateMethod(script, method));
+                Assert.True(storage.HasMethod(Guid.Empty, method));
+                storage.CreateJob(method + "." + script, job);
+                storage.CopyJob(job + "." + method, job + "Copy");
+                Assert.Equal(new[] { job + "." + method, job + "Copy." + method }, storage.GetJobQueue().Where(j => j.EndsWith(method)));
+                storage.MoveJob(job + "Copy." + method, 0);
+                Assert.Equal(job + "Copy." + method, storage.GetJobQueue().First());
+                Assert.Equal(2, storage.GetJob(job + "." + method).SampleParameters.Single(p => p.Name == "count").Value);
+
+                // What is in use can't be deleted.
+                Assert.False(storage.CanDeleteScript(Guid.Empty.ToString(), script));
+                Assert.False(storage.CanDeleteMethod(Guid.Empty.ToString(), method));
+                Assert.False(storage.CanDeleteJob(Guid.Empty.ToString(), job + "." + method));
+                storage.DeleteJob(job + "." + method);
+                storage.DeleteJob(job + "Copy." + method);
+                Assert.True(storage.CanDeleteMethod(Guid.Empty.ToString(), method));
+                storage.DeleteMethod(method);
+                Assert.True(storage.CanDeleteScript(Guid.Empty.ToString(), script));
+                storage.DeleteScript(script);
+                Assert.DoesNotContain(script, storage.GetAllStoredScriptNames());
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingDirectory;
+                Directory.Delete(usb, true);
+            }
+        }
     }
 }
