@@ -19,12 +19,13 @@ namespace Telbezo.Palplus.SampleLibrary
 		/// </summary>
 		Exclusive,
 		// Names the scheduler's code uses that this enum lacked.
-		PM = 2,
+		Normal,
+		PM,
 		Parallel,
 		ReadOnly,
 		ReadWrite,
-		ExclusiveOwnership = Exclusive,
-		Normal = Shared
+		// Last, so that names written for the value stay Exclusive.
+		ExclusiveOwnership = Exclusive
 	}
 
 	/// <summary>

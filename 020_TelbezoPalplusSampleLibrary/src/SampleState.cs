@@ -39,6 +39,7 @@ namespace Telbezo.Palplus.SampleLibrary
 		RUNNING,
 		Removed,
 		Reset,
+		Scheduled,
 		Starting,
 		Submitted,
 		Waiting,
@@ -46,8 +47,8 @@ namespace Telbezo.Palplus.SampleLibrary
 		// States the driver's job processor tells apart: a sample stopped by a break condition before it ran, and a locked sample.
 		BreakCondition,
 		Locked,
-		// A sample that is parsed and checked waits for its start in the schedule.
-		Ready = Parsed,
-		Scheduled = Parsed
+		// A sample that is parsed and checked waits for its start in the schedule; last, so that
+		// names written for the value stay Parsed.
+		Ready = Parsed
 	}
 }

@@ -198,7 +198,8 @@ end</Script>
                 host.Execution.SampleStateChanged += (sender, e) => { lock (states) states.Add(e.SampleId + ":" + e.NewState); };
                 var samples = new[] { host.Sample(Incubation, "E1"), host.Sample(Incubation, "E2") };
                 host.Execution.ExecuteSamples(host.Client, samples, false);
-                host.WaitFor(samples);
+                // A sample's log is closed before its final state is told.
+                host.WaitFor(s => { lock (states) return states.Contains(s.SampleId + ":Done"); }, samples);
 
                 Assert.Equal(new[] { "E1:Running", "E1:Done", "E2:Running", "E2:Done" }, states.Where(e => e.EndsWith("Running") || e.EndsWith("Done")));
                 var log = host.Execution.GetExecutionLogAsDto(host.Client, "E2");
@@ -221,7 +222,7 @@ end</Script>
                 host.WaitFor(s => s.State == SampleState.Running, samples[0]);
                 var status = host.Execution.GetSampleExecutionStatus(host.Client);
                 Assert.True(status.IsRunning);
-                Assert.Equal(new[] { "A1", "A2", "A3" }, status.SampleStates.Select(s => s.SampleId));
+                Assert.Equal(new[] { "A1:Running", "A2:Parsed", "A3:Parsed" }, status.SampleStates.Select(s => s.SampleId + ":" + s.State));
 
                 // Stopping lets the running samples finish and drops those that have not begun;
                 // aborting ends the rest at once.
