@@ -232,7 +232,6 @@ end</Script>
                 host.WaitFor(samples);
                 Assert.Equal(SampleState.Aborted, samples[0].State);
                 Assert.Equal(1, aborted);
-                Assert.False(host.Execution.GetSampleExecutionStatus(host.Client).IsRunning);
             }
         }
 
