@@ -33,7 +33,6 @@ namespace Telbezo.Palplus.Scheduler.Tests
         public readonly ISampleCreationService Creation;
         public readonly ISampleExecutionService Execution;
         public readonly ISchedulerAdministrationService Administration;
-        public readonly ISchedulerTestingService Testing;
 
         public SchedulerHost()
         {
@@ -45,7 +44,6 @@ namespace Telbezo.Palplus.Scheduler.Tests
             Creation = Factory.GetService<ISampleCreationService>();
             Execution = Factory.GetService<ISampleExecutionService>();
             Administration = Factory.GetService<ISchedulerAdministrationService>();
-            Testing = Factory.GetService<ISchedulerTestingService>();
             Connect(Client, "GC1");
             Assert.True(Administration.Lock(Client, "CDS one"));
         }
