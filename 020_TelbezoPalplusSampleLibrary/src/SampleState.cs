@@ -37,7 +37,6 @@ namespace Telbezo.Palplus.SampleLibrary
 		PENDING,
 		Pending,
 		RUNNING,
-		Ready,
 		Removed,
 		Reset,
 		Scheduled,
@@ -47,6 +46,9 @@ namespace Telbezo.Palplus.SampleLibrary
 		WaitingToStart,
 		// States the driver's job processor tells apart: a sample stopped by a break condition before it ran, and a locked sample.
 		BreakCondition,
-		Locked
+		Locked,
+		// A sample that is parsed and checked waits for its start in the schedule; last, so that
+		// names written for the value stay Parsed.
+		Ready = Parsed
 	}
 }
