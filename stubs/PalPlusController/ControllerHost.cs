@@ -1,7 +1,8 @@
 // Stand-in for the robot controller: hosts its services on one address. Port P serves HTTP (the version page
 // and /PalPlusWebservice), port P+1 net.tcp (/PalPlusWebservice), as the client API's defaults 64000/64001 do;
-// the status stream listens on the port the client API fixes. A further contract (the scheduler's web service)
-// is added beside the machine service with Add.
+// the status stream listens on the port the client API fixes. The scheduler's web service (/PalPlusSchedulerWebservice)
+// stands beside the machine service, answered by 021's Local scheduler on the same simulated machine; a further
+// contract is added with Add.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -10,7 +11,12 @@ using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Dispatcher;
 using NLog;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
+using Telbezo.Palplus.Scheduler.Local;
+using Telbezo.Palplus.Scheduler.PalPlusSchedulerWebservice;
 
 namespace PalPlusController
 {
@@ -21,6 +27,7 @@ namespace PalPlusController
         private readonly List<ServiceHost> hosts = new List<ServiceHost>();
         private readonly int backEndPort = FreePort();
         private readonly MachineController controller;
+        private readonly SimulationSchedulerServiceFactory scheduler = new SimulationSchedulerServiceFactory();
         private readonly HttpFrontEnd frontEnd;
 
         /// <summary>Loads the machine configuration and opens the controller's services on address:port.</summary>
@@ -28,7 +35,10 @@ namespace PalPlusController
         {
             Address = address;
             Port = port;
-            controller = new MachineController(configurationFile, address.ToString());
+            // One simulated machine: the scheduler's, whose activities take 200 ms each.
+            ((OfflinePalPlusMachineService)scheduler.GetService<IMachineDataService>()).ActivityExecutionSimulationDelayTime = TimeSpan.FromMilliseconds(200);
+            controller = new MachineController(scheduler, configurationFile, address.ToString());
+            ((IApplicationService)scheduler.GetService(typeof(IApplicationService))).Start();
             try
             {
                 controller.StatusStream = new StatusStream(address, TcpStatusSubscriptionReceiver.Port);
@@ -38,6 +48,7 @@ namespace PalPlusController
                 logger.Warn("No status stream on port {0}: {1}", TcpStatusSubscriptionReceiver.Port, e.Message);
             }
             Add(typeof(IMachineWebservice), controller, "PalPlusWebservice");
+            Add(typeof(PalPlusSchedulerWebserviceSoap), new SchedulerWebservice(scheduler), "PalPlusSchedulerWebservice");
             frontEnd = new HttpFrontEnd(new Uri(string.Format("http://{0}:{1}/", address, port)), new Uri(string.Format("http://127.0.0.1:{0}/", backEndPort)));
         }
 
@@ -54,8 +65,9 @@ namespace PalPlusController
         public void Add(Type contract, object service, string path)
         {
             var http = RemoteMachineServiceFactory.CreateTransport(TransportProtocol.Http);
-            var httpHost = new ServiceHost(service, http.GetEndpointUri("127.0.0.1", backEndPort, string.Empty));
-            httpHost.AddServiceEndpoint(contract, http.CreateBinding(), path);
+            // Mono's HTTP listener takes a host's base address as its prefix, so each contract's host has its path as base.
+            var httpHost = new ServiceHost(service, http.GetEndpointUri("127.0.0.1", backEndPort, path));
+            httpHost.AddServiceEndpoint(contract, http.CreateBinding(), string.Empty);
             httpHost.Open();
             // Requests come through the front end, addressed to its port; Mono leaves AddressFilterMode.Any out.
             foreach (ChannelDispatcher dispatcher in httpHost.ChannelDispatchers)
@@ -112,6 +124,7 @@ namespace PalPlusController
                 controller.StatusStream.Dispose();
             foreach (var host in hosts)
                 host.Close(TimeSpan.FromSeconds(1));
+            ((IApplicationService)scheduler.GetService(typeof(IApplicationService))).Stop();
         }
     }
 }

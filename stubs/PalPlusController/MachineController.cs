@@ -12,6 +12,7 @@ using NLog;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Cryptography;
 using Telbezo.Palplus.Base.Exceptions;
+using Telbezo.Palplus.Base.Session;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.PalPlusWebservice;
@@ -41,6 +42,9 @@ namespace PalPlusController
         private readonly IMachineDataService data;
         private readonly IMachineExecutionService execution;
         private readonly string runtimeId = Guid.NewGuid().ToString();
+        /// <summary>Tells configurations apart in the data versions: clients keep descriptions on disk by those versions,
+        /// and the simulated machine reports 0.0.0 for any configuration.</summary>
+        private readonly int configurationStamp;
         private readonly Dictionary<Guid, string> sessions = new Dictionary<Guid, string>();
         private readonly Dictionary<RobotResources, Guid> locks = new Dictionary<RobotResources, Guid>();
         private readonly Dictionary<uint, Guid> activitySessions = new Dictionary<uint, Guid>();
@@ -58,9 +62,11 @@ namespace PalPlusController
         private int lastSubscription;
         private long lastEventId = -1;
 
-        public MachineController(string configurationFile, string hostAddress)
+        public MachineController(IServiceFactory machine, string configurationFile, string hostAddress)
         {
-            machine = PalPlusMachineServiceFactory.CreateOffline(TimeSpan.FromMilliseconds(200));
+            this.machine = machine;
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                configurationStamp = BitConverter.ToInt32(md5.ComputeHash(File.ReadAllBytes(configurationFile)), 0) & int.MaxValue;
             machine.GetService<IMachineOfflineService>().ReadConfiguration(new FilePalPlusDataProvider(configurationFile));
             data = machine.GetService<IMachineDataService>();
             execution = machine.GetService<IMachineExecutionService>();
@@ -98,6 +104,8 @@ namespace PalPlusController
                 throw Fault(new PalAccessDeniedException("The client's authentication token is not valid."));
             lock (sync)
                 sessions[clientId] = role;
+            // The simulated machine keeps the sessions too and tells the scheduler of each client and its role.
+            machine.GetService<IMachineLocalService>().OpenClientSession(clientId, ClientLocation.Remote, role, description);
             logger.Info("Client {0} ({1}, {2}) opened a session.", clientId, role, description);
             return clientId;
         }
@@ -110,6 +118,7 @@ namespace PalPlusController
                 foreach (var resource in locks.Where(l => l.Value == clientId).Select(l => l.Key).ToList())
                     locks.Remove(resource);
             }
+            machine.GetService<IMachineLocalService>().CloseClientSession(clientId);
             logger.Info("Client {0} closed its session.", clientId);
         }
 
@@ -140,10 +149,15 @@ namespace PalPlusController
         {
             return new DataVersionType
             {
-                activities = data.GetActivityDataVersion().ToString(),
-                machineObjects = data.GetMachineObjectDataVersion().ToString(),
+                activities = Stamped(data.GetActivityDataVersion()),
+                machineObjects = Stamped(data.GetMachineObjectDataVersion()),
                 runtimeId = runtimeId
             };
+        }
+
+        private string Stamped(Version version)
+        {
+            return new Version(version.Major, version.Minor, Math.Max(version.Build, 0), configurationStamp).ToString();
         }
 
         public SystemInformationType GetSystemInformation()

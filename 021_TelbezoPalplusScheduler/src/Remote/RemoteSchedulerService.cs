@@ -1435,7 +1435,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 					wsSSI.Add(sampleState);
 				}
 			}
-			
+			result.SampleStates = wsSSI;
 			return result;
 		}
 

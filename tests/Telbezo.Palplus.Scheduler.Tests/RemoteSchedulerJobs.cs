@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using PalPlusController;
+using Telbezo.Palplus.Base;
+using Telbezo.Palplus.Base.Exceptions;
+using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.PalPlusApi.Remote;
+using Telbezo.Palplus.SampleLibrary;
+using Telbezo.Palplus.SampleLibrary.Implementation.ScriptDefinition;
+using Telbezo.Palplus.Scheduler.Remote;
+using Xunit;
+
+namespace Telbezo.Palplus.Scheduler.Tests
+{
+    /// <summary>
+    /// Job 7: RemoteSchedulerService, created through RemoteSchedulerServiceFactory over the remote machine client,
+    /// against the stand-in controller, whose scheduler web service is the Local scheduler on its simulated machine.
+    /// </summary>
+    public class RemoteSchedulerJobs
+    {
+        private static ControllerHost StartController()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return new ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineConfiguration.xml"), IPAddress.Loopback, port);
+        }
+
+        /// <summary>A data system's scheduler services, connected to the controller over HTTP.</summary>
+        private static IServiceFactory Connect(ControllerHost controller, string role)
+        {
+            var factory = new RemoteSchedulerServiceFactory(PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.Http, Guid.NewGuid()));
+            factory.GetService<IMachineRemoteService>().Connect("127.0.0.1", controller.Port, role, "CDS");
+            return factory;
+        }
+
+        private static ISample Sample(string definition, string id)
+        {
+            return SampleBuilder.From(definition, false).JobBuilder.Create(id, id);
+        }
+
+        [Fact]
+        public void CreatesSchedulesExecutesAndReadsStatusRemotely()
+        {
+            using (var controller = StartController())
+            {
+                var scheduler = Connect(controller, "GC1");
+                var execution = scheduler.GetService<ISampleExecutionService>();
+                var client = scheduler.GetService<IMachineControlService>().ClientId.ToString();
+                Assert.True(scheduler.GetService<ISchedulerAdministrationService>().Lock("CDS one"));
+                ErrorLogger log;
+                Assert.True(scheduler.GetService<ISampleCreationService>().ValidateSample(Sample(SchedulerJobs.Incubation, "V1"), out log));
+
+                // The controller's scheduler computes the overlapping schedule.
+                var ids = new[] { "O1", "O2", "O3" };
+                execution.CalculateSchedule(ids.Select(id => Sample(SchedulerJobs.Overlapped, id)).ToList());
+                var schedule = execution.ReadSchedule(ids, true).SampleTimings.ToList();
+                Assert.Equal(new[] { 0, 3, 8 }, schedule.Select(t => t.StartTime));
+                Assert.All(schedule, t => Assert.Equal(7, t.Duration));
+                execution.DeleteSchedule();
+
+                // Two samples of one method: the second travels without its script and runs on the text the first brought.
+                execution.ExecuteSamples(new[] { Sample(SchedulerJobs.Incubation, "E1"), Sample(SchedulerJobs.Incubation, "E2") }, false);
+                var status = execution.GetSampleExecutionStatus(client);
+                Assert.True(status.IsRunning);
+                Assert.Equal(new[] { "E1", "E2" }, status.SampleStates.Select(s => s.SampleId).OrderBy(id => id));
+                var end = DateTime.Now.AddSeconds(40);
+                while (execution.GetSampleExecutionStatus(client).IsRunning && DateTime.Now < end)
+                    Thread.Sleep(100);
+                Assert.Equal(SampleState.Done, execution.GetExecutionLogAsDto("E1").FinalState);
+                var executionLog = execution.GetExecutionLogAsDto("E2");
+                Assert.Equal(3.0, executionLog.ReturnValue);
+                Assert.Contains("Function called: 'Incubate(incubationTime = 2 s, count = 2)'", executionLog.ExecutionLog);
+            }
+        }
+
+        [Fact]
+        public void RefusesAClientWithoutTheLockUntilTheHolderLeavesTheMachine()
+        {
+            using (var controller = StartController())
+            {
+                var first = Connect(controller, "GC1");
+                var second = Connect(controller, "GC1");
+                Assert.True(first.GetService<ISchedulerAdministrationService>().Lock("CDS one"));
+
+                // The controller's refusal reaches the second data system as the scheduler's own exception.
+                Assert.False(second.GetService<ISchedulerAdministrationService>().Lock("CDS two"));
+                var refused = Assert.Throws<PalAccessDeniedException>(() =>
+                    second.GetService<ISampleExecutionService>().CalculateSchedule(new[] { Sample(SchedulerJobs.Overlapped, "O1") }));
+                Assert.Contains("has no lock", refused.Message);
+
+                // The scheduler sees the sessions of the machine it shares: leaving the machine gives the lock up.
+                first.GetService<IMachineRemoteService>().Disconnect();
+                Assert.True(second.GetService<ISchedulerAdministrationService>().Lock("CDS two"));
+                Assert.Equal(new[] { "CDS two" }, second.GetService<ISchedulerAdministrationService>().GetConnectedCds());
+            }
+        }
+    }
+}
