@@ -42,9 +42,7 @@ namespace PalPlusController
         private readonly IMachineDataService data;
         private readonly IMachineExecutionService execution;
         private readonly string runtimeId = Guid.NewGuid().ToString();
-        /// <summary>Tells configurations apart in the data versions: clients keep descriptions on disk by those versions,
-        /// and the simulated machine reports 0.0.0 for any configuration.</summary>
-        private readonly int configurationStamp;
+        private readonly int configurationDigest;
         private readonly Dictionary<Guid, string> sessions = new Dictionary<Guid, string>();
         private readonly Dictionary<RobotResources, Guid> locks = new Dictionary<RobotResources, Guid>();
         private readonly Dictionary<uint, Guid> activitySessions = new Dictionary<uint, Guid>();
@@ -65,9 +63,9 @@ namespace PalPlusController
         public MachineController(IServiceFactory machine, string configurationFile, string hostAddress)
         {
             this.machine = machine;
-            using (var md5 = System.Security.Cryptography.MD5.Create())
-                configurationStamp = BitConverter.ToInt32(md5.ComputeHash(File.ReadAllBytes(configurationFile)), 0) & int.MaxValue;
             machine.GetService<IMachineOfflineService>().ReadConfiguration(new FilePalPlusDataProvider(configurationFile));
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                configurationDigest = BitConverter.ToInt32(md5.ComputeHash(File.ReadAllBytes(configurationFile)), 0) & int.MaxValue;
             data = machine.GetService<IMachineDataService>();
             execution = machine.GetService<IMachineExecutionService>();
             Events = new EventingService(RemoteMachineServiceFactory.CreateTransport(TransportProtocol.NetTcp));
@@ -145,19 +143,23 @@ namespace PalPlusController
             return new[] { "StatusPolling", "EventPolling" };
         }
 
+        /// <summary>
+        /// Clients keep the descriptions in a cache named by these versions, so they tell configurations apart: the
+        /// simulated machine's (0.0.0 for every file) with the configuration file's digest as revision.
+        /// </summary>
         public DataVersionType GetDataVersion()
         {
             return new DataVersionType
             {
-                activities = Stamped(data.GetActivityDataVersion()),
-                machineObjects = Stamped(data.GetMachineObjectDataVersion()),
+                activities = WithRevision(data.GetActivityDataVersion()),
+                machineObjects = WithRevision(data.GetMachineObjectDataVersion()),
                 runtimeId = runtimeId
             };
         }
 
-        private string Stamped(Version version)
+        private string WithRevision(Version version)
         {
-            return new Version(version.Major, version.Minor, Math.Max(version.Build, 0), configurationStamp).ToString();
+            return new Version(version.Major, version.Minor, Math.Max(version.Build, 0), configurationDigest).ToString();
         }
 
         public SystemInformationType GetSystemInformation()
