@@ -39,6 +39,17 @@ namespace CalbeLorAdmin.MMCSnapIn
 
 		protected override void OnLoad(EventArgs e)
 		{
+			// The intervals the monitor runs at (site parameters, minutes); showing them is no change.
+			ParametersHolder.Current.Reload();
+			numAlertPoolingInterval.Value = Interval(SrvcAcc.ALERT_POLLING_INTERVAL_PARAMETER);
+			numConfigurationPooling.Value = Interval(SrvcAcc.CONFIGURATION_POLLING_INTERVAL_PARAMETER);
+			PropPage.Dirty = false;
+		}
+
+		private decimal Interval(string parameter)
+		{
+			int minutes;
+			return int.TryParse(ParametersHolder.Current[parameter], out minutes) ? Math.Max(0, Math.Min(minutes, 1440)) : 0;
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)

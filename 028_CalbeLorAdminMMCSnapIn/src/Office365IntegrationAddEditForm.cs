@@ -3,7 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.ManagementConsole;
 using CalbeLorAdmin.Controls;
+using CalbeLorAdmin.DBSchema;
 using CalbeLorAdmin.DBSchema.Others;
+using CalbeLorAdmin.Kernel;
 
 namespace CalbeLorAdmin.MMCSnapIn
 {
@@ -74,18 +76,39 @@ namespace CalbeLorAdmin.MMCSnapIn
             return true;
         }
 
-        /// <summary>The admin service offers no call that stores new Office 365 integration settings.</summary>
+        /// <summary>Records the settings entered as a new integration.</summary>
         public bool AddNewOffice365Integration(ResultNode rn)
         {
-            MsgBox.Exclamation(this, "The admin service does not store Office 365 integration settings.");
-            return false;
+            Office365Integration data = new Office365Integration();
+            Office365Integration.tblOffice365IntegrationRow row = data.tblOffice365Integration.NewtblOffice365IntegrationRow();
+            Fill(row);
+            data.tblOffice365Integration.AddtblOffice365IntegrationRow(row);
+            LockingInfo info;
+            if (SrvcAcc.Office365IntegrationAdd(this, data, out info))
+                return false;
+            Office365IntegrationID = info.Id;
+            return true;
         }
 
-        /// <summary>The admin service offers no call that stores changed Office 365 integration settings.</summary>
+        /// <summary>Stores the settings entered over the integration being edited.</summary>
         public bool UpdateOffice365Integration(ResultNode rn)
         {
-            MsgBox.Exclamation(this, "The admin service does not store Office 365 integration settings.");
-            return false;
+            Office365Integration.tblOffice365IntegrationRow row = page.Data.tblOffice365Integration[0];
+            Fill(row);
+            LockingInfo info;
+            if (SrvcAcc.Office365IntegrationUpdate(this, page.Data, out info))
+                return false;
+            row.OpLock = info.OpLock;
+            return true;
+        }
+
+        private void Fill(Office365Integration.tblOffice365IntegrationRow row)
+        {
+            row.Office365IntegrationID = Office365IntegrationID;
+            row.Office365SharePointAddress = txtSharePoint.Text.Trim();
+            row.Office365ApplicationID = txtApplicationID.Text.Trim();
+            row.Office365ApplicationSecret = txtSecret.Text;
+            row.Office365ApplicationContextToken = txtToken.Text;
         }
 
         private void ok_Click(object sender, EventArgs e)

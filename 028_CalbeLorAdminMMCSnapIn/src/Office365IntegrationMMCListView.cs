@@ -93,20 +93,12 @@ namespace CalbeLorAdmin.MMCSnapIn
                 this.ResultNodes.AddRange(listItems.ToArray());
                 // The add action is offered only while no settings row exists. Once a row is shown
                 // it is taken away again, so only the edit path remains.
+                foreach (ActionsPaneItem offered in new List<ActionsPaneItem>(this.ActionsPaneItems))
+                    if ((offered.Tag as string) == AddNewOffice365IntegrationAction)
+                        this.ActionsPaneItems.Remove(offered);
                 if (this.ResultNodes.Count == 0)
                 {
                     this.ActionsPaneItems.Add(new Microsoft.ManagementConsole.Action("&Add Office365 Integration Settings",
-                                                                                        "Add Office365 Integration Setting Values",
-                                                                                        5,
-                                                                                        AddNewOffice365IntegrationAction));
-                }
-                else
-                {
-                    if (this.ActionsPaneItems.Contains(new Microsoft.ManagementConsole.Action("&Add Office365 Integration Settings",
-                                                                                        "Add Office365 Integration Setting Values",
-                                                                                        5,
-                                                                                        AddNewOffice365IntegrationAction)))
-                        this.ActionsPaneItems.Remove(new Microsoft.ManagementConsole.Action("&Add Office365 Integration Settings",
                                                                                         "Add Office365 Integration Setting Values",
                                                                                         5,
                                                                                         AddNewOffice365IntegrationAction));

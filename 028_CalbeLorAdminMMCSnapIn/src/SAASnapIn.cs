@@ -156,9 +156,11 @@ namespace CalbeLorAdmin.MMCSnapIn
             {
                 licence,
                 users,
+                new RolesNode(),
+                new FeaturesNode(),
                 ListNode("Companies", IconEnumeration.Company, typeof(CompaniesMMCListView)),
-                FormNode("Add-Ons", IconEnumeration.CoreComponents, typeof(AddOnsControl), "Add-On Management", typeof(AddOnsFormView)),
-                ListNode("Alerts", IconEnumeration.Alerts, typeof(AlertsMMCListView)),
+                new AddOnsNode(),
+                new AlertsNode(),
                 logging,
                 api,
                 office365,

@@ -35,7 +35,7 @@ namespace CalbeLorAdmin.DBLayer
         /// <summary>Whether purchase-order authorisations are notified by e-mail.</summary>
         public static bool POPEmailNotificationEnabled()
         {
-            return GetFlag("POPEmailNotificationEnabled");
+            return GetFlag("POPNotificationEnabled");
         }
 
         public static bool GetIrishPostponedVATEnabled()

@@ -8,7 +8,7 @@ using CalbeLorAdmin.DBSchema.RemoteAuthorisation;
 namespace CalbeLorAdmin.DBLayer
 {
     /// <summary>The site's server settings: the e-mail server notifications go through, and remote authorisation.</summary>
-    public static class ServerConfigurations
+    public static partial class ServerConfigurations
     {
         public static EmailServerConfiguration GetEmailServerConfiguration()
         {

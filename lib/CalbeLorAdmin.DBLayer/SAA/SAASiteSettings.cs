@@ -20,7 +20,7 @@ namespace CalbeLorAdmin.DBLayer.SAA
 
         public static string ParametersGetCyraliaNotificationsWebService()
         {
-            return Parameters.Get("CyraliaNotificationsWebService");
+            return Parameters.Get("Notifications Address");
         }
 
         public static string GetInstallationType()

@@ -320,3 +320,51 @@ CREATE TABLE IF NOT EXISTS tblConfigDBVersion (
 );
 INSERT INTO tblConfigDBVersion (InitialVersion, ActiveVersion) SELECT '17.0.5.0', '17.0.5.0' WHERE NOT EXISTS (SELECT 1 FROM tblConfigDBVersion);
 UPDATE tblConfigDBVersion SET ActiveVersion = '17.0.5.0';
+
+-- 026 (the admin console's roles and features, alerts and settings, through CalbeLorAdmin.Kernel.SrvcAcc): the alerts
+-- with who each tells (users and roles by notification type, 1 = e-mail, and e-mail addresses), the Office 365
+-- integrations, and the clients' logging level, which starts at log4net's Info (40000). The API registration, the
+-- alert monitor's intervals and the other settings are site parameters (tblParameters).
+CREATE TABLE IF NOT EXISTS tblAlertConfiguration (
+    AlertConfigurationID               serial PRIMARY KEY,
+    AlertConfigurationName             varchar(200) NOT NULL,
+    AlertConfigurationAlertType        varchar(16) NOT NULL,
+    AlertConfigurationMessage          text NULL,
+    AlertConfigurationIsEnabled        int NOT NULL DEFAULT 0,
+    AlertConfigurationPollingTimeInSec int NOT NULL DEFAULT 0,
+    AlertConfigurationRunOnlyOnce      int NOT NULL DEFAULT 0,
+    OpLock                             bytea NOT NULL
+);
+CREATE OR REPLACE TRIGGER tblAlertConfiguration_OpLock BEFORE INSERT OR UPDATE ON tblAlertConfiguration FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+CREATE TABLE IF NOT EXISTS tblAlertConfigurationEmail (
+    AlertConfigurationEmailID serial PRIMARY KEY,
+    AlertConfigurationID      int NOT NULL REFERENCES tblAlertConfiguration (AlertConfigurationID) ON DELETE CASCADE,
+    AlertConfigurationEmail   varchar(256) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS refAlertConfigurationUser (
+    AlertConfigurationID                   int NOT NULL REFERENCES tblAlertConfiguration (AlertConfigurationID) ON DELETE CASCADE,
+    UserID                                 int NOT NULL REFERENCES tblUser (UserID) ON DELETE CASCADE,
+    AlertConfigurationUserNotificationType int NOT NULL,
+    PRIMARY KEY (AlertConfigurationID, UserID, AlertConfigurationUserNotificationType)
+);
+
+CREATE TABLE IF NOT EXISTS refAlertConfigurationRole (
+    AlertConfigurationID                   int NOT NULL REFERENCES tblAlertConfiguration (AlertConfigurationID) ON DELETE CASCADE,
+    RoleID                                 int NOT NULL REFERENCES tblRole (RoleID) ON DELETE CASCADE,
+    AlertConfigurationRoleNotificationType int NOT NULL,
+    PRIMARY KEY (AlertConfigurationID, RoleID, AlertConfigurationRoleNotificationType)
+);
+
+CREATE TABLE IF NOT EXISTS tblOffice365Integration (
+    Office365IntegrationID           serial PRIMARY KEY,
+    Office365SharePointAddress       varchar(2048) NULL,
+    Office365ApplicationID           varchar(256) NULL,
+    Office365ApplicationSecret       varchar(256) NULL,
+    Office365ApplicationContextToken text NULL,
+    OpLock                           bytea NOT NULL
+);
+CREATE OR REPLACE TRIGGER tblOffice365Integration_OpLock BEFORE INSERT OR UPDATE ON tblOffice365Integration FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+INSERT INTO tblLogging (LoggingLevel) SELECT 40000 WHERE NOT EXISTS (SELECT 1 FROM tblLogging);
