@@ -53,6 +53,10 @@ namespace CalbeLorAdmin.MMCSnapIn
             Wizard<AddOnWizardParametersStub> wizard = CreateInstallWizard();
             wizard.ShowDialog(Microsoft.ManagementConsole.Console.Window);
             LoadAddOns();
+            // An add-on brings its features.
+            FeaturesNode features = (FeaturesNode)MiscTools.NodeFind(typeof(FeaturesNode));
+            if (features != null)
+                features.LoadFeatures();
         }
 
         /// <summary>The add-on wizard with the pages of an install: package, signature, add-on, conflicts, installation, summary.</summary>

@@ -16,18 +16,18 @@ namespace CalbeLorAdmin.MMCSnapIn
         public ConfigureEmailServerSettingsForm()
         {
             Text = "E-Mail Server Settings";
-            ClientSize = new Size(470, 480);
+            ClientSize = new Size(470, 560);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = MinimizeBox = false;
             StartPosition = FormStartPosition.CenterParent;
-            btnOK.Location = new Point(470 - 168, 480 - 35);
-            btnCancel.Location = new Point(470 - 87, 480 - 35);
+            btnOK.Location = new Point(470 - 168, 560 - 35);
+            btnCancel.Location = new Point(470 - 87, 560 - 35);
             btnOK.Click += btnOK_Click;
             Controls.AddRange(new Control[] { btnOK, btnCancel });
             AcceptButton = btnOK;
             CancelButton = btnCancel;
             properties.Location = new Point(0, 0);
-            properties.Size = new Size(470, 435);
+            properties.Size = new Size(470, 515);
             Controls.Add(properties);
             Load += (s, e) => properties.RefreshData();
         }

@@ -24,6 +24,9 @@ namespace CalbeLorAdmin.MMCSnapIn
             this.DisplayName = "Features";
             this.HelpTopic = new HelpTopic("FeaturesNode").FullPath;
             this.EnabledStandardVerbs = StandardVerbs.Refresh;
+            this.ViewDescriptions.Add(new MessageViewDescription { DisplayName = "Features", IconId = MessageViewIcon.Information,
+                BodyText = "Select a feature to see its targets; features are authorised for roles on the Roles node." });
+            this.ViewDescriptions.DefaultIndex = 0;
             this.ActionsPaneItems.Add(new Action(txtres.Page_Features_AddUserDefinedFeature + "...", txtres.Page_Features_AddUserDefinedFeature, (int)IconEnumeration.AddNew, ADD_FEATURE));
             LoadFeatures();
         }

@@ -6,7 +6,7 @@ namespace CalbeLorAdmin.DBLayer
     /// The payment configuration each company uses (refPaymentConfigurationCompany, tblPaymentConfiguration, tblPaymentURL),
     /// and the site's organisation with the payment cloud service.
     /// </summary>
-    public static class Payments
+    public static partial class Payments
     {
         private const string COMPANY_CONFIGURATION = "FROM tblPaymentConfiguration p JOIN refPaymentConfigurationCompany c ON c.PaymentConfigurationID = p.PaymentConfigurationID WHERE c.CompanyID = @companyID";
 

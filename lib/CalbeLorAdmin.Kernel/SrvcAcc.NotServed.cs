@@ -145,17 +145,6 @@ namespace CalbeLorAdmin.Kernel
             return NotServed(owner, "CompanyStartUpdate", "companies");
         }
 
-        public static bool PaymentsGetListWithSelectedConfiguration(IWin32Window owner, int companyID, out PaymentConfiguration payments)
-        {
-            payments = null;
-            return NotServed(owner, "PaymentsGetListWithSelectedConfiguration", "companies");
-        }
-
-        public static bool PaymentsCompanyAssignmentUpdate(IWin32Window owner, int paymentConfigurationID, int companyID)
-        {
-            return NotServed(owner, "PaymentsCompanyAssignmentUpdate", "companies");
-        }
-
         public static bool RoleUpdateRolesAssignmentForFeatureGroup(IWin32Window owner, List<int> roleIDs, int featureGroupID)
         {
             return NotServed(owner, "RoleUpdateRolesAssignmentForFeatureGroup", "roles");

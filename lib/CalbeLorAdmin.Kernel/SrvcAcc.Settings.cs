@@ -68,7 +68,11 @@ namespace CalbeLorAdmin.Kernel
             {
                 config = ServerConfigurations.GetEmailServerConfiguration();
                 if (config._EmailServerConfiguration.Count == 0)
-                    config._EmailServerConfiguration.AddEmailServerConfigurationRow(config._EmailServerConfiguration.NewEmailServerConfigurationRow());
+                {
+                    EmailServerConfiguration.EmailServerConfigurationRow row = config._EmailServerConfiguration.NewEmailServerConfigurationRow();
+                    FillNulls(row, "Port", DEFAULT_SMTP_PORT);
+                    config._EmailServerConfiguration.AddEmailServerConfigurationRow(row);
+                }
                 FillNulls(config._EmailServerConfiguration[0], "Port", DEFAULT_SMTP_PORT);
                 return false;
             }
@@ -99,7 +103,11 @@ namespace CalbeLorAdmin.Kernel
             {
                 config = ServerConfigurations.GetRemoteAuthorisationConfiguration();
                 if (config.RemoteAuthorisationConfiguration.Count == 0)
-                    config.RemoteAuthorisationConfiguration.AddRemoteAuthorisationConfigurationRow(config.RemoteAuthorisationConfiguration.NewRemoteAuthorisationConfigurationRow());
+                {
+                    RemoteAuthorisationConfig.RemoteAuthorisationConfigurationRow row = config.RemoteAuthorisationConfiguration.NewRemoteAuthorisationConfigurationRow();
+                    FillNulls(row, null, 0);
+                    config.RemoteAuthorisationConfiguration.AddRemoteAuthorisationConfigurationRow(row);
+                }
                 FillNulls(config.RemoteAuthorisationConfiguration[0], null, 0);
                 return false;
             }
@@ -190,7 +198,7 @@ namespace CalbeLorAdmin.Kernel
             try
             {
                 foreach (string name in new[] { API_SITE_ID, API_SITE_NAME, API_SITE_URL, API_SITE_STATUS })
-                    SaveParameter(name, null);
+                    SaveParameter(name, string.Empty);
                 return false;
             }
             catch (Exception ex)

@@ -26,6 +26,7 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
             CreateDatabase(Database);
             SrvcAcc.ConfigDBParametersSave(null, Server, Database);
 
+            App.Authenticated = false;
             SnapIn = (SAASnapIn)MMCHost.Program.LoadSnapIn(typeof(SAASnapIn).Assembly.Location);
             Root = (RootNode)SnapIn.RootNode;
             RootView = (MessageView)View.Open(Root, Root.ViewDescriptions[Root.ViewDescriptions.DefaultIndex]);

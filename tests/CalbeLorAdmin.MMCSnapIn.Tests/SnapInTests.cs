@@ -46,7 +46,7 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
         {
             Assert.True(App.Authenticated);
             Assert.Equal("CalbeLor Administration (On premise)", site.Root.DisplayName);
-            Assert.Equal(new[] { "Licence", "Users", "Companies", "Add-Ons", "Alerts", "Logging", "API", "Office 365 Integration", "Settings" },
+            Assert.Equal(new[] { "Licence", "Users", "Roles", "Features", "Companies", "Add-Ons", "Alerts", "Logging", "API", "Office 365 Integration", "Settings" },
                 site.Root.Children.Select(n => n.DisplayName));
             Assert.Contains("\"" + site.Database + "\"", site.RootView.BodyText);
         }
