@@ -50,6 +50,14 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
             Assert.False(SrvcAcc.RoleGetForEditByID(null, roleID, out role));
             Assert.Empty(role.refRoleFeature);
             roles.Close();
+
+            // A feature changed since it was read is not overwritten.
+            FeatureTree tree;
+            Assert.False(SrvcAcc.FeatureGetTree(null, out tree));
+            FeatureTree.tblFeatureRow read = tree.tblFeature.FindByFeatureID(featureID);
+            CalbeLorAdmin.DBSchema.LockingInfo info;
+            Assert.False(SrvcAcc.FeatureUpdate(null, "Sales invoices", read.FeatureGUID, featureID, read.OpLock, out info));
+            Assert.Throws<InvalidOperationException>(() => SrvcAcc.FeatureUpdate(null, "Invoices", read.FeatureGUID, featureID, read.OpLock, out info));
         }
 
         /// <summary>Adds a user defined feature through the Features node's dialog; the messages it showed come back.</summary>
