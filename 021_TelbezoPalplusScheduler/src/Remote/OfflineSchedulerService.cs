@@ -230,14 +230,14 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     foreach (var sample in list)
                     {
                         logger.Debug("Sample:{0}", sample);
-                        sample.State = SampleState.InExecutionSequenceNotStarted;
+                        sample.State = SampleState.Queued;
                         // SampleStateChanged is raised without a null check, so running samples
                         // with no subscriber throws inside the pool thread.
                         this.SampleStateChanged(this, new SampleStateChangedEventArgs(clientId, sample.SampleId, sample.State, "", DateTime.Now));
 
-                        // Waiting is set without raising an event; the next event a subscriber
-                        // sees for this sample is Running, Bypassed or CompletedSampleNotReady.
-                        sample.State = SampleState.Waiting;
+                        // Ready (waiting for its start) is set without raising an event; the next
+                        // event a subscriber sees for this sample is Running, Aborted or Done.
+                        sample.State = SampleState.Ready;
                     }
 
                     // The half-second pause before the first sample is skipped if a stop was
@@ -257,11 +257,11 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     foreach (var sample in list)
                     {
                         sampleIndex++;
-                        // Once abort is set, every remaining sample is reported as Bypassed and
+                        // Once abort is set, every remaining sample is reported as Aborted and
                         // gets no Running or completion state.
                         if (this.abort)
                         {
-                            sample.State = SampleState.Bypassed;
+                            sample.State = SampleState.Aborted;
                             this.SampleStateChanged(this, new SampleStateChangedEventArgs(clientId, sample.SampleId, sample.State, "", DateTime.Now));
                             continue;
                         }
@@ -277,7 +277,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                         // previous iteration assigned.
                         if (sampleIndex < list.Count)
                         {
-                            // The next sample still shows Waiting here, since its state is only
+                            // The next sample still shows Ready here, since its state is only
                             // changed when the loop reaches it.
                             var nextSample = list[sampleIndex];
                             // The next sample's window starts when this one's 1500 ms ends and
@@ -297,7 +297,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                             Thread.Sleep(1500);
                         }
 
-                        sample.State = SampleState.CompletedSampleNotReady;
+                        sample.State = SampleState.Done;
                         this.SampleStateChanged(this, new SampleStateChangedEventArgs(clientId, sample.SampleId, sample.State, "", DateTime.Now));
                     }
 
