@@ -17,6 +17,7 @@ namespace PalPlusDriverHost
     /// its XML, which is handed over as a gzipped stream), or on the robot controller at host:port.
     /// Usage:
     ///   PalPlusDriverHost &lt;configuration | host:port&gt; &lt;activity&gt; [name=value ...] [+ &lt;activity&gt; [name=value ...] ...]
+    ///   PalPlusDriverHost &lt;configuration&gt; run &lt;method script&gt; [name=value ...] [Tray:Slot:Index ...] (scheduler mode)
     ///   PalPlusDriverHost &lt;configuration | host:port&gt; modules | vials &lt;Tray:Slot:Index&gt; [count]
     ///                     | update &lt;robot arm&gt; &lt;acceleration factor, e.g. 50%&gt; | save &lt;file.gz&gt;
     /// A value names a module, a vial ("Tray1:Slot1:5", allocated in the session), a quantity ("23.5 uL"),
@@ -29,11 +30,16 @@ namespace PalPlusDriverHost
             if (args.Length < 2)
             {
                 Console.Error.WriteLine("usage: PalPlusDriverHost <configuration | host:port> <activity> [name=value ...] [+ <activity> ...]");
+                Console.Error.WriteLine("       PalPlusDriverHost <configuration> run <method script> [name=value ...] [Tray:Slot:Index ...]");
                 Console.Error.WriteLine("       PalPlusDriverHost <configuration | host:port> modules | vials <Tray:Slot:Index> [count] | update <robot arm> <factor> | save <file.gz>");
                 return 2;
             }
             try
             {
+                if (args[1] == "run")
+                {
+                    return SchedulerMode.Run(args[0], args.Skip(2).ToArray());
+                }
                 using (IPalPlusDriver driver = CreateDriver(args[0]))
                 {
                     driver.DriverStatusChanged += (s, e) => Console.WriteLine("driver status: " + e.Status);

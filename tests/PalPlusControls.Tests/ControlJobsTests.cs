@@ -1,13 +1,19 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
+using System.Xml;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Integration.Controls;
 using Telbezo.Palplus.Integration.Controls.MethodEditorControl;
 using Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel;
 using Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel;
+using Telbezo.Palplus.Integration.Driver;
+using Telbezo.Palplus.Integration.Driver.Controls;
+using Telbezo.Palplus.Integration.Driver.DataExchange;
+using Telbezo.Palplus.Integration.Driver.Scheduled;
 using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
@@ -18,7 +24,7 @@ namespace PalPlusControls.Tests
 {
     /// <summary>
     /// The control jobs, as far as they touch no WPF type, on 016's offline machine: the method editor's parameter
-    /// view models, the connection sources, and the status monitor's arm models.
+    /// view models, the connection sources, the status monitor's arm models, and the tray status packets.
     /// </summary>
     public class ControlJobsTests
     {
@@ -107,6 +113,41 @@ namespace PalPlusControls.Tests
                 Assert.NotNull(typeof(RobotArmModel).Assembly.GetManifestResourceStream(
                     "Telbezo.Palplus.Integration.Controls.Pal3DViewerDesktop.Resources." + model + ".xaml"));
             }
+        }
+    
+        [Fact]
+        public void TrayStatusPacketsCarryEachVialsJobStates()
+        {
+            // The driver's tray-status collector follows a job on vial 5; the host sends its packet, as bytes, to
+            // TrayStatusControl.Update, which looks each row's vial up in TrayStatusSourceViewModel (WPF: not run here).
+            var configuration = new MemoryStream();
+            using (var gzip = new GZipStream(configuration, CompressionMode.Compress, true))
+            using (var file = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineConfiguration.xml")))
+            {
+                file.CopyTo(gzip);
+            }
+            configuration.Position = 0;
+            byte[] packet;
+            using (IPalPlusDriver driver = ScriptingFactory.CreateSimpleSimulationDriver(configuration))
+            {
+                driver.Startup(null);
+                IPalPlusSchedulerService scheduler = driver.Services.GetService<IPalPlusSchedulerService>();
+                TrayStatusControlCollector collector = scheduler.GetUserControlTrayStatusCollector();
+                scheduler.AddMethodScript("Rest", "<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Rest' version='1.0.0' entryPoint='Rest'><Script>procedure Rest()\nbegin\nend</Script></Cycle>");
+                Assert.True(scheduler.Lock(PalPlusLockType.Operation));
+                var job = new Telbezo.Palplus.Integration.Driver.ParameterCollection();
+                job.SetValue("sampleRack", driver.Services.GetConfigurationService().GetTrayByContainerPath("Tray1:Slot1").Address);
+                job.SetValue("sampleIndex", 5);
+                scheduler.QueueForRun("Rest", job);
+                scheduler.StartRunWithObserver().Wait();
+                packet = collector.PackAndClear().ToByteArray();
+                Assert.Equal(0, collector.Count);
+            }
+
+            XmlDocument rows = ControlCollectorDataPackage.FromByteArray(packet).ToXml();
+            Func<string, string[]> members = member => rows.SelectNodes("//*[@Member='" + member + "']").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+            Assert.All(members("Key"), key => Assert.Equal("Tray1:Slot1:5", key));
+            Assert.Equal(new[] { "Queued", "Running", "Success" }, members("State").Distinct());
         }
     }
 }
