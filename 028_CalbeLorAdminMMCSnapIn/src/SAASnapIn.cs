@@ -156,7 +156,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             {
                 licence,
                 users,
-                ListNode("Companies", IconEnumeration.Company, typeof(CompaniesMMCListView)),
+                new CompaniesNode(),
                 FormNode("Add-Ons", IconEnumeration.CoreComponents, typeof(AddOnsControl), "Add-On Management", typeof(AddOnsFormView)),
                 ListNode("Alerts", IconEnumeration.Alerts, typeof(AlertsMMCListView)),
                 logging,

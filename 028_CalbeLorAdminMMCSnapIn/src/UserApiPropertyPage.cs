@@ -1,22 +1,34 @@
+using System.Windows.Forms;
 using Microsoft.ManagementConsole;
+using CalbeLorAdmin.DBSchema;
 using CalbeLorAdmin.DBSchema.Users;
+using CalbeLorAdmin.Kernel;
 
 namespace CalbeLorAdmin.MMCSnapIn
 {
-    /// <summary>A user's access to the API. It is one of the pages the users node adds to a user's sheet.</summary>
-    public class UserApiPropertyPage : PropertyPage
+    /// <summary>A user's access to the site's API, as the list's API User column shows it.</summary>
+    public class UserApiPropertyPage : UserEditPage
     {
-        private readonly UserForEdit user;
-        private readonly ResultNode resultNode;
-        private readonly UsersMMCListView listView;
+        private readonly CheckBox apiUser;
 
         public UserApiPropertyPage(UserForEdit user, ResultNode rn, UsersMMCListView lv, string title)
+            : base(user, rn, lv, title)
         {
-            this.Title = title;
-            this.user = user;
-            this.resultNode = rn;
-            this.listView = lv;
-            this.Control = new System.Windows.Forms.UserControl();
+            apiUser = Add(new CheckBox { Text = "&API user: may work with the site's API", AutoSize = true, Checked = User.IsAPIUser != 0 });
+            apiUser.CheckedChanged += (s, e) => Changed();
+        }
+
+        protected override bool Save()
+        {
+            int isAPIUser = apiUser.Checked ? 1 : 0;
+            LockingInfo info;
+            if (SrvcAcc.UserChangeAPIUserFlag(this.Control, User.UserID, isAPIUser, User.OpLock, out info))
+                return false;
+            Saved(info);
+            User.IsAPIUser = isAPIUser;
+            if (Row != null)
+                Row.SubItemDisplayNames[6] = apiUser.Checked ? "Yes" : "No";
+            return true;
         }
     }
 }

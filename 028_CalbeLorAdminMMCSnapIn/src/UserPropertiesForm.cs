@@ -134,6 +134,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 				// A non-empty APISiteID parameter is passed as loggedInViaLoginForm.
 				bool loggedInViaLoginForm = !string.IsNullOrEmpty(ParametersHolder.Current["APISiteID"]);
 				if (SrvcAcc.UserDisable(this, this.User.UserID, this.User.OpLock, loggedInViaLoginForm, out li)) return true;
+				this.User.OpLock = li.OpLock;
 				return false;
 			}
 			// Carries the lock from the enable call forward so the web-user call does not use a

@@ -8,12 +8,17 @@ namespace CalbeLorAdmin.MMCSnapIn
     {
         private readonly UserPropertiesForm form;
         private readonly ResultNode resultNode;
+        private readonly UsersMMCListView listView;
+        private readonly int userID;
 
         public UserPropertiesPropertyPage(UserForEdit user, ResultNode rn, UsersMMCListView lv, string title)
         {
             this.Title = title;
             this.resultNode = rn;
+            this.listView = lv;
+            this.userID = user.tblUser[0].UserID;
             form = new UserPropertiesForm(user, this, lv, rn);
+            form.lblUserName.Text = user.tblUser[0].UserLoginName;
             form.TopLevel = false;
             form.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             form.ControlBox = false;
@@ -31,14 +36,21 @@ namespace CalbeLorAdmin.MMCSnapIn
             Initialized = true;
         }
 
+        // The form answers true where saving failed; the sheet goes on where a page answers true. The row is the one
+        // the list shows now (another page may have had the list reloaded).
         protected override bool OnApply()
         {
-            return form.OnApply(resultNode);
+            return !form.OnApply(CurrentNode());
         }
 
         protected override bool OnOK()
         {
-            return form.OnOK(resultNode);
+            return !form.OnOK(CurrentNode());
+        }
+
+        private ResultNode CurrentNode()
+        {
+            return (listView == null ? null : listView.NodeOf(userID)) ?? resultNode;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Microsoft.ManagementConsole;
 using CalbeLorAdmin.DBSchema.Users;
 using CalbeLorAdmin.Kernel;
@@ -6,21 +7,31 @@ using CalbeLorAdmin.Kernel;
 namespace CalbeLorAdmin.MMCSnapIn
 {
     /// <summary>
-    /// The users node's list: one row per user with their name and roles. The selected user is the one the node's
-    /// property sheet opens.
+    /// The users node's list: one row per user as UserExtensions.CreateNode makes it. The selected user is the one the
+    /// node's property sheet opens; the list links the identity provider's users to the site's (LinkUsersForm).
     /// </summary>
     public class UsersMMCListView : MmcListView
     {
+        private const string PropertiesAction = "Properties";
+        private const string LinkUsersAction = "LinkUsers";
+
         /// <summary>The users the list shows.</summary>
         public UserList Users { get; private set; }
 
         protected override void OnInitialize(AsyncStatus status)
         {
             base.OnInitialize(status);
+            // The columns of the sub-items CreateNode gives a row, in their order.
             this.Columns[0].Title = "Login Name";
-            this.Columns[0].SetWidth(200);
-            this.Columns.Add(new MmcListViewColumn("Name", 200));
-            this.Columns.Add(new MmcListViewColumn("Roles", 300));
+            this.Columns[0].SetWidth(150);
+            this.Columns.AddRange(new[]
+            {
+                new MmcListViewColumn("ID", 50), new MmcListViewColumn("Name", 150), new MmcListViewColumn("Roles", 200),
+                new MmcListViewColumn("Administrator", 80), new MmcListViewColumn("Status", 70), new MmcListViewColumn("Web User", 70),
+                new MmcListViewColumn("API User", 70)
+            });
+            this.ActionsPaneItems.Add(new Microsoft.ManagementConsole.Action("Link Users...", "Links the identity provider's users to the site's users",
+                (int)IconEnumeration.AddUser, LinkUsersAction));
 
             UsersNode node = (UsersNode)this.ScopeNode;
             node.ListView = this;
@@ -48,11 +59,16 @@ namespace CalbeLorAdmin.MMCSnapIn
             Users = users;
             foreach (UserList.tblUserRow row in users.tblUser)
             {
-                ResultNode node = new ResultNode { DisplayName = row.UserLoginName, Tag = row.UserID };
-                node.SubItemDisplayNames.Add(row.IsUserNameNull() ? string.Empty : row.UserName);
-                node.SubItemDisplayNames.Add(row.IsListOfRolesNull() ? string.Empty : row.ListOfRoles);
+                ResultNode node = row.CreateNode();
+                node.Tag = row.UserID;
                 this.ResultNodes.Add(node);
             }
+        }
+
+        /// <summary>The row the list now shows for the user; null where it shows none.</summary>
+        public ResultNode NodeOf(int userID)
+        {
+            return this.ResultNodes.FirstOrDefault(n => n.Tag is int && (int)n.Tag == userID);
         }
 
         protected override void OnSelectionChanged(SyncStatus status)
@@ -75,6 +91,25 @@ namespace CalbeLorAdmin.MMCSnapIn
         public void RefreshContextMenuForSelectedNode()
         {
             this.SelectionData.ActionsPaneItems.Clear();
+            if (this.SelectedNodes.Count == 1)
+                this.SelectionData.ActionsPaneItems.Add(new Microsoft.ManagementConsole.Action("Properties", "Shows the user's properties",
+                    (int)IconEnumeration.User, PropertiesAction));
+        }
+
+        /// <summary>Properties: the users node opens the selected user's sheet (it loads the user the selection named).</summary>
+        protected override void OnSelectionAction(Microsoft.ManagementConsole.Action action, AsyncStatus status)
+        {
+            if ((string)action.Tag == PropertiesAction)
+                this.ScopeNode.ShowPropertySheet(this.SelectedNodes[0].DisplayName + " Properties");
+        }
+
+        protected override void OnAction(Microsoft.ManagementConsole.Action action, AsyncStatus status)
+        {
+            if ((string)action.Tag != LinkUsersAction)
+                return;
+            using (LinkUsersForm form = new LinkUsersForm())
+                this.SnapIn.Console.ShowDialog(form);
+            FillUsersList();
         }
     }
 }

@@ -1,4 +1,5 @@
 using CalbeLorAdmin.DBSchema.PaymentCloud;
+using CalbeLorAdmin.DBSchema.Payments;
 
 namespace CalbeLorAdmin.DBLayer
 {
@@ -31,6 +32,27 @@ namespace CalbeLorAdmin.DBLayer
         {
             object use = ConfigDb.Scalar("SELECT p.PaymentUseRepeatTransactions " + COMPANY_CONFIGURATION, "@companyID", companyID);
             return use != null && System.Convert.ToInt32(use) != 0;
+        }
+
+        /// <summary>Every payment configuration, and the one the company uses (no row where it uses none).</summary>
+        public static PaymentConfiguration GetListWithSelectedConfiguration(int companyID)
+        {
+            PaymentConfiguration ds = new PaymentConfiguration();
+            ConfigDb.Load(ds, ds.tblPaymentConfiguration.TableName, @"SELECT PaymentConfigurationID AS ""PaymentConfigurationID"",
+ PaymentConfigurationName AS ""PaymentConfigurationName"" FROM tblPaymentConfiguration ORDER BY PaymentConfigurationName");
+            ConfigDb.Load(ds, ds.refPaymentConfigurationCompany.TableName, @"SELECT PaymentConfigurationID AS ""PaymentConfigurationID"", CompanyID AS ""CompanyID""
+ FROM refPaymentConfigurationCompany WHERE CompanyID = @companyID", "@companyID", companyID);
+            return ds;
+        }
+
+        /// <summary>Has the company use the payment configuration; -1: none.</summary>
+        public static void AssignToCompany(int paymentConfigurationID, int companyID)
+        {
+            if (paymentConfigurationID == -1)
+                ConfigDb.NonQuery("DELETE FROM refPaymentConfigurationCompany WHERE CompanyID = @companyID", "@companyID", companyID);
+            else
+                ConfigDb.NonQuery(@"INSERT INTO refPaymentConfigurationCompany (PaymentConfigurationID, CompanyID) VALUES (@id, @companyID)
+ ON CONFLICT (CompanyID) DO UPDATE SET PaymentConfigurationID = EXCLUDED.PaymentConfigurationID", "@id", paymentConfigurationID, "@companyID", companyID);
         }
 
         public static PaymentCloudOrganisation ReadOrganisation()

@@ -362,11 +362,15 @@ namespace CalbeLorAdmin.Kernel
             return settings == null ? null : new NpgsqlConnectionStringBuilder(settings.ConnectionString);
         }
 
-        /// <summary>A database on a server, reached with the configuration database's credentials.</summary>
+        /// <summary>
+        /// A database on a server, reached with the configuration database's credentials; no server named (as a
+        /// company names none) is the configuration database's.
+        /// </summary>
         private static NpgsqlConnectionStringBuilder ConnectionTo(string server, string database)
         {
             NpgsqlConnectionStringBuilder builder = ConfigConnection() ?? new NpgsqlConnectionStringBuilder();
-            builder.Host = server;
+            if (!string.IsNullOrEmpty(server))
+                builder.Host = server;
             builder.Database = database;
             builder.Pooling = false;
             return builder;

@@ -34,6 +34,7 @@ namespace MMCHost
             ClientSize = new Size(1100, 700);
             MmcConsole.Window = this;
             snapIn.Console.SelectScopeNodeRequested += (s, e) => SelectScopeNode(e.ScopeNode);
+            snapIn.Console.PropertySheetRequested += (s, e) => ShowSheet(e.Title, e.ScopeNode.GetPropertyPages());
 
             tree.ImageList = snapIn.SmallImages.List;
             list.SmallImageList = snapIn.SmallImages.List;
@@ -337,9 +338,14 @@ namespace MMCHost
                 pages = SelectedScopeNode.GetPropertyPages();
                 title = SelectedScopeNode.DisplayName;
             }
+            ShowSheet(title + " Properties", pages);
+        }
+
+        private void ShowSheet(string title, PropertyPageCollection pages)
+        {
             if (pages.Count == 0)
                 return;
-            using (PropertySheetDialog dialog = new PropertySheetDialog(title + " Properties", pages))
+            using (PropertySheetDialog dialog = new PropertySheetDialog(title, pages))
                 dialog.ShowDialog(this);
             FollowModel();
         }

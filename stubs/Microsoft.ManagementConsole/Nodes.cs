@@ -83,6 +83,9 @@ namespace Microsoft.ManagementConsole
         public void DoRefresh() { OnRefresh(new AsyncStatus()); }
         public void DoExpand() { OnExpand(new AsyncStatus()); }
         public void DoDelete() { OnDelete(new SyncStatus()); }
+
+        /// <summary>Asks the console to open the node's property sheet (the pages OnAddPropertyPages adds).</summary>
+        public bool ShowPropertySheet(string title) { return SnapIn.Console.ShowPropertySheet(this, title); }
     }
 
     public class ScopeNodeCollection : ObservedCollection<ScopeNode>

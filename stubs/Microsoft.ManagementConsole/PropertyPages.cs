@@ -94,6 +94,18 @@ namespace Microsoft.ManagementConsole
         public DialogResult ShowDialog(Form form) { return form.ShowDialog(Window); }
         public DialogResult ShowDialog(CommonDialog dialog) { return dialog.ShowDialog(Window); }
 
+        /// <summary>Raised when the snap-in asks the console to open a scope node's property sheet.</summary>
+        public event EventHandler<PropertySheetEventArgs> PropertySheetRequested;
+
+        internal bool ShowPropertySheet(ScopeNode node, string title)
+        {
+            EventHandler<PropertySheetEventArgs> handler = PropertySheetRequested;
+            if (handler == null)
+                return false;
+            handler(this, new PropertySheetEventArgs(node, title));
+            return true;
+        }
+
         public void SelectScopeNode(ScopeNode node)
         {
             EventHandler<ScopeNodeEventArgs> handler = SelectScopeNodeRequested;
@@ -106,6 +118,12 @@ namespace Microsoft.ManagementConsole
     {
         public ScopeNodeEventArgs(ScopeNode node) { ScopeNode = node; }
         public ScopeNode ScopeNode { get; private set; }
+    }
+
+    public class PropertySheetEventArgs : ScopeNodeEventArgs
+    {
+        public PropertySheetEventArgs(ScopeNode node, string title) : base(node) { Title = title; }
+        public string Title { get; private set; }
     }
 
     /// <summary>Installer the snap-in assembly carries so it is registered with the console (nothing to register here).</summary>

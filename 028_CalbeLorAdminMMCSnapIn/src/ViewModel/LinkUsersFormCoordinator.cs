@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using CalbeLorAdmin.DBSchema.Users;
 using CalbeLorAdmin.Kernel;
 using CalbeLorAdmin.MMCSnapIn;
+using Sage.Common.IdentityProvider;
 
 namespace CalbeLor.Admin.Common.ViewModel
 {
@@ -47,15 +48,30 @@ namespace CalbeLor.Admin.Common.ViewModel
             get { return merged.Any(d => d.Status == UserStatusEnum.New); }
         }
 
-        /// <summary>Loads the site's users afresh; every one of them is unlinked until linked here.</summary>
+        /// <summary>
+        /// Loads the identity provider's users and the site's users afresh: an identity user is linked to the site user
+        /// that holds its identity, else it is to become a new site user; the site users no identity user is linked to
+        /// (system accounts aside) are unlinked.
+        /// </summary>
         public void RefreshUsers()
         {
             merged.Clear();
             orphaned.Clear();
             if (!SrvcAcc.UserGetList(owner, out users))
             {
+                foreach (ImportedUser imported in IdentityDirectory.GetUsers())
+                {
+                    UserList.tblUserRow row = users.tblUser.FirstOrDefault(r => !r.IsUserIdentityNull() && r.UserIdentity == imported.Identity);
+                    UserLinkDetail detail = row == null ? new UserLinkDetail { Status = UserStatusEnum.New, Dirty = true }
+                        : new UserLinkDetail(row) { Status = row.Disabled == 0 ? UserStatusEnum.Linked : UserStatusEnum.Disabled };
+                    detail.Identity = imported.Identity;
+                    detail.IdentityUserName = imported.UserName;
+                    detail.ImportedUser = imported;
+                    merged.Add(detail);
+                }
                 foreach (UserList.tblUserRow row in users.tblUser)
-                    orphaned.Add(new UserLinkDetail(row));
+                    if (!row.IsSystemAccount && !merged.Any(d => d.SAAUser == row))
+                        orphaned.Add(new UserLinkDetail(row));
             }
             Changed();
         }

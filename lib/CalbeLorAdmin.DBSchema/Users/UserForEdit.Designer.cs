@@ -24,6 +24,14 @@ namespace CalbeLorAdmin.DBSchema.Users {
         
         private tblUserDataTable tabletblUser;
         
+        private tblRoleDataTable tabletblRole;
+        
+        private refUserRoleDataTable tablerefUserRole;
+        
+        private tblCompanyDataTable tabletblCompany;
+        
+        private refUserCompanyDataTable tablerefUserCompany;
+        
         public UserForEdit() {
             this.BeginInit();
             this.InitClass();
@@ -48,6 +56,18 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 ds.ReadXmlSchema(new System.Xml.XmlTextReader(new System.IO.StringReader(strSchema)));
                 if ((ds.Tables["tblUser"] != null)) {
                     this.Tables.Add(new tblUserDataTable(ds.Tables["tblUser"]));
+                }
+                if ((ds.Tables["tblRole"] != null)) {
+                    this.Tables.Add(new tblRoleDataTable(ds.Tables["tblRole"]));
+                }
+                if ((ds.Tables["refUserRole"] != null)) {
+                    this.Tables.Add(new refUserRoleDataTable(ds.Tables["refUserRole"]));
+                }
+                if ((ds.Tables["tblCompany"] != null)) {
+                    this.Tables.Add(new tblCompanyDataTable(ds.Tables["tblCompany"]));
+                }
+                if ((ds.Tables["refUserCompany"] != null)) {
+                    this.Tables.Add(new refUserCompanyDataTable(ds.Tables["refUserCompany"]));
                 }
                 this.DataSetName = ds.DataSetName;
                 this.Prefix = ds.Prefix;
@@ -74,6 +94,38 @@ namespace CalbeLorAdmin.DBSchema.Users {
         public tblUserDataTable tblUser {
             get {
                 return this.tabletblUser;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public tblRoleDataTable tblRole {
+            get {
+                return this.tabletblRole;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public refUserRoleDataTable refUserRole {
+            get {
+                return this.tablerefUserRole;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public tblCompanyDataTable tblCompany {
+            get {
+                return this.tabletblCompany;
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Content)]
+        public refUserCompanyDataTable refUserCompany {
+            get {
+                return this.tablerefUserCompany;
             }
         }
         
@@ -114,6 +166,18 @@ namespace CalbeLorAdmin.DBSchema.Users {
             if ((ds.Tables["tblUser"] != null)) {
                 this.Tables.Add(new tblUserDataTable(ds.Tables["tblUser"]));
             }
+            if ((ds.Tables["tblRole"] != null)) {
+                this.Tables.Add(new tblRoleDataTable(ds.Tables["tblRole"]));
+            }
+            if ((ds.Tables["refUserRole"] != null)) {
+                this.Tables.Add(new refUserRoleDataTable(ds.Tables["refUserRole"]));
+            }
+            if ((ds.Tables["tblCompany"] != null)) {
+                this.Tables.Add(new tblCompanyDataTable(ds.Tables["tblCompany"]));
+            }
+            if ((ds.Tables["refUserCompany"] != null)) {
+                this.Tables.Add(new refUserCompanyDataTable(ds.Tables["refUserCompany"]));
+            }
             this.DataSetName = ds.DataSetName;
             this.Prefix = ds.Prefix;
             this.Namespace = ds.Namespace;
@@ -138,6 +202,30 @@ namespace CalbeLorAdmin.DBSchema.Users {
                     this.tabletblUser.InitVars();
                 }
             }
+            this.tabletblRole = ((tblRoleDataTable)(this.Tables["tblRole"]));
+            if ((initTable == true)) {
+                if ((this.tabletblRole != null)) {
+                    this.tabletblRole.InitVars();
+                }
+            }
+            this.tablerefUserRole = ((refUserRoleDataTable)(this.Tables["refUserRole"]));
+            if ((initTable == true)) {
+                if ((this.tablerefUserRole != null)) {
+                    this.tablerefUserRole.InitVars();
+                }
+            }
+            this.tabletblCompany = ((tblCompanyDataTable)(this.Tables["tblCompany"]));
+            if ((initTable == true)) {
+                if ((this.tabletblCompany != null)) {
+                    this.tabletblCompany.InitVars();
+                }
+            }
+            this.tablerefUserCompany = ((refUserCompanyDataTable)(this.Tables["refUserCompany"]));
+            if ((initTable == true)) {
+                if ((this.tablerefUserCompany != null)) {
+                    this.tablerefUserCompany.InitVars();
+                }
+            }
         }
         
         private void InitClass() {
@@ -149,9 +237,33 @@ namespace CalbeLorAdmin.DBSchema.Users {
             this.EnforceConstraints = true;
             this.tabletblUser = new tblUserDataTable();
             this.Tables.Add(this.tabletblUser);
+            this.tabletblRole = new tblRoleDataTable();
+            this.Tables.Add(this.tabletblRole);
+            this.tablerefUserRole = new refUserRoleDataTable();
+            this.Tables.Add(this.tablerefUserRole);
+            this.tabletblCompany = new tblCompanyDataTable();
+            this.Tables.Add(this.tabletblCompany);
+            this.tablerefUserCompany = new refUserCompanyDataTable();
+            this.Tables.Add(this.tablerefUserCompany);
         }
         
         private bool ShouldSerializetblUser() {
+            return false;
+        }
+        
+        private bool ShouldSerializetblRole() {
+            return false;
+        }
+        
+        private bool ShouldSerializerefUserRole() {
+            return false;
+        }
+        
+        private bool ShouldSerializetblCompany() {
+            return false;
+        }
+        
+        private bool ShouldSerializerefUserCompany() {
             return false;
         }
         
@@ -162,6 +274,14 @@ namespace CalbeLorAdmin.DBSchema.Users {
         }
         
         public delegate void tblUserRowChangeEventHandler(object sender, tblUserRowChangeEvent e);
+        
+        public delegate void tblRoleRowChangeEventHandler(object sender, tblRoleRowChangeEvent e);
+        
+        public delegate void refUserRoleRowChangeEventHandler(object sender, refUserRoleRowChangeEvent e);
+        
+        public delegate void tblCompanyRowChangeEventHandler(object sender, tblCompanyRowChangeEvent e);
+        
+        public delegate void refUserCompanyRowChangeEventHandler(object sender, refUserCompanyRowChangeEvent e);
         
         [System.Serializable()]
         [System.Diagnostics.DebuggerStepThrough()]
@@ -190,6 +310,8 @@ namespace CalbeLorAdmin.DBSchema.Users {
             private System.Data.DataColumn columnReceiveEmailNotifications;
             
             private System.Data.DataColumn columnUserStatLastLogonTime;
+            
+            private System.Data.DataColumn columnUserAllCompaniesAccess;
             
             private System.Data.DataColumn columnOpLock;
             
@@ -300,6 +422,12 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 }
             }
             
+            internal System.Data.DataColumn UserAllCompaniesAccessColumn {
+                get {
+                    return this.columnUserAllCompaniesAccess;
+                }
+            }
+            
             internal System.Data.DataColumn OpLockColumn {
                 get {
                     return this.columnOpLock;
@@ -324,7 +452,7 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 this.Rows.Add(row);
             }
             
-            public tblUserRow AddtblUserRow(int UserID, string UserLoginName, string UserName, int Disabled, int IsAdministrator, bool IsSystemAccount, int IsAPIUser, int UserIsWebUser, int UserCanEditRoles, int UserCanEditWorkspaces, int ReceiveEmailNotifications, System.DateTime UserStatLastLogonTime, byte[] OpLock) {
+            public tblUserRow AddtblUserRow(int UserID, string UserLoginName, string UserName, int Disabled, int IsAdministrator, bool IsSystemAccount, int IsAPIUser, int UserIsWebUser, int UserCanEditRoles, int UserCanEditWorkspaces, int ReceiveEmailNotifications, System.DateTime UserStatLastLogonTime, short UserAllCompaniesAccess, byte[] OpLock) {
                 tblUserRow rowtblUserRow = ((tblUserRow)(this.NewRow()));
                 rowtblUserRow.ItemArray = new object[] {
                         UserID,
@@ -339,6 +467,7 @@ namespace CalbeLorAdmin.DBSchema.Users {
                         UserCanEditWorkspaces,
                         ReceiveEmailNotifications,
                         UserStatLastLogonTime,
+                        UserAllCompaniesAccess,
                         OpLock};
                 this.Rows.Add(rowtblUserRow);
                 return rowtblUserRow;
@@ -373,6 +502,7 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 this.columnUserCanEditWorkspaces = this.Columns["UserCanEditWorkspaces"];
                 this.columnReceiveEmailNotifications = this.Columns["ReceiveEmailNotifications"];
                 this.columnUserStatLastLogonTime = this.Columns["UserStatLastLogonTime"];
+                this.columnUserAllCompaniesAccess = this.Columns["UserAllCompaniesAccess"];
                 this.columnOpLock = this.Columns["OpLock"];
             }
             
@@ -401,6 +531,8 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 this.Columns.Add(this.columnReceiveEmailNotifications);
                 this.columnUserStatLastLogonTime = new System.Data.DataColumn("UserStatLastLogonTime", typeof(System.DateTime), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnUserStatLastLogonTime);
+                this.columnUserAllCompaniesAccess = new System.Data.DataColumn("UserAllCompaniesAccess", typeof(short), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnUserAllCompaniesAccess);
                 this.columnOpLock = new System.Data.DataColumn("OpLock", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOpLock);
                 this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
@@ -627,6 +759,20 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 }
             }
             
+            public short UserAllCompaniesAccess {
+                get {
+                    try {
+                        return ((short)(this[this.tabletblUser.UserAllCompaniesAccessColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tabletblUser.UserAllCompaniesAccessColumn] = value;
+                }
+            }
+            
             public byte[] OpLock {
                 get {
                     try {
@@ -729,6 +875,14 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 this[this.tabletblUser.UserStatLastLogonTimeColumn] = System.Convert.DBNull;
             }
             
+            public bool IsUserAllCompaniesAccessNull() {
+                return this.IsNull(this.tabletblUser.UserAllCompaniesAccessColumn);
+            }
+            
+            public void SetUserAllCompaniesAccessNull() {
+                this[this.tabletblUser.UserAllCompaniesAccessColumn] = System.Convert.DBNull;
+            }
+            
             public bool IsOpLockNull() {
                 return this.IsNull(this.tabletblUser.OpLockColumn);
             }
@@ -751,6 +905,870 @@ namespace CalbeLorAdmin.DBSchema.Users {
             }
             
             public tblUserRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class tblRoleDataTable : System.Data.TypedTableBase<tblRoleRow> {
+            
+            private System.Data.DataColumn columnRoleID;
+            
+            private System.Data.DataColumn columnRoleName;
+            
+            internal tblRoleDataTable() : 
+                    base() {
+                this.TableName = "tblRole";
+                this.InitClass();
+            }
+            
+            protected tblRoleDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal tblRoleDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            internal System.Data.DataColumn RoleIDColumn {
+                get {
+                    return this.columnRoleID;
+                }
+            }
+            
+            internal System.Data.DataColumn RoleNameColumn {
+                get {
+                    return this.columnRoleName;
+                }
+            }
+            
+            public tblRoleRow this[int index] {
+                get {
+                    return ((tblRoleRow)(this.Rows[index]));
+                }
+            }
+            
+            public event tblRoleRowChangeEventHandler tblRoleRowChanged;
+            
+            public event tblRoleRowChangeEventHandler tblRoleRowChanging;
+            
+            public event tblRoleRowChangeEventHandler tblRoleRowDeleted;
+            
+            public event tblRoleRowChangeEventHandler tblRoleRowDeleting;
+            
+            public void AddtblRoleRow(tblRoleRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public tblRoleRow AddtblRoleRow(int RoleID, string RoleName) {
+                tblRoleRow rowtblRoleRow = ((tblRoleRow)(this.NewRow()));
+                rowtblRoleRow.ItemArray = new object[] {
+                        RoleID,
+                        RoleName};
+                this.Rows.Add(rowtblRoleRow);
+                return rowtblRoleRow;
+            }
+            
+            public tblRoleRow FindByRoleID(int RoleID) {
+                return ((tblRoleRow)(this.Rows.Find(new object[] {
+                            RoleID})));
+            }
+            
+            
+            public override System.Data.DataTable Clone() {
+                tblRoleDataTable cln = ((tblRoleDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new tblRoleDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnRoleID = this.Columns["RoleID"];
+                this.columnRoleName = this.Columns["RoleName"];
+            }
+            
+            private void InitClass() {
+                this.columnRoleID = new System.Data.DataColumn("RoleID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnRoleID);
+                this.columnRoleName = new System.Data.DataColumn("RoleName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnRoleName);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnRoleID}, true));
+                this.columnRoleID.AllowDBNull = false;
+                this.columnRoleID.Unique = true;
+            }
+            
+            public tblRoleRow NewtblRoleRow() {
+                return ((tblRoleRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new tblRoleRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(tblRoleRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.tblRoleRowChanged != null)) {
+                    this.tblRoleRowChanged(this, new tblRoleRowChangeEvent(((tblRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.tblRoleRowChanging != null)) {
+                    this.tblRoleRowChanging(this, new tblRoleRowChangeEvent(((tblRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.tblRoleRowDeleted != null)) {
+                    this.tblRoleRowDeleted(this, new tblRoleRowChangeEvent(((tblRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.tblRoleRowDeleting != null)) {
+                    this.tblRoleRowDeleting(this, new tblRoleRowChangeEvent(((tblRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemovetblRoleRow(tblRoleRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class tblRoleRow : System.Data.DataRow {
+            
+            private tblRoleDataTable tabletblRole;
+            
+            internal tblRoleRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tabletblRole = ((tblRoleDataTable)(this.Table));
+            }
+            
+            public int RoleID {
+                get {
+                    return ((int)(this[this.tabletblRole.RoleIDColumn]));
+                }
+                set {
+                    this[this.tabletblRole.RoleIDColumn] = value;
+                }
+            }
+            
+            public string RoleName {
+                get {
+                    try {
+                        return ((string)(this[this.tabletblRole.RoleNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tabletblRole.RoleNameColumn] = value;
+                }
+            }
+            
+            public bool IsRoleNameNull() {
+                return this.IsNull(this.tabletblRole.RoleNameColumn);
+            }
+            
+            public void SetRoleNameNull() {
+                this[this.tabletblRole.RoleNameColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class tblRoleRowChangeEvent : System.EventArgs {
+            
+            private tblRoleRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public tblRoleRowChangeEvent(tblRoleRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public tblRoleRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class refUserRoleDataTable : System.Data.TypedTableBase<refUserRoleRow> {
+            
+            private System.Data.DataColumn columnUserID;
+            
+            private System.Data.DataColumn columnRoleID;
+            
+            internal refUserRoleDataTable() : 
+                    base() {
+                this.TableName = "refUserRole";
+                this.InitClass();
+            }
+            
+            protected refUserRoleDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal refUserRoleDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            internal System.Data.DataColumn UserIDColumn {
+                get {
+                    return this.columnUserID;
+                }
+            }
+            
+            internal System.Data.DataColumn RoleIDColumn {
+                get {
+                    return this.columnRoleID;
+                }
+            }
+            
+            public refUserRoleRow this[int index] {
+                get {
+                    return ((refUserRoleRow)(this.Rows[index]));
+                }
+            }
+            
+            public event refUserRoleRowChangeEventHandler refUserRoleRowChanged;
+            
+            public event refUserRoleRowChangeEventHandler refUserRoleRowChanging;
+            
+            public event refUserRoleRowChangeEventHandler refUserRoleRowDeleted;
+            
+            public event refUserRoleRowChangeEventHandler refUserRoleRowDeleting;
+            
+            public void AddrefUserRoleRow(refUserRoleRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public refUserRoleRow AddrefUserRoleRow(int UserID, int RoleID) {
+                refUserRoleRow rowrefUserRoleRow = ((refUserRoleRow)(this.NewRow()));
+                rowrefUserRoleRow.ItemArray = new object[] {
+                        UserID,
+                        RoleID};
+                this.Rows.Add(rowrefUserRoleRow);
+                return rowrefUserRoleRow;
+            }
+            
+            
+            public override System.Data.DataTable Clone() {
+                refUserRoleDataTable cln = ((refUserRoleDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new refUserRoleDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnUserID = this.Columns["UserID"];
+                this.columnRoleID = this.Columns["RoleID"];
+            }
+            
+            private void InitClass() {
+                this.columnUserID = new System.Data.DataColumn("UserID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnUserID);
+                this.columnRoleID = new System.Data.DataColumn("RoleID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnRoleID);
+                this.columnUserID.AllowDBNull = false;
+                this.columnRoleID.AllowDBNull = false;
+            }
+            
+            public refUserRoleRow NewrefUserRoleRow() {
+                return ((refUserRoleRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new refUserRoleRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(refUserRoleRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.refUserRoleRowChanged != null)) {
+                    this.refUserRoleRowChanged(this, new refUserRoleRowChangeEvent(((refUserRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.refUserRoleRowChanging != null)) {
+                    this.refUserRoleRowChanging(this, new refUserRoleRowChangeEvent(((refUserRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.refUserRoleRowDeleted != null)) {
+                    this.refUserRoleRowDeleted(this, new refUserRoleRowChangeEvent(((refUserRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.refUserRoleRowDeleting != null)) {
+                    this.refUserRoleRowDeleting(this, new refUserRoleRowChangeEvent(((refUserRoleRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoverefUserRoleRow(refUserRoleRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class refUserRoleRow : System.Data.DataRow {
+            
+            private refUserRoleDataTable tablerefUserRole;
+            
+            internal refUserRoleRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tablerefUserRole = ((refUserRoleDataTable)(this.Table));
+            }
+            
+            public int UserID {
+                get {
+                    return ((int)(this[this.tablerefUserRole.UserIDColumn]));
+                }
+                set {
+                    this[this.tablerefUserRole.UserIDColumn] = value;
+                }
+            }
+            
+            public int RoleID {
+                get {
+                    return ((int)(this[this.tablerefUserRole.RoleIDColumn]));
+                }
+                set {
+                    this[this.tablerefUserRole.RoleIDColumn] = value;
+                }
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class refUserRoleRowChangeEvent : System.EventArgs {
+            
+            private refUserRoleRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public refUserRoleRowChangeEvent(refUserRoleRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public refUserRoleRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class tblCompanyDataTable : System.Data.TypedTableBase<tblCompanyRow> {
+            
+            private System.Data.DataColumn columnCompanyID;
+            
+            private System.Data.DataColumn columnCompanyName;
+            
+            internal tblCompanyDataTable() : 
+                    base() {
+                this.TableName = "tblCompany";
+                this.InitClass();
+            }
+            
+            protected tblCompanyDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal tblCompanyDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            internal System.Data.DataColumn CompanyIDColumn {
+                get {
+                    return this.columnCompanyID;
+                }
+            }
+            
+            internal System.Data.DataColumn CompanyNameColumn {
+                get {
+                    return this.columnCompanyName;
+                }
+            }
+            
+            public tblCompanyRow this[int index] {
+                get {
+                    return ((tblCompanyRow)(this.Rows[index]));
+                }
+            }
+            
+            public event tblCompanyRowChangeEventHandler tblCompanyRowChanged;
+            
+            public event tblCompanyRowChangeEventHandler tblCompanyRowChanging;
+            
+            public event tblCompanyRowChangeEventHandler tblCompanyRowDeleted;
+            
+            public event tblCompanyRowChangeEventHandler tblCompanyRowDeleting;
+            
+            public void AddtblCompanyRow(tblCompanyRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public tblCompanyRow AddtblCompanyRow(int CompanyID, string CompanyName) {
+                tblCompanyRow rowtblCompanyRow = ((tblCompanyRow)(this.NewRow()));
+                rowtblCompanyRow.ItemArray = new object[] {
+                        CompanyID,
+                        CompanyName};
+                this.Rows.Add(rowtblCompanyRow);
+                return rowtblCompanyRow;
+            }
+            
+            public tblCompanyRow FindByCompanyID(int CompanyID) {
+                return ((tblCompanyRow)(this.Rows.Find(new object[] {
+                            CompanyID})));
+            }
+            
+            
+            public override System.Data.DataTable Clone() {
+                tblCompanyDataTable cln = ((tblCompanyDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new tblCompanyDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnCompanyID = this.Columns["CompanyID"];
+                this.columnCompanyName = this.Columns["CompanyName"];
+            }
+            
+            private void InitClass() {
+                this.columnCompanyID = new System.Data.DataColumn("CompanyID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnCompanyID);
+                this.columnCompanyName = new System.Data.DataColumn("CompanyName", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnCompanyName);
+                this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
+                                this.columnCompanyID}, true));
+                this.columnCompanyID.AllowDBNull = false;
+                this.columnCompanyID.Unique = true;
+            }
+            
+            public tblCompanyRow NewtblCompanyRow() {
+                return ((tblCompanyRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new tblCompanyRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(tblCompanyRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.tblCompanyRowChanged != null)) {
+                    this.tblCompanyRowChanged(this, new tblCompanyRowChangeEvent(((tblCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.tblCompanyRowChanging != null)) {
+                    this.tblCompanyRowChanging(this, new tblCompanyRowChangeEvent(((tblCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.tblCompanyRowDeleted != null)) {
+                    this.tblCompanyRowDeleted(this, new tblCompanyRowChangeEvent(((tblCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.tblCompanyRowDeleting != null)) {
+                    this.tblCompanyRowDeleting(this, new tblCompanyRowChangeEvent(((tblCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemovetblCompanyRow(tblCompanyRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class tblCompanyRow : System.Data.DataRow {
+            
+            private tblCompanyDataTable tabletblCompany;
+            
+            internal tblCompanyRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tabletblCompany = ((tblCompanyDataTable)(this.Table));
+            }
+            
+            public int CompanyID {
+                get {
+                    return ((int)(this[this.tabletblCompany.CompanyIDColumn]));
+                }
+                set {
+                    this[this.tabletblCompany.CompanyIDColumn] = value;
+                }
+            }
+            
+            public string CompanyName {
+                get {
+                    try {
+                        return ((string)(this[this.tabletblCompany.CompanyNameColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tabletblCompany.CompanyNameColumn] = value;
+                }
+            }
+            
+            public bool IsCompanyNameNull() {
+                return this.IsNull(this.tabletblCompany.CompanyNameColumn);
+            }
+            
+            public void SetCompanyNameNull() {
+                this[this.tabletblCompany.CompanyNameColumn] = System.Convert.DBNull;
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class tblCompanyRowChangeEvent : System.EventArgs {
+            
+            private tblCompanyRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public tblCompanyRowChangeEvent(tblCompanyRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public tblCompanyRow Row {
+                get {
+                    return this.eventRow;
+                }
+            }
+            
+            public System.Data.DataRowAction Action {
+                get {
+                    return this.eventAction;
+                }
+            }
+        }
+        
+        [System.Serializable()]
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class refUserCompanyDataTable : System.Data.TypedTableBase<refUserCompanyRow> {
+            
+            private System.Data.DataColumn columnUserID;
+            
+            private System.Data.DataColumn columnCompanyID;
+            
+            internal refUserCompanyDataTable() : 
+                    base() {
+                this.TableName = "refUserCompany";
+                this.InitClass();
+            }
+            
+            protected refUserCompanyDataTable(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+                    base(info, context) {
+                this.InitVars();
+            }
+            
+            internal refUserCompanyDataTable(System.Data.DataTable table) : 
+                    base() {
+                this.TableName = table.TableName;
+                if ((table.CaseSensitive != table.DataSet.CaseSensitive)) {
+                    this.CaseSensitive = table.CaseSensitive;
+                }
+                if ((table.Locale.ToString() != table.DataSet.Locale.ToString())) {
+                    this.Locale = table.Locale;
+                }
+                if ((table.Namespace != table.DataSet.Namespace)) {
+                    this.Namespace = table.Namespace;
+                }
+                this.Prefix = table.Prefix;
+                this.MinimumCapacity = table.MinimumCapacity;
+                this.DisplayExpression = table.DisplayExpression;
+            }
+            
+            [System.ComponentModel.Browsable(false)]
+            public int Count {
+                get {
+                    return this.Rows.Count;
+                }
+            }
+            
+            internal System.Data.DataColumn UserIDColumn {
+                get {
+                    return this.columnUserID;
+                }
+            }
+            
+            internal System.Data.DataColumn CompanyIDColumn {
+                get {
+                    return this.columnCompanyID;
+                }
+            }
+            
+            public refUserCompanyRow this[int index] {
+                get {
+                    return ((refUserCompanyRow)(this.Rows[index]));
+                }
+            }
+            
+            public event refUserCompanyRowChangeEventHandler refUserCompanyRowChanged;
+            
+            public event refUserCompanyRowChangeEventHandler refUserCompanyRowChanging;
+            
+            public event refUserCompanyRowChangeEventHandler refUserCompanyRowDeleted;
+            
+            public event refUserCompanyRowChangeEventHandler refUserCompanyRowDeleting;
+            
+            public void AddrefUserCompanyRow(refUserCompanyRow row) {
+                this.Rows.Add(row);
+            }
+            
+            public refUserCompanyRow AddrefUserCompanyRow(int UserID, int CompanyID) {
+                refUserCompanyRow rowrefUserCompanyRow = ((refUserCompanyRow)(this.NewRow()));
+                rowrefUserCompanyRow.ItemArray = new object[] {
+                        UserID,
+                        CompanyID};
+                this.Rows.Add(rowrefUserCompanyRow);
+                return rowrefUserCompanyRow;
+            }
+            
+            
+            public override System.Data.DataTable Clone() {
+                refUserCompanyDataTable cln = ((refUserCompanyDataTable)(base.Clone()));
+                cln.InitVars();
+                return cln;
+            }
+            
+            protected override System.Data.DataTable CreateInstance() {
+                return new refUserCompanyDataTable();
+            }
+            
+            internal void InitVars() {
+                this.columnUserID = this.Columns["UserID"];
+                this.columnCompanyID = this.Columns["CompanyID"];
+            }
+            
+            private void InitClass() {
+                this.columnUserID = new System.Data.DataColumn("UserID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnUserID);
+                this.columnCompanyID = new System.Data.DataColumn("CompanyID", typeof(int), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnCompanyID);
+                this.columnUserID.AllowDBNull = false;
+                this.columnCompanyID.AllowDBNull = false;
+            }
+            
+            public refUserCompanyRow NewrefUserCompanyRow() {
+                return ((refUserCompanyRow)(this.NewRow()));
+            }
+            
+            protected override System.Data.DataRow NewRowFromBuilder(System.Data.DataRowBuilder builder) {
+                return new refUserCompanyRow(builder);
+            }
+            
+            protected override System.Type GetRowType() {
+                return typeof(refUserCompanyRow);
+            }
+            
+            protected override void OnRowChanged(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanged(e);
+                if ((this.refUserCompanyRowChanged != null)) {
+                    this.refUserCompanyRowChanged(this, new refUserCompanyRowChangeEvent(((refUserCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowChanging(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowChanging(e);
+                if ((this.refUserCompanyRowChanging != null)) {
+                    this.refUserCompanyRowChanging(this, new refUserCompanyRowChangeEvent(((refUserCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleted(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleted(e);
+                if ((this.refUserCompanyRowDeleted != null)) {
+                    this.refUserCompanyRowDeleted(this, new refUserCompanyRowChangeEvent(((refUserCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            protected override void OnRowDeleting(System.Data.DataRowChangeEventArgs e) {
+                base.OnRowDeleting(e);
+                if ((this.refUserCompanyRowDeleting != null)) {
+                    this.refUserCompanyRowDeleting(this, new refUserCompanyRowChangeEvent(((refUserCompanyRow)(e.Row)), e.Action));
+                }
+            }
+            
+            public void RemoverefUserCompanyRow(refUserCompanyRow row) {
+                this.Rows.Remove(row);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class refUserCompanyRow : System.Data.DataRow {
+            
+            private refUserCompanyDataTable tablerefUserCompany;
+            
+            internal refUserCompanyRow(System.Data.DataRowBuilder rb) : 
+                    base(rb) {
+                this.tablerefUserCompany = ((refUserCompanyDataTable)(this.Table));
+            }
+            
+            public int UserID {
+                get {
+                    return ((int)(this[this.tablerefUserCompany.UserIDColumn]));
+                }
+                set {
+                    this[this.tablerefUserCompany.UserIDColumn] = value;
+                }
+            }
+            
+            public int CompanyID {
+                get {
+                    return ((int)(this[this.tablerefUserCompany.CompanyIDColumn]));
+                }
+                set {
+                    this[this.tablerefUserCompany.CompanyIDColumn] = value;
+                }
+            }
+        }
+        
+        [System.Diagnostics.DebuggerStepThrough()]
+        public class refUserCompanyRowChangeEvent : System.EventArgs {
+            
+            private refUserCompanyRow eventRow;
+            
+            private System.Data.DataRowAction eventAction;
+            
+            public refUserCompanyRowChangeEvent(refUserCompanyRow row, System.Data.DataRowAction action) {
+                this.eventRow = row;
+                this.eventAction = action;
+            }
+            
+            public refUserCompanyRow Row {
                 get {
                     return this.eventRow;
                 }

@@ -187,6 +187,8 @@ namespace CalbeLorAdmin.DBSchema.Users {
             
             private System.Data.DataColumn columnListOfRoles;
             
+            private System.Data.DataColumn columnUserIdentity;
+            
             private System.Data.DataColumn columnOpLock;
             
             internal tblUserDataTable() : 
@@ -284,6 +286,12 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 }
             }
             
+            internal System.Data.DataColumn UserIdentityColumn {
+                get {
+                    return this.columnUserIdentity;
+                }
+            }
+            
             internal System.Data.DataColumn OpLockColumn {
                 get {
                     return this.columnOpLock;
@@ -308,7 +316,7 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 this.Rows.Add(row);
             }
             
-            public tblUserRow AddtblUserRow(int UserID, string UserLoginName, string UserName, int Disabled, int IsAdministrator, bool IsSystemAccount, int IsAPIUser, int UserIsWebUser, short UserAllCompaniesAccess, string ListOfRoles, byte[] OpLock) {
+            public tblUserRow AddtblUserRow(int UserID, string UserLoginName, string UserName, int Disabled, int IsAdministrator, bool IsSystemAccount, int IsAPIUser, int UserIsWebUser, short UserAllCompaniesAccess, string ListOfRoles, string UserIdentity, byte[] OpLock) {
                 tblUserRow rowtblUserRow = ((tblUserRow)(this.NewRow()));
                 rowtblUserRow.ItemArray = new object[] {
                         UserID,
@@ -321,6 +329,7 @@ namespace CalbeLorAdmin.DBSchema.Users {
                         UserIsWebUser,
                         UserAllCompaniesAccess,
                         ListOfRoles,
+                        UserIdentity,
                         OpLock};
                 this.Rows.Add(rowtblUserRow);
                 return rowtblUserRow;
@@ -353,6 +362,7 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 this.columnUserIsWebUser = this.Columns["UserIsWebUser"];
                 this.columnUserAllCompaniesAccess = this.Columns["UserAllCompaniesAccess"];
                 this.columnListOfRoles = this.Columns["ListOfRoles"];
+                this.columnUserIdentity = this.Columns["UserIdentity"];
                 this.columnOpLock = this.Columns["OpLock"];
             }
             
@@ -377,6 +387,8 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 this.Columns.Add(this.columnUserAllCompaniesAccess);
                 this.columnListOfRoles = new System.Data.DataColumn("ListOfRoles", typeof(string), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnListOfRoles);
+                this.columnUserIdentity = new System.Data.DataColumn("UserIdentity", typeof(string), null, System.Data.MappingType.Element);
+                this.Columns.Add(this.columnUserIdentity);
                 this.columnOpLock = new System.Data.DataColumn("OpLock", typeof(byte[]), null, System.Data.MappingType.Element);
                 this.Columns.Add(this.columnOpLock);
                 this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
@@ -575,6 +587,20 @@ namespace CalbeLorAdmin.DBSchema.Users {
                 }
             }
             
+            public string UserIdentity {
+                get {
+                    try {
+                        return ((string)(this[this.tabletblUser.UserIdentityColumn]));
+                    }
+                    catch (System.InvalidCastException e) {
+                        throw new System.Data.StrongTypingException("StrongTyping_CananotAccessDBNull", e);
+                    }
+                }
+                set {
+                    this[this.tabletblUser.UserIdentityColumn] = value;
+                }
+            }
+            
             public byte[] OpLock {
                 get {
                     try {
@@ -659,6 +685,14 @@ namespace CalbeLorAdmin.DBSchema.Users {
             
             public void SetListOfRolesNull() {
                 this[this.tabletblUser.ListOfRolesColumn] = System.Convert.DBNull;
+            }
+            
+            public bool IsUserIdentityNull() {
+                return this.IsNull(this.tabletblUser.UserIdentityColumn);
+            }
+            
+            public void SetUserIdentityNull() {
+                this[this.tabletblUser.UserIdentityColumn] = System.Convert.DBNull;
             }
             
             public bool IsOpLockNull() {

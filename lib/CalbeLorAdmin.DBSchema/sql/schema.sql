@@ -320,3 +320,24 @@ CREATE TABLE IF NOT EXISTS tblConfigDBVersion (
 );
 INSERT INTO tblConfigDBVersion (InitialVersion, ActiveVersion) SELECT '17.0.5.0', '17.0.5.0' WHERE NOT EXISTS (SELECT 1 FROM tblConfigDBVersion);
 UPDATE tblConfigDBVersion SET ActiveVersion = '17.0.5.0';
+
+-- 025 (the admin console's users and companies nodes, through CalbeLorAdmin.Kernel.SrvcAcc): a user's account and
+-- its flags, and the identity-provider account linked to the user; a company's parent, usage (flags of the
+-- applications that use it, int.MaxValue: all), banner and the database created for it (ActualDatabaseName, NULL
+-- until created).
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS Disabled int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS IsAdministrator int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS IsSystemAccount boolean NOT NULL DEFAULT false;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS IsAPIUser int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIsWebUser int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserCanEditRoles int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS ReceiveEmailNotifications int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserStatLastLogonTime timestamp NULL;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIdentity varchar(256) NULL UNIQUE;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyParentCompanyID int NULL REFERENCES tblCompany (CompanyID) ON DELETE SET NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanySpoolUNC varchar(1024) NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyAttachmentsUNC varchar(1024) NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyUsage int NOT NULL DEFAULT 2147483647;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyBannerColourHexadecimal varchar(16) NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS ShowCompanyNameInBanner boolean NOT NULL DEFAULT false;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS ActualDatabaseName varchar(256) NULL;
