@@ -61,7 +61,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             {
                 ResultNode node = new ResultNode { DisplayName = row.CompanyName, Tag = row.CompanyID, ImageIndex = (int)IconEnumeration.Company };
                 node.SubItemDisplayNames.Add(row.CompanyID.ToString());
-                node.SubItemDisplayNames.Add(row.IsActualDatabaseNameNull() ? string.Empty : row.ActualDatabaseName);
+                node.SubItemDisplayNames.Add(row.ActualDatabaseName);
                 node.SubItemDisplayNames.Add(row.IsCompanyParentCompanyNameNull() ? string.Empty : row.CompanyParentCompanyName);
                 this.ResultNodes.Add(node);
             }

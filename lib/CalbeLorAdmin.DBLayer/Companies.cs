@@ -11,11 +11,13 @@ namespace CalbeLorAdmin.DBLayer
     /// </summary>
     public static class Companies
     {
-        // Quoted aliases give the DataSets' column names their case (PostgreSQL returns unquoted names in lower case).
-        private const string COLUMNS = @"c.CompanyID AS ""CompanyID"", c.CompanyName AS ""CompanyName"", c.CompanyDBName AS ""CompanyDBName"",
- c.CompanyDBServerName AS ""CompanyDBServerName"", c.ActualDatabaseName AS ""ActualDatabaseName"", c.CompanyParentCompanyID AS ""CompanyParentCompanyID"",
- c.CompanySpoolUNC AS ""CompanySpoolUNC"", c.CompanyAttachmentsUNC AS ""CompanyAttachmentsUNC"", c.CompanyUsage AS ""CompanyUsage"",
- c.CompanyBannerColourHexadecimal AS ""CompanyBannerColourHexadecimal"", c.ShowCompanyNameInBanner AS ""ShowCompanyNameInBanner"", c.OpLock AS ""OpLock""";
+        // Quoted aliases give the DataSets' column names their case (PostgreSQL returns unquoted names in lower case). The
+        // company forms read the texts as they are: one not set is empty (no database yet, the default banner, ...).
+        private const string COLUMNS = @"c.CompanyID AS ""CompanyID"", c.CompanyName AS ""CompanyName"", COALESCE(c.CompanyDBName, '') AS ""CompanyDBName"",
+ COALESCE(c.CompanyDBServerName, '') AS ""CompanyDBServerName"", COALESCE(c.ActualDatabaseName, '') AS ""ActualDatabaseName"",
+ c.CompanyParentCompanyID AS ""CompanyParentCompanyID"", COALESCE(c.CompanySpoolUNC, '') AS ""CompanySpoolUNC"",
+ COALESCE(c.CompanyAttachmentsUNC, '') AS ""CompanyAttachmentsUNC"", c.CompanyUsage AS ""CompanyUsage"",
+ COALESCE(c.CompanyBannerColourHexadecimal, '') AS ""CompanyBannerColourHexadecimal"", c.ShowCompanyNameInBanner AS ""ShowCompanyNameInBanner"", c.OpLock AS ""OpLock""";
 
         public static Company GetList()
         {

@@ -92,7 +92,8 @@ FROM tblUser u ORDER BY u.UserLoginName");
 
         /// <summary>
         /// Links each identity-provider account to its site user, or to a new user of its name where
-        /// <paramref name="userIDs"/> holds 0; an account linked to another user before is taken from it.
+        /// <paramref name="userIDs"/> holds 0; an account linked to another user before is taken from it. The users left
+        /// with no account linked (system accounts aside) are disabled.
         /// </summary>
         public static void Link(IList<int> userIDs, IList<string> identities, IList<string> identityUserNames)
         {
@@ -108,6 +109,7 @@ FROM tblUser u ORDER BY u.UserLoginName");
                         AddOnStore.NonQuery(db, tran, "UPDATE tblUser SET UserIdentity = @identity WHERE UserID = @userID",
                             "@identity", identities[i], "@userID", userIDs[i]);
                 }
+                AddOnStore.NonQuery(db, tran, "UPDATE tblUser SET Disabled = 1 WHERE UserIdentity IS NULL AND NOT IsSystemAccount AND Disabled = 0");
             });
         }
 

@@ -156,7 +156,7 @@ INSERT INTO tblCompanyDBVersion (CompanyName, FinancialYearStart, ActiveVersion)
                 if (company.tblCompany.Count == 0)
                     throw new InvalidOperationException("There is no company " + companyID + ".");
                 CompanyForEdit.tblCompanyRow row = company.tblCompany[0];
-                if (!row.IsActualDatabaseNameNull())
+                if (!string.IsNullOrEmpty(row.ActualDatabaseName))
                 {
                     using (NpgsqlConnection connection = new NpgsqlConnection(ConnectionTo(server, MAINTENANCE_DATABASE).ConnectionString))
                     {

@@ -55,6 +55,12 @@ namespace Microsoft.ManagementConsole
     public class ResultNodeCollection : ObservedCollection<ResultNode>
     {
         public void AddRange(ResultNode[] nodes) { foreach (ResultNode n in nodes) Add(n); }
+
+        /// <summary>Called once rows were taken out (the list drops them from its selection).</summary>
+        internal System.Action Removed;
+
+        protected override void RemoveItem(int index) { base.RemoveItem(index); if (Removed != null) Removed(); }
+        protected override void ClearItems() { base.ClearItems(); if (Removed != null) Removed(); }
     }
 
     /// <summary>A node of the console's scope tree; the console calls its On* hooks.</summary>

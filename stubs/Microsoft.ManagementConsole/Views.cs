@@ -185,7 +185,11 @@ namespace Microsoft.ManagementConsole
         private readonly List<ResultNode> selected = new List<ResultNode>();
 
         /// <summary>A list starts with the one column that shows the result nodes' display names.</summary>
-        public MmcListView() { Columns.Add(new MmcListViewColumn("Name", 150)); }
+        public MmcListView()
+        {
+            Columns.Add(new MmcListViewColumn("Name", 150));
+            ResultNodes.Removed = () => { if (selected.RemoveAll(n => !ResultNodes.Contains(n)) > 0) OnSelectionChanged(new SyncStatus()); };
+        }
 
         public MmcListViewColumnCollection Columns { get; } = new MmcListViewColumnCollection();
         public ResultNodeCollection ResultNodes { get; } = new ResultNodeCollection();

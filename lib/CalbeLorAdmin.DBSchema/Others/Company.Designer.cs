@@ -324,10 +324,10 @@ namespace CalbeLorAdmin.DBSchema.Others {
                 this.Rows.Add(row);
             }
             
-            public tblCompanyRow AddtblCompanyRow(int CompanyID, string CompanyName, string CompanyDBName, string CompanyDBServerName, string ActualDatabaseName, int CompanyParentCompanyID, string CompanyParentCompanyName, string CompanySpoolUNC, string CompanyAttachmentsUNC, int CompanyUsage, string CompanyBannerColourHexadecimal, bool ShowCompanyNameInBanner, byte[] OpLock) {
+            public tblCompanyRow AddtblCompanyRow(string CompanyName, string CompanyDBName, string CompanyDBServerName, string ActualDatabaseName, int CompanyParentCompanyID, string CompanyParentCompanyName, string CompanySpoolUNC, string CompanyAttachmentsUNC, int CompanyUsage, string CompanyBannerColourHexadecimal, bool ShowCompanyNameInBanner, byte[] OpLock) {
                 tblCompanyRow rowtblCompanyRow = ((tblCompanyRow)(this.NewRow()));
                 rowtblCompanyRow.ItemArray = new object[] {
-                        CompanyID,
+                        null,
                         CompanyName,
                         CompanyDBName,
                         CompanyDBServerName,
@@ -405,6 +405,9 @@ namespace CalbeLorAdmin.DBSchema.Others {
                 this.Columns.Add(this.columnOpLock);
                 this.Constraints.Add(new System.Data.UniqueConstraint("Constraint1", new System.Data.DataColumn[] {
                                 this.columnCompanyID}, true));
+                this.columnCompanyID.AutoIncrement = true;
+                this.columnCompanyID.AutoIncrementSeed = -1;
+                this.columnCompanyID.AutoIncrementStep = -1;
                 this.columnCompanyID.AllowDBNull = false;
                 this.columnCompanyID.Unique = true;
             }
