@@ -124,9 +124,9 @@ namespace CalbeLorAdmin.MMCSnapIn
                         return;
                     using (DBDeleteProgressForm form = new DBDeleteProgressForm(server, row.CompanyID))
                         this.SnapIn.Console.ShowDialog(form);
+                    FillCompaniesList();
                     break;
             }
-            FillCompaniesList();
         }
     }
 }

@@ -14,6 +14,12 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
     {
         public static List<string> Run(Action action)
         {
+            return Run(action, DialogResult.None);
+        }
+
+        /// <summary>As <see cref="Run(Action)"/>, answering a question with <paramref name="answer"/>.</summary>
+        public static List<string> Run(Action action, DialogResult answer)
+        {
             List<string> shown = new List<string>();
             using (Timer timer = new Timer { Interval = 100 })
             {
@@ -22,7 +28,10 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                     {
                         shown.Add(Text(box));
-                        box.Close();
+                        if (answer == DialogResult.None)
+                            box.Close();
+                        else
+                            box.DialogResult = answer;
                     }
                 };
                 timer.Start();

@@ -19,7 +19,7 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
     /// <summary>
     /// The admin snap-in's root, server and licence nodes, run as the console stand-in runs them (MMCHost).
     /// </summary>
-    public class SnapInTests : IClassFixture<SnapInFixture>
+    public partial class SnapInTests : IClassFixture<SnapInFixture>
     {
         private readonly SnapInFixture site;
 

@@ -23,15 +23,15 @@ namespace Sage.Common.IdentityProvider
     public static class IdentityDirectory
     {
         /// <summary>
-        /// The users of the file the appSetting IdentityProviderUsers names, one a line: identity;user name. No file
-        /// named: none.
+        /// The users of the file the appSetting IdentityProviderUsers names (relative to the program's folder), one a
+        /// line: identity;user name. No file named: none.
         /// </summary>
         public static List<ImportedUser> GetUsers()
         {
             string file = ConfigurationManager.AppSettings["IdentityProviderUsers"];
             if (string.IsNullOrEmpty(file))
                 return new List<ImportedUser>();
-            return File.ReadAllLines(file).Select(l => l.Split(';')).Where(p => p.Length == 2 && p[0].Trim().Length > 0)
+            return File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file)).Select(l => l.Split(';')).Where(p => p.Length == 2 && p[0].Trim().Length > 0)
                 .Select(p => new ImportedUser { Identity = p[0].Trim(), UserName = p[1].Trim() }).ToList();
         }
     }
