@@ -18,7 +18,7 @@ namespace CalbeLorAdmin.DBLayer
  u.UserIsWebUser AS ""UserIsWebUser"", u.UserAllCompaniesAccess AS ""UserAllCompaniesAccess"", u.OpLock AS ""OpLock""";
 
         /// <summary>The flags a user's editor changes one at a time (the columns of tblUser).</summary>
-        public static readonly string[] Flags = { "Disabled", "UserIsWebUser", "IsAPIUser", "UserCanEditRoles", "UserCanEditWorkspaces", "ReceiveEmailNotifications" };
+        private static readonly string[] Flags = { "Disabled", "UserIsWebUser", "IsAPIUser", "UserCanEditRoles", "UserCanEditWorkspaces", "ReceiveEmailNotifications" };
 
         /// <summary>Every user, with the names of their roles (comma-separated, empty for none).</summary>
         public static UserList GetList()
