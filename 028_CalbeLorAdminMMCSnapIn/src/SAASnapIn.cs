@@ -158,7 +158,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                 users,
                 new RolesNode(),
                 new FeaturesNode(),
-                ListNode("Companies", IconEnumeration.Company, typeof(CompaniesMMCListView)),
+                new CompaniesNode(),
                 new AddOnsNode(),
                 new AlertsNode(),
                 logging,
