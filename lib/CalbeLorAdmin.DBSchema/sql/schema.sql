@@ -320,3 +320,72 @@ CREATE TABLE IF NOT EXISTS tblConfigDBVersion (
 );
 INSERT INTO tblConfigDBVersion (InitialVersion, ActiveVersion) SELECT '17.0.5.0', '17.0.5.0' WHERE NOT EXISTS (SELECT 1 FROM tblConfigDBVersion);
 UPDATE tblConfigDBVersion SET ActiveVersion = '17.0.5.0';
+
+-- 026 (the admin console's roles and features, alerts and settings, through CalbeLorAdmin.Kernel.SrvcAcc): the alerts
+-- with who each tells (users and roles by notification type, 1 = e-mail, and e-mail addresses), the Office 365
+-- integrations, and the clients' logging level, which starts at log4net's Info (40000). The API registration, the
+-- alert monitor's intervals and the other settings are site parameters (tblParameters).
+CREATE TABLE IF NOT EXISTS tblAlertConfiguration (
+    AlertConfigurationID               serial PRIMARY KEY,
+    AlertConfigurationName             varchar(200) NOT NULL,
+    AlertConfigurationAlertType        varchar(16) NOT NULL,
+    AlertConfigurationMessage          text NULL,
+    AlertConfigurationIsEnabled        int NOT NULL DEFAULT 0,
+    AlertConfigurationPollingTimeInSec int NOT NULL DEFAULT 0,
+    AlertConfigurationRunOnlyOnce      int NOT NULL DEFAULT 0,
+    OpLock                             bytea NOT NULL
+);
+CREATE OR REPLACE TRIGGER tblAlertConfiguration_OpLock BEFORE INSERT OR UPDATE ON tblAlertConfiguration FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+CREATE TABLE IF NOT EXISTS tblAlertConfigurationEmail (
+    AlertConfigurationEmailID serial PRIMARY KEY,
+    AlertConfigurationID      int NOT NULL REFERENCES tblAlertConfiguration (AlertConfigurationID) ON DELETE CASCADE,
+    AlertConfigurationEmail   varchar(256) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS refAlertConfigurationUser (
+    AlertConfigurationID                   int NOT NULL REFERENCES tblAlertConfiguration (AlertConfigurationID) ON DELETE CASCADE,
+    UserID                                 int NOT NULL REFERENCES tblUser (UserID) ON DELETE CASCADE,
+    AlertConfigurationUserNotificationType int NOT NULL,
+    PRIMARY KEY (AlertConfigurationID, UserID, AlertConfigurationUserNotificationType)
+);
+
+CREATE TABLE IF NOT EXISTS refAlertConfigurationRole (
+    AlertConfigurationID                   int NOT NULL REFERENCES tblAlertConfiguration (AlertConfigurationID) ON DELETE CASCADE,
+    RoleID                                 int NOT NULL REFERENCES tblRole (RoleID) ON DELETE CASCADE,
+    AlertConfigurationRoleNotificationType int NOT NULL,
+    PRIMARY KEY (AlertConfigurationID, RoleID, AlertConfigurationRoleNotificationType)
+);
+
+CREATE TABLE IF NOT EXISTS tblOffice365Integration (
+    Office365IntegrationID           serial PRIMARY KEY,
+    Office365SharePointAddress       varchar(2048) NULL,
+    Office365ApplicationID           varchar(256) NULL,
+    Office365ApplicationSecret       varchar(256) NULL,
+    Office365ApplicationContextToken text NULL,
+    OpLock                           bytea NOT NULL
+);
+CREATE OR REPLACE TRIGGER tblOffice365Integration_OpLock BEFORE INSERT OR UPDATE ON tblOffice365Integration FOR EACH ROW EXECUTE FUNCTION SetOpLock();
+
+INSERT INTO tblLogging (LoggingLevel) SELECT 40000 WHERE NOT EXISTS (SELECT 1 FROM tblLogging);
+
+-- 025 (the admin console's users and companies nodes, through CalbeLorAdmin.Kernel.SrvcAcc): a user's account and
+-- its flags, and the identity-provider account linked to the user; a company's parent, usage (flags of the
+-- applications that use it, int.MaxValue: all), banner and the database created for it (ActualDatabaseName, NULL
+-- until created).
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS Disabled int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS IsAdministrator int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS IsSystemAccount boolean NOT NULL DEFAULT false;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS IsAPIUser int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIsWebUser int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserCanEditRoles int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS ReceiveEmailNotifications int NOT NULL DEFAULT 0;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserStatLastLogonTime timestamp NULL;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIdentity varchar(256) NULL UNIQUE;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyParentCompanyID int NULL REFERENCES tblCompany (CompanyID) ON DELETE SET NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanySpoolUNC varchar(1024) NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyAttachmentsUNC varchar(1024) NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyUsage int NOT NULL DEFAULT 2147483647;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyBannerColourHexadecimal varchar(16) NULL;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS ShowCompanyNameInBanner boolean NOT NULL DEFAULT false;
+ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS ActualDatabaseName varchar(256) NULL;
