@@ -710,12 +710,15 @@ namespace PalPlusController
             return Events.GetEventMessageId();
         }
 
-        /// <summary>Holds the call until a newer event is there or two seconds have passed.</summary>
+        /// <summary>
+        /// Holds the call until a newer event is there or a tenth of a second has passed: Mono's WCF serves one HTTP
+        /// request at a time, so every other client call waits behind a held poll.
+        /// </summary>
         public GetEventMessagesResponse GetEventMessages(GetEventMessagesRequest request)
         {
             lock (sync)
                 if (lastEventId <= request.currentId)
-                    Monitor.Wait(sync, TimeSpan.FromSeconds(2));
+                    Monitor.Wait(sync, TimeSpan.FromMilliseconds(100));
             return Events.GetEventMessages(request);
         }
 

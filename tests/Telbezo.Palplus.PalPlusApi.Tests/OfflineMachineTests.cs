@@ -82,6 +82,24 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         }
 
         [Fact]
+        public void ReadsSectionsWrittenAsEmptyElements()
+        {
+            Func<string, IMachineDataService> loadWithEmpty = section =>
+            {
+                var document = new XmlDocument();
+                document.Load(ConfigurationPath);
+                ((XmlElement)document.GetElementsByTagName(section)[0]).IsEmpty = true;
+                return LoadMachine(new XmlDocumentPalPlusDataProvider(document)).GetService<IMachineDataService>();
+            };
+
+            // A machine without activities is written with <ActivityDescriptions />; what follows is still read.
+            var data = loadWithEmpty("ActivityDescriptions");
+            Assert.Empty(data.GetActivityDescriptions());
+            Assert.Equal("TRAY-001", data.GetMachineObjectByName("Tray1").Single().GetValue<string>("Barcode"));
+            Assert.Equal("ITrayHolder", loadWithEmpty("MachineObjectDescriptions").GetCapabilityDescriptions().Single().Name);
+        }
+
+        [Fact]
         public void RefusesAMissingObjectReferenceAndABrokenDocument()
         {
             // The holder still lists Tray1, but the configuration no longer holds it.

@@ -181,7 +181,8 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
 
                 using (var session = execution.BeginActivitySession(clientId, RobotResources.LeftHead, "test"))
                 {
-                    Assert.False(session.EndExecuteActivity(session.BeginExecuteActivity(move, null)).HasFailed);
+                    var result = session.EndExecuteActivity(session.BeginExecuteActivity(new ActivityData(data.GetActivityDescription("ReadBarcode")), null));
+                    Assert.StartsWith("LAB_", result.GetValue<string>("ReturnValue"));
                     // Mono's WCF serves one request at a time, so the abort is sent before the batch, not while it runs.
                     session.RequestAbort();
                     var results = session.EndExecuteActivities(session.BeginExecuteActivities(Enumerable.Repeat<IActivityData>(move, 3), null), false).ToList();
@@ -281,7 +282,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
 
                 var connect = new Thread(() => Connect(controller, Guid.NewGuid(), TransportProtocol.NetTcp)) { IsBackground = true };
                 connect.Start();
-                Assert.False(connect.Join(TimeSpan.FromSeconds(10)));
+                Assert.False(connect.Join(TimeSpan.FromSeconds(5)));
             }
         }
     }

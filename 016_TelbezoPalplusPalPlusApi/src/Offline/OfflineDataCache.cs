@@ -437,8 +437,9 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             }
 
             // An empty root element holds no sections. Consume it and leave the cache unchanged,
-            // rather than running into the searches below.
-            if (reader.IsEmptyElement)
+            // rather than running into the searches below. An empty first section (a machine without
+            // activities, written as <ActivityDescriptions />) is no root: it is read below.
+            if (reader.IsEmptyElement && reader.Name != "ActivityDescriptions")
             {
                 reader.Read();
                 return;
@@ -452,11 +453,9 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 reader.Read();
             }
 
-            if (reader.IsEmptyElement)
-            {
-                reader.Read();
-            }
-            else
+            // An empty section stays where it is, as the capability section does: ReadToFollowing
+            // steps past it to the next one.
+            if (!reader.IsEmptyElement)
             {
                 reader.Read();
                 if (reader.NodeType != XmlNodeType.EndElement && reader.Name != "ActivityDescriptions")
@@ -493,11 +492,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
                 throw new XmlException("missing element MachineObjectDescriptions");
             }
 
-            if (reader.IsEmptyElement)
-            {
-                reader.Read();
-            }
-            else
+            if (!reader.IsEmptyElement)
             {
                 reader.Read();
                 if (reader.NodeType != XmlNodeType.EndElement && reader.Name != "MachineObjectDescriptions")
