@@ -82,6 +82,8 @@ namespace PalPlusController
 
         private static void Write(HttpListenerResponse response, string contentType, byte[] content)
         {
+            // Mono's HttpListener may close a kept-alive connection that Mono's client then waits on for good.
+            response.KeepAlive = false;
             response.ContentType = contentType;
             response.ContentLength64 = content.Length;
             response.OutputStream.Write(content, 0, content.Length);

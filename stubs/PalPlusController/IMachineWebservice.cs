@@ -108,6 +108,18 @@ namespace PalPlusController
         [XmlSerializerFormat]
         GetMachineObjectsResponse GetMachineObjects(GetMachineObjectsRequest request);
 
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetMachineObject", ReplyAction="*")]
+        [XmlSerializerFormat]
+        MachineObjectType GetMachineObject(ReferenceType reference, ParameterFragment parameterFragment);
+
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetMachineObjectsRecursive", ReplyAction="*")]
+        [XmlSerializerFormat]
+        GetMachineObjectsRecursiveResponse GetMachineObjectsRecursive(GetMachineObjectsRecursiveRequest request);
+
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetMachineObjectsOfType", ReplyAction="*")]
+        [XmlSerializerFormat]
+        GetMachineObjectsOfTypeResponse GetMachineObjectsOfType(GetMachineObjectsOfTypeRequest request);
+
         [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetMachineObjectTree", ReplyAction="*")]
         [XmlSerializerFormat]
         GetMachineObjectTreeResponse GetMachineObjectTree(GetMachineObjectTreeRequest request);

@@ -41,6 +41,7 @@ namespace PalPlusController
         private readonly IMachineDataService data;
         private readonly IMachineExecutionService execution;
         private readonly string runtimeId = Guid.NewGuid().ToString();
+        private readonly int configurationDigest;
         private readonly Dictionary<Guid, string> sessions = new Dictionary<Guid, string>();
         private readonly Dictionary<RobotResources, Guid> locks = new Dictionary<RobotResources, Guid>();
         private readonly Dictionary<uint, Guid> activitySessions = new Dictionary<uint, Guid>();
@@ -62,6 +63,8 @@ namespace PalPlusController
         {
             machine = PalPlusMachineServiceFactory.CreateOffline(TimeSpan.FromMilliseconds(200));
             machine.GetService<IMachineOfflineService>().ReadConfiguration(new FilePalPlusDataProvider(configurationFile));
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                configurationDigest = BitConverter.ToInt32(md5.ComputeHash(File.ReadAllBytes(configurationFile)), 0) & int.MaxValue;
             data = machine.GetService<IMachineDataService>();
             execution = machine.GetService<IMachineExecutionService>();
             Events = new EventingService(RemoteMachineServiceFactory.CreateTransport(TransportProtocol.NetTcp));
@@ -136,14 +139,23 @@ namespace PalPlusController
             return new[] { "StatusPolling", "EventPolling" };
         }
 
+        /// <summary>
+        /// Clients keep the descriptions in a cache named by these versions, so they tell configurations apart: the
+        /// simulated machine's (0.0.0 for every file) with the configuration file's digest as revision.
+        /// </summary>
         public DataVersionType GetDataVersion()
         {
             return new DataVersionType
             {
-                activities = data.GetActivityDataVersion().ToString(),
-                machineObjects = data.GetMachineObjectDataVersion().ToString(),
+                activities = WithRevision(data.GetActivityDataVersion()),
+                machineObjects = WithRevision(data.GetMachineObjectDataVersion()),
                 runtimeId = runtimeId
             };
+        }
+
+        private string WithRevision(Version version)
+        {
+            return new Version(version.Major, version.Minor, Math.Max(version.Build, 0), configurationDigest).ToString();
         }
 
         public SystemInformationType GetSystemInformation()
@@ -184,10 +196,35 @@ namespace PalPlusController
 
         public GetMachineObjectsResponse GetMachineObjects(GetMachineObjectsRequest request)
         {
+            return new GetMachineObjectsResponse(data.GetMachineObjects(Fragment(request.parameterFragment)).Select(XmlObjectFactory.CreateMachineObject).ToArray());
+        }
+
+        /// <summary>One object, or nothing where the reference names none.</summary>
+        public MachineObjectType GetMachineObject(ReferenceType reference, ParameterFragment parameterFragment)
+        {
+            var machineObject = Run(() => data.GetMachineObject(DataObjectFactory.CreateMachineObjectReference(reference), Fragment(parameterFragment)));
+            return machineObject == null ? null : XmlObjectFactory.CreateMachineObject(machineObject);
+        }
+
+        /// <summary>Every object, children included.</summary>
+        public GetMachineObjectsRecursiveResponse GetMachineObjectsRecursive(GetMachineObjectsRecursiveRequest request)
+        {
+            return new GetMachineObjectsRecursiveResponse(data.GetMachineObjects(Fragment(request.parameterFragment), true).Select(XmlObjectFactory.CreateMachineObject).ToArray());
+        }
+
+        /// <summary>The objects of a description or a capability (the driver asks for its robot arms so).</summary>
+        public GetMachineObjectsOfTypeResponse GetMachineObjectsOfType(GetMachineObjectsOfTypeRequest request)
+        {
+            return new GetMachineObjectsOfTypeResponse(Run(() => data.GetMachineObjects(DataObjectFactory.CreateMachineObjectReference(request.reference),
+                Fragment(request.parameterFragment), request.recurse).Select(XmlObjectFactory.CreateMachineObject).ToArray()));
+        }
+
+        private static BaseFragment Fragment(ParameterFragment wire)
+        {
             var fragment = BaseFragment.None;
-            if ((request.parameterFragment & ParameterFragment.MemoryRead) != 0) fragment |= BaseFragment.MemoryRead;
-            if ((request.parameterFragment & ParameterFragment.HardwareRead) != 0) fragment |= BaseFragment.HardwareRead;
-            return new GetMachineObjectsResponse(data.GetMachineObjects(fragment).Select(XmlObjectFactory.CreateMachineObject).ToArray());
+            if ((wire & ParameterFragment.MemoryRead) != 0) fragment |= BaseFragment.MemoryRead;
+            if ((wire & ParameterFragment.HardwareRead) != 0) fragment |= BaseFragment.HardwareRead;
+            return fragment;
         }
 
         public GetMachineObjectByNameResponse GetMachineObjectByName(GetMachineObjectByNameRequest request)

@@ -40,6 +40,7 @@ namespace PalPlusController
                 accessLevel = (Wire.AccessLevels)description.AccessLevel,
                 visibility = (int)description.Visibility,
                 characteristics = characteristics,
+                @namespace = (description as ActivityDescriptionData)?.Namespace,
                 ParameterDescriptions = ToWire(description.ParameterDescriptions),
                 Capabilities = description.Capabilities.Select(c => new Wire.CapabilitiesTypeCapability { name = c }).ToArray()
             };

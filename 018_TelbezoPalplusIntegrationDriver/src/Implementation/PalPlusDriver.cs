@@ -195,6 +195,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         internal void Connect(string host, int port, string role)
         {
             remoteService.Connect(host, port, role, Description);
+            // The machine knows the driver by the id its session was opened with (the server may hand out another).
+            var remote = remoteService as RemotePalPlusMachineService;
+            if (remote != null)
+            {
+                ClientId = remote.ClientId;
+            }
             Features.Validate();
             ConnectInternal(host, port, role);
 

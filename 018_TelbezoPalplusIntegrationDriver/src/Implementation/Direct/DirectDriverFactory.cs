@@ -57,9 +57,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
         /// <returns></returns>
         protected override IServiceFactory CreateServiceFactory()
         {
-            // Each factory connects over a named pipe with a fresh identifier, so every driver
-            // gets its own channel.
-            IServiceFactory factory = new RemoteMachineServiceFactory(TransportProtocol.NamedPipe, Guid.NewGuid());
+            // Each factory connects with a fresh identifier, so every driver gets its own channel. The
+            // client API offers no named pipe; the remote service connects to port 64000, its HTTP port,
+            // and probes availability only over HTTP.
+            IServiceFactory factory = new RemoteMachineServiceFactory(TransportProtocol.Http, Guid.NewGuid());
             return factory;
         }
 

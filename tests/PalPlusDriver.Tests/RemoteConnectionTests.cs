@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using PalPlusController;
+using Telbezo.Palplus.Integration.Driver;
+using Telbezo.Palplus.Integration.Driver.Direct;
+using Xunit;
+
+namespace PalPlusDriver.Tests
+{
+    /// <summary>A driver from DirectFactory.CreateDriver connects to the stand-in robot controller (stubs/PalPlusController).</summary>
+    public class RemoteConnectionTests
+    {
+        [Fact]
+        public void ConnectsToTheControllerRunsAnActivityAndFollowsTheConnection()
+        {
+            // The driver connects to the robot's port 64000; a loopback address of its own keeps this stand-in apart.
+            string configuration = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExampleMachineConfiguration.xml");
+            using (new ControllerHost(configuration, IPAddress.Parse("127.0.0.19"), 64000))
+            using (IPalPlusDriver driver = DirectFactory.CreateDriver("Test"))
+            {
+                var states = new List<PalPlusDriverState>();
+                driver.DriverStatusChanged += (s, e) => states.Add(e.Status);
+                driver.Startup(null);
+                IRemoteService remote = driver.Services.GetRemoteService();
+                Assert.Equal(PalPlusDriverState.Disconnected, driver.DriverStatus);
+
+                remote.Connect("127.0.0.19", ClientRole.GC1);
+                Assert.Equal(new Uri("http://127.0.0.19:64000/PalPlusWebservice"), remote.ConnectedEndpointAddress);
+                Assert.Equal(PalPlusDriverState.Ready, driver.DriverStatus);
+
+                // The controller knows the driver by its client id: it may lock and run on the machine.
+                IPalPlusDirectService direct = driver.Services.GetDirectExecutionService();
+                Assert.True(direct.Lock(PalPlusResourceLockType.LeftHead));
+                using (IDirectExecutionSession session = direct.CreateExecutionSession("Test", PalPlusResourceType.LeftHead, false))
+                {
+                    IActivity home = session.CreateActivity("MoveToHomePosition");
+                    home["machineObject"] = new Uri(DirectModeTests.LeftArm);
+                    Assert.False(session.Execute(home).HasRuntimeError);
+                }
+
+                remote.Disconnect();
+                Assert.False(remote.IsConnected);
+                Assert.Equal(new[] { PalPlusDriverState.Ready, PalPlusDriverState.Disconnected }, new[] { states[0], states[states.Count - 1] });
+            }
+        }
+    }
+}
