@@ -19,12 +19,13 @@ namespace Telbezo.Palplus.SampleLibrary
 		/// </summary>
 		Exclusive,
 		// Names the scheduler's code uses that this enum lacked.
-		ExclusiveOwnership,
 		Normal,
 		PM,
 		Parallel,
 		ReadOnly,
-		ReadWrite
+		ReadWrite,
+		// Last, so that names written for the value stay Exclusive.
+		ExclusiveOwnership = Exclusive
 	}
 
 	/// <summary>
