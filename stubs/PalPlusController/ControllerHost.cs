@@ -19,6 +19,7 @@ namespace PalPlusController
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         private readonly List<ServiceHost> hosts = new List<ServiceHost>();
+        private readonly HashSet<string> paths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly int backEndPort = FreePort();
         private readonly MachineController controller;
         private readonly HttpFrontEnd frontEnd;
@@ -38,7 +39,7 @@ namespace PalPlusController
                 logger.Warn("No status stream on port {0}: {1}", TcpStatusSubscriptionReceiver.Port, e.Message);
             }
             Add(typeof(IMachineWebservice), controller, "PalPlusWebservice");
-            frontEnd = new HttpFrontEnd(new Uri(string.Format("http://{0}:{1}/", address, port)), new Uri(string.Format("http://127.0.0.1:{0}/", backEndPort)));
+            frontEnd = new HttpFrontEnd(new Uri(string.Format("http://{0}:{1}/", address, port)), new Uri(string.Format("http://127.0.0.1:{0}/", backEndPort)), paths);
         }
 
         public IPAddress Address { get; private set; }
@@ -57,6 +58,7 @@ namespace PalPlusController
             var httpHost = new ServiceHost(service, http.GetEndpointUri("127.0.0.1", backEndPort, string.Empty));
             httpHost.AddServiceEndpoint(contract, http.CreateBinding(), path);
             httpHost.Open();
+            paths.Add(path);
             // Requests come through the front end, addressed to its port; Mono leaves AddressFilterMode.Any out.
             foreach (ChannelDispatcher dispatcher in httpHost.ChannelDispatchers)
             {

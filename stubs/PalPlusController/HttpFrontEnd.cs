@@ -3,6 +3,7 @@
 // every other request to the WCF services behind it on a loopback port of their own (Mono's WCF can't share a
 // path with a page of ours).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Threading;
@@ -17,10 +18,13 @@ namespace PalPlusController
 
         private readonly HttpListener listener = new HttpListener();
         private readonly Uri backEnd;
+        private readonly ICollection<string> paths;
 
-        public HttpFrontEnd(Uri frontEnd, Uri backEnd)
+        /// <summary>Serves the version page and hands requests for the given service paths to the back end.</summary>
+        public HttpFrontEnd(Uri frontEnd, Uri backEnd, ICollection<string> paths)
         {
             this.backEnd = backEnd;
+            this.paths = paths;
             listener.Prefixes.Add(frontEnd.ToString());
             listener.Start();
             ServicePointManager.FindServicePoint(backEnd).ConnectionLimit = 64;
@@ -49,6 +53,13 @@ namespace PalPlusController
                 {
                     Write(context.Response, "text/plain", System.Text.Encoding.UTF8.GetBytes(string.Format(
                         "PAL3 machine web service{0}Version:{1}{0}", "\r\n", ProtocolVersions.PalPlusMachineWebserviceStub_Version)));
+                    return;
+                }
+                // Mono's WCF leaves a request for a path it does not serve unanswered.
+                if (!paths.Contains(context.Request.Url.AbsolutePath.Trim('/')))
+                {
+                    context.Response.StatusCode = 404;
+                    Write(context.Response, "text/plain", new byte[0]);
                     return;
                 }
                 var request = (HttpWebRequest)WebRequest.Create(new Uri(backEnd, context.Request.Url.PathAndQuery));
