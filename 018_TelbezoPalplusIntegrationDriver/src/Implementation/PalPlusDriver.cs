@@ -7,6 +7,7 @@ using Telbezo.Palplus.Integration.Driver.Implementation.InformationCenter;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
+using Telbezo.Palplus.PalPlusApi.Routing;
 using NLog;
 
 namespace Telbezo.Palplus.Integration.Driver.Implementation
@@ -16,13 +17,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
     /// service locator its services register in, the client id it works under, the connection and the
     /// driver state. Subclasses fill in what happens on startup, connect and disconnect.
     /// </summary>
-    internal abstract class PalPlusDriver : IPalPlusDriver, IClientContext
+    internal abstract class PalPlusDriver : IPalPlusDriver, IClientContext, IRoutingController
     {
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         private readonly IMachineRemoteService remoteService;
         private readonly IMachineStatusService machineStatusService;
         private StatusMessage lastStatusMessage;
+        private RouterService router;
         private bool isRunning;
         protected bool disposed;
 
@@ -171,6 +173,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 HostAddress.Host = driverEndpoint.Address.ToString();
                 HostAddress.Port = driverEndpoint.Port;
             }
+            // Clients reach the robot through the driver: the router serves both web services on the driver's
+            // endpoint and relays to the robot. A simulated machine has no controller to relay to.
+            if (driverEndpoint != null && !IsOfflineSimulation)
+            {
+                router = new RouterService(this, new EventingService(GetIncomingTransport())) { StatusService = machineStatusService };
+                router.Start(driverEndpoint);
+            }
             StartupInternal(driverEndpoint);
             isRunning = true;
             logger.Info("Driver {0} started.", Description);
@@ -183,6 +192,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 Disconnect();
             }
             ShutdownInternal();
+            if (router != null)
+            {
+                router.Dispose();
+                router = null;
+            }
             isRunning = false;
             logger.Info("Driver {0} shut down.", Description);
         }
@@ -202,6 +216,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 ClientId = remote.ClientId;
             }
             Features.Validate();
+            if (router != null)
+            {
+                router.SetEndpoint(host, port);
+            }
             ConnectInternal(host, port, role);
 
             var handler = ConnectDriver;
@@ -234,6 +252,18 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         public virtual bool AllowMaintenanceAccess(bool verifyLock)
         {
             return true;
+        }
+
+        /// <summary>The transport clients reach the driver's router with: that of its host address.</summary>
+        public ITransportFactory GetIncomingTransport()
+        {
+            return RemoteMachineServiceFactory.CreateTransport(HostAddress.TransportProtocol);
+        }
+
+        /// <summary>The transport the router relays to the robot with: the driver's own.</summary>
+        public ITransportFactory GetOutgoingTransport()
+        {
+            return remoteService.TransportFactory;
         }
 
         protected virtual void StartupInternal(IPEndPoint driverEndpoint)
@@ -328,6 +358,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             {
                 remoteService.ConnectionStateChanged -= HandleConnectionStateChanged;
                 machineStatusService.StatusMessageChanged -= HandleStatusMessageChanged;
+                if (router != null)
+                {
+                    router.Dispose();
+                }
                 SignalProcessor.Close();
                 NotificationProcessor.DisableNotifications();
                 RobotInformationCenter.Dispose();
