@@ -25,6 +25,7 @@ namespace PalPlusController
         private static readonly Logger logger = LogManager.GetCurrentClassLogger();
 
         private readonly List<ServiceHost> hosts = new List<ServiceHost>();
+        private readonly HashSet<string> paths = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly int backEndPort = FreePort();
         private readonly MachineController controller;
         private readonly SimulationSchedulerServiceFactory scheduler = new SimulationSchedulerServiceFactory();
@@ -49,7 +50,7 @@ namespace PalPlusController
             }
             Add(typeof(IMachineWebservice), controller, "PalPlusWebservice");
             Add(typeof(PalPlusSchedulerWebserviceSoap), new SchedulerWebservice(scheduler), "PalPlusSchedulerWebservice");
-            frontEnd = new HttpFrontEnd(new Uri(string.Format("http://{0}:{1}/", address, port)), new Uri(string.Format("http://127.0.0.1:{0}/", backEndPort)));
+            frontEnd = new HttpFrontEnd(new Uri(string.Format("http://{0}:{1}/", address, port)), new Uri(string.Format("http://127.0.0.1:{0}/", backEndPort)), paths);
         }
 
         public IPAddress Address { get; private set; }
@@ -69,6 +70,7 @@ namespace PalPlusController
             var httpHost = new ServiceHost(service, http.GetEndpointUri("127.0.0.1", backEndPort, path));
             httpHost.AddServiceEndpoint(contract, http.CreateBinding(), string.Empty);
             httpHost.Open();
+            paths.Add(path);
             // Requests come through the front end, addressed to its port; Mono leaves AddressFilterMode.Any out.
             foreach (ChannelDispatcher dispatcher in httpHost.ChannelDispatchers)
             {

@@ -200,10 +200,35 @@ namespace PalPlusController
 
         public GetMachineObjectsResponse GetMachineObjects(GetMachineObjectsRequest request)
         {
+            return new GetMachineObjectsResponse(data.GetMachineObjects(Fragment(request.parameterFragment)).Select(XmlObjectFactory.CreateMachineObject).ToArray());
+        }
+
+        /// <summary>One object, or nothing where the reference names none.</summary>
+        public MachineObjectType GetMachineObject(ReferenceType reference, ParameterFragment parameterFragment)
+        {
+            var machineObject = Run(() => data.GetMachineObject(DataObjectFactory.CreateMachineObjectReference(reference), Fragment(parameterFragment)));
+            return machineObject == null ? null : XmlObjectFactory.CreateMachineObject(machineObject);
+        }
+
+        /// <summary>Every object, children included.</summary>
+        public GetMachineObjectsRecursiveResponse GetMachineObjectsRecursive(GetMachineObjectsRecursiveRequest request)
+        {
+            return new GetMachineObjectsRecursiveResponse(data.GetMachineObjects(Fragment(request.parameterFragment), true).Select(XmlObjectFactory.CreateMachineObject).ToArray());
+        }
+
+        /// <summary>The objects of a description or a capability (the driver asks for its robot arms so).</summary>
+        public GetMachineObjectsOfTypeResponse GetMachineObjectsOfType(GetMachineObjectsOfTypeRequest request)
+        {
+            return new GetMachineObjectsOfTypeResponse(Run(() => data.GetMachineObjects(DataObjectFactory.CreateMachineObjectReference(request.reference),
+                Fragment(request.parameterFragment), request.recurse).Select(XmlObjectFactory.CreateMachineObject).ToArray()));
+        }
+
+        private static BaseFragment Fragment(ParameterFragment wire)
+        {
             var fragment = BaseFragment.None;
-            if ((request.parameterFragment & ParameterFragment.MemoryRead) != 0) fragment |= BaseFragment.MemoryRead;
-            if ((request.parameterFragment & ParameterFragment.HardwareRead) != 0) fragment |= BaseFragment.HardwareRead;
-            return new GetMachineObjectsResponse(data.GetMachineObjects(fragment).Select(XmlObjectFactory.CreateMachineObject).ToArray());
+            if ((wire & ParameterFragment.MemoryRead) != 0) fragment |= BaseFragment.MemoryRead;
+            if ((wire & ParameterFragment.HardwareRead) != 0) fragment |= BaseFragment.HardwareRead;
+            return fragment;
         }
 
         public GetMachineObjectByNameResponse GetMachineObjectByName(GetMachineObjectByNameRequest request)
@@ -726,12 +751,15 @@ namespace PalPlusController
             return Events.GetEventMessageId();
         }
 
-        /// <summary>Holds the call until a newer event is there or two seconds have passed.</summary>
+        /// <summary>
+        /// Holds the call until a newer event is there or a tenth of a second has passed: Mono's WCF serves one HTTP
+        /// request at a time, so every other client call waits behind a held poll.
+        /// </summary>
         public GetEventMessagesResponse GetEventMessages(GetEventMessagesRequest request)
         {
             lock (sync)
                 if (lastEventId <= request.currentId)
-                    Monitor.Wait(sync, TimeSpan.FromSeconds(2));
+                    Monitor.Wait(sync, TimeSpan.FromMilliseconds(100));
             return Events.GetEventMessages(request);
         }
 
