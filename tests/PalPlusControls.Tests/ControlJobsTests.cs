@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Xml;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
@@ -18,6 +20,7 @@ using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
+using Telbezo.Palplus.Scheduler;
 using Xunit;
 
 namespace PalPlusControls.Tests
@@ -86,6 +89,31 @@ namespace PalPlusControls.Tests
             remoteSource.Connect();
             Assert.False(remoteSource.IsConnected);
             Assert.Same(remote, remoteSource.GetServices());
+        }
+
+        [Fact]
+        public void RemoteConnectionSourceConnectsToTheController()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            using (new PalPlusController.ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SchedulerMachine.xml"), IPAddress.Loopback, port))
+            using (var source = new RemoteConnectionDataSource(TransportProtocol.Http))
+            {
+                Assert.Throws<ArgumentException>(() => source.Connect());
+                source.Host = "127.0.0.1";
+                source.Port = port;
+                source.Connect();
+                Assert.True(source.IsConnected);
+                Assert.Equal("Incubator1", source.GetServices().GetService<IMachineDataService>().GetMachineObjectByName("Incubator1").Single().Name);
+                // What the scheduler chart reads on connect, answered by the controller's scheduler.
+                var execution = source.GetServices().GetService<ISampleExecutionService>();
+                Assert.False(execution.GetSampleExecutionStatus().IsRunning);
+                Assert.Equal(DateTime.Now, source.GetServices().GetService<IMachineMaintenanceService>().GetDateTime(), TimeSpan.FromMinutes(1));
+                source.Disconnect();
+                Assert.False(source.IsConnected);
+            }
         }
 
         [Fact]
