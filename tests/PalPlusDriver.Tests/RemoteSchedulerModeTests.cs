@@ -10,6 +10,7 @@ using Xunit;
 
 namespace PalPlusDriver.Tests
 {
+    [Collection("Robot port 64000")]
     public class RemoteSchedulerModeTests
     {
         /// <summary>

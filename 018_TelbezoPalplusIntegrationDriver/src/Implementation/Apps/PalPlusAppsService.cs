@@ -304,8 +304,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
                 throw new ArgumentNullException("appName");
             }
             var app = new PalPlusAppInfo(this, appName);
-            // Registered only after the constructor succeeds. If Start throws, nothing is added.
-            runningApps[appName.ToUpper()] = app;
+            // Registered only after the constructor succeeds. If Start throws, nothing is added. An app's Exited
+            // handler removes it on another thread, so the list is changed under its lock.
+            lock (runningApps)
+            {
+                runningApps[appName.ToUpper()] = app;
+            }
             return app;
         }
 
@@ -352,7 +356,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
 
         internal void Remove(PalPlusAppInfo palPlusAppInfo)
         {
-            runningApps.Remove(palPlusAppInfo.Name.ToUpper());
+            lock (runningApps)
+            {
+                runningApps.Remove(palPlusAppInfo.Name.ToUpper());
+            }
         }
 
         public IPalApp GetAppWithName(string appName)
