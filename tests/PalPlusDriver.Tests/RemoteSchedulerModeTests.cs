@@ -24,8 +24,8 @@ namespace PalPlusDriver.Tests
         public void RemoteSchedulerModeOpensItsSessionOnTheControllerOverNetTcp()
         {
             using (new ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExampleMachineConfiguration.xml"), IPAddress.Loopback, 63999))
+            using (var driver = ScriptingFactory.CreateDriver("Remote CDS"))
             {
-                var driver = ScriptingFactory.CreateDriver("Remote CDS");
                 driver.Startup(null);
                 Assert.NotNull(driver.Services.GetService<IPalPlusSchedulerService>());
                 var remote = driver.Services.GetService<IRemoteService>();
