@@ -110,7 +110,8 @@ namespace PalPlusController
             }
         }
 
-        private static int FreePort()
+        /// <summary>A loopback port no one listens on (tests start the stand-in on one).</summary>
+        public static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();

@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Xml;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
@@ -94,10 +93,7 @@ namespace PalPlusControls.Tests
         [Fact]
         public void RemoteConnectionSourceConnectsToTheController()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+            int port = PalPlusController.ControllerHost.FreePort();
             using (new PalPlusController.ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SchedulerMachine.xml"), IPAddress.Loopback, port))
             using (var source = new RemoteConnectionDataSource(TransportProtocol.Http))
             {

@@ -10,7 +10,6 @@ using Xunit;
 namespace PalPlusDriver.Tests
 {
     /// <summary>A driver from DirectFactory.CreateDriver connects to the stand-in robot controller (stubs/PalPlusController).</summary>
-    [Collection("Robot port 64000")]
     public class RemoteConnectionTests
     {
         [Fact]

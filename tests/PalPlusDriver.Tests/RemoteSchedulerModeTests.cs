@@ -10,7 +10,6 @@ using Xunit;
 
 namespace PalPlusDriver.Tests
 {
-    [Collection("Robot port 64000")]
     public class RemoteSchedulerModeTests
     {
         /// <summary>

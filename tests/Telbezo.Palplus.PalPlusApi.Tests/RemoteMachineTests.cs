@@ -21,19 +21,10 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
     /// </summary>
     public class RemoteMachineTests
     {
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         /// <summary>A stand-in on address (its status stream on that address too), and a client connected to it.</summary>
         private static ControllerHost Start(string address = "127.0.0.1")
         {
-            return new ControllerHost(OfflineMachineTests.ConfigurationPath, IPAddress.Parse(address), FreePort());
+            return new ControllerHost(OfflineMachineTests.ConfigurationPath, IPAddress.Parse(address), ControllerHost.FreePort());
         }
 
         private static IServiceFactory Connect(ControllerHost controller, Guid clientId, TransportProtocol transport = TransportProtocol.Http)
@@ -78,7 +69,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         public void RefusesAnUnreachableServerAndAnotherProtocolVersion()
         {
             var remote = PalPlusMachineServiceFactory.CreateRemote(TransportProtocol.Http).GetService<IMachineRemoteService>();
-            int port = FreePort();
+            int port = ControllerHost.FreePort();
             Assert.Equal(ClientCheckResult.ServerOffline, remote.CheckAvailability("127.0.0.1", port, "Operator"));
             Assert.Throws<CommunicationException>(() => remote.Connect("127.0.0.1", port, "Operator", "test"));
 

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using PalPlusController;
 using Telbezo.Palplus.Base;
@@ -24,11 +23,7 @@ namespace Telbezo.Palplus.Scheduler.Tests
     {
         private static ControllerHost StartController()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return new ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineConfiguration.xml"), IPAddress.Loopback, port);
+            return new ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineConfiguration.xml"), IPAddress.Loopback, ControllerHost.FreePort());
         }
 
         /// <summary>A data system's scheduler services, connected to the controller over HTTP.</summary>
