@@ -13,7 +13,7 @@ namespace PalPlusDriverHost
     /// The example's scheduler mode: the driver of ScriptingFactory on the simulated robot runs a method script
     /// (a Cycle file) as one job per vial, the way a data system queues its sequence.
     ///   PalPlusDriverHost &lt;configuration&gt; run &lt;method script&gt; [name=value ...] [Tray:Slot:Index ...]
-    /// name=value sets a method parameter (a quantity such as "3 s", or a number).
+    /// name=value sets a method parameter (a quantity such as "3 s", or a value of the type the parameter is defined with).
     /// </summary>
     internal static class SchedulerMode
     {
@@ -37,13 +37,25 @@ namespace PalPlusDriverHost
                 IPalPlusSchedulerService scheduler = driver.Services.GetService<IPalPlusSchedulerService>();
                 string method = scheduler.AddMethodScript(File.ReadAllText(args[0]));
                 ParameterCollection parameters = scheduler.GetMethodParameters(method);
+                IMethodDefinition definition = scheduler.GetMethodDefinition(method);
                 foreach (string arg in args.Skip(1).Where(a => a.Contains("=")))
                 {
+                    string name = arg.Substring(0, arg.IndexOf('='));
                     string value = arg.Substring(arg.IndexOf('=') + 1);
+                    IParameterDefinition parameter = definition.GetMethodParameter(name);
                     Quantity quantity;
-                    double number;
-                    parameters[arg.Substring(0, arg.IndexOf('='))] = Quantity.TryParse(value, out quantity) ? quantity
-                        : double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? (object)number : value;
+                    object typed = value;
+                    if (Quantity.TryParse(value, out quantity))
+                    {
+                        typed = quantity;
+                    }
+                    else if (parameter != null && parameter.ValueType.IsPrimitive)
+                    {
+                        // A value that doesn't read as the parameter's type stays text, and the validator tells.
+                        try { typed = Convert.ChangeType(value, parameter.ValueType, CultureInfo.InvariantCulture); }
+                        catch (FormatException) { }
+                    }
+                    parameters[name] = typed;
                 }
                 scheduler.SetMethodParameters(method, parameters);
                 Console.WriteLine("method {0}: {1}", method, string.Join(", ", parameters.ParameterNames.Select(n => n + " = " + parameters[n])));
