@@ -9,7 +9,8 @@ namespace CalbeLorAdmin.Surveys.Tests
 {
     public class SurveyTests
     {
-        private const string Latest = "https://surveys.example/premise-2026-q3";
+        // With capitals: SurveyHelper looks the taken survey up by its lower-cased Url.
+        private const string Latest = "https://surveys.example/Premise-2026-Q3";
 
         [Fact]
         public void DueUserIsOfferedTheLatestSurveyUntilCompletingIt()

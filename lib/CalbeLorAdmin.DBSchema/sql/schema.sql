@@ -2,6 +2,11 @@
 -- user preferences (031) read and write. Names are unquoted, so PostgreSQL folds them to lower case and the
 -- code's mixed-case names find them. OpLock is the row's version stamp (SQL Server's rowversion): the
 -- database sets a new one on every insert and update.
+-- SQL Server's default collation compares text without case, and the code looks names, addresses and keys up as
+-- if it did (a survey's Url lower-cased, a role or an identity as the caller writes it): the columns it looks up
+-- by take CaseInsensitive, which compares them so (accents still count, as there).
+
+CREATE COLLATION IF NOT EXISTS CaseInsensitive (provider = icu, locale = 'und-u-ks-level2', deterministic = false);
 
 CREATE SEQUENCE OpLockSeq;
 
@@ -14,7 +19,7 @@ $$ LANGUAGE plpgsql;
 
 CREATE TABLE tblUser (
     UserID          serial PRIMARY KEY,
-    UserLoginName   varchar(256) NOT NULL UNIQUE,
+    UserLoginName   varchar(256) COLLATE CaseInsensitive NOT NULL UNIQUE,
     UserName        varchar(256) NULL,
     NextCheckSurvey timestamp NULL,
     OpLock          bytea NOT NULL
@@ -31,7 +36,7 @@ CREATE TABLE tblUserSurvey (
     UserSurveyID serial PRIMARY KEY,
     TenantID     int NULL,
     UserID       int NOT NULL REFERENCES tblUser (UserID),
-    SurveyUri    varchar(2048) NOT NULL
+    SurveyUri    varchar(2048) COLLATE CaseInsensitive NOT NULL
 );
 
 CREATE TABLE tblDiscoverabilityMessage (
@@ -124,7 +129,7 @@ CREATE TABLE tblConnectionInfo (
 
 CREATE TABLE tblDataSource (
     DataSourceID                         serial PRIMARY KEY,
-    DataSourceName                       varchar(256) NOT NULL UNIQUE,
+    DataSourceName                       varchar(256) COLLATE CaseInsensitive NOT NULL UNIQUE,
     DataSourceDefaultConnectionInfoID    int NULL REFERENCES tblConnectionInfo (ConnectionInfoID),
     DataSourceUseCompanyConnectionString smallint NOT NULL DEFAULT 0,
     OpLock                               bytea NOT NULL
@@ -133,7 +138,7 @@ CREATE TRIGGER tblDataSource_OpLock BEFORE INSERT OR UPDATE ON tblDataSource FOR
 
 CREATE TABLE tblModel (
     ModelID                 serial PRIMARY KEY,
-    ModelName               varchar(256) NOT NULL UNIQUE,
+    ModelName               varchar(256) COLLATE CaseInsensitive NOT NULL UNIQUE,
     ModelDescription        text NULL,
     ModelVersionNo          int NOT NULL DEFAULT 1,
     ModelDataSourceID       int NOT NULL DEFAULT 0,
@@ -192,7 +197,7 @@ ALTER TABLE tblSessionInfo ADD COLUMN IF NOT EXISTS CompanyID int NULL;
 
 CREATE TABLE IF NOT EXISTS tblRole (
     RoleID   serial PRIMARY KEY,
-    RoleName varchar(256) NOT NULL UNIQUE,
+    RoleName varchar(256) COLLATE CaseInsensitive NOT NULL UNIQUE,
     OpLock   bytea NOT NULL
 );
 CREATE OR REPLACE TRIGGER tblRole_OpLock BEFORE INSERT OR UPDATE ON tblRole FOR EACH ROW EXECUTE FUNCTION SetOpLock();
@@ -241,7 +246,7 @@ CREATE TABLE IF NOT EXISTS tblFavourite (
 );
 
 CREATE TABLE IF NOT EXISTS tblParameters (
-    ParameterName  varchar(256) PRIMARY KEY,
+    ParameterName  varchar(256) COLLATE CaseInsensitive PRIMARY KEY,
     ParameterValue text NULL
 );
 
@@ -277,7 +282,7 @@ CREATE TABLE IF NOT EXISTS tblSpoolMetadata (
 
 -- One session at a time holds a lock of each type; it goes with the session.
 CREATE TABLE IF NOT EXISTS tblLock (
-    LockType  varchar(64) PRIMARY KEY,
+    LockType  varchar(64) COLLATE CaseInsensitive PRIMARY KEY,
     SessionID varchar(64) NOT NULL REFERENCES tblSessionInfo (SessionID) ON DELETE CASCADE,
     LockDate  timestamp NOT NULL DEFAULT LOCALTIMESTAMP
 );
@@ -381,7 +386,7 @@ ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIsWebUser int NOT NULL DEFAULT 
 ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserCanEditRoles int NOT NULL DEFAULT 0;
 ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS ReceiveEmailNotifications int NOT NULL DEFAULT 0;
 ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserStatLastLogonTime timestamp NULL;
-ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIdentity varchar(256) NULL UNIQUE;
+ALTER TABLE tblUser ADD COLUMN IF NOT EXISTS UserIdentity varchar(256) COLLATE CaseInsensitive NULL UNIQUE;
 ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyParentCompanyID int NULL REFERENCES tblCompany (CompanyID) ON DELETE SET NULL;
 ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanySpoolUNC varchar(1024) NULL;
 ALTER TABLE tblCompany ADD COLUMN IF NOT EXISTS CompanyAttachmentsUNC varchar(1024) NULL;
