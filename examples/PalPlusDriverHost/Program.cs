@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Windows.Forms;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
@@ -34,6 +35,9 @@ namespace PalPlusDriverHost
                 Console.Error.WriteLine("       PalPlusDriverHost <configuration | host:port> modules | vials <Tray:Slot:Index> [count] | update <robot arm> <factor> | save <file.gz>");
                 return 2;
             }
+            // The driver's tray icon would make WinForms' synchronization context this thread's, which pumps no window
+            // messages: Mono's HTTP client hands a controller's answer back through it, and the call waits for good.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             try
             {
                 if (args[1] == "run")

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Windows.Forms;
 using PalPlusController;
 using Telbezo.Palplus.Integration.Driver;
 using Telbezo.Palplus.Integration.Driver.Direct;
@@ -17,6 +18,8 @@ namespace PalPlusDriver.Tests
         {
             // The driver connects to the robot's port 64000; a loopback address of its own keeps this stand-in apart.
             string configuration = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ExampleMachineConfiguration.xml");
+            // As a host whose thread pumps no window messages: see examples/PalPlusDriverHost.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             using (new ControllerHost(configuration, IPAddress.Parse("127.0.0.19"), 64000))
             using (IPalPlusDriver driver = DirectFactory.CreateDriver("Test"))
             {
