@@ -180,22 +180,22 @@ namespace PalPlusController
 
         public GetActivityDescriptionsResponse GetActivityDescriptions(GetActivityDescriptionsRequest request)
         {
-            return new GetActivityDescriptionsResponse(data.GetActivityDescriptions(request.includeUnavailable).Select(WireConverter.ToWire).ToArray());
+            return new GetActivityDescriptionsResponse(data.GetActivityDescriptions(request.includeUnavailable).Select(d => WireConverter.ToWire(d, data)).ToArray());
         }
 
         public GetMachineObjectDescriptionsResponse GetMachineObjectDescriptions(GetMachineObjectDescriptionsRequest request)
         {
-            return new GetMachineObjectDescriptionsResponse(data.GetMachineObjectDescriptions().Select(WireConverter.ToWire).ToArray());
+            return new GetMachineObjectDescriptionsResponse(data.GetMachineObjectDescriptions().Select(d => WireConverter.ToWire(d, data)).ToArray());
         }
 
         public GetCapabilityDescriptionsResponse GetCapabilityDescriptions(GetCapabilityDescriptionsRequest request)
         {
-            return new GetCapabilityDescriptionsResponse(data.GetCapabilityDescriptions().Select(WireConverter.ToWire).ToArray());
+            return new GetCapabilityDescriptionsResponse(data.GetCapabilityDescriptions().Select(d => WireConverter.ToWire(d, data)).ToArray());
         }
 
         public MachineObjectDescriptionType GetMachineObjectDescriptionByInstance(ReferenceType reference)
         {
-            return Run(() => WireConverter.ToWire(data.GetMachineObject(DataObjectFactory.CreateMachineObjectReference(reference)).MachineObjectDescription));
+            return Run(() => WireConverter.ToWire(data.GetMachineObject(DataObjectFactory.CreateMachineObjectReference(reference)).MachineObjectDescription, data));
         }
 
         public GetMachineObjectsResponse GetMachineObjects(GetMachineObjectsRequest request)

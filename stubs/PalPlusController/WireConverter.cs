@@ -1,6 +1,8 @@
 // Stand-in for the robot controller: turns the offline machine's data objects into the web service's wire
 // types (the reverse of 016's DataObjectFactory; XmlObjectFactory already covers machine objects, activities,
-// references and system settings).
+// references and system settings). A reference parameter's options go out as the machine resolves them: a
+// description or capability option as the objects it names (the client checks a value against its options by
+// equality).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +17,7 @@ namespace PalPlusController
 {
     internal static class WireConverter
     {
-        public static Wire.MachineObjectDescriptionType ToWire(IMachineObjectDescriptionData description)
+        public static Wire.MachineObjectDescriptionType ToWire(IMachineObjectDescriptionData description, IMachineDataService machine)
         {
             return new Wire.MachineObjectDescriptionType
             {
@@ -24,12 +26,12 @@ namespace PalPlusController
                 accessLevel = (Wire.AccessLevels)description.AccessLevel,
                 visibility = (int)description.Visibility,
                 @namespace = (description as MachineObjectDescriptionData)?.Namespace,
-                ParameterDescriptions = ToWire(description.ParameterDescriptions),
+                ParameterDescriptions = ToWire(description.ParameterDescriptions, machine),
                 Capabilities = description.Capabilities.Select(c => new Wire.CapabilitiesTypeCapability { name = c }).ToArray()
             };
         }
 
-        public static Wire.ActivityDescriptionType ToWire(IActivityDescriptionData description)
+        public static Wire.ActivityDescriptionType ToWire(IActivityDescriptionData description, IMachineDataService machine)
         {
             int characteristics = Enum.GetValues(typeof(ActivityCharacteristics)).Cast<ActivityCharacteristics>()
                 .Where(c => Convert.ToInt32(c) != 0 && description.HasCharacteristic(c))
@@ -41,12 +43,12 @@ namespace PalPlusController
                 visibility = (int)description.Visibility,
                 characteristics = characteristics,
                 @namespace = (description as ActivityDescriptionData)?.Namespace,
-                ParameterDescriptions = ToWire(description.ParameterDescriptions),
+                ParameterDescriptions = ToWire(description.ParameterDescriptions, machine),
                 Capabilities = description.Capabilities.Select(c => new Wire.CapabilitiesTypeCapability { name = c }).ToArray()
             };
         }
 
-        public static Wire.CapabilityDescriptionType ToWire(ICapabilityDescriptionData description)
+        public static Wire.CapabilityDescriptionType ToWire(ICapabilityDescriptionData description, IMachineDataService machine)
         {
             var data = description as CapabilityDescriptionData;
             return new Wire.CapabilityDescriptionType
@@ -55,17 +57,17 @@ namespace PalPlusController
                 InheritsFrom = description.InheritedCapabilities.ToArray(),
                 visibility = data != null ? (int)data.Visibility : 0,
                 @namespace = data != null ? data.Namespace : null,
-                ParameterDescriptions = ToWire(description.ParameterDescriptions)
+                ParameterDescriptions = ToWire(description.ParameterDescriptions, machine)
             };
         }
 
-        private static Wire.ParameterDescriptionsType ToWire(IEnumerable<IParameterDescription> descriptions)
+        private static Wire.ParameterDescriptionsType ToWire(IEnumerable<IParameterDescription> descriptions, IMachineDataService machine)
         {
-            return new Wire.ParameterDescriptionsType { Items = descriptions.Select(ToWire).ToArray() };
+            return new Wire.ParameterDescriptionsType { Items = descriptions.Select(d => ToWire(d, machine)).ToArray() };
         }
 
         /// <summary>One parameter description in the wire type of its value type; defaults and bounds only where set.</summary>
-        private static Wire.ParameterDescriptionType ToWire(IParameterDescription d)
+        private static Wire.ParameterDescriptionType ToWire(IParameterDescription d, IMachineDataService machine)
         {
             Wire.ParameterDescriptionType w;
             Wire.UnitType unit = d.HasUnit ? new Wire.UnitType { symbol = d.Unit.UnitSymbol, precision = d.Unit.Precision } : null;
@@ -91,8 +93,13 @@ namespace PalPlusController
                 w = new Wire.StringParameterDescriptionType { defaultValue = (string)d.DefaultValue,
                     Enumeration = options == 0 ? null : new Wire.StringParameterDescriptionTypeEnumeration { Option = Enumerable.Range(0, options).Select(i => new Wire.StringParameterDescriptionTypeEnumerationOption { name = optionName(i), value = (string)optionValue(i) }).ToArray() } };
             else if (d.ValueType == typeof(MachineObjectReference))
-                w = new Wire.ReferenceParameterDescriptionType { defaultValueIndex = d.HasDefault && options > 0 ? d.EnumValues.IndexOf(d.DefaultValue) : 0,
-                    Enumeration = options == 0 ? null : new Wire.ReferenceParameterDescriptionTypeEnumeration { Option = Enumerable.Range(0, options).Select(i => new Wire.ReferenceParameterDescriptionTypeEnumerationOption { name = optionName(i), Reference = optionValue(i) == null ? null : XmlObjectFactory.CreateMachineObjectReference((MachineObjectReference)optionValue(i)) }).ToArray() } };
+            {
+                var resolved = Enumerable.Range(0, options).SelectMany(i => optionValue(i) is MachineObjectReference && ((MachineObjectReference)optionValue(i)).IsDescriptionReference
+                    ? machine.GetMachineObjects((MachineObjectReference)optionValue(i), ParameterFragment.None, true).Select(o => new { option = i, name = o.Name, value = o.GetReference() })
+                    : new[] { new { option = i, name = optionName(i), value = (MachineObjectReference)optionValue(i) } }).ToArray();
+                w = new Wire.ReferenceParameterDescriptionType { defaultValueIndex = d.HasDefault && options > 0 ? Array.FindIndex(resolved, r => r.option == d.EnumValues.IndexOf(d.DefaultValue)) : 0,
+                    Enumeration = resolved.Length == 0 ? null : new Wire.ReferenceParameterDescriptionTypeEnumeration { Option = resolved.Select(r => new Wire.ReferenceParameterDescriptionTypeEnumerationOption { name = r.name, Reference = r.value == null ? null : XmlObjectFactory.CreateMachineObjectReference(r.value) }).ToArray() } };
+            }
             else if (d.ValueType == typeof(Mathematics.Vector))
                 w = new Wire.PositionParameterDescriptionType { Unit = unit, DefaultValue = Vec(d.DefaultValue), MinValue = Vec(d.MinValue), MaxValue = Vec(d.MaxValue), IncrementValue = Vec(d.IncrementValue) ?? new Wire.Vector() };
             else if (d.ValueType == typeof(Mathematics.Cuboid))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using PalPlusController;
 using Telbezo.Palplus.Integration.Driver;
@@ -29,6 +30,8 @@ namespace PalPlusDriver.Tests
                 remote.Connect("127.0.0.19", ClientRole.GC1);
                 Assert.Equal(new Uri("http://127.0.0.19:64000/PalPlusWebservice"), remote.ConnectedEndpointAddress);
                 Assert.Equal(PalPlusDriverState.Ready, driver.DriverStatus);
+                // Every module reads back with its parameters, the tool's syringe type (a capability option on the controller) among them.
+                Assert.Equal(13, driver.Services.GetConfigurationService().QueryModules(true).Count());
 
                 // The controller knows the driver by its client id: it may lock and run on the machine.
                 IPalPlusDirectService direct = driver.Services.GetDirectExecutionService();
