@@ -30,8 +30,11 @@ namespace PalPlusDriver.Tests
                 remote.Connect("127.0.0.19", ClientRole.GC1);
                 Assert.Equal(new Uri("http://127.0.0.19:64000/PalPlusWebservice"), remote.ConnectedEndpointAddress);
                 Assert.Equal(PalPlusDriverState.Ready, driver.DriverStatus);
-                // Every module reads back with its parameters, the tool's syringe type (a capability option on the controller) among them.
-                Assert.Equal(13, driver.Services.GetConfigurationService().QueryModules(true).Count());
+                // Browsing as the local run does: every module with its parameters (the tool's syringe type is a capability
+                // option on the controller) and the robot arms (asked for by capability).
+                IPalPlusConfigurationService modules = driver.Services.GetConfigurationService();
+                Assert.Equal(13, modules.QueryModules(true).Count());
+                Assert.Equal(2, modules.QueryModules<Telbezo.Palplus.Integration.Driver.Modules.IRobotArm>().Count());
 
                 // The controller knows the driver by its client id: it may lock and run on the machine.
                 IPalPlusDirectService direct = driver.Services.GetDirectExecutionService();

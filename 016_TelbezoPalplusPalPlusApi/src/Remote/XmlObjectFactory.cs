@@ -325,7 +325,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			{
 				// The "Capability:" prefix is the only marker that tells the receiver this is a
 				// capability reference, not a description.
-				xmlReference.descriptionName = "Capability:"+ reference.DescriptionName;
+				xmlReference.descriptionName = "Capability:"+ reference.CapabilityName;
 			}
 			else
 			{
