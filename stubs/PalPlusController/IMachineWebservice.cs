@@ -208,6 +208,18 @@ namespace PalPlusController
         [XmlSerializerFormat]
         GetSystemMessagesResponse GetSystemMessages(GetSystemMessagesRequest request);
 
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/ExecutePlausibilityChecks", ReplyAction="*")]
+        [XmlSerializerFormat]
+        void ExecutePlausibilityChecks();
+
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetIncompleteComposites", ReplyAction="*")]
+        [XmlSerializerFormat]
+        GetIncompleteCompositesResponse GetIncompleteComposites(GetIncompleteCompositesRequest request);
+
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetMissingDevices", ReplyAction="*")]
+        [XmlSerializerFormat]
+        GetMissingDevicesResponse GetMissingDevices(GetMissingDevicesRequest request);
+
         [OperationContract(Action="http://telbezo.ch/pal3/api/v1/ResolveAlarm", ReplyAction="*")]
         [XmlSerializerFormat]
         void ResolveAlarm(string messageId, int actionId);

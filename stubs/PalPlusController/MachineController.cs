@@ -417,6 +417,22 @@ namespace PalPlusController
                 return new GetSystemMessagesResponse(systemMessages.ToArray());
         }
 
+        /// <summary>The configuration check a client runs before it reads the system messages, on the simulated machine.</summary>
+        public void ExecutePlausibilityChecks()
+        {
+            execution.ExecutePlausibilityChecks();
+        }
+
+        public GetIncompleteCompositesResponse GetIncompleteComposites(GetIncompleteCompositesRequest request)
+        {
+            return new GetIncompleteCompositesResponse(machine.GetService<IMachineMaintenanceService>().GetIncompleteComposites().Select(XmlObjectFactory.CreateMachineObjectReference).ToArray());
+        }
+
+        public GetMissingDevicesResponse GetMissingDevices(GetMissingDevicesRequest request)
+        {
+            return new GetMissingDevicesResponse(machine.GetService<IMachineMaintenanceService>().GetMissingDevices().Select(XmlObjectFactory.CreateMachineObjectReference).ToArray());
+        }
+
         /// <summary>A message a client raises stays until a client resolves it with one of its actions.</summary>
         public void EmitSystemMessage(string id, string localizationKey, SystemMessageSeverity severity)
         {

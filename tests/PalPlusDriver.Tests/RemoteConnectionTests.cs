@@ -31,10 +31,11 @@ namespace PalPlusDriver.Tests
                 Assert.Equal(new Uri("http://127.0.0.19:64000/PalPlusWebservice"), remote.ConnectedEndpointAddress);
                 Assert.Equal(PalPlusDriverState.Ready, driver.DriverStatus);
                 // Browsing as the local run does: every module with its parameters (the tool's syringe type is a capability
-                // option on the controller) and the robot arms (asked for by capability).
+                // option on the controller), the robot arms (asked for by capability), and the configuration check.
                 IPalPlusConfigurationService modules = driver.Services.GetConfigurationService();
                 Assert.Equal(13, modules.QueryModules(true).Count());
                 Assert.Equal(2, modules.QueryModules<Telbezo.Palplus.Integration.Driver.Modules.IRobotArm>().Count());
+                Assert.Empty(modules.ValidateConfiguration());
 
                 // The controller knows the driver by its client id: it may lock and run on the machine.
                 IPalPlusDirectService direct = driver.Services.GetDirectExecutionService();
