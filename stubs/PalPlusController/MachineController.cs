@@ -180,22 +180,22 @@ namespace PalPlusController
 
         public GetActivityDescriptionsResponse GetActivityDescriptions(GetActivityDescriptionsRequest request)
         {
-            return new GetActivityDescriptionsResponse(data.GetActivityDescriptions(request.includeUnavailable).Select(WireConverter.ToWire).ToArray());
+            return new GetActivityDescriptionsResponse(data.GetActivityDescriptions(request.includeUnavailable).Select(d => WireConverter.ToWire(d, data)).ToArray());
         }
 
         public GetMachineObjectDescriptionsResponse GetMachineObjectDescriptions(GetMachineObjectDescriptionsRequest request)
         {
-            return new GetMachineObjectDescriptionsResponse(data.GetMachineObjectDescriptions().Select(WireConverter.ToWire).ToArray());
+            return new GetMachineObjectDescriptionsResponse(data.GetMachineObjectDescriptions().Select(d => WireConverter.ToWire(d, data)).ToArray());
         }
 
         public GetCapabilityDescriptionsResponse GetCapabilityDescriptions(GetCapabilityDescriptionsRequest request)
         {
-            return new GetCapabilityDescriptionsResponse(data.GetCapabilityDescriptions().Select(WireConverter.ToWire).ToArray());
+            return new GetCapabilityDescriptionsResponse(data.GetCapabilityDescriptions().Select(d => WireConverter.ToWire(d, data)).ToArray());
         }
 
         public MachineObjectDescriptionType GetMachineObjectDescriptionByInstance(ReferenceType reference)
         {
-            return Run(() => WireConverter.ToWire(data.GetMachineObject(DataObjectFactory.CreateMachineObjectReference(reference)).MachineObjectDescription));
+            return Run(() => WireConverter.ToWire(data.GetMachineObject(DataObjectFactory.CreateMachineObjectReference(reference)).MachineObjectDescription, data));
         }
 
         public GetMachineObjectsResponse GetMachineObjects(GetMachineObjectsRequest request)
@@ -415,6 +415,22 @@ namespace PalPlusController
         {
             lock (sync)
                 return new GetSystemMessagesResponse(systemMessages.ToArray());
+        }
+
+        /// <summary>The configuration check a client runs before it reads the system messages, on the simulated machine.</summary>
+        public void ExecutePlausibilityChecks()
+        {
+            execution.ExecutePlausibilityChecks();
+        }
+
+        public GetIncompleteCompositesResponse GetIncompleteComposites(GetIncompleteCompositesRequest request)
+        {
+            return new GetIncompleteCompositesResponse(machine.GetService<IMachineMaintenanceService>().GetIncompleteComposites().Select(XmlObjectFactory.CreateMachineObjectReference).ToArray());
+        }
+
+        public GetMissingDevicesResponse GetMissingDevices(GetMissingDevicesRequest request)
+        {
+            return new GetMissingDevicesResponse(machine.GetService<IMachineMaintenanceService>().GetMissingDevices().Select(XmlObjectFactory.CreateMachineObjectReference).ToArray());
         }
 
         /// <summary>A message a client raises stays until a client resolves it with one of its actions.</summary>
