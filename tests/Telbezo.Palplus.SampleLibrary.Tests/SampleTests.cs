@@ -76,6 +76,9 @@ begin
 end</Script>
 </Cycle>";
 
+        // The logger keeps only the newest few files of its folder, so it gets a folder of its own.
+        private static readonly string ExecutionLogs = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SampleLibrary.Tests.ExecutionLogs")).FullName;
+
         private readonly IMachineDataService data;
         private readonly IMachineExecutionService execution;
         private readonly IMachineStatusService status;
@@ -101,7 +104,7 @@ end</Script>
             sample.Context.ClientId = "client";
             sample.Context.MachineLayerAccess = access;
             sample.Context.SchedulerSettings = new DefaultOfflineSchedulerSettings { ErrorReactionMode = reaction, AutomaticResetOnError = false };
-            sample.Context.ExecutionLogger = new SampleExecutionMemoryLogger(500, "client", sample.SampleId, sample.Script.MethodName, Path.GetTempPath(), 5, true, true);
+            sample.Context.ExecutionLogger = new SampleExecutionMemoryLogger(500, "client", sample.SampleId, sample.Script.MethodName, ExecutionLogs, 5, true, true);
             sample.Context.ParserEnvironment = new ParserEnvironment(sample, sample.Context.ErrorLogger, access.MachineObjectCache, status, data, execution);
             sample.AssignedClientId = "client";
             sample.AssignedExecutionLogger = sample.Context.ExecutionLogger;
