@@ -5,6 +5,7 @@
 // contract is added with Add.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -110,14 +111,34 @@ namespace PalPlusController
             }
         }
 
-        /// <summary>A loopback port no one listens on (tests start the stand-in on one).</summary>
+        /// <summary>
+        /// A port no one listens on, nor on the three after it, which the net.tcp hosts take (tests start the stand-in
+        /// on one). It lies below the ephemeral range, so no client connection takes one of them meanwhile.
+        /// </summary>
         public static int FreePort()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            var random = new Random();
+            while (true)
+            {
+                int port = random.Next(20000, 32000);
+                if (Enumerable.Range(port, 4).All(IsFree))
+                    return port;
+            }
+        }
+
+        private static bool IsFree(int port)
+        {
+            var listener = new TcpListener(IPAddress.Any, port);
+            try
+            {
+                listener.Start();
+                listener.Stop();
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
         }
 
         public void Dispose()
