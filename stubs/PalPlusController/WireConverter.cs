@@ -94,8 +94,8 @@ namespace PalPlusController
                     Enumeration = options == 0 ? null : new Wire.StringParameterDescriptionTypeEnumeration { Option = Enumerable.Range(0, options).Select(i => new Wire.StringParameterDescriptionTypeEnumerationOption { name = optionName(i), value = (string)optionValue(i) }).ToArray() } };
             else if (d.ValueType == typeof(MachineObjectReference))
             {
-                var resolved = Enumerable.Range(0, options).SelectMany(i => optionValue(i) is MachineObjectReference && ((MachineObjectReference)optionValue(i)).IsDescriptionReference
-                    ? machine.GetMachineObjects((MachineObjectReference)optionValue(i), ParameterFragment.None, true).Select(o => new { option = i, name = o.Name, value = o.GetReference() })
+                var resolved = Enumerable.Range(0, options).SelectMany(i => optionValue(i) is MachineObjectReference option && option.IsDescriptionReference
+                    ? machine.GetMachineObjects(option, ParameterFragment.None, true).Select(o => new { option = i, name = o.Name, value = o.GetReference() })
                     : new[] { new { option = i, name = optionName(i), value = (MachineObjectReference)optionValue(i) } }).ToArray();
                 w = new Wire.ReferenceParameterDescriptionType { defaultValueIndex = d.HasDefault && options > 0 ? Array.FindIndex(resolved, r => r.option == d.EnumValues.IndexOf(d.DefaultValue)) : 0,
                     Enumeration = resolved.Length == 0 ? null : new Wire.ReferenceParameterDescriptionTypeEnumeration { Option = resolved.Select(r => new Wire.ReferenceParameterDescriptionTypeEnumerationOption { name = r.name, Reference = r.value == null ? null : XmlObjectFactory.CreateMachineObjectReference(r.value) }).ToArray() } };
