@@ -208,8 +208,13 @@ namespace PalPlusDriverHost
                 return new Uri(text);
             }
             ISamplePosition vial;
-            if (text.Contains(":") && configuration.ValidateVial(text, out vial) == null && vial != null)
+            if (text.Contains(":"))
             {
+                string refusal = configuration.ValidateVial(text, out vial);
+                if (vial == null)
+                {
+                    throw new ArgumentException("vial " + text + " refused: " + refusal);
+                }
                 return session.AllocateVial(vial);
             }
             int number;

@@ -100,6 +100,10 @@ namespace PalPlusController
         [XmlSerializerFormat]
         MachineObjectType CreateMachineObjectChild(ReferenceType referenceObject, ReferenceType parentReference);
 
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/RegisterVolatileObject", ReplyAction="*")]
+        [XmlSerializerFormat]
+        RegisterVolatileObject1 RegisterVolatileObject(RegisterVolatileObject request);
+
         [OperationContract(Action="http://telbezo.ch/pal3/api/v1/DeleteMachineObject", ReplyAction="*")]
         [XmlSerializerFormat]
         void DeleteMachineObject(ReferenceType objectReference);

@@ -47,6 +47,8 @@ namespace PalPlusController
         private readonly Dictionary<RobotResources, Guid> locks = new Dictionary<RobotResources, Guid>();
         private readonly Dictionary<uint, Guid> activitySessions = new Dictionary<uint, Guid>();
         private readonly HashSet<uint> abortedSessions = new HashSet<uint>();
+        /// <summary>The volatile vials of each activity session, by rack and position.</summary>
+        private readonly Dictionary<uint, Dictionary<string, MachineObjectReference>> volatileVials = new Dictionary<uint, Dictionary<string, MachineObjectReference>>();
         private readonly Dictionary<RobotResources, List<ActivityType>> running = new Dictionary<RobotResources, List<ActivityType>>();
         private readonly List<SystemMessageType> systemMessages = new List<SystemMessageType>();
         private readonly List<KeyValuePair<BackupArchiveType, byte[]>> backups = new List<KeyValuePair<BackupArchiveType, byte[]>>();
@@ -302,6 +304,35 @@ namespace PalPlusController
             return wire;
         }
 
+        /// <summary>
+        /// A volatile vial at a position of a rack that takes them, in the client's activity session: the simulated machine
+        /// makes it, and the session keeps it for that position until an activity brings it home (TransportVialHome) or
+        /// the session closes.
+        /// </summary>
+        public RegisterVolatileObject1 RegisterVolatileObject(RegisterVolatileObject request)
+        {
+            return new RegisterVolatileObject1(XmlObjectFactory.CreateMachineObjectReference(Run(() =>
+            {
+                var rack = data.GetMachineObject(DataObjectFactory.CreateMachineObjectReference(request.target))
+                    ?? throw new PalResourceNotAvailableException("The specified MachineObject does not exist.");
+                if (!rack.MachineObjectDescription.HasCapability("IVolatileVialFactory") && !rack.MachineObjectDescription.HasCapability("IVolatileObjectFactory"))
+                    throw new PalInvalidResourceException("The " + rack.Name + " does not take volatile objects.");
+                string position = rack.ObjectId + ":" + request.index;
+                lock (sync)
+                {
+                    Dictionary<string, MachineObjectReference> vials;
+                    if (!activitySessions.ContainsKey(request.sampleScopeId))
+                        throw new PalInvalidOperationException("No open activity session " + request.sampleScopeId);
+                    if (!volatileVials.TryGetValue(request.sampleScopeId, out vials))
+                        volatileVials[request.sampleScopeId] = vials = new Dictionary<string, MachineObjectReference>();
+                    if (!vials.ContainsKey(position))
+                        vials[position] = data.CreateVial(rack.GetReference(), request.index, OfflineScope);
+                    logger.Info("Volatile vial {0} at {1}[{2}] in activity session {3}.", vials[position].ObjectName, rack.Name, request.index, request.sampleScopeId);
+                    return vials[position];
+                }
+            })));
+        }
+
         #endregion
 
         #region Machine control
@@ -497,6 +528,7 @@ namespace PalPlusController
             {
                 activitySessions.Remove(scopeId);
                 abortedSessions.Remove(scopeId);
+                volatileVials.Remove(scopeId);
             }
         }
 
@@ -590,6 +622,8 @@ namespace PalPlusController
                         {
                             machineResults.MoveNext();
                             results.Add(WireConverter.ToWire(machineResults.Current, activity.ActivityName));
+                            if (activity.ActivityName == "TransportVialHome" && !machineResults.Current.HasFailed)
+                                Recycle(session, activity);
                         }
                         lock (sync)
                             running[resource].Remove(wire);
@@ -606,6 +640,18 @@ namespace PalPlusController
                 }
             }
             return results.ToArray();
+        }
+
+        /// <summary>A vial brought home leaves its session: its position takes a new volatile vial next time.</summary>
+        private void Recycle(uint session, IActivityData activity)
+        {
+            lock (sync)
+            {
+                Dictionary<string, MachineObjectReference> vials;
+                if (volatileVials.TryGetValue(session, out vials))
+                    foreach (var position in vials.Where(v => activity.Parameters.Any(p => v.Value.Equals(p.Value))).Select(v => v.Key).ToList())
+                        vials.Remove(position);
+            }
         }
 
         #endregion

@@ -2,7 +2,7 @@
 // types (the reverse of 016's DataObjectFactory; XmlObjectFactory already covers machine objects, activities,
 // references and system settings). A reference parameter's options go out as the machine resolves them: a
 // description or capability option as the objects it names (the client checks a value against its options by
-// equality).
+// equality), or as itself where it names none yet (a volatile vial's description: the client admits an object of it).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -96,6 +96,7 @@ namespace PalPlusController
             {
                 var resolved = Enumerable.Range(0, options).SelectMany(i => optionValue(i) is MachineObjectReference option && option.IsDescriptionReference
                     ? machine.GetMachineObjects(option, ParameterFragment.None, true).Select(o => new { option = i, name = o.Name, value = o.GetReference() })
+                        .DefaultIfEmpty(new { option = i, name = optionName(i), value = option })
                     : new[] { new { option = i, name = optionName(i), value = (MachineObjectReference)optionValue(i) } }).ToArray();
                 w = new Wire.ReferenceParameterDescriptionType { defaultValueIndex = d.HasDefault && options > 0 ? Array.FindIndex(resolved, r => r.option == d.EnumValues.IndexOf(d.DefaultValue)) : 0,
                     Enumeration = resolved.Length == 0 ? null : new Wire.ReferenceParameterDescriptionTypeEnumeration { Option = resolved.Select(r => new Wire.ReferenceParameterDescriptionTypeEnumerationOption { name = r.name, Reference = r.value == null ? null : XmlObjectFactory.CreateMachineObjectReference(r.value) }).ToArray() } };

@@ -152,6 +152,31 @@ namespace PalPlusDriver.Tests
         }
 
         [Fact]
+        public void RunsActivitiesOnASessionVialUntilItIsBroughtHome()
+        {
+            using (IDirectExecutionSession session = Session())
+            {
+                IVialReference vial = session.AllocateVial(configuration.GetVial("Tray1:Slot1:5"));
+                IActivity move = session.CreateActivity("MoveToObject");
+                move["Target"] = vial;
+                move["Index"] = 2;
+                IEnumerable<IActivityValidationMessage> messages;
+                Assert.False(session.Validate(move, out messages));
+                Assert.Equal("The Target volatile Object cannot have an Index.", messages.Single().Message);
+
+                var home = (TransportVialHome)session.CreateActivity("TransportVialHome");
+                home.Vial = vial;
+                home.LeaveObject = false;
+                home.LeaveDrawerOpen = false;
+                Assert.True(session.Validate(home, out messages), string.Join("; ", messages.Select(m => m.Message)));
+                Assert.False(session.Execute(home).HasRuntimeError);
+                // Brought home, the vial leaves the session: its position takes a new vial.
+                Assert.False(vial.IsVolatile);
+                Assert.NotSame(vial, session.AllocateVial(configuration.GetVial("Tray1:Slot1:5")));
+            }
+        }
+
+        [Fact]
         public void BrowsesTheConfiguration()
         {
             Assert.Equal(new[] { "LeftArm", "RightArm" }, configuration.QueryModules<IRobotArm>().Select(m => m.Name));
@@ -160,7 +185,7 @@ namespace PalPlusDriver.Tests
             Assert.Equal(new[] { "ToolControl1" }, configuration.GetChildModules(arm).Select(m => m.Name));
             Assert.True(arm.Definition.HasCapability("IRobotArm"));
             Assert.NotNull(configuration.GetModuleDefinition("RobotArmDescription"));
-            Assert.Equal(11, configuration.GetModuleDefinitions().Count());
+            Assert.Equal(12, configuration.GetModuleDefinitions().Count());
             Assert.Equal("ExampleMachine", configuration.GetSystemInformation().SystemName);
             Assert.Empty(configuration.ValidateConfiguration());
         }

@@ -57,6 +57,24 @@ namespace Telbezo.Palplus.Base.Tests
         }
 
         [Fact]
+        public void AReferenceOptionAdmitsTheObjectItNamesOrAnObjectOfTheDescriptionItNames()
+        {
+            var rack = MachineObjectReference.FromObject("RackDescription", "Rack1", System.Guid.NewGuid());
+            var target = new ParameterFactory<MachineObjectReference>
+            {
+                Name = "Target", Unit = UnitPool.NoUnit,
+                Enumeration = new Enumeration<MachineObjectReference>(
+                    new[] { MachineObjectReference.FromDescription("VialDescription"), MachineObjectReference.FromCapability("IRack"), rack },
+                    new[] { "Vial", "Rack", "Rack1" }),
+            }.Create();
+            target.CheckValue(MachineObjectReference.FromObject("VialDescription", "Vial_Rack1_5", System.Guid.NewGuid()));
+            target.CheckValueObject(MachineObjectReference.FromObject("VialDescription", "Vial_Rack1_6", System.Guid.NewGuid()));
+            // Another rack has no option of its own: a capability option needs the machine's descriptions.
+            Assert.Throws<PalInvalidResourceException>(() => target.CheckValue(MachineObjectReference.FromObject("RackDescription", "Rack2", System.Guid.NewGuid())));
+            Assert.Throws<PalInvalidResourceException>(() => target.CheckValue(MachineObjectReference.FromDescription("VialDescription")));
+        }
+
+        [Fact]
         public void DescriptionsValuesAndParametersRoundTripThroughXml()
         {
             IParameterDescription<double> speed = SpeedDescription();

@@ -276,7 +276,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
                             string.Format(CultureInfo.InvariantCulture, "Null is not valid for parameter {0}.", this.name));
                     }
                 }
-                else if (!this.enumeration.Contains(value))
+                else if (!this.enumeration.Contains(value) && !IsObjectOfDescriptionOption(value))
                 {
                     throw new PalInvalidResourceException(
                         string.Format(CultureInfo.InvariantCulture, "The specified value for parameter {0} is not a valid value of this enumeration parameter: {1}.", this.name, value));
@@ -330,6 +330,17 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             }
         }
 
+        /// <summary>
+        /// An object reference also satisfies an option that names its description, as the machine matches objects to
+        /// the options of a reference parameter; a capability option needs the machine's descriptions to match.
+        /// </summary>
+        private bool IsObjectOfDescriptionOption(T value)
+        {
+            var reference = value as MachineObjectReference;
+            return reference != null && reference.IsObjectReference && this.enumeration.EnumValues.OfType<MachineObjectReference>()
+                .Any(option => option.IsDescriptionReference && !option.IsCapabilityReference && option.DescriptionName == reference.DescriptionName);
+        }
+
         public void CheckValueObject(object value)
         {
             // Unlike CheckValue, this path applies no floating-point tolerance and does not check
@@ -338,7 +349,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             {
                 if (this.IsEnumeration)
                 {
-                    if (!this.enumeration.Contains((T)value))
+                    if (!this.enumeration.Contains((T)value) && !IsObjectOfDescriptionOption((T)value))
                     {
                         throw new PalInvalidResourceException(
                             string.Format(CultureInfo.InvariantCulture, "The specified value for parameter {0} is not a valid value of this enumeration parameter: {1}.", this.name, (T)value));

@@ -524,7 +524,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         throw new NotSupportedException();
 
       StringBuilder referenceConstructionHelper = new StringBuilder();
-      referenceConstructionHelper.Append("pal://localhost/machineObject/type/Vial?name=");
+      referenceConstructionHelper.Append("pal://localhost/machineObject/type/VialDescription?name=");
       referenceConstructionHelper.AppendFormat("Vial_{0}_{1}", target.ObjectName, index);
       referenceConstructionHelper.Append("#");
       referenceConstructionHelper.Append(Guid.NewGuid());
