@@ -112,6 +112,10 @@ namespace PalPlusController
         [XmlSerializerFormat]
         GetMachineObjectsResponse GetMachineObjects(GetMachineObjectsRequest request);
 
+        [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetMachineObjectPath", ReplyAction="*")]
+        [XmlSerializerFormat]
+        string[] GetMachineObjectPath(ReferenceType reference);
+
         [OperationContract(Action="http://telbezo.ch/pal3/api/v1/GetMachineObject", ReplyAction="*")]
         [XmlSerializerFormat]
         MachineObjectType GetMachineObject(ReferenceType reference, ParameterFragment parameterFragment);

@@ -205,6 +205,12 @@ namespace PalPlusController
             return new GetMachineObjectsResponse(data.GetMachineObjects(Fragment(request.parameterFragment)).Select(XmlObjectFactory.CreateMachineObject).ToArray());
         }
 
+        /// <summary>The names of an object's ancestors and its own (a sample's rack goes into its script by them).</summary>
+        public string[] GetMachineObjectPath(ReferenceType reference)
+        {
+            return Run(() => data.GetMachineObjectPath(DataObjectFactory.CreateMachineObjectReference(reference)).ToArray());
+        }
+
         /// <summary>One object, or nothing where the reference names none.</summary>
         public MachineObjectType GetMachineObject(ReferenceType reference, ParameterFragment parameterFragment)
         {

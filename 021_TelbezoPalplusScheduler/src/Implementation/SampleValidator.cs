@@ -54,11 +54,13 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             var sample = procedure as ISample;
             if (sample != null)
             {
-                // A sample not yet prepared for a run gets its environment over the machine data.
+                // A sample not yet prepared for a run gets its environment and machine layer access
+                // over the machine data (its expansion reads the paths of its machine objects there).
                 if (sample.Context.ParserEnvironment == null)
                 {
                     sample.Context.ParserEnvironment = new ParserEnvironment(sample, sample.Context.ErrorLogger, machineObjectDataCache, null, machineDataService, null);
                     sample.ParserEnvironment = sample.Context.ParserEnvironment;
+                    sample.Context.MachineLayerAccess = new MachineLayerAccess(machineDataService, null, null);
                 }
                 sample.Context.ParserEnvironment.MachineObjectCache = machineObjectDataCache;
                 // Takes a fresh settings snapshot from ReadSettings, so later settings writes do
