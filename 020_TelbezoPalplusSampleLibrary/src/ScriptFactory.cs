@@ -171,7 +171,7 @@ namespace Telbezo.Palplus.SampleLibrary
             }
             if (value is MachineObjectPath)
             {
-                return "pal." + value;
+                return value.ToString();
             }
             return Convert.ToString(value, CultureInfo.InvariantCulture);
         }
@@ -205,7 +205,7 @@ namespace Telbezo.Palplus.SampleLibrary
             }
             if (typeName == typeof(MachineObjectPath).ToString())
             {
-                return scriptText == "none" ? MachineObjectPath.None : MachineObjectPath.FromPath(scriptText.Substring("pal.".Length));
+                return scriptText == "none" ? MachineObjectPath.None : MachineObjectPath.FromPath(scriptText);
             }
             throw new InvalidOperationException("No script value of type " + typeName);
         }
