@@ -741,13 +741,15 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 
         /// <summary>
         ///     Simulation of register volatile objects,
-        ///     actually objects are not be registered but increment time for execution
+        ///     actually objects are not be registered but increment time for execution;
+        ///     the expression names the vial a run would create there, so the activity's vial option admits it
         /// </summary>
         /// <param name="expression">Node</param>
         /// <param name="currentIndex">Index of the array</param>
         /// <param name="arrayMachineObjectReference">machine object refereence to the array</param>
         protected override void DoRegisterVolatileObject(ArrayElementExpression expression, int currentIndex, MachineObjectReference arrayMachineObjectReference)
         {
+            expression.Value = MachineObjectReference.FromObject("VialDescription", string.Format(CultureInfo.InvariantCulture, "Vial_{0}_{1}", arrayMachineObjectReference.ObjectName, currentIndex));
         }
 
         /// <summary>
