@@ -21,9 +21,9 @@ namespace Telbezo.Palplus.Scheduler.Tests
     /// </summary>
     public class RemoteSchedulerJobs
     {
-        private static ControllerHost StartController()
+        private static ControllerHost StartController(string file = "MachineConfiguration.xml")
         {
-            return new ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineConfiguration.xml"), IPAddress.Loopback, ControllerHost.FreePort());
+            return new ControllerHost(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), IPAddress.Loopback, ControllerHost.FreePort());
         }
 
         /// <summary>A data system's scheduler services, connected to the controller over HTTP.</summary>
@@ -37,6 +37,29 @@ namespace Telbezo.Palplus.Scheduler.Tests
         private static ISample Sample(string definition, string id)
         {
             return SampleBuilder.From(definition, false).JobBuilder.Create(id, id);
+        }
+
+        // Brings its sample's vial home: the rack's volatile vial at the job's position (sampleRack, sampleIndex).
+        private const string SampleVial = @"<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='SampleVial' version='1.0.0' entryPoint='SampleVial'>
+  <MethodParameters><DoubleParameterDescription name='pause' defaultValue='1' minValue='0' maxValue='60' unitFamily='Time' displayUnit='s' /></MethodParameters>
+  <SampleParameters>
+    <ReferenceParameterDescription name='sampleRack' typeName='Rack'><Enumeration><Option name='Rack1'><Reference>pal://localhost/machineObject/type/RackDescription?name=Rack1#00000000-0000-0000-0000-000000000011</Reference></Option></Enumeration></ReferenceParameterDescription>
+    <IntParameterDescription name='sampleIndex' defaultValue='1' minValue='1' maxValue='384' />
+  </SampleParameters>
+  <Script>procedure SampleVial(pause : Time, sampleRack : Rack, sampleIndex : Integer)
+begin
+   MoveToHomePosition(machineObject = pal.LeftArm)
+   TransportVialHome(vial = sampleRack[sampleIndex], leaveObject = false, leaveDrawerOpen = false)
+   Wait(time = pause)
+end</Script>
+</Cycle>";
+
+        private static ISample VialSample(int index)
+        {
+            var builder = (ISampleBuilder)SampleBuilder.From(SampleVial, false).JobBuilder;
+            builder.SampleDefinition.SetValue("sampleRack", MachineObjectReference.FromAddress(new Uri("pal://localhost/machineObject/type/RackDescription?name=Rack1#00000000-0000-0000-0000-000000000011")));
+            builder.SampleDefinition.SetValue("sampleIndex", index);
+            return builder.Create("V" + index, "V" + index);
         }
 
         [Fact]
@@ -71,6 +94,39 @@ namespace Telbezo.Palplus.Scheduler.Tests
                 var executionLog = execution.GetExecutionLogAsDto("E2");
                 Assert.Equal(3.0, executionLog.ReturnValue);
                 Assert.Contains("Function called: 'Incubate(incubationTime = 2 s, count = 2)'", executionLog.ExecutionLog);
+            }
+        }
+
+        [Fact]
+        public void RunsAMethodOnItsSamplesVial()
+        {
+            using (var controller = StartController("ExampleMachineConfiguration.xml"))
+            {
+                var scheduler = Connect(controller, "GC1");
+                var execution = scheduler.GetService<ISampleExecutionService>();
+                var client = scheduler.GetService<IMachineControlService>().ClientId.ToString();
+                Assert.True(scheduler.GetService<ISchedulerAdministrationService>().Lock("CDS one"));
+                ErrorLogger log;
+                Assert.True(scheduler.GetService<ISampleCreationService>().ValidateSample(VialSample(3), out log));
+                Assert.Contains("sampleIndex is out of range: 385", Assert.Throws<PalInvalidResourceException>(() => VialSample(385)).Message);
+
+                execution.CalculateSchedule(new[] { VialSample(3), VialSample(4) });
+                var schedule = execution.ReadSchedule(new[] { "V3", "V4" }, true).SampleTimings.ToList();
+                Assert.Equal(new[] { "V3", "V4" }, schedule.Select(t => t.SampleId));
+                Assert.Equal(new[] { 0, 25 }, schedule.Select(t => t.StartTime));
+                execution.DeleteSchedule();
+
+                // Each run makes its position's vial and brings it home.
+                execution.ExecuteSamples(new[] { VialSample(3), VialSample(4) }, false);
+                var end = DateTime.Now.AddSeconds(40);
+                while (execution.GetSampleExecutionStatus(client).IsRunning && DateTime.Now < end)
+                    Thread.Sleep(100);
+                foreach (var index in new[] { 3, 4 })
+                {
+                    var executionLog = execution.GetExecutionLogAsDto("V" + index);
+                    Assert.True(executionLog.FinalState == SampleState.Done, executionLog.ExecutionLog);
+                    Assert.Contains("Creating volatile object 'Vial_Rack1_" + index + "' on 'Rack1', index '" + index + "'", executionLog.ExecutionLog);
+                }
             }
         }
 
