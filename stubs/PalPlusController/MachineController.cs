@@ -327,14 +327,15 @@ namespace PalPlusController
                 lock (sync)
                 {
                     Dictionary<string, MachineObjectReference> vials;
+                    MachineObjectReference vial;
                     if (!activitySessions.ContainsKey(request.sampleScopeId))
                         throw new PalInvalidOperationException("No open activity session " + request.sampleScopeId);
                     if (!volatileVials.TryGetValue(request.sampleScopeId, out vials))
                         volatileVials[request.sampleScopeId] = vials = new Dictionary<string, MachineObjectReference>();
-                    if (!vials.ContainsKey(position))
-                        vials[position] = data.CreateVial(rack.GetReference(), request.index, OfflineScope);
-                    logger.Info("Volatile vial {0} at {1}[{2}] in activity session {3}.", vials[position].ObjectName, rack.Name, request.index, request.sampleScopeId);
-                    return vials[position];
+                    if (!vials.TryGetValue(position, out vial))
+                        vials[position] = vial = data.CreateVial(rack.GetReference(), request.index, OfflineScope);
+                    logger.Info("Volatile vial {0} at {1}[{2}] in activity session {3}.", vial.ObjectName, rack.Name, request.index, request.sampleScopeId);
+                    return vial;
                 }
             })));
         }

@@ -39,11 +39,13 @@ namespace Telbezo.Palplus.Scheduler.Tests
             return SampleBuilder.From(definition, false).JobBuilder.Create(id, id);
         }
 
+        private const string Rack1 = "pal://localhost/machineObject/type/RackDescription?name=Rack1#00000000-0000-0000-0000-000000000011";
+
         // Brings its sample's vial home: the rack's volatile vial at the job's position (sampleRack, sampleIndex).
         private const string SampleVial = @"<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='SampleVial' version='1.0.0' entryPoint='SampleVial'>
   <MethodParameters><DoubleParameterDescription name='pause' defaultValue='1' minValue='0' maxValue='60' unitFamily='Time' displayUnit='s' /></MethodParameters>
   <SampleParameters>
-    <ReferenceParameterDescription name='sampleRack' typeName='Rack'><Enumeration><Option name='Rack1'><Reference>pal://localhost/machineObject/type/RackDescription?name=Rack1#00000000-0000-0000-0000-000000000011</Reference></Option></Enumeration></ReferenceParameterDescription>
+    <ReferenceParameterDescription name='sampleRack' typeName='Rack'><Enumeration><Option name='Rack1'><Reference>" + Rack1 + @"</Reference></Option></Enumeration></ReferenceParameterDescription>
     <IntParameterDescription name='sampleIndex' defaultValue='1' minValue='1' maxValue='384' />
   </SampleParameters>
   <Script>procedure SampleVial(pause : Time, sampleRack : Rack, sampleIndex : Integer)
@@ -57,7 +59,7 @@ end</Script>
         private static ISample VialSample(int index)
         {
             var builder = (ISampleBuilder)SampleBuilder.From(SampleVial, false).JobBuilder;
-            builder.SampleDefinition.SetValue("sampleRack", MachineObjectReference.FromAddress(new Uri("pal://localhost/machineObject/type/RackDescription?name=Rack1#00000000-0000-0000-0000-000000000011")));
+            builder.SampleDefinition.SetValue("sampleRack", MachineObjectReference.FromAddress(new Uri(Rack1)));
             builder.SampleDefinition.SetValue("sampleIndex", index);
             return builder.Create("V" + index, "V" + index);
         }

@@ -749,7 +749,7 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
         /// <param name="arrayMachineObjectReference">machine object refereence to the array</param>
         protected override void DoRegisterVolatileObject(ArrayElementExpression expression, int currentIndex, MachineObjectReference arrayMachineObjectReference)
         {
-            expression.Value = MachineObjectReference.FromObject("VialDescription", string.Format(CultureInfo.InvariantCulture, "Vial_{0}_{1}", arrayMachineObjectReference.ObjectName, currentIndex));
+            expression.Value = MachineObjectReference.FromObject(PalPlusObjects.MachineObjects.Vial.TypeName, string.Format(CultureInfo.InvariantCulture, "Vial_{0}_{1}", arrayMachineObjectReference.ObjectName, currentIndex));
         }
 
         /// <summary>
