@@ -154,6 +154,30 @@ end</Script>
         }
 
         [Fact]
+        public void RefusesASampleWithAMistakeWithItsReason()
+        {
+            using (var host = new SchedulerHost())
+            {
+                var data = host.Factory.GetService<IMachineDataService>();
+                var services = new[] { host.Creation, new Offline.OfflineSampleCreationService(data), new Remote.OfflineSchedulerService(data) };
+                foreach (var service in services)
+                {
+                    // A sample checked before it is queued: a syntax error, then a call on an object the machine lacks.
+                    foreach (var mistake in new[] { Incubation.Replace("to count do", "to count"), Incubation.Replace("MoveToHome()", "SetBusy(time = 1 s, resource = pal.MiddleArm)") })
+                    {
+                        ErrorLogger log;
+                        var sample = host.Sample(mistake, "M1");
+                        Assert.False(service.ValidateSample(host.Client, sample, out log));
+                        Assert.NotEmpty(log.ToArray());
+                        Assert.False(sample.IsValid);
+                        Assert.Contains(log.LastErrorReason, sample.InvalidReason);
+                        Assert.Equal(SampleState.Refused, sample.State);
+                    }
+                }
+            }
+        }
+
+        [Fact]
         public void SchedulesABatchAndComputesItsTiming()
         {
             using (var host = new SchedulerHost())

@@ -1,5 +1,6 @@
 using Telbezo.Palplus.Base.Exceptions;
 using Telbezo.Palplus.PalPlusApi;
+using Telbezo.Palplus.SampleLibrary.SampleStatus;
 using NLog;
 
 namespace Telbezo.Palplus.SampleLibrary.Implementation.ErrorReactionStrategies
@@ -68,13 +69,19 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation.ErrorReactionStrategies
 
         /// <summary>
         /// A refused sample aborts the sequence with <see cref="ErrorReaction.OnErrorAbortAllSamples"/>;
-        /// otherwise the sequence goes on with the next sample.
+        /// otherwise the sequence goes on with the next sample. A sample checked before it was queued
+        /// has no status step to refusal, so it is refused here.
         /// </summary>
         public void HandleRefusedSample(ISample sample)
         {
             if (AbortsAllSamples)
             {
                 sample.Context.SequenceAborted = true;
+            }
+            if (sample.State == SampleState.Created)
+            {
+                sample.State = SampleState.Refused;
+                ((Sample)sample).ChangeState(new SampleRefused(sample));
             }
         }
     }
