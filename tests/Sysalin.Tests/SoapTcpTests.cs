@@ -146,7 +146,8 @@ namespace Sysalin.Tests
         // type). The first call also runs EnableCompressionDispatchBehavior, which carries the
         // request's negotiation (here Selective, as the lite HTTP encoder sets it) to the reply as
         // Pessimistic. Mono's ListenerLoopManager closes an IReplyChannel after every request, so
-        // the service side of the soap.tcp channel is gone for the second call.
+        // the service side of the soap.tcp channel is gone for the second call (or, when that call
+        // is sent before the close, no reply to it ever comes).
         [Fact]
         public void RequestReplyRunsOnceUnderMono()
         {
@@ -160,7 +161,8 @@ namespace Sysalin.Tests
             {
                 ICalc client = factory.CreateChannel();
                 Assert.Equal("5 Pessimistic", client.Add(2, 3));
-                Assert.ThrowsAny<CommunicationException>(() => client.Add(20, 3));
+                Exception second = Record.Exception(() => client.Add(20, 3));
+                Assert.True(second is CommunicationException || second is TimeoutException, Convert.ToString(second));
             }
             finally
             {

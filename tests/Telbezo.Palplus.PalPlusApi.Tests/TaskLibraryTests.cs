@@ -16,7 +16,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             var continued = new ManualResetEvent(false);
             var task = Task.Task.Factory.StartNew(() => Interlocked.Add(ref value, 20));
             task.ContinueWith(t => { Interlocked.Add(ref value, 22); continued.Set(); });
-            Assert.True(continued.WaitOne(5000));
+            Assert.True(continued.WaitOne(60000)); // the pool may be held by the other test classes for seconds
             Assert.Equal(42, value);
             Assert.True(task.Terminated);
             Assert.False(task.Failed);
