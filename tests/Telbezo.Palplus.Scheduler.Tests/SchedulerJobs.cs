@@ -58,6 +58,13 @@ namespace Telbezo.Palplus.Scheduler.Tests
             return Creation.CreateSample(SampleBuilder.From(definition, false).JobBuilder, id, id);
         }
 
+        /// <summary>The creation services that share 021's script checker: local, offline and remote offline.</summary>
+        public ISampleCreationService[] CreationServices()
+        {
+            var data = Factory.GetService<IMachineDataService>();
+            return new[] { Creation, new Offline.OfflineSampleCreationService(data), new Remote.OfflineSchedulerService(data) };
+        }
+
         /// <summary>Waits until every sample is in a final state.</summary>
         public void WaitFor(params ISample[] samples)
         {
@@ -129,9 +136,7 @@ end</Script>
         {
             using (var host = new SchedulerHost())
             {
-                var data = host.Factory.GetService<IMachineDataService>();
-                var services = new[] { host.Creation, new Offline.OfflineSampleCreationService(data), new Remote.OfflineSchedulerService(data) };
-                foreach (var service in services)
+                foreach (var service in host.CreationServices())
                 {
                     ErrorLogger log;
                     var procedure = service.CreateProcedure("Soak", "procedure Soak(soakTime : Time = 5 s)\nbegin\n   Wait(time = soakTime)\nend");
@@ -158,9 +163,7 @@ end</Script>
         {
             using (var host = new SchedulerHost())
             {
-                var data = host.Factory.GetService<IMachineDataService>();
-                var services = new[] { host.Creation, new Offline.OfflineSampleCreationService(data), new Remote.OfflineSchedulerService(data) };
-                foreach (var service in services)
+                foreach (var service in host.CreationServices())
                 {
                     // A sample checked before it is queued: a syntax error, then a call on an object the machine lacks.
                     foreach (var mistake in new[] { Incubation.Replace("to count do", "to count"), Incubation.Replace("MoveToHome()", "SetBusy(time = 1 s, resource = pal.MiddleArm)") })
