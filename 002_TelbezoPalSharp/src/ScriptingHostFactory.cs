@@ -23,10 +23,9 @@ namespace Telbezo.PalSharp
 
         public static T CreateHostObject<T>(params object[] args)
         {
-            // The assembly and host type are resolved once and cached in static fields. If no type
-            // matched on the first call, hostType stays null and later calls return default(T)
-            // without searching again.
-            if (runTime == null)
+            // The assembly and host type are resolved and cached in static fields. The search is
+            // repeated when no type is cached or the cached type does not implement T.
+            if (runTime == null || hostType == null || hostType.GetInterface(typeof(T).Name) == null)
             {
 
                 // An already loaded copy is reused so a second copy of the runtime is not loaded
@@ -46,6 +45,7 @@ namespace Telbezo.PalSharp
 
                 else
                 {
+                    hostType = null;
                     var types = runTime.GetTypes();
                     foreach(Type t in types)
                     {
