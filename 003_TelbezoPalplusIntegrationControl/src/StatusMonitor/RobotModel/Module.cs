@@ -150,7 +150,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             Spatial parent = this.Parent;
             ModelVisual3D visual3D = this.MainVisual;
 
-            if (parent != null && visual3D != null)
+            if (parent != null && parent.AttachVisual != null && visual3D != null)
             {
                 parent.AttachVisual.Children.Remove(visual3D);
             }
