@@ -141,6 +141,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             if (!this.rendered && (VisualTreeHelper.GetParent(this) != null))
             {
                 this.rendered = true;
+                CompositionTarget.Rendering -= new EventHandler(OnRender);
                 this.UpdateLines();
             }
         }
@@ -242,7 +243,11 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
         {
             // The rendered flag is reset so OnRender calls UpdateLines again for the new size.
             this.SolidModel.Geometry = this.Tessellate();
-            this.rendered = false;
+            if (this.rendered)
+            {
+                this.rendered = false;
+                CompositionTarget.Rendering += new EventHandler(OnRender);
+            }
         }
 
         private void UpdateLines()
