@@ -49,6 +49,10 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
                 // The list position of a child becomes its slot number, and its first child, if
                 // any, is taken as the mounted tool.
                 IMachineObjectData data = base.Robot.GetMachineObject(reference, ParameterFragment.None);
+                if (data == null)
+                {
+                    continue;
+                }
                 MachineObjectReference mountReference = data.Children.FirstOrDefault<MachineObjectReference>();
                 this.ChangeTool(mountReference, i + 1);
             }
