@@ -44,6 +44,11 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
         private Dictionary<Guid, IMachineObjectData> toolChildrens = new Dictionary<Guid, IMachineObjectData>();
 
         /// <summary>
+        /// The device support module created by UpdateAxes
+        /// </summary>
+        private Module deviceSupport;
+
+        /// <summary>
         /// The tray system
         /// </summary>
         private readonly TraySystem traySystem = new TraySystem();
@@ -281,11 +286,12 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             // The factor 1.17647 equals 1/0.85, so the fallback length gives a scale of exactly 1.
             XScalingTransform.ScaleX = 1.1764705882352942 * scaleLength;
 
-            // A new DeviceSupport module is created on every call, because AddModule only rejects
-            // the same instance.
-            var module = SpatialFactory.CreateSpatial("DeviceSupport") as Module;
+            // The DeviceSupport module is created once and reused on later calls, because
+            // AddModule only rejects the same instance.
+            var module = this.deviceSupport ?? SpatialFactory.CreateSpatial("DeviceSupport") as Module;
             if (module != null)
             {
+                this.deviceSupport = module;
                 this.AddModule(module); 
                 module.Reload();
             }
@@ -476,9 +482,9 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             get
             {
                 TranslateTransform3D transform = this.OriginTransform;
-                // Maps the transform's axes back to model axes (X from OffsetZ, Y from OffsetX, Z
-                // from OffsetY). The setter writes its own mapping.
-                return new Vector3D(transform.OffsetZ, transform.OffsetX, transform.OffsetY);
+                // Maps the transform's axes back to model axes (X from OffsetX, Y from OffsetZ, Z
+                // from -OffsetY), the inverse of the setter's mapping.
+                return new Vector3D(transform.OffsetX, transform.OffsetZ, -transform.OffsetY);
             }
 
             set
@@ -679,13 +685,12 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
         /// <returns><c>true</c> if consumed otherwise <c>false</c>.</returns>
         bool IStateObserver.ConsumeUpdatePacket(DataLoggingPacket packet)
         {
-            // Any arm without a tool control ends the scan with false, even when a later arm would
-            // match.
+            // Any arm without a tool control is skipped, so a later arm can still match.
             foreach (var robotHeadModel in this.robotArms)
             {
                 if (robotHeadModel.ToolControl == null)
                 {
-                    return false;
+                    continue;
                 }
 
                 // A ToolPresent packet for this arm's tool control is consumed. ToolPresent for
