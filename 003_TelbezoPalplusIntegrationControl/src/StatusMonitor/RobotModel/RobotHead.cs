@@ -77,9 +77,9 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
         /// </value>
         public double ZPosition
         {
-            get { return TransformObject.OffsetY; }
-            // Writes the negated value to OffsetY, but the getter returns OffsetY as is, so
-            // reading back gives the negated value.
+            get { return -TransformObject.OffsetY; }
+            // Writes the negated value to OffsetY, and the getter negates OffsetY again, so
+            // reading back gives the value that was set.
             set { TransformObject.OffsetY = -value; }
         }
 
