@@ -57,7 +57,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             get
             {
                 var transformObject = this.TransformObject;
-                return new Vector3D(transformObject.OffsetX, -transformObject.OffsetZ, transformObject.OffsetY);
+                return new Vector3D(transformObject.OffsetX, transformObject.OffsetZ, -transformObject.OffsetY);
             }
 
             set
