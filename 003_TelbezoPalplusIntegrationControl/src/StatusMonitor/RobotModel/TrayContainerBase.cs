@@ -85,6 +85,10 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
                         // registered in SpatialFactory.
                         this.SetTray(this.GetSlotParent(trayslot.Index), trayslot.Index, slotSpan, trayslot.TrayReference, "RackType" + trayslot.TrayTypeObject.Name);
                     }
+                    else
+                    {
+                        this.SetTray(null, index + 1, 1, null, null);
+                    }
                 }
             }
         }
