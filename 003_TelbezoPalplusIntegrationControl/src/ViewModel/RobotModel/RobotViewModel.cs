@@ -126,8 +126,8 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
             try
             {
                 // Clearing first drops the old subscription ids, loggers, parameters and robot
-                // attachment before a reconnect adds new ones. The arm list is not cleared, so a
-                // second Connect adds the same arms again.
+                // attachment before a reconnect adds new ones. The arm list is cleared in
+                // InitializeModel before the arms are read again.
                 this.ClearStatus();
                 this.InitializeStatus();
                 this.InitializeModel();
@@ -162,6 +162,8 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 
                 var controlService = serviceFactory.GetService<IMachineControlService>();
                 var clientId = controlService.ClientId;
+
+                this.robotArms.Clear();
 
                 foreach (var robotArmData in this.dataService.GetMachineObjects(MachineObjectReference.FromDescription("RobotArmDescription"), ParameterFragment.None, false))
                 {
@@ -330,11 +332,11 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
                 {
                     head.ToolChangedEvent += new EventHandler<ToolChangeEventArgs>(this.OnToolChanged);
                 }
-            }
 
-            // UpdateCameraPosition reads robot.LengthX, so it only runs after the visual has been
-            // created and the robot has been initialized.
-            this.UpdateCameraPosition();
+                // UpdateCameraPosition reads robot.LengthX, so it only runs after the visual has been
+                // created and the robot has been initialized.
+                this.UpdateCameraPosition();
+            }
         }
 
         private void UpdateCameraPosition()
@@ -476,8 +478,8 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
                 foreach(var robotArm in robotArms)
                 {
 	                // Each packet ObjectId is checked against every arm. X is tried first, then Y,
-	                // then Z. An arm with no DriveX still checks Y and Z. DriveY and DriveZ are
-	                // assumed to be present on every arm.
+	                // then Z. An arm with no DriveX still checks Y and Z; a missing drive
+	                // is skipped.
 	                if (robotArm.DriveX != null && robotArm.DriveX.ObjectId.Equals(guid))
 	                {
 		                // The arm in the loop is used inside the posted action to find its head.
@@ -485,9 +487,9 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 		                // the current one.
 		                invoke(() =>
 		                {
-			                // Until CreateScene has set robot, it is null here, and a position
-			                // packet would throw inside the dispatcher call.
-			                var driveX = this.robot.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
+			                // Until CreateScene has set robot, it is null here, and the position
+			                // packet is ignored.
+			                var driveX = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
 			                if (driveX != null)
 			                {
 				                driveX.XPosition = value;
@@ -496,11 +498,11 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 	                }
                     else
                     {
-	                    if (robotArm.DriveY.ObjectId.Equals(guid))
+	                    if (robotArm.DriveY != null && robotArm.DriveY.ObjectId.Equals(guid))
 	                    {
 		                    invoke(() =>
 		                    {
-			                    var driveY = this.robot.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
+			                    var driveY = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
 			                    if (driveY != null)
 			                    {
 				                    driveY.YPosition = value;
@@ -509,11 +511,11 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 	                    }
 	                    else
 	                    {
-		                    if (robotArm.DriveZ.ObjectId.Equals(guid))
+		                    if (robotArm.DriveZ != null && robotArm.DriveZ.ObjectId.Equals(guid))
 		                    {
 			                    invoke(() =>
 			                    {
-				                    var driveZ = this.robot.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
+				                    var driveZ = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
 				                    if (driveZ != null)
 				                    {
 					                    driveZ.ZPosition = value;
@@ -570,7 +572,7 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 				    {
 						// A parameter is linked to its parent tool, or to its parent module when
 						// it has no tool.
-						var tool = this.robot.GetParentTool(objectId) ?? this.robot.GetParentModule(objectId);
+						var tool = this.robot?.GetParentTool(objectId) ?? this.robot?.GetParentModule(objectId);
 						parameter = new DataParameter(objectData, packet.ParameterName, tool) { ValueSI = value };
 					    this.parameters.Add(parameter);
 				    }
