@@ -1777,9 +1777,10 @@ namespace TalsaTo_Create_Customer_Wizard
 
                     if (OK)
                     {
-                        // The result of CreateCustomer is not checked here. Duplicates and missing
-                        // fields arrive as exceptions, which the catch below reports.
-                        CreateCustomer();
+                        // Duplicates and missing fields arrive as exceptions, and a false result is
+                        // raised as one, which the catch below reports.
+                        if (!CreateCustomer())
+                            throw new ApplicationException("Creating the new Customer in Sage 200 failed.");
                         message = "Exiting...";
                         fProgress.SetMessageText(ref message);
                         progressValue = fProgress.GetMainProcessMax();
@@ -2037,7 +2038,7 @@ namespace TalsaTo_Create_Customer_Wizard
         }
 
         /// <summary>
-        /// Opens a Sage connection with the configured company, validates the mandatory fields,
+        /// Opens a Sage connection with the configured or selected company, validates the mandatory fields,
         /// rejects an account reference that already exists, and creates the customer with the
         /// override fields. Returns the result of CustomerCreate. It throws ApplicationException on
         /// validation failure or a duplicate.
@@ -2069,6 +2070,8 @@ namespace TalsaTo_Create_Customer_Wizard
             sagePassword = confMain.GetOption(ref optionName);
             optionName = "SageCompany";
             sageCompany = confMain.GetOption(ref optionName);
+            if (bSageCompanySelected)
+                sageCompany = sAlternateCompany;
             oSage = new hit.Cyralia.Functions(ref sageLogon, ref sagePassword, ref sageCompany);
             connectFlag = true;
             oSage.Connect(ref connectFlag);

@@ -49,6 +49,32 @@ namespace TalsaTo.Wizards.Tests
             }
         }
 
+        // The user picks the company at start: Finish creates the customer there, not in the configured company.
+        [Fact]
+        public void Finish_creates_the_customer_in_the_company_the_user_picked()
+        {
+            using (var host = new WizardHost(typeof(frmCustomerWizard), Options + "<option name=\"SageCompanyUserSelect\">True</option>", "Old Ltd"))
+            {
+                var timer = new Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    Form selector = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+                    if (selector == null) return;
+                    timer.Stop();
+                    selector.Controls.OfType<ListView>().Single().Items[0].Checked = true;
+                    selector.AcceptButton.PerformClick();
+                };
+                timer.Start();
+                Assert.True((bool)host.Call("Initialise"));
+                host.Set("txtCode", "C0002");
+                host.Set("txtName", "Delta Diagnostics");
+                host.Call("btnFinish_Click");
+
+                Assert.StartsWith("The new Customer was successfully created", host.Messages.Single());
+                Assert.Equal("Delta Diagnostics", host.Read(() => new Customers()["C0002"]).Name);
+            }
+        }
+
         // Create from the document's Sold To contact: the user types the account reference asked for, the rest comes from QuoteWerks.
         [Fact]
         public void Create_from_the_documents_contact_makes_the_customer()
