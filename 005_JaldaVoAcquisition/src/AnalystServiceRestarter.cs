@@ -67,11 +67,12 @@ namespace JaldaVo.Acquisition
                     using (ServiceController analystService = new ServiceController("AnalystService"))
                     {
                         EventLog.WriteEntry("Stopping AnalystService", System.Diagnostics.EventLogEntryType.Information);
-                        // If AnalystService cannot be stopped, nothing is restarted and Done is
-                        // never signalled.
-                        if (analystService.CanStop)
+                        // If AnalystService cannot be stopped and is not already stopped, nothing
+                        // is restarted and Done is never signalled.
+                        if (analystService.CanStop || analystService.Status == ServiceControllerStatus.Stopped)
                         {
-                            analystService.Stop();
+                            if (analystService.CanStop)
+                                analystService.Stop();
                             // WaitForStatus returns after 20 seconds even without Stopped, so the
                             // status is checked again below.
                             analystService.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(20));
