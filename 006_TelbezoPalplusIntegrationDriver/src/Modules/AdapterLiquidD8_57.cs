@@ -109,7 +109,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		/// <summary>
 		/// Gets the type of AdapterLiquidD8_57 type enumeration value)
 		/// </summary>
-		public NeedleGuideTypeOptions NeedleGuideType_Enum { get { return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()); } }
+		public NeedleGuideTypeOptions NeedleGuideType_Enum { get { int? type = NeedleGuideType; return type.HasValue ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), type.ToString()) : NeedleGuideTypeOptions.NotSpecified; } }
 
 		/// <summary>
 		/// Gets the type of AdapterLiquidD8_57 type Interger value
