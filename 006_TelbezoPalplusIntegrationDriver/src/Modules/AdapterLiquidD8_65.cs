@@ -195,10 +195,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     {
         get
         {
-            // Parses the decimal text of the nullable int. A missing setting gives empty text, and
-            // Enum.Parse then throws ArgumentException. Undefined numbers become unnamed values of
+            // Parses the decimal text of the nullable int. A missing setting gives NotSpecified.
+            // Undefined numbers become unnamed values of
             // this class's own enum.
-            return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString());
+            return NeedleGuideType.HasValue ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()) : NeedleGuideTypeOptions.NotSpecified;
         }
     }
     /// <summary>
