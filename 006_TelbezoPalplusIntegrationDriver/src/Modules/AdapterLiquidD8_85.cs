@@ -109,7 +109,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		/// <summary>
 		/// Gets the type of AdapterLiquidD8_85 type enumeration value)
 		/// </summary>
-		public NeedleGuideTypeOptions NeedleGuideType_Enum { get { return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()); } }
+		public NeedleGuideTypeOptions NeedleGuideType_Enum { get { return NeedleGuideType.HasValue ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()) : NeedleGuideTypeOptions.NotSpecified; } }
 
 		/// <summary>
 		/// Gets the type of AdapterLiquidD8_85 type Interger value
