@@ -98,6 +98,10 @@ EncoderMagneticLevelOutOfRange = 128
             {
                 // A numeric code with no matching member still parses. For example, 30 becomes
                 // (DeviceErrorOptions)30 without an exception.
+                if (!DeviceError.HasValue)
+                {
+                    return DeviceErrorOptions.None;
+                }
                 return (DeviceErrorOptions)Enum.Parse(typeof(DeviceErrorOptions), DeviceError.ToString());
             }
         }
@@ -134,6 +138,10 @@ FaultPending = 4
             get
             {
                 // A code outside -1 to 4 yields an unnamed enum value rather than an error.
+                if (!DeviceState.HasValue)
+                {
+                    return DeviceStateOptions.StartUp;
+                }
                 return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
             }
         }
