@@ -33,7 +33,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     }
 
     public DeviceStateOptions DeviceState_Enum {
-       get { return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()); }
+       get { return DeviceState.HasValue ? (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString()) : DeviceStateOptions.StartUp; }
     }
 
     #endregion new
@@ -56,7 +56,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
     }
 
     public DeviceErrorOptions DeviceError_Enum {
-       get { return (DeviceErrorOptions)Enum.Parse(typeof(DeviceErrorOptions), DeviceError.ToString()); }
+       get { return DeviceError.HasValue ? (DeviceErrorOptions)Enum.Parse(typeof(DeviceErrorOptions), DeviceError.ToString()) : DeviceErrorOptions.None; }
     }
 
     public enum DeviceErrorOptions
