@@ -57,7 +57,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         public DeviceErrorOptions DeviceError_Enum =>
-            (DeviceErrorOptions) Enum.Parse(typeof(DeviceErrorOptions), DeviceError.ToString());
+            (DeviceErrorOptions) Enum.Parse(typeof(DeviceErrorOptions),
+                (DeviceError ?? (int) DeviceErrorOptions.None).ToString());
 
         /// <summary>
         /// The device error.
@@ -75,7 +76,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         }
 
         public DeviceStateOptions DeviceState_Enum =>
-            (DeviceStateOptions) Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
+            (DeviceStateOptions) Enum.Parse(typeof(DeviceStateOptions),
+                (DeviceState ?? (int) DeviceStateOptions.StartUp).ToString());
 
         /// <summary>
         /// The device state.
