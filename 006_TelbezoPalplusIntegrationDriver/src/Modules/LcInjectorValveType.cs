@@ -98,12 +98,12 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// </summary>
         public HomePositionOptions HomePosition_Enum
         {
-            // When HomePosition is empty, ToString gives an empty string and Enum.Parse throws. A
+            // When HomePosition is empty, the default 0 is parsed, which is not one of the options. A
             // number outside the options, such as 3, parses without error into an undefined enum
             // value.
             get
             {
-                return (HomePositionOptions)Enum.Parse(typeof(HomePositionOptions), HomePosition.ToString());
+                return (HomePositionOptions)Enum.Parse(typeof(HomePositionOptions), HomePosition.GetValueOrDefault().ToString());
             }
         }
 
