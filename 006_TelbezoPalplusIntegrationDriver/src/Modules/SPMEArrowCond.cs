@@ -160,6 +160,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
                 // FiberConditioningStation.DeviceErrorOptions. It shares the same numbers, so the
                 // two can only be converted by value. A stored 129 parses to TempSensDefect, and
                 // an unnamed number is returned as a bare cast.
+                if (!DeviceError.HasValue)
+                {
+                    return DeviceErrorOptions.None;
+                }
                 return (DeviceErrorOptions)System.Enum.Parse(typeof(DeviceErrorOptions),DeviceError.ToString());
 		    }
 		}
@@ -313,6 +317,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		    {
                 // This follows the same parse path as DeviceError_Enum. A stored 2 maps to
                 // Operational.
+                if (!DeviceState.HasValue)
+                {
+                    return DeviceStateOptions.StartUp;
+                }
                 return (DeviceStateOptions)System.Enum.Parse(typeof(DeviceStateOptions),DeviceState.ToString());
 		    }
 		}
