@@ -401,10 +401,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         /// <summary> Different needle guide lengths require different NeedlePenetrationDepths</summary>
         public NeedleGuideTypeOptions NeedleGuideType_Enum
         {
-            // This throws ArgumentException when NeedleGuideType is absent, because an empty
-            // Nullable prints nothing that Enum.Parse can accept. Out-of-range numbers such as 9
+            // This returns NotSpecified when NeedleGuideType is absent. Out-of-range numbers such as 9
             // come back as undefined enum values rather than failing.
-            get { return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()); }
+            get { return NeedleGuideType.HasValue ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()) : NeedleGuideTypeOptions.NotSpecified; }
         }
 			
 		/// <summary> Different needle guide lengths require different NeedlePenetrationDepths</summary>
