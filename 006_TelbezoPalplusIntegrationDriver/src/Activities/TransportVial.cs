@@ -35,10 +35,10 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         
         
         /// <summary>
-        /// This getter throws when Home is unset, because Enum.Parse rejects the empty string that
-        /// a null int? produces. The setter always stores a value, including Undefined (0).
+        /// This getter returns Undefined when Home is unset. The setter always stores a value,
+        /// including Undefined (0).
         /// </summary>
-        public HomeOptions Home_Enum { get {return (HomeOptions)System.Enum.Parse(typeof(HomeOptions), Home.ToString());} set { Home = (int)value; } }
+        public HomeOptions Home_Enum { get {return Home.HasValue ? (HomeOptions)System.Enum.Parse(typeof(HomeOptions), Home.ToString()) : HomeOptions.Undefined;} set { Home = (int)value; } }
         public int? Home { get { int c; if (TryGetValue<int>("Home", out c)) return c; return null; } set { this["Home"] = value; } }
         public IParameterDefinition Home_Definition { get { return ((IParameterDefinitionContainer)this.Definition).GetParameterDefinition("Home"); } }
         

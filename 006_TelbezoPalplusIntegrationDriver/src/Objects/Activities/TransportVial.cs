@@ -152,7 +152,7 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Activities
 			{
 				// Parses the stored number's text. For example, 2 becomes "2", which becomes
 				// Destination.
-				return (HomeOptions)Enum.Parse(typeof(HomeOptions), Home.ToString());
+				return Home.HasValue ? (HomeOptions)Enum.Parse(typeof(HomeOptions), Home.ToString()) : HomeOptions.Undefined;
 			}
 			set 
 			{
