@@ -538,11 +538,12 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
             get
             {
                 // Enum.Parse receives the text of the nullable int. When "NeedleGuideType" is
-                // unset, ToString gives an empty string and Enum.Parse throws ArgumentException,
-                // so check NeedleGuideType for null before reading this. A stored number with no
+                // unset, NotSpecified is returned. A stored number with no
                 // named member, such as 7, does not throw and comes back as
                 // (NeedleGuideTypeOptions)7.
-                return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString());
+                return NeedleGuideType.HasValue
+                    ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString())
+                    : NeedleGuideTypeOptions.NotSpecified;
             }
         }
         /// <summary>Type of the square needle guide element mounted on the needle holding element</summary>
@@ -765,10 +766,11 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
             get
             {
                 // Enum.Parse receives the text of the nullable int. When "NeedleGuideType" is
-                // unset, the empty string makes Enum.Parse throw ArgumentException, so check
-                // NeedleGuideType first. An unnamed number such as 7 is returned as a cast value
-                // without an error.
-                return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString());
+                // unset, NotSpecified is returned. An unnamed number such as 7 is returned as a
+                // cast value without an error.
+                return NeedleGuideType.HasValue
+                    ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString())
+                    : NeedleGuideTypeOptions.NotSpecified;
             }
         }
         /// <summary>Type of the square needle guide element mounted on the needle holding element</summary>
@@ -1036,10 +1038,11 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
             get
             {
                 // Enum.Parse receives the text of the nullable int. When "NeedleGuideType" is
-                // unset, the empty string makes Enum.Parse throw ArgumentException, so check
-                // NeedleGuideType first. An unnamed number such as 7 is returned as a cast value
-                // without an error.
-                return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString());
+                // unset, NotSpecified is returned. An unnamed number such as 7 is returned as a
+                // cast value without an error.
+                return NeedleGuideType.HasValue
+                    ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString())
+                    : NeedleGuideTypeOptions.NotSpecified;
             }
         }
         /// <summary>Type of the square needle guide element mounted in the right needle holder</summary>
