@@ -125,11 +125,11 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
             FoilCutter = 3
         }
         /// <summary>
-        /// Enum.Parse throws when NeedleGuideType is null, because the text is empty. An integer
+        /// A null NeedleGuideType gives NotSpecified. An integer
         /// outside 0..3 does not throw; it becomes an unnamed enum value, e.g. 7 gives
         /// (NeedleGuideTypeOptions)7.
         /// </summary>
-        public NeedleGuideTypeOptions NeedleGuideType_Enum { get { return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()); } }
+        public NeedleGuideTypeOptions NeedleGuideType_Enum { get { return NeedleGuideType.HasValue ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()) : NeedleGuideTypeOptions.NotSpecified; } }
 
         public int? NeedleGuideType
         {
