@@ -122,10 +122,10 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
             FoilCutter = 3
         }
         /// <summary>
-        /// Throws when NeedleGuideType is null, because "" does not parse. An integer with no name,
+        /// Returns NotSpecified when NeedleGuideType is null. An integer with no name,
         /// e.g. 5, parses to (NeedleGuideTypeOptions)5 without error.
         /// </summary>
-        public NeedleGuideTypeOptions NeedleGuideType_Enum { get { return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()); } }
+        public NeedleGuideTypeOptions NeedleGuideType_Enum { get { return NeedleGuideType.HasValue ? (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString()) : NeedleGuideTypeOptions.NotSpecified; } }
 
         public int? NeedleGuideType
         {
