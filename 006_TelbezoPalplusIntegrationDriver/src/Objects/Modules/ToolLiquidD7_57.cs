@@ -261,8 +261,8 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
             {
                 // Enum.Parse accepts the number as text, so a stored 2 gives Magn2mL. A number
                 // with no member parses without error into an unnamed value. When the value is
-                // unset, the text is empty and Enum.Parse throws.
-                return ((NeedleGuideTypeOptions)Enum.Parse(typeof (NeedleGuideTypeOptions),NeedleGuideType.ToString()));
+                // unset, NotSpecified is returned.
+                return NeedleGuideType.HasValue ? ((NeedleGuideTypeOptions)Enum.Parse(typeof (NeedleGuideTypeOptions),NeedleGuideType.ToString())) : NeedleGuideTypeOptions.NotSpecified;
             }
         }
 
