@@ -8,10 +8,10 @@ using Telbezo.Palplus.Integration.Driver.Entities;
 namespace Telbezo.Palplus.Integration.Driver.Objects.Modules
 {
     /// <summary>
-    /// Registers this wrapper as a capability; it holds needle penetration values as Quantity
+    /// Registers this wrapper as a module; it holds needle penetration values as Quantity
     /// objects, which keep their stored units.
     /// </summary>
-    [DriverModelObject(DriverModelObjectType.Capability, "WashLinerDescription")]
+    [DriverModelObject(DriverModelObjectType.Module, "WashLinerDescription")]
     public class WashLiner : DirectModule, IWashLiner
     {
         /// <summary>
