@@ -72,7 +72,7 @@ namespace Telbezo.Palplus.Base.Exceptions
         /// <param name="origin">Origin of the exception (Context, Resource, Activity,...)</param>
         /// <param name="innerException">The exception that is the cause of the current exception. If the innerException parameter is not a null reference, the current exception is raised in a catch block that fis the inner exception.</param>
         protected PalException(string message, object origin, Exception innerException)
-            : this(message, null, null, null, 0)
+            : this(message, innerException, null, null, 0)
         {
         }
 
@@ -151,7 +151,7 @@ namespace Telbezo.Palplus.Base.Exceptions
         {
             get
             {
-                return this.localizationArguments;
+                return this.localizationArguments ?? new object[0];
             }
         }
 
