@@ -144,6 +144,8 @@ namespace Telbezo.Palplus.Base
 				throw new System.Xml.XmlException("missing attribute 'value'");
 			}
 			path = reader.ReadContentAsString();
+			reader.MoveToElement();
+			reader.Skip();
         }
 
         public void WriteXml(System.Xml.XmlWriter writer)

@@ -61,6 +61,20 @@ namespace Telbezo.Palplus.Base.Tests
             Assert.Equal("Rack", MachineObjectReference.ToTypeName("RackDescription"));
         }
 
+        // A serializer reads paths one after another: each read leaves the reader on the next element.
+        [Fact]
+        public void ReadingAPathStepsPastItsElement()
+        {
+            using (var reader = XmlReader.Create(new StringReader("<paths><path value=\"pal.a\" /><path value=\"pal.b\" /></paths>")))
+            {
+                reader.ReadStartElement("paths");
+                IXmlSerializable path = MachineObjectPath.FromPath("pal.x");
+                path.ReadXml(reader);
+                Assert.Equal("pal.a", path.ToString());
+                Assert.Equal("pal.b", reader.GetAttribute("value"));
+            }
+        }
+
         [Fact]
         public void MalformedPathsAndAddressesAreRefused()
         {
