@@ -191,7 +191,7 @@ namespace Telbezo.Palplus.Base.Mathematics
 
         public Quantity LengthQuantity
         {
-            get { return new Quantity(Length,unit.SIUnit); }
+            get { return new Quantity(Length,Unit.SIUnit); }
         }
         #endregion
 
@@ -203,27 +203,27 @@ namespace Telbezo.Palplus.Base.Mathematics
         {
             // The components are already SI, so the SI unit is passed; the result is labelled with
             // the SI unit, not the original display unit.
-            return new Vector(-X, -Y, -Z,unit.SIUnit);
+            return new Vector(-X, -Y, -Z,Unit.SIUnit);
         }
 
         public Vector NegateX()
         {
-            return new Vector(-X, Y, Z, unit.SIUnit);
+            return new Vector(-X, Y, Z, Unit.SIUnit);
         }
 
         public Vector NegateY()
         {
-            return new Vector(X, -Y, Z, unit.SIUnit);
+            return new Vector(X, -Y, Z, Unit.SIUnit);
         }
 
         public Vector NegateZ()
         {
-            return new Vector(X, Y, -Z, unit.SIUnit);
+            return new Vector(X, Y, -Z, Unit.SIUnit);
         }
 
         public Vector Project()
         {
-            return new Vector(x, y, 0, unit.SIUnit);
+            return new Vector(x, y, 0, Unit.SIUnit);
         }
 
         public Vector Cross(Vector other, Unit newUnit)
@@ -231,13 +231,13 @@ namespace Telbezo.Palplus.Base.Mathematics
             if (newUnit == null) {
                 newUnit = UnitPool.NoUnit;
             }
-            // The SI components are combined, and the constructor then treats the results as
-            // values in newUnit and converts them to SI.
+            // The SI components are combined and kept as SI; newUnit only becomes the display
+            // unit of the result.
             double numberX = y * other.z - z * other.y;
             double numberY = other.x * z - other.z * x;
             double numberZ = x * other.y - y * other.x;
 
-            return new Vector(numberX, numberY, numberZ, newUnit);
+            return new Vector(new Vector(numberX, numberY, numberZ), newUnit);
         }
 
         public double Dot(Vector other)
@@ -262,7 +262,7 @@ namespace Telbezo.Palplus.Base.Mathematics
             double vy = y * tmp;
             double vz = z * tmp;
 
-            return new Vector(vx, vy, vz, unit.SIUnit);
+            return new Vector(vx, vy, vz, Unit.SIUnit);
         }
 
         #endregion
@@ -334,7 +334,7 @@ namespace Telbezo.Palplus.Base.Mathematics
             hash = 13 * hash + z.GetHashCode();
             // The SI unit symbol is hashed rather than the display unit, so vectors that differ
             // only in display unit hash alike.
-            hash = 13 * hash + unit.SIUnitSymbol.GetHashCode();
+            hash = 13 * hash + Unit.SIUnitSymbol.GetHashCode();
             return hash;
         }
         #endregion
@@ -363,12 +363,12 @@ namespace Telbezo.Palplus.Base.Mathematics
 
         public static Vector operator -(Vector value)
         {
-            return new Vector(-value.X, -value.Y, -value.Z, value.unit.SIUnit);
+            return new Vector(-value.X, -value.Y, -value.Z, value.Unit.SIUnit);
         }
 
         public static Vector operator *(double scalar, Vector vector)
         {
-            return (new Vector(scalar * vector.x, scalar * vector.y, scalar * vector.z, vector.unit.SIUnit));
+            return (new Vector(scalar * vector.x, scalar * vector.y, scalar * vector.z, vector.Unit.SIUnit));
         }
 
         public static Vector operator *(Vector vector, double scalar)
