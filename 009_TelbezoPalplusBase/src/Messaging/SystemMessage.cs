@@ -74,11 +74,11 @@ namespace Telbezo.Palplus.Base.Messaging
                 this.availableActions.Add(defaultAction);
             }
 
-            // This search uses reference identity, unlike Contains above; if the default was equal
-            // but not the same instance, defaultAction stays -1 and DefaultAction returns null.
+            // This search uses value equality, like Contains above, so an equal default is found
+            // even when it is not the same instance.
             for (int i = 0; i < this.availableActions.Count; i++)
             {
-                if (ReferenceEquals(this.availableActions[i], defaultAction))
+                if (defaultAction != null && Equals(this.availableActions[i], defaultAction))
                 {
                     this.defaultAction = i;
                     break;
@@ -136,7 +136,7 @@ namespace Telbezo.Palplus.Base.Messaging
         }
 
         /// <summary>
-        /// Returns null when no default was given or when it could not be matched by reference.
+        /// Returns null when no default was given.
         /// </summary>
         public MessageAction DefaultAction
         {
