@@ -160,7 +160,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
         {
             // For a reference type T, default(T) is null, so this looks for a null entry among the
             // values.
-            get { return enumValues.Any(value => object.ReferenceEquals(value, default(T))); }
+            get { return enumValues.Contains(default(T)); }
             set
             {
                 if(value != IsNoneAllowed)
