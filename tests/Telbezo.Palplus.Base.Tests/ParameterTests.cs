@@ -57,6 +57,14 @@ namespace Telbezo.Palplus.Base.Tests
         }
 
         [Fact]
+        public void AQuantityOutsideTheBoundsIsRefused()
+        {
+            Parameter<double> parameter = SpeedDescription().CreateParameter(0.05);
+            Assert.Throws<PalInvalidResourceException>(() => parameter.QuantityValue = new Quantity(200, "mm/s"));
+            Assert.Equal(0.05, parameter.Value);
+        }
+
+        [Fact]
         public void AReferenceOptionAdmitsTheObjectItNamesOrAnObjectOfTheDescriptionItNames()
         {
             var rack = MachineObjectReference.FromObject("RackDescription", "Rack1", System.Guid.NewGuid());

@@ -218,9 +218,11 @@ namespace Telbezo.Palplus.Base.ParameterFramework
                     throw new InvalidOperationException("The parameter " + ParameterDescription.Name + " does not accept Quantity values.");
                 }
 
-                // Stores the SI value directly rather than through the Value setter, so CheckValue
-                // does not run here.
-                this.value = value.ValueSI;
+                // Stores the SI value directly rather than through the Value setter, after
+                // checking it against the description.
+                T siValue = (T)(object)value.ValueSI;
+                ParameterDescription.CheckValue(siValue);
+                this.value = siValue;
             }
         }
 
