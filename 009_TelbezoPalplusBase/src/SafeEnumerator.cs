@@ -21,9 +21,9 @@ namespace Telbezo.Palplus.Base
             this.innerEnumerator = innerEnumerator;
             this.lockObject = lockObject;
 
-            // TryEnter does not wait, so while another thread holds the lock, enumeration proceeds
-            // unguarded and only a warning is logged.
-            lockTaken = Monitor.TryEnter(lockObject);
+            // Enter waits while another thread holds the lock, so enumeration never proceeds
+            // unguarded; lockTaken records whether the lock was acquired.
+            Monitor.Enter(lockObject, ref lockTaken);
 
             if (!lockTaken)
             {
@@ -43,7 +43,7 @@ namespace Telbezo.Palplus.Base
 
         public void Dispose()
         {
-            // Exit only when TryEnter succeeded, since Monitor.Exit throws
+            // Exit only when the lock was taken, since Monitor.Exit throws
             // SynchronizationLockException if this thread does not own the lock.
             if (lockTaken)
             {
