@@ -45,6 +45,13 @@ namespace PalPlusDriver.Tests
             Assert.Throws<ArgumentException>(() => Quantity.Parse("23.5 uL").ConvertTo(Units.Second));
         }
 
+        [Fact]
+        public void RefusesADecimalCommaInsteadOfReadingItAsThousands()
+        {
+            Quantity quantity;
+            Assert.False(Quantity.TryParse("23,5 uL", out quantity));
+        }
+
         const string Cycle =
             "<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Inject' version='1.0.0' entryPoint='Run'>" +
             "<MethodParameters>" +

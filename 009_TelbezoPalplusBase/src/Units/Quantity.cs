@@ -109,7 +109,7 @@ namespace Telbezo.Palplus.Base.Units {
 		/// </summary>
 		/// <param name="unit">Unit that provides the rounding digits</param>
 		public Quantity Round(Unit unit) {
-			if (this.unit.UnitSymbol.Equals(unit.UnitSymbol)) {
+			if (this.Unit.UnitSymbol.Equals(unit.UnitSymbol)) {
 				return Round(unit.Precision);
 			}
 			double _value = unit.ConvertFromSI(ValueSI);
@@ -123,7 +123,7 @@ namespace Telbezo.Palplus.Base.Units {
 		/// <param name="unit">Unit that provides the rounding digits</param>
 		/// <param name="digits">Explicit digits for rounding</param>
 		public Quantity Round(Unit unit, int digits) {
-			if (this.unit.UnitSymbol.Equals(unit.UnitSymbol)) {
+			if (this.Unit.UnitSymbol.Equals(unit.UnitSymbol)) {
 				return Round(digits);
 			}
 			double _value = unit.ConvertFromSI(ValueSI);
@@ -185,7 +185,7 @@ namespace Telbezo.Palplus.Base.Units {
 		}
 
 		public override int GetHashCode() {
-			return value.GetHashCode() + unit.SIUnit.GetHashCode();
+			return value.GetHashCode() + Unit.SIUnit.GetHashCode();
 		}
 	    #endregion
 
@@ -326,7 +326,7 @@ namespace Telbezo.Palplus.Base.Units {
 			}
 			else {
 				if ((!(op1.Unit is UnitTemperature)) && (!(op1.Unit is UnitTemperatureDifference))) {
-					return new Quantity(op1.value + op2.value, op1.unit.SIUnit);					
+					return new Quantity(op1.value + op2.value, op1.Unit.SIUnit);					
 				}
 				else {
 					if (op1.Unit is UnitTemperatureDifference && op2.Unit is UnitTemperatureDifference) {
@@ -359,7 +359,7 @@ namespace Telbezo.Palplus.Base.Units {
 			}
 			else {
 				if ((!(op1.Unit is UnitTemperature)) && (!(op1.Unit is UnitTemperatureDifference))) {
-					return new Quantity(op1.value - op2.value, op1.unit.SIUnit);
+					return new Quantity(op1.value - op2.value, op1.Unit.SIUnit);
 				}
 				else {
 					if (op1.Unit is UnitTemperatureDifference && op2.Unit is UnitTemperatureDifference) {
@@ -514,18 +514,20 @@ namespace Telbezo.Palplus.Base.Units {
 		/// <returns>Result of operation</returns>
 		/// </summary>
 		public static Quantity operator ^(Quantity op1, int exp2) {
+			if (exp2 == 0)
+				return new Quantity(1, UnitPool.NoUnit);
 			Quantity erg = op1;
-			for (int i = 1; i < exp2; i++) { 
+			for (int i = 1; i < System.Math.Abs(exp2); i++) { 
 				erg *= op1;	
 			}
-			return erg;
+			return exp2 < 0 ? 1 / erg : erg;
 		}
 		#endregion
 
 		#region comparison
 		
 		public static bool operator ==(Quantity op1, Quantity op2) {
-			if (op1.unit.IsUnitCompatible(op2.unit)) {
+			if (op1.Unit.IsUnitCompatible(op2.Unit)) {
 				if (Machine.Equal(op1.value, op2.value)) {
 					return true;
 				} else {

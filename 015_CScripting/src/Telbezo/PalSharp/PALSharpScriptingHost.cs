@@ -170,7 +170,7 @@ namespace Telbezo.PalSharp
         }
 
         /// <summary>
-        /// create an Quantity eg: q("23,5 ul")
+        /// create an Quantity eg: q("23.5 uL")
         /// </summary>
         /// <param name="quantityExpression"></param>
         /// <returns></returns>
