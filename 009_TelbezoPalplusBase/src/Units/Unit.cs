@@ -395,10 +395,11 @@ namespace Telbezo.Palplus.Base.Units {
 				result = string.Format(CultureInfo.CurrentCulture, format.ToString(), value);
 				int _length;
 				if (System.Math.Abs(value) < 1) {
-					int _punkt = result.IndexOf('.');
+					string _sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+					int _punkt = result.IndexOf(_sep, StringComparison.Ordinal);
 					_length = precision;
 					if (_punkt > 0) {
-						for(int i = _punkt + 1; i < result.Length; i++) {
+						for(int i = _punkt + _sep.Length; i < result.Length; i++) {
 							if (_length <= 0 || result[i] != '0')
 								break;
 							_length--;
