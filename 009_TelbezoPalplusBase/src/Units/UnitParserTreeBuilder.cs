@@ -27,6 +27,7 @@ namespace Telbezo.Palplus.Base.Units
 					{
 						UnitParserTree v = (UnitParserTree)this.operands.Pop();
                         v.NodeUnit.Value = -v.NodeUnit.Value;
+						this.operands.Push(v);
 						return;
 					}
 
