@@ -182,7 +182,7 @@ namespace hit.Cyralia
                 functionReturnValue = false;
                 // Any existing session is closed first so that the previous application instance
                 // is disconnected before m_app is replaced.
-                if (m_connected)
+                if (m_app != null)
                 {
                     Disconnect();
                 }
@@ -217,8 +217,8 @@ namespace hit.Cyralia
                     {
                         //// MAKE THIS THE ACTIVE Sage 200 COMPANY
                         m_app.ActiveCompany = objCompany;
-                        // Only a successful company selection sets m_connected, so Disconnect and
-                        // the "Current Company" prefix in ErrorHandler apply only after this
+                        // Only a successful company selection sets m_connected, so the
+                        // "Current Company" prefix in ErrorHandler applies only after this
                         // point.
                         m_connected = true;
                     }
@@ -231,23 +231,23 @@ namespace hit.Cyralia
                 }
                 else
                 {
-                    // Without loading a company the result is true, but m_connected stays false,
-                    // so a later Disconnect will not call m_app.Disconnect for this session.
+                    // Without loading a company the result is true, but m_connected stays false;
+                    // a later Disconnect still calls m_app.Disconnect for this session.
                     functionReturnValue = true;
                 }
             }
             catch (System.Exception ex)
             {
-                // ErrorHandler throws unless m_ignoreErrors is set, so in normal use control
-                // leaves here and the Disconnect cleanup below never runs; a failed connect
-                // surfaces as an ApplicationException rather than a false return.
-                ErrorHandler("An error occurred connecting to the Sage 200 accounts.", ref ex);
                 // Errors are suppressed only around this cleanup call, so a failing Disconnect
-                // cannot replace the error already being reported, then the flag is reset for
+                // cannot replace the error being reported, then the flag is restored for
                 // later calls.
+                bool blnIgnoreErrors = m_ignoreErrors;
                 m_ignoreErrors = true;
                 Disconnect();
-                m_ignoreErrors = false;
+                m_ignoreErrors = blnIgnoreErrors;
+                // ErrorHandler throws unless m_ignoreErrors is set, so in normal use a failed
+                // connect surfaces as an ApplicationException rather than a false return.
+                ErrorHandler("An error occurred connecting to the Sage 200 accounts.", ref ex);
                 
             }
 
@@ -261,9 +261,9 @@ namespace hit.Cyralia
             try
             {
                 functionReturnValue = false;
-                // Both checks are needed: m_connected can be true only after a company was made
-                // active, and m_app is null after a prior disconnect.
-                if (m_connected && m_app != null)
+                // m_app is null after a prior disconnect; a session signed in without a company
+                // is still disconnected here.
+                if (m_app != null)
                 {
                     //// DISCONNECT FROM THE Sage 200 APPLICATION
                     m_app.Disconnect();
