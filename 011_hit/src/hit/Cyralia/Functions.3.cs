@@ -164,9 +164,7 @@ namespace hit.Cyralia
                             case "System.Decimal":
                                 if (Microsoft.VisualBasic.Information.IsNumeric(aryOverrideValues[i]))
                                 {
-                                    // Decimal fields receive the value as a single-precision
-                                    // float, so long decimal strings can lose digits.
-                                    objStockItem.Fields[arySplitOverrideField[0]].Value = Microsoft.VisualBasic.CompilerServices.Conversions.ToSingle(aryOverrideValues[i]);
+                                    objStockItem.Fields[arySplitOverrideField[0]].Value = Microsoft.VisualBasic.CompilerServices.Conversions.ToDecimal(aryOverrideValues[i]);
                                 }
                                 break;
                             case "System.DateTime":

@@ -181,7 +181,7 @@ namespace hit.Cyralia
                         {
                             if (Versioned.IsNumeric(aryOverrideValues[numLoop]))
                             {
-                                objSupplier.Fields[array[0]].Value = Conversions.ToSingle(aryOverrideValues[numLoop]);
+                                objSupplier.Fields[array[0]].Value = Conversions.ToDecimal(aryOverrideValues[numLoop]);
                             }
 
                             break;

@@ -553,9 +553,7 @@ namespace hit.Cyralia
                                 {
                                     if (Versioned.IsNumeric(aryOverrideValues[i_OF]))
                                     {
-                                        // Decimal fields receive a float, so fractional values can
-                                        // lose precision beyond about seven significant digits.
-                                        objCustomer.Fields[aryOverride[0]].Value = Conversions.ToSingle(aryOverrideValues[i_OF]);
+                                        objCustomer.Fields[aryOverride[0]].Value = Conversions.ToDecimal(aryOverrideValues[i_OF]);
                                     }
                                     break;
                                 }
