@@ -123,6 +123,18 @@ namespace hit.Cyralia.Tests
             Assert.Equal("ann@delta.example", customer.DefaultContact.DefaultEmail.Value);
         }
 
+        // A ledger that numbers its accounts itself: the contact gets the reference the customer was saved under.
+        [Fact]
+        public void CustomerCreate_hands_back_the_reference_the_ledger_generated()
+        {
+            m_company.SalesLedger.GenerateAccountReference = true;
+            var contact = new Contact { CompanyName = "Eta Optics", CountryCode = "GB", FullName = "Eve Eta" };
+            string prefix = "C", format = "{0:0000}";
+            int number = 1;
+            Assert.True(m_sage.CustomerCreate(ref contact, ref prefix, ref format, ref number));
+            Assert.Equal("Eta Optics", new Sage.Accounting.SalesLedger.Customers()[contact.CompanyAccount].Name);
+        }
+
         [Fact]
         public void SupplierCreate_both_forms_with_override_fields_and_segmented_address()
         {

@@ -120,6 +120,7 @@ namespace hit.Cyralia
             // of them. They run before Update, so they are saved in the same write.
             SupplierOverrides(ref objSupplier, ref aryOverrideFields, ref aryOverrideValues);
             objSupplier.Update();
+            strReference = objSupplier.Reference;
             blnReturnValue = true;
             return blnReturnValue;
         }

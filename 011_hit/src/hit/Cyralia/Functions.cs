@@ -509,6 +509,7 @@ namespace hit.Cyralia
             // The customer is saved only here. Failures from Update or from the earlier lookups
             // are not caught and reach the caller, unlike the read methods in this class.
             objCustomer.Update();
+            strReference = objCustomer.Reference;
 
             b_result = true;
             return b_result;
