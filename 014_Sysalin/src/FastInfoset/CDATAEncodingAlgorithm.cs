@@ -45,6 +45,8 @@ namespace Sysalin.FastInfoset
         public override void ConvertToCharacters(object data, StringBuilder s)
         {
             if (data == null) return;
+            char[] c = data as char[];
+            if (c != null) { s.Append(c); return; }
             byte[] b = (byte[])data;
             if (b.Length == 0) return;
             convertToCharacters(b, 0, b.Length, s);
