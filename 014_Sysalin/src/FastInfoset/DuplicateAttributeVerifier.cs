@@ -78,7 +78,7 @@ namespace Sysalin.FastInfoset
         {
             // Each checked attribute takes one pool entry. The pool grows by 16 entries whenever
             // it runs out.
-            if (_poolCurrent == null) increasePool(16);
+            if (_poolCurrent == null || _map == null) increasePool(16);
             Entry temp = _poolCurrent;
             _poolCurrent = _poolCurrent.poolNext;
 
