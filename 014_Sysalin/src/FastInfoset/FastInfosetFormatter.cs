@@ -675,6 +675,10 @@ namespace Sysalin.FastInfoset
                 flags |= (1 << 31);
                 offset++;
             }
+            else if (buffer[offset] == '+')
+            {
+                offset++;
+            }
 
             const int decpoint = '.';
             int decdigts = -1;
@@ -708,7 +712,10 @@ namespace Sysalin.FastInfoset
                     decdigts = offset;
                 }
                 else
+                {
+                    offset--;
                     break;
+                }
             }
 
             if (decdigts > 0)
