@@ -256,7 +256,7 @@ namespace Sysalin.FastInfoset
         string s = cb.Substring(start, (end - start));
         // A word that is not a valid number makes float.Parse throw, and the whole conversion
         // fails.
-        floatList.Add(float.Parse(s, System.Globalization.CultureInfo.InvariantCulture));
+        floatList.Add(s == "INF" ? float.PositiveInfinity : s == "-INF" ? float.NegativeInfinity : float.Parse(s, System.Globalization.CultureInfo.InvariantCulture));
       }
     }
 
