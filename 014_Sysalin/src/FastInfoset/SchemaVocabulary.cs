@@ -239,10 +239,10 @@ namespace Sysalin.FastInfoset
         {
             foreach (XmlSchemaObject attributeObject in attributeGroup.Attributes)
             {
-                // Throws InvalidCastException if the group holds anything other than an
-                // XmlSchemaAttribute.
-                XmlSchemaAttribute schemaAttribute = (XmlSchemaAttribute)attributeObject;
-				FromSchemaAttribute(schemaAttribute, vocabulary);
+                // Anything other than an XmlSchemaAttribute, such as a reference to another
+                // attribute group, is skipped.
+                XmlSchemaAttribute schemaAttribute = attributeObject as XmlSchemaAttribute;
+				if (schemaAttribute != null) FromSchemaAttribute(schemaAttribute, vocabulary);
             }
         }
 
