@@ -42,7 +42,7 @@ namespace Sysalin.FastInfoset
             XmlFastInfosetReader reader = CreateReader();
             // The file stream opened here is not closed if Init throws, unlike in the file-based
             // writer overloads below.
-            reader.Init(File.Open(filename, FileMode.Open));
+            reader.Init(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read));
             return reader;
         }
 
@@ -56,7 +56,7 @@ namespace Sysalin.FastInfoset
         public XmlFastInfosetReader CreateReader(string filename, XmlReaderSettings settings)
         {
             XmlFastInfosetReader reader = CreateReader();
-            reader.Init(File.Open(filename, FileMode.Open), settings);
+            reader.Init(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read), settings);
             return reader;
         }
 
@@ -70,7 +70,7 @@ namespace Sysalin.FastInfoset
         public XmlFastInfosetReader CreateReader(string filename, FastInfosetCompression compression)
         {
             XmlFastInfosetReader reader = CreateReader();
-            reader.Init(File.Open(filename, FileMode.Open), compression);
+            reader.Init(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read), compression);
             return reader;
         }
 
@@ -84,7 +84,7 @@ namespace Sysalin.FastInfoset
         public XmlFastInfosetReader CreateReader(string filename, XmlReaderSettings settings, FastInfosetCompression compression)
         {
             XmlFastInfosetReader reader = CreateReader();
-            reader.Init(File.Open(filename, FileMode.Open), settings, compression);
+            reader.Init(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.Read), settings, compression);
             return reader;
         }
 
