@@ -98,6 +98,41 @@ namespace Sysalin.Tests
             }
         }
 
+        // A base64 attribute is read once; the next call reports the end of the value.
+        [Fact]
+        public void Base64AttributeIsReadOnce()
+        {
+            var factory = new XmlFastInfosetFactory();
+            var ms = new MemoryStream();
+            using (XmlFastInfosetWriter w = factory.CreateWriter(ms))
+            {
+                w.WriteStartElement("plate");
+                w.WriteStartAttribute("map"); w.WriteBase64(new byte[] { 1, 2, 3, 4, 5 }, 0, 5); w.WriteEndAttribute();
+                w.WriteEndElement();
+            }
+            XmlFastInfosetReader reader = factory.CreateReader(new MemoryStream(ms.ToArray()));
+            reader.MoveToContent();
+            Assert.True(reader.MoveToAttribute("map"));
+            byte[] buffer = new byte[64];
+            Assert.Equal(5, reader.ReadContentAsBase64(buffer, 0, buffer.Length));
+            Assert.Equal(0, reader.ReadContentAsBase64(buffer, 5, buffer.Length - 5));
+        }
+
+        // A decimal followed by whitespace keeps its scale.
+        [Fact]
+        public void DecimalFollowedByWhitespaceKeepsItsScale()
+        {
+            var factory = new XmlFastInfosetFactory();
+            var ms = new MemoryStream();
+            using (XmlFastInfosetWriter w = factory.CreateWriter(ms))
+            {
+                w.WriteStartElement("price"); w.WriteString("12.34 "); w.WriteEndElement();
+            }
+            XmlFastInfosetReader reader = factory.CreateReader(new MemoryStream(ms.ToArray()));
+            reader.MoveToContent();
+            Assert.Equal(12.34m, reader.ReadElementContentAsDecimal());
+        }
+
         class SharedVocabulary : IVocabularyProvider
         {
             public readonly ReaderVocabulary Vocabulary = new ReaderVocabulary();

@@ -78,7 +78,9 @@ namespace Sysalin.FastInfoset
 
             try
             {
-                return Create((Stream) filestream, settings);
+                XmlReaderSettings fileSettings = (settings == null) ? new XmlReaderSettings() : settings.Clone();
+                fileSettings.CloseInput = true;
+                return Create((Stream) filestream, fileSettings);
             }
             catch
             {
@@ -119,7 +121,12 @@ namespace Sysalin.FastInfoset
 			
             FileStream filestream = File.Open(inputFileName, FileMode.Open);
 
-            try { return Create((Stream) filestream, settings,compression); }
+            try
+            {
+                XmlReaderSettings fileSettings = settings.Clone();
+                fileSettings.CloseInput = true;
+                return Create((Stream) filestream, fileSettings,compression);
+            }
             catch 
             {
                 filestream.Close();
@@ -465,7 +472,7 @@ namespace Sysalin.FastInfoset
         {
             get
             {
-                return _internalParser.getAttributeText(null, name);
+                return _internalParser.getAttributeText("", name);
             }
         }
 
@@ -554,6 +561,7 @@ namespace Sysalin.FastInfoset
         private void unsafeMoveToAttribute(int i)
         {
             _currentAttributeIndex = i;
+            _base64Block = null;
             _qName = this._internalParser.getAttributeQName(i);
             _hasValue = true;
             _nodeType = XmlNodeType.Attribute;
@@ -917,12 +925,15 @@ namespace Sysalin.FastInfoset
                 if (!this.ReadAttributeValue())
                     throw new XmlException("Invalid node type");
 
-            MoveToContent();
+            if (_currentAttributeIndex < 0)
+                MoveToContent();
 
             if (_nodeType != XmlNodeType.Text && _nodeType != XmlNodeType.Attribute)
                 throw new XmlException("Invalid node type");
 
             result = Data;
+            if (result == null)
+                result = Value;
 
             if (result is Array && !type.IsArray)
             {
@@ -1033,6 +1044,8 @@ namespace Sysalin.FastInfoset
 
                 if (_blockOffset >= _base64Block.Length)
                 {
+                    if (_currentAttributeIndex >= 0)
+                        return bytesCopied;
                     _base64Block = null;
                     _blockOffset = 0;
                 }
@@ -1075,6 +1088,10 @@ namespace Sysalin.FastInfoset
 
                 if (_blockOffset >= _base64Block.Length)
                 {
+                    // An attribute's value is read once: its used-up block is kept, so later
+                    // calls return 0 instead of decoding the same bytes again.
+                    if (_currentAttributeIndex >= 0)
+                        return bytesCopied;
                     _base64Block = null;
                     _blockOffset = 0;
                 }
@@ -1776,6 +1793,7 @@ namespace Sysalin.FastInfoset
             _dataAsString = null;
             _data = null;
             _currentAttributeIndex = -1;
+            _attributeCount = 0;
             if (ev < 0 || ev > __eventNodeTypeMap.Length)
             {
                 _nodeType = XmlNodeType.None;
@@ -2137,6 +2155,7 @@ namespace Sysalin.FastInfoset
 
             public void setVocabulary(ReaderVocabulary v)
             {
+                _vIsInternal = false;
                 if (v == null)
                 {
                     v = _v = new ReaderVocabulary();
@@ -2149,7 +2168,6 @@ namespace Sysalin.FastInfoset
                 _attributeNameTable = _v.attributeName;
                 _characterContentChunkTable = _v.characterContentChunk;
                 _attributeValueTable = _v.attributeValue;
-                _vIsInternal = false;
             }
 
             public ReaderVocabulary getVocabulary()
@@ -4582,7 +4600,7 @@ namespace Sysalin.FastInfoset
                                 String p = ((b_Renamed_Field & 0x02) > 0) ? decodeIdentifyingNonEmptyStringOnFirstBit(_v.otherURI) : "";
                                 String s = ((b_Renamed_Field & 0x01) > 0) ? decodeIdentifyingNonEmptyStringOnFirstBit(_v.otherURI) : "";
 
-                                return _eventType;
+                                return _eventType = ENTITY_REFERENCE;
                             }
                         default:
                             throw new FastInfosetException("Illegal state when decoding a child of an EII");
