@@ -96,8 +96,8 @@ namespace Sysalin.FastInfoset
             return new XmlFastInfosetWriter(output, settings);
         }
         /// <summary>
-        /// The file stream is closed on failure. Whether Close closes it later depends on
-        /// settings.CloseOutput.
+        /// The file stream is closed on failure. The writer owns the file stream, so Close always
+        /// closes it.
         /// </summary>
         public static XmlWriter Create( string outputFileName, XmlWriterSettings settings )
         {
@@ -106,6 +106,9 @@ namespace Sysalin.FastInfoset
 
             if ( settings == null )
                 settings = new System.Xml.XmlWriterSettings();
+            else
+                settings = settings.Clone();
+            settings.CloseOutput = true;
 
             Stream stream = File.Create(outputFileName);
 
@@ -159,6 +162,9 @@ namespace Sysalin.FastInfoset
 
             if (settings == null)
                 settings = new System.Xml.XmlWriterSettings();
+            else
+                settings = settings.Clone();
+            settings.CloseOutput = true;
 
             Stream stream = new FileStream(outputFileName, FileMode.Create);
 
@@ -471,13 +477,13 @@ namespace Sysalin.FastInfoset
                     case TypeCode.Boolean:
                         WriteValue((bool)value);
                         break;
-                    case TypeCode.UInt16:
+                    case TypeCode.Int16:
                         WriteValue((short) value);
                         break;
-                    case TypeCode.UInt32:
+                    case TypeCode.Int32:
                         WriteValue((int)value);
                         break;
-                    case TypeCode.UInt64:
+                    case TypeCode.Int64:
                         WriteValue((long)value);
                         break;
                     case TypeCode.Single:
@@ -1186,8 +1192,12 @@ namespace Sysalin.FastInfoset
                     if (value.GetType().IsArray)
                     {
                         Type t = value.GetType();
-                        Array data = Array.CreateInstance(t.GetElementType(), len);
-                        Array.Copy((Array)value, start, data, 0, data.Length );
+                        Array prev = _attributeAlgorithmData as Array;
+                        int prevLen = (prev != null && _attribueAlgorithmID == id && prev.GetType() == t) ? prev.Length : 0;
+                        Array data = Array.CreateInstance(t.GetElementType(), prevLen + len);
+                        if (prevLen > 0)
+                            Array.Copy(prev, 0, data, 0, prevLen);
+                        Array.Copy((Array)value, start, data, prevLen, len );
                         _attributeAlgorithmData = data;
                     }
                     else
