@@ -258,12 +258,12 @@ namespace Sysalin.FastInfoset
 		}
 
 		/// <summary>
-		/// Profile with the same settings as the basic profile.
+		/// Performance profile that uses DotNet encoding for date-time and decimal values.
 		/// </summary>
 		public static XmlFastInfosetWriterProfile DotNet
 		{
-            // Hands out a copy of the basic settings, so it matches Basic field for field.
-            get { return __basic.Clone(); }
+            // Hands out a copy of the performance settings.
+            get { return __performance.Clone(); }
 		}
 
         #endregion
