@@ -272,15 +272,22 @@ namespace Sysalin.ServiceModel.Web
 
             public override void Run(object state)
             {
-                using (var outputStream = _outputStream)
+                try
                 {
-                    byte[] buffer = new byte[4096];
-
-                    int count;
-                    while ((count = _inputStream.Read(buffer, 0, buffer.Length)) > 0)
+                    using (_inputStream)
+                    using (var outputStream = _outputStream)
                     {
-                        _outputStream.Write(buffer, 0, count);
+                        byte[] buffer = new byte[4096];
+
+                        int count;
+                        while ((count = _inputStream.Read(buffer, 0, buffer.Length)) > 0)
+                        {
+                            _outputStream.Write(buffer, 0, count);
+                        }
                     }
+                }
+                catch
+                {
                 }
             }
         }
@@ -304,9 +311,15 @@ namespace Sysalin.ServiceModel.Web
 
             public override void Run(object state)
             {
-                using (_outputStream)
+                try
                 {
-                    _messageEncoder.WriteMessage(_message, _outputStream);
+                    using (_outputStream)
+                    {
+                        _messageEncoder.WriteMessage(_message, _outputStream);
+                    }
+                }
+                catch
+                {
                 }
             }
         }
