@@ -17,13 +17,13 @@ namespace Sysalin.Utils
 			base.mReader = this;
 		}
 		/// <summary>
-		/// A MemoryStream built from an array slice does not expose its array, so Buffer and
-		/// GetBuffer throw UnauthorizedAccessException for it.
+		/// The MemoryStream is built as publicly visible, so Buffer and GetBuffer can return
+		/// its array.
 		/// </summary>
 		public NxBinaryBufferReader(byte[] buffer, int length)
 			: base(null)
 		{
-			this.fBuffer = new MemoryStream(buffer, 0, length);
+			this.fBuffer = new MemoryStream(buffer, 0, length, true, true);
 			base.mReader = this;
 		}
 		/// <summary>
@@ -82,7 +82,7 @@ namespace Sysalin.Utils
 		/// </summary>
 		public void SetBuffer(byte[] buffer, int length)
 		{
-			fBuffer = new MemoryStream(buffer, 0, length);
+			fBuffer = new MemoryStream(buffer, 0, length, true, true);
 		}
 
 		/// <summary>
