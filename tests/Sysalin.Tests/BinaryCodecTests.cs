@@ -95,6 +95,28 @@ namespace Sysalin.Tests
             Assert.Throws<ObjectDisposedException>(() => pipe.Write(data, 0, 1));
         }
 
+        // A string longer than the 32 KB read block keeps a character whose bytes straddle two blocks.
+        [Fact]
+        public void LongStringKeepsCharacterSplitAcrossReadBlocks()
+        {
+            string text = new string('a', 32767) + "ü" + new string('b', 10);
+            var ms = new MemoryStream();
+            new NxBinaryWriter(new NxStreamWriter(ms)).WriteString(text);
+            byte[] bytes = ms.ToArray();
+            Assert.Equal(text, new NxBinaryBufferReader(bytes, bytes.Length).ReadString());
+        }
+
+        // The reader gets what is buffered without waiting for the buffer to fill or the writer to close.
+        [Fact]
+        public void Thread2ThreadStreamReadsDataBeforeBufferIsFull()
+        {
+            var pipe = new Thread2ThreadStream(64) { ReadTimeout = 2000 };
+            var writer = new Thread(() => { Thread.Sleep(200); pipe.Write(new byte[] { 1, 2, 3 }, 0, 3); });
+            writer.Start();
+            Assert.Equal(3, pipe.Read(new byte[8], 0, 8));
+            writer.Join();
+        }
+
         [Fact]
         public void Thread2ThreadStreamReadTimesOutWithoutWriter()
         {

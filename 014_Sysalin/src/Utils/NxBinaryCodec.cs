@@ -419,7 +419,8 @@ namespace Sysalin.Utils
 
 			if (length > 0)
 			{
-				reader.Read(value, offset, length);
+				if (reader.Read(value, offset, length) < length)
+					throw new NxSerializationException(NxIO.NXFAILEDTOREADREQBYTES);
 				val = length;
 			}
 			return val;
@@ -460,7 +461,9 @@ namespace Sysalin.Utils
 			if (bufferSize > length)
 				bufferSize = length;
 			byte[] buffer = new byte[bufferSize];
-			char[] charBuffer = new char[bufferSize];
+			char[] charBuffer = new char[System.Text.Encoding.UTF8.GetMaxCharCount(bufferSize)];
+			// One decoder for all blocks, so a character split across blocks is kept whole.
+			System.Text.Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
 
 			//it stores the numbers of chars that have been resolved
 			int charNumbers = 0;
@@ -499,8 +502,7 @@ namespace Sysalin.Utils
 					// charNumbers counts bytes consumed, not chars, and drives the loop end.
 					charNumbers += (int)(read);
 
-					// A temporary decoder that we'll throw away after decoding this block.
-					System.Text.Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
+					// The shared decoder carries any partial character into the next block.
 
 					// Like above, this parameter holds the number of characters, as
 					// opposed to the number of bytes, in the resulting string. If the
@@ -539,8 +541,7 @@ namespace Sysalin.Utils
 
 					charNumbers += (int)(read);
 
-					// A temporary decoder that we'll throw away after decoding this block.
-					System.Text.Decoder decoder = System.Text.Encoding.UTF8.GetDecoder();
+					// The shared decoder carries any partial character into the next block.
 
 					int charDecoded = decoder.GetChars(buffer, 0, (int)read, charBuffer, 0);
 
