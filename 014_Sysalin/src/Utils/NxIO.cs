@@ -317,10 +317,18 @@ namespace Sysalin.Utils
 
         public override int Read(byte[] buffer, int offset, int count)
         {
-            // Only one read is made on the inner reader, with no retry loop. A source that returns
-            // data in smaller pieces therefore raises an exception even when more bytes would
-            // follow.
-            int read = mReader.Read(buffer, offset, count);
+            // Reads from the inner reader repeatedly until count bytes arrive or the source
+            // returns no more data, so a source that returns data in smaller pieces is supported.
+            int read = 0;
+            while (read < count)
+            {
+                int chunk = mReader.Read(buffer, offset + read, count - read);
+                if (chunk <= 0)
+                {
+                    break;
+                }
+                read += chunk;
+            }
 
             // Any short read is treated as a failure, so callers can assume the buffer was filled
             // from offset to offset plus count.
