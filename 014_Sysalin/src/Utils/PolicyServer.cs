@@ -145,8 +145,20 @@ namespace Sysalin.Utils {
 				Socket listener = (Socket)result.AsyncState;
                 if (listener != null)
 				{
-					Socket socket = listener.EndAccept(result);
-					if (_callback != null)
+					Socket socket;
+					try
+					{
+						socket = listener.EndAccept(result);
+					}
+					catch (ObjectDisposedException)
+					{
+						return;
+					}
+					catch (SocketException)
+					{
+						socket = null;
+					}
+					if (socket != null && _callback != null)
 					{
 						try
 						{
@@ -159,7 +171,13 @@ namespace Sysalin.Utils {
                         }
                     }
 					// Re-arming keeps the listener serving later clients.
-					listener.BeginAccept(_acceptedCallback, listener);
+					try
+					{
+						listener.BeginAccept(_acceptedCallback, listener);
+					}
+					catch (ObjectDisposedException)
+					{
+					}
 				}
 			}
 		}
@@ -171,9 +189,18 @@ namespace Sysalin.Utils {
 			if (_ipv4socket == null) 
 			{
 				_ipv4socket = new Socket(_ipv4endpoint.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-				_ipv4socket.Bind(_ipv4endpoint);
-				_ipv4socket.Listen(1000);
-				_ipv4socket.BeginAccept(_acceptedCallback, _ipv4socket);
+				try
+				{
+					_ipv4socket.Bind(_ipv4endpoint);
+					_ipv4socket.Listen(1000);
+					_ipv4socket.BeginAccept(_acceptedCallback, _ipv4socket);
+				}
+				catch
+				{
+					_ipv4socket.Close();
+					_ipv4socket = null;
+					throw;
+				}
                 // IPv6 is optional. Any failure here leaves only the IPv4 listener running.
                 try 
 				{
@@ -184,6 +211,7 @@ namespace Sysalin.Utils {
 				} 
 				catch
 				{
+					if (_ipv6socket != null) _ipv6socket.Close();
 					_ipv6socket = null;
 				}
 			}
