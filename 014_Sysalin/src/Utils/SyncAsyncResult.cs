@@ -88,10 +88,9 @@ namespace Sysalin.Utils
             // Use global wait handle in the case of syncrounous completions in order
             // to prevent the wait handle from being allocated needlessly. All concurrent
             // accessors will receive the global manual reset event.
-            if (_waitHandle == null)
-                _waitHandle = __globalCompleteWaitHandle;
-            else
-                _waitHandle.Set();
+            ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, __globalCompleteWaitHandle, null);
+            if (existing != null)
+                existing.Set();
         }
 
         public Object AsyncState
@@ -111,8 +110,14 @@ namespace Sysalin.Utils
 
                 // Created lazily, in the signalled state if completion already happened, so late
                 // callers never block.
-                _waitHandle = new ManualResetEvent(_isCompleted);
-                return _waitHandle;
+                ManualResetEvent handle = new ManualResetEvent(_isCompleted);
+                ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, handle, null);
+                if (existing != null)
+                {
+                    handle.Close();
+                    return existing;
+                }
+                return handle;
             }
         }
 

@@ -118,10 +118,9 @@ namespace Sysalin.WebSockets
             // Use global wait handle in the case of syncrounous completions in order
             // to prevent the wait handle from being allocated needlessly. All concurrent
             // accessors will receive the global manual reset event.
-            if (_waitHandle == null)
-                _waitHandle = SyncAsyncResult.__globalCompleteWaitHandle;
-            else
-                _waitHandle.Set();
+            ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, SyncAsyncResult.__globalCompleteWaitHandle, null);
+            if (existing != null)
+                existing.Set();
         }
 
         /// <summary>
@@ -197,8 +196,14 @@ namespace Sysalin.WebSockets
                 if (_waitHandle != null)
                     return _waitHandle;
 
-                _waitHandle = new ManualResetEvent(_isCompleted);
-                return _waitHandle;
+                ManualResetEvent handle = new ManualResetEvent(_isCompleted);
+                ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, handle, null);
+                if (existing != null)
+                {
+                    handle.Close();
+                    return existing;
+                }
+                return handle;
             }
         }
 
