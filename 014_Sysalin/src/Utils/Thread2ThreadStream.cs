@@ -140,7 +140,7 @@ namespace Sysalin.Utils
 		}
 		
 		/// <summary>
-		/// Blocks until all of count is copied, waking the reader each time the buffer is full.
+		/// Blocks until all of count is copied, waking the reader whenever data is buffered.
 		/// Throws ObjectDisposedException after Close and TimeoutException if the reader does not
 		/// drain in time.
 		/// </summary>
@@ -164,6 +164,7 @@ namespace Sysalin.Utils
 						_bufferEnd += writeCount;
 						offset += writeCount;
 						count -= writeCount;
+						_readEvent.Set();
 					}
 					else
 					{
