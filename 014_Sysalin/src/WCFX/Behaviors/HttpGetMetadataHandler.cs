@@ -19,8 +19,8 @@ namespace Sysalin.WCFX.Behaviors
         string _baseUrl;
 
         /// <summary>
-        /// Starts accepting right after building the listener. The first accept is therefore issued
-        /// before Open is ever called on this object.
+        /// Builds the listener. The first accept is issued once this object, and with it the
+        /// listener, has been opened.
         /// </summary>
         HttpGetMetadataHandler(string baseUrl, Binding binding, BindingParameterCollection bpCollection)
         {
@@ -29,7 +29,6 @@ namespace Sysalin.WCFX.Behaviors
             _defaultCloseTimeout = binding.CloseTimeout;
             _defaultOpenTimeout = binding.OpenTimeout;
             _listener = _binding.BuildChannelListener<IReplyChannel>(new Uri(baseUrl), bpCollection);
-            _listener.BeginAcceptChannel(new AsyncCallback(AcceptedChannel), this);                    
         }
 
         void AcceptedChannel(IAsyncResult result)
@@ -39,7 +38,8 @@ namespace Sysalin.WCFX.Behaviors
             IReplyChannel channel = _listener.EndAcceptChannel(result);
             if (channel != null)
             {
-                // One receive is issued per accepted channel, and it is not re-issued after a
+                channel.Open();
+                // One receive is issued per accepted channel, and it is re-issued after each
                 // request has been handled.
                 channel.BeginReceiveRequest(new AsyncCallback(ReceivedRequest), channel);                    
             }
@@ -55,11 +55,17 @@ namespace Sysalin.WCFX.Behaviors
                 // indexer then throws instead of skipping the request.
                 HttpRequestMessageProperty property = (HttpRequestMessageProperty)
                                 context.RequestMessage.Properties[HttpRequestMessageProperty.Name];
-                // Requests other than GET get no reply, and their context is left as it is.
+                // Requests other than GET get no reply; every context is closed once handled.
                 if (property.Method == "GET")
                 {
-                    HandleRequest(context, property);
+                    Message reply = HandleRequest(context, property);
+                    if (reply != null)
+                    {
+                        context.Reply(reply);
+                    }
                 }
+                context.Close();
+                channel.BeginReceiveRequest(new AsyncCallback(ReceivedRequest), channel);
             }
         }
 
@@ -111,11 +117,13 @@ namespace Sysalin.WCFX.Behaviors
         protected override void OnEndOpen(IAsyncResult result)
         {
             _listener.EndOpen(result);
+            _listener.BeginAcceptChannel(new AsyncCallback(AcceptedChannel), this);
         }
 
         protected override void OnOpen(TimeSpan timeout)
         {
             (_listener as ICommunicationObject).Open(timeout);
+            _listener.BeginAcceptChannel(new AsyncCallback(AcceptedChannel), this);
         }
     }
 }
