@@ -130,7 +130,7 @@ namespace Sysalin.WCFX.Channels
         {
             if (_securityProvider != null) _securityProvider.Open(timeout);
             if (_streamUpgrade != null) _streamUpgrade.Open(timeout);
-            // A port that already has a service channel gives none back; the registration tells.
+            // A port that already has a service channel gives that one back; the registration tells.
             _serviceChannel = SoapTcpPort.SetupEndpoint(this);
             if (Activation.ConnectionPortManager<ISoapTcpChannelListener>.GetListenerPorts(this) == null)
                 throw new AddressAlreadyInUseException(String.Format("Cannot listen on {0}.", Uri));

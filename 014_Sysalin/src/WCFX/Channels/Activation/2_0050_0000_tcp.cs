@@ -203,6 +203,8 @@ namespace Sysalin.WCFX.Channels
                     }
 
                     tcpPort.RegisterListener( listener );
+
+                    if ( serviceChannel == null ) serviceChannel = tcpPort.ServiceChannel;
                 }
                 catch
                 {
