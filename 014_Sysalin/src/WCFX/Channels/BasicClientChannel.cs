@@ -93,10 +93,15 @@ namespace Sysalin.WCFX.Channels
         }
 
         /// <summary>
-        /// Creates and opens the channel on first use; must be called under the lock.
+        /// Creates and opens the channel on first use or after it faults; must be called under the lock.
         /// </summary>
         private IRequestChannel GetChannel()
         {
+            if (_requestChannel != null && _channelFactory != null && _requestChannel.State == CommunicationState.Faulted)
+            {
+                _requestChannel.Abort();
+                _requestChannel = null;
+            }
             if (_requestChannel == null)
             {
                 _requestChannel = _channelFactory.CreateChannel(_remoteAddress);
