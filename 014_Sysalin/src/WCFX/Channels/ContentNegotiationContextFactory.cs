@@ -152,8 +152,11 @@ namespace Sysalin.WCFX.Channels
 			string mediaType;
 			// Results are cached per full Accept string, e.g. "text/xml, application/json" maps to
 			// the first supported type; misses are not cached.
-			if (_encoderLookupCache.TryGetValue(accept, out mediaType))
-				return mediaType;
+			lock (_encoderLookupCache)
+			{
+				if (_encoderLookupCache.TryGetValue(accept, out mediaType))
+					return mediaType;
+			}
 
 			// ok, look up the gross way
 			string[] accepts = accept.Split(',');
@@ -162,7 +165,10 @@ namespace Sysalin.WCFX.Channels
 				mediaType = accepts[ii].Trim();
 				if (_supportedContextTypes.Contains(mediaType))
 				{
-					_encoderLookupCache[accept] = mediaType;
+					lock (_encoderLookupCache)
+					{
+						_encoderLookupCache[accept] = mediaType;
+					}
 					return mediaType;
 				}
 
