@@ -185,7 +185,8 @@ namespace Sysalin.WCFX.Channels {
 			reader.Context.BeginReadTimeout(this.DefaultReceiveTimeout);
 			reader.Context._via = _uri;
 			reader.Context._endpointAddress = _localAddress;
-			_replyChannel.ReadRequestMessage(reader);
+			HttpReplyChannel channel = (HttpReplyChannel) this.OnAcceptChannel(this.DefaultReceiveTimeout);
+			channel.ReadRequestMessage(reader);
 			return true;
 		}
 
@@ -267,6 +268,7 @@ namespace Sysalin.WCFX.Channels {
 			// pending result is stored for OnChannelClosed to complete.
 			if (this._replyChannel == null) {
 				this._replyChannel = new HttpReplyChannel(this);
+				this._replyChannel.Closed += new EventHandler(this.OnChannelClosed);
 				return new HttpChannelListener.AcceptChannelResult(callback, state, this._replyChannel, true);
 			}
 			this._onAcceptChannelResult = new HttpChannelListener.AcceptChannelResult(callback, state, null, false);
