@@ -236,5 +236,36 @@ namespace Sysalin.Tests
                 host.Abort();
             }
         }
+
+        // A request without a body (here DELETE) to a plain-XML endpoint is asked for
+        // credentials like a POST. Mono's encoding element does not put itself among the binding
+        // parameters, so the test does.
+        [Fact]
+        public void RequestWithoutBodyIsAskedForCredentials()
+        {
+            Uri uri = new Uri(FreeHttpAddress("http", "catalog"));
+            ServiceCredentials credentials = new ServiceCredentials();
+            credentials.UserNameAuthentication.UserNamePasswordValidationMode = System.ServiceModel.Security.UserNamePasswordValidationMode.Custom;
+            credentials.UserNameAuthentication.CustomUserNamePasswordValidator = new PlateUsers();
+            Binding binding = new CustomBinding(new LiteHttpTransportBindingElement { AuthenticationScheme = AuthenticationSchemes.Basic, UseDefaultWebProxy = false });
+            IChannelListener<IReplyChannel> listener = binding.BuildChannelListener<IReplyChannel>(uri, new BindingParameterCollection { credentials, new TextMessageEncodingBindingElement(MessageVersion.None, Encoding.UTF8) });
+            listener.Open();
+            try
+            {
+                listener.AcceptChannel().Open();
+                using (TcpClient client = new TcpClient(uri.Host, uri.Port))
+                {
+                    NetworkStream stream = client.GetStream();
+                    stream.ReadTimeout = 10000;
+                    byte[] request = Encoding.ASCII.GetBytes("DELETE /catalog HTTP/1.1\r\nHost: " + uri.Authority + "\r\n\r\n");
+                    stream.Write(request, 0, request.Length);
+                    Assert.StartsWith("HTTP/1.1 401", new StreamReader(stream, Encoding.ASCII).ReadLine());
+                }
+            }
+            finally
+            {
+                listener.Abort();
+            }
+        }
     }
 }

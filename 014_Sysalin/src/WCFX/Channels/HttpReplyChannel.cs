@@ -117,6 +117,12 @@ namespace Sysalin.WCFX.Channels {
 						connectionContext.SendError(400);
 						connectionContext.Close();
 						return;
+					} else if (_wwwAuthentication != null) {
+						WebHeaderCollection challenge = _wwwAuthentication.Authorize(connectionContext, this, property);
+						if (challenge != null) {
+							SendAuthChallange(connectionContext, challenge);
+							return;
+						}
 					}
 					ignoreContent = true;
 				} else {
@@ -520,8 +526,19 @@ namespace Sysalin.WCFX.Channels {
 				if (rc.RequestMessage != null) result = rc; else result = null;
 				return true;
 			} else {
+				lock (_messageQueue) {
+					RemoveWaiter(rc);
+				}
 				result = null;
 				return false;
+			}
+		}
+
+		private void RemoveWaiter(HttpRequestContext rc) {
+			int count = _waitersQueue.Count;
+			for (int i = 0; i < count; i++) {
+				HttpRequestContext waiter = _waitersQueue.Dequeue();
+				if (waiter != rc) _waitersQueue.Enqueue(waiter);
 			}
 		}
 
