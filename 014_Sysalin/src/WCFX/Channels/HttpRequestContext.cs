@@ -24,7 +24,7 @@ namespace Sysalin.WCFX.Channels {
 		ManualResetEvent _completeEvent;
 		object _state;
 		AsyncCallback _callback;
-		bool _completed;
+		volatile bool _completed;
 		bool _completedSynchronously;
 
 		public HttpRequestContext(ILiteHttpReplyChannel replyChannel, AsyncCallback callback, object state) {
@@ -59,11 +59,11 @@ namespace Sysalin.WCFX.Channels {
 		internal void Complete(ILiteHttpReplyChannel replyChannel, Message requestMessage, HttpRequestMessageProperty property, HttpConnectionContext connection, bool completedSynchronously) {
 			_replyChannel = replyChannel;
 			_connection = connection;
-			_completed = true;
 			_completedSynchronously = completedSynchronously;
 			_requestMessage = requestMessage;
 			if (requestMessage != null) _requestMessageEncoder = requestMessage.Properties.Encoder; else _requestMessageEncoder = null;
 			_property = property;
+			_completed = true;
 			// Exceptions from the callback are swallowed so the event is still set and waiters are
 			// released.
 			if (_callback != null) {
@@ -75,14 +75,17 @@ namespace Sysalin.WCFX.Channels {
 		}
 
 		internal void Failure(Exception e, bool completedSynchronously) {
-			_completed = true;
 			_completedSynchronously = completedSynchronously;
 			_requestMessage = null;
 			_exception = e;
-			if (_callback != null) {
-				_callback(this);
+			_completed = true;
+			try {
+				if (_callback != null) {
+					_callback(this);
+				}
+			} finally {
+				_completeEvent.Set();
 			}
-			_completeEvent.Set();
 		}
 
 		internal void Timedout() {
