@@ -75,7 +75,7 @@ namespace Sysalin.WCFX.Channels
                 // the value; any other value rebuilds the list from its flags.
                 if ((int.MaxValue & (int)value) != int.MaxValue)
                 {
-                    _list.Clear();
+                    Clear();
                     if ((SmartMessageEncodingSet.FastInfoset & value) == SmartMessageEncodingSet.FastInfoset)
                         Add<FiMessageEncodingBindingElement>(false);
                     // When both flags are set, the binary encoder is first in the list but text is
