@@ -293,15 +293,19 @@ namespace Sysalin.WCFX.Channels
 		}
 		public IAsyncResult BeginWaitMessage(TimeSpan timeout, AsyncCallback callback, object state)
 		{
-			AsyncMessageResult asyncResult = this.TakeAsyncResult();
-			if(this._inputQueue.Count > 0)
+			lock(this._inputQueue)
 			{
-				asyncResult.Complete(true);
+				AsyncMessageResult asyncResult = this.TakeAsyncResult();
+				if(this._inputQueue.Count > 0)
+				{
+					asyncResult.Init(this._inputQueue.Dequeue(), timeout, callback, state, true, true);
+					asyncResult.Complete(true);
+					return asyncResult;
+				}
+				asyncResult.Init(timeout, callback, state);
+				this._receiveWaitQueue.Enqueue(asyncResult);
 				return asyncResult;
 			}
-			asyncResult.Init(timeout, callback, state);
-			this._receiveWaitQueue.Enqueue(asyncResult);
-			return asyncResult;
 		}
 		public Message EndReceive(IAsyncResult result)
 		{
@@ -505,7 +509,7 @@ namespace Sysalin.WCFX.Channels
 			lock(this._inputQueue)
 			{
 				pending = this._receiveWaitQueue.ToArray();
-
+				this._receiveWaitQueue.Clear();
 			}
 			foreach(AsyncMessageResult r in pending)
 				r.Complete((Message)null, false);
