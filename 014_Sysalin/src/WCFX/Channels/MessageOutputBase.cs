@@ -392,7 +392,10 @@ namespace Sysalin.WCFX.Channels
                 // With no send in progress, this result becomes current and is started outside the
                 // lock. Otherwise it stays queued until ProceedNextSend starts it.
                 if (_currentSend == null)
+                {
                     _currentSend = result;
+                    _outputQueueEmpty.Reset();
+                }
                 else
                 {
                     _outputQueue.Enqueue(result);
@@ -402,7 +405,15 @@ namespace Sysalin.WCFX.Channels
 
             // The result travels as the async state so OnSentMessage can recover it and move the
             // queue on.
-            OnBeginSend(_asyncMessage, new TimeoutHelper(timeout), _onSendComplete, result);
+            try
+            {
+                OnBeginSend(_asyncMessage, new TimeoutHelper(timeout), _onSendComplete, result);
+            }
+            catch
+            {
+                ProceedNextSend(GetNextSend());
+                throw;
+            }
 
             return result;
         }
@@ -434,7 +445,11 @@ namespace Sysalin.WCFX.Channels
                 // the result synchronous, so ProceedNextSend only wakes it instead of beginning a
                 // send for it.
                 if (_currentSend == null)
+                {
+                    result.InitSync(timeout);
                     _currentSend = result;
+                    _outputQueueEmpty.Reset();
+                }
                 else
                 {
                     result.InitSync(timeout);
@@ -456,6 +471,8 @@ namespace Sysalin.WCFX.Channels
                 // Blocks until the previous send hands over; the actual send then runs on this
                 // caller's thread.
                 result.WaitForAccess();
+                // Rethrows the error if the result was failed instead of being handed its turn.
+                result.End();
                 SendSynchronously(_asyncMessage, result.Timeout);
 
                 lock (_outputQueue)
@@ -467,9 +484,15 @@ namespace Sysalin.WCFX.Channels
 
         void SendSynchronously(T message, TimeoutHelper timeout)
         {
-            OnSend(message, timeout);
-            // Hands the pipe to the next queued item once this send returns.
-            ProceedNextSend(GetNextSend());
+            try
+            {
+                OnSend(message, timeout);
+            }
+            finally
+            {
+                // Hands the pipe to the next queued item once this send returns or fails.
+                ProceedNextSend(GetNextSend());
+            }
         }
 
         /// <summary>
@@ -482,6 +505,7 @@ namespace Sysalin.WCFX.Channels
             AsyncMessageResult completedResult = (AsyncMessageResult)result.AsyncState;
             bool synchronously = result.CompletedSynchronously;
             AsyncMessageResult continueResult = null;
+            bool failed = false;
 
             try
             {
@@ -490,11 +514,13 @@ namespace Sysalin.WCFX.Channels
             catch (Exception exception)
             {
                 completedResult.Error(exception, synchronously);
+                failed = true;
             }
 
             // The next send is taken from the queue before this result's callback runs.
             continueResult = GetNextSend();
-            completedResult.Complete(synchronously);
+            if (!failed)
+                completedResult.Complete(synchronously);
 
             ProceedNextSend(continueResult);
         }
@@ -525,7 +551,10 @@ namespace Sysalin.WCFX.Channels
                         _outputQueueEmpty.Reset();
                     }
                     else
+                    {
                         result = null;
+                        _currentSend = null;
+                    }
                 }
                 else
                     _currentSend = null;
@@ -554,6 +583,7 @@ namespace Sysalin.WCFX.Channels
                     catch (Exception exception)
                     {
                         next.Error(exception, false);
+                        ProceedNextSend(GetNextSend());
                     }
                 }
                 else
@@ -600,7 +630,7 @@ namespace Sysalin.WCFX.Channels
         {
             // Waits at most the timeout for the queue to drain, then fails whatever is still
             // queued.
-            WaitHandleHelper.WaitOne(_outputQueueEmpty, (int)timeout.TotalMilliseconds);
+            WaitHandleHelper.WaitOne(_outputQueueEmpty, (int)Math.Min(timeout.TotalMilliseconds, int.MaxValue));
             Abort();
         }
 
@@ -608,7 +638,13 @@ namespace Sysalin.WCFX.Channels
         {
             // Each still-queued result is failed so its waiters wake and End throws a
             // CommunicationException.
-            foreach (AsyncMessageResult result in _outputQueue)
+            AsyncMessageResult[] pending;
+            lock (_outputQueue)
+            {
+                pending = _outputQueue.ToArray();
+            }
+
+            foreach (AsyncMessageResult result in pending)
                 result.Error(new CommunicationException("Channel was aborted by local side."), false);
         }
     }
