@@ -88,7 +88,9 @@ namespace Sysalin.WCFX.Channels
                         }
                     }
 
-                    _connections = newRefs;
+                    _connections.Clear();
+                    foreach (WeakReference connRef in newRefs)
+                        _connections.Enqueue(connRef);
 
                     if (deadConnections.Count > 0)
                     {
