@@ -202,7 +202,7 @@ namespace Sysalin.WCFX.Channels
                     // The Nx-Content-Encoding header is used only when the context gave no
                     // decompression. It then needs a context on the response, because it is
                     // resolved through that context.
-                    if (_compression == null && message.Properties.TryGetValue(HttpResponseMessageProperty.Name, out httpResponseMessageProperty))
+                    if (_compression == null && cn != null && message.Properties.TryGetValue(HttpResponseMessageProperty.Name, out httpResponseMessageProperty))
                     {
                         var hr = httpResponseMessageProperty as HttpResponseMessageProperty;
                         var decompression = hr.Headers["Nx-Content-Encoding"];
