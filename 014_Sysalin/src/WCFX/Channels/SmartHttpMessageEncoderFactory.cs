@@ -355,8 +355,8 @@ namespace Sysalin.WCFX.Channels {
             }
 
             protected override void OnClose() {
-                if (_innerMessage == null) throw new InvalidOperationException();
-                _innerMessage.Close();
+                if (_innerMessage != null) _innerMessage.Close();
+                else if (_innerStream != null) _innerStream.Close();
                 base.OnClose();
                 Clear();
             }
