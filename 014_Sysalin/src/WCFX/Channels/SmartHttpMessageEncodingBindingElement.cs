@@ -50,7 +50,7 @@ namespace Sysalin.WCFX.Channels
 
         /// <summary>
         /// Copy constructor used by Clone. _zlibFormat, _forceStreamedCompression and the reader
-        /// quotas are not copied, so a clone gets the defaults false and no quotas.
+        /// quotas are copied as well, the quotas into a private copy.
         /// </summary>
         SmartHttpMessageEncodingBindingElement(SmartHttpMessageEncodingBindingElement source)
             : this()
@@ -61,6 +61,10 @@ namespace Sysalin.WCFX.Channels
             this._compressionAlgorithms = source._compressionAlgorithms;
 
             this._compressionLevel = source._compressionLevel;
+            this._zlibFormat = source._zlibFormat;
+            this._forceStreamedCompression = source._forceStreamedCompression;
+            if (source._readerQuotasHolder != null)
+                this.SetReaderQuotas(source._readerQuotasHolder.ReaderQuotas);
             // Assigned through the property so the copied version is also pushed down to every
             // copied encoding element.
             this.MessageVersion = source._messageVersion;
