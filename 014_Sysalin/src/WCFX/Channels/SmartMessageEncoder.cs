@@ -28,6 +28,11 @@ namespace Sysalin.WCFX.Channels
         /// Caches encoder lookups. This is thread safe.
         /// </summary>
         Dictionary<string, MessageEncoder> _encoderLookupCache = new Dictionary<string, MessageEncoder>();
+
+        /// <summary>
+        /// Caches accept header lookups. Guarded by the lock on _encoderLookupCache.
+        /// </summary>
+        Dictionary<string, MessageEncoder> _acceptLookupCache = new Dictionary<string, MessageEncoder>();
         #endregion
 
         #region Construct
@@ -168,14 +173,14 @@ namespace Sysalin.WCFX.Channels
         /// </summary>
         public MessageEncoder SelectEncoder(string accept)
         {
-            // One lock guards the cache for both lookups because Dictionary does not support
+            // One lock guards the caches for both lookups because Dictionary does not support
             // concurrent writes.
             lock (_encoderLookupCache)
             {
                 MessageEncoder encoder;
                 // Keys are the raw header strings, so "a, b" and "a,b" are cached as separate
                 // entries.
-                if (_encoderLookupCache.TryGetValue(accept, out encoder))
+                if (_acceptLookupCache.TryGetValue(accept, out encoder))
                     return encoder;
 
                 // For example, "application/json, text/xml" gives two items, tried after trimming.
@@ -190,7 +195,7 @@ namespace Sysalin.WCFX.Channels
                         if (factory.Encoder.ContentType == str)
                         {
                             encoder = factory.Encoder;
-                            _encoderLookupCache[accept] = encoder;
+                            _acceptLookupCache[accept] = encoder;
                             return encoder;
                         }
 
@@ -199,7 +204,7 @@ namespace Sysalin.WCFX.Channels
                         if (factory.Encoder.IsContentTypeSupported(str))
                         {
                             encoder = factory.Encoder;
-                            _encoderLookupCache[accept] = encoder;
+                            _acceptLookupCache[accept] = encoder;
                             return encoder;
                         }
                     }
@@ -219,7 +224,7 @@ namespace Sysalin.WCFX.Channels
             MessageEncoder encoder = null;
             lock (_encoderLookupCache)
             {
-                // This shares the cache with SelectEncoder. A null content type throws here from
+                // This shares the lock with SelectEncoder. A null content type throws here from
                 // the dictionary lookup.
                 if (_encoderLookupCache.TryGetValue(contentType, out encoder))
                     return encoder;
