@@ -354,23 +354,31 @@ namespace Sysalin.WCFX.Channels {
 		/// thrown.
 		/// </summary>
 		protected override IAsyncResult OnBeginClose(TimeSpan timeout, AsyncCallback callback, object state) {
+			IAsyncResult result;
 			try {
 				OnClose(timeout);
-				return new SyncCompleteResult(state, true);
+				result = new SyncCompleteResult(state, true);
 			}
 			catch (TimeoutException) {
-				return new SyncCompleteResult(state, false);
+				result = new SyncCompleteResult(state, false);
 			}
+			if (callback != null)
+				callback(result);
+			return result;
 		}
 
 		protected override IAsyncResult OnBeginOpen(TimeSpan timeout, AsyncCallback callback, object state) {
+			IAsyncResult result;
 			try {
 				OnOpen(timeout);
-				return new SyncCompleteResult(state, true);
+				result = new SyncCompleteResult(state, true);
 			}
 			catch (TimeoutException) {
-				return new SyncCompleteResult(state, false);
+				result = new SyncCompleteResult(state, false);
 			}
+			if (callback != null)
+				callback(result);
+			return result;
 		}
 
 		protected override void OnEndClose(IAsyncResult result) {
