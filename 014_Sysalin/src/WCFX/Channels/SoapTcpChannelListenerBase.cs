@@ -288,6 +288,7 @@ namespace Sysalin.WCFX.Channels
                 //we're bailing, but completing the result is set to indicate the listener should exit.
                 this._complete = true;
                 this._acceptedChannel = null;
+                _event.Set();
 
                 if (_callback != null)
                 {
@@ -306,7 +307,8 @@ namespace Sysalin.WCFX.Channels
             /// </summary>
             public TChannel End(TimeSpan timeout)
             {
-                if (!_complete && !_event.WaitOne((int)timeout.TotalMilliseconds, false))
+                int waitMilliseconds = timeout.TotalMilliseconds >= int.MaxValue ? Timeout.Infinite : (int)timeout.TotalMilliseconds;
+                if (!_complete && !_event.WaitOne(waitMilliseconds, false))
                 {
                     return null;
                 }
