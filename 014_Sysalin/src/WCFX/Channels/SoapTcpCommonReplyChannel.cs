@@ -272,9 +272,10 @@ namespace Sysalin.WCFX.Channels
             ThrowIfDisposedOrNotOpen();
 
             IAsyncResult iar = BeginTryReceiveRequest(timeout, null, this);
-            // The timeout is truncated to whole milliseconds; a timeout over int.MaxValue ms
-            // overflows the cast.
-            if (!iar.AsyncWaitHandle.WaitOne((int)timeout.TotalMilliseconds, false))
+            // The timeout is truncated to whole milliseconds; a timeout of int.MaxValue ms or
+            // more waits without limit.
+            int waitMilliseconds = timeout.TotalMilliseconds >= int.MaxValue ? System.Threading.Timeout.Infinite : (int)timeout.TotalMilliseconds;
+            if (!iar.AsyncWaitHandle.WaitOne(waitMilliseconds, false))
             {
                 context = null;
                 return false;
