@@ -181,7 +181,18 @@ namespace Sysalin.WCFX.Channels
                     System.Diagnostics.Trace.WriteLine(e.Message);
                 }
             }
-            catch { }
+            catch (Exception e)
+            {
+                System.Diagnostics.Trace.WriteLine(e.Message, "Error");
+
+                try
+                {
+                    // Keep accepting while the listener is still open.
+                    if (_listener.State == CommunicationState.Opened)
+                        _listener.BeginAcceptChannel(_acceptedChannelCallback, _listener);
+                }
+                catch { }
+            }
         }
 
         /// <summary>
