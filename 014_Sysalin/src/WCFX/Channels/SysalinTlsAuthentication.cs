@@ -111,7 +111,7 @@ namespace Sysalin.WCFX.Channels
 			{
 				// Handshake uses the configured client certificate, if any, and the revocation
 				// flag; a null collection sends no client certificate.
-				tlsStream.AuthenticateAsClient(tHost, clientCertificates, System.Security.Authentication.SslProtocols.Default, this.CheckCertificateRevocation);
+				tlsStream.AuthenticateAsClient(tHost, clientCertificates, System.Security.Authentication.SslProtocols.Tls11 | System.Security.Authentication.SslProtocols.Tls12, this.CheckCertificateRevocation);
 				// A handshake that completes without both encryption and signing is rejected, so
 				// only protected streams are returned.
 				if (!tlsStream.IsEncrypted || !tlsStream.IsSigned)
