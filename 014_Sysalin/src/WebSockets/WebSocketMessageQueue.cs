@@ -176,7 +176,7 @@ namespace Sysalin.WebSockets
 
         public bool WaitForQueue(TimeSpan timeout)
         {
-            return WaitHandleHelper.WaitOne(_outputQueueWaitHandle, (int)timeout.TotalMilliseconds);
+            return WaitHandleHelper.WaitOne(_outputQueueWaitHandle, timeout);
         }
                 
         public long Size

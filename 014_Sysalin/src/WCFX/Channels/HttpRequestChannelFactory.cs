@@ -511,7 +511,7 @@ namespace Sysalin.WCFX.Channels
                 // uses the shared connection, writer and cached header. It is released in the
                 // finally block below, so a failure anywhere after the wait still lets the next
                 // request in. A timeout here throws before any state is touched.
-                if (!WaitHandleHelper.WaitOne((WaitHandle)_requestLock, (int) timeout.TotalMilliseconds))
+                if (!WaitHandleHelper.WaitOne((WaitHandle)_requestLock, timeout))
                     throw new TimeoutException("Timed out while trying to send the message.");
                 // Convert high level message into HTTP stream
                 _requestTimeoutHelper.Init(timeout);

@@ -7,7 +7,7 @@ namespace Sysalin.WCFX.Channels
 		public static bool WaitOne(WaitHandle waitHandle, TimeSpan timeout)
 		{
 			// The cast truncates fractions, so 1.9 ms waits 1 ms.
-			return WaitOne(waitHandle, (int)timeout.TotalMilliseconds);
+			return WaitOne(waitHandle, timeout == TimeSpan.MaxValue ? Timeout.Infinite : (int)timeout.TotalMilliseconds);
         }
 
 		public static bool WaitOne(WaitHandle waitHandle, int timeout)
