@@ -403,18 +403,22 @@ namespace Sysalin.WCFX.Channels
 
             /// <summary>
             /// Closing the output session closes the whole channel synchronously, and an already
-            /// completed result is returned; the callback is not invoked.
+            /// completed result is passed to the callback and returned.
             /// </summary>
             public IAsyncResult BeginCloseOutputSession(TimeSpan timeout, AsyncCallback callback, Object state)
             {
                 CloseOutputSession();
-                return new Sysalin.Utils.SyncCompleteResult(state, true);
+                IAsyncResult result = new Sysalin.Utils.SyncCompleteResult(state, true);
+                if (callback != null) callback(result);
+                return result;
             }
 
             public IAsyncResult BeginCloseOutputSession(AsyncCallback callback, Object state)
             {
                 CloseOutputSession();
-                return new Sysalin.Utils.SyncCompleteResult(state, true);
+                IAsyncResult result = new Sysalin.Utils.SyncCompleteResult(state, true);
+                if (callback != null) callback(result);
+                return result;
             }
 
             public void CloseOutputSession(TimeSpan timeout)
