@@ -29,10 +29,10 @@ namespace Sysalin.WCFX.Channels
 			: base(context.Binding)
 		{
             _socketFactory = new WebSocketFactory();
-			// The cast truncates MaxReceivedMessageSize values above int.MaxValue, and the same
+			// MaxReceivedMessageSize values above int.MaxValue are clamped to it, and the same
 			// value caps both the pooled buffer size and the message size.
-			_bufferManager = BufferManager.CreateBufferManager(bindingElement.MaxBufferPoolSize, (int)bindingElement.MaxReceivedMessageSize);
-            _maxMessageSize = (int)bindingElement.MaxReceivedMessageSize;
+			_bufferManager = BufferManager.CreateBufferManager(bindingElement.MaxBufferPoolSize, (int)Math.Min(bindingElement.MaxReceivedMessageSize, int.MaxValue));
+            _maxMessageSize = (int)Math.Min(bindingElement.MaxReceivedMessageSize, int.MaxValue);
             _transferMode = bindingElement._transferMode;
             _socketFactory.CompressionScheme = bindingElement.CompressionScheme;
             _socketFactory.CompressionLevel = bindingElement.CompressionLevel;

@@ -33,10 +33,10 @@ namespace Sysalin.WCFX.Channels {
             : base(context.Binding) {
 
             _socketFactory = new WebSocketFactory();
-            // The pool's largest buffer equals the maximum received message size, so a value above
-            // Int32.MaxValue cannot be represented here.
-            _bufferManager = BufferManager.CreateBufferManager(bindingElement.MaxBufferPoolSize,(int)bindingElement.MaxReceivedMessageSize);
-            _maxMessageSize = (int)bindingElement.MaxReceivedMessageSize;
+            // The pool's largest buffer equals the maximum received message size; a value above
+            // Int32.MaxValue is clamped to it.
+            _bufferManager = BufferManager.CreateBufferManager(bindingElement.MaxBufferPoolSize,(int)Math.Min(bindingElement.MaxReceivedMessageSize, int.MaxValue));
+            _maxMessageSize = (int)Math.Min(bindingElement.MaxReceivedMessageSize, int.MaxValue);
             _transferMode = bindingElement._transferMode;
             _socketFactory.CompressionScheme = bindingElement.CompressionScheme;
             _socketFactory.CompressionLevel = bindingElement.CompressionLevel;
