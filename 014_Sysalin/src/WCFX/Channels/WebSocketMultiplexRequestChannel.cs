@@ -159,10 +159,18 @@ namespace Sysalin.WCFX.Channels
                         // pending request whose MessageId is also null.
                         id = message.Headers.RelatesTo;
                         waitArgs = _queue;
-                        for (; waitArgs != null; waitArgs = waitArgs.Next)
+                        AsyncRequestResult prev = null;
+                        for (; waitArgs != null; prev = waitArgs, waitArgs = waitArgs.Next)
                         {
                             if (waitArgs.MessageID == id)
+                            {
+                                if (prev == null)
+                                    _queue = waitArgs.Next;
+                                else
+                                    prev.Next = waitArgs.Next;
+                                waitArgs.Next = null;
                                 break;
+                            }
                         }                        
                     }
                     // A reply that matches no pending request is closed and dropped rather than
