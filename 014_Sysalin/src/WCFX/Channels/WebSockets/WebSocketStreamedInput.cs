@@ -38,18 +38,20 @@ namespace Sysalin.WCFX.Channels.WebSockets {
             lock( _readLock ) {
                 // No stream is outstanding, so the next message can be received at once.
                 if( _currentMessageCounter == 0 ) {
-                    ++_currentMessageCounter;
-                    return ReadMessage( _socket.ReceiveMessage( timeout ) );
+                    Stream messageStream = _socket.EndReceiveMessage( _socket.BeginReceiveMessage( null, null, timeout ), _onMessageRead, this );
+                    if( messageStream != null ) ++_currentMessageCounter;
+                    return ReadMessage( messageStream );
                 } else if( _currentMessageCounter == 1 ) {
                     // One stream is still open: wait for OnMessageRead to signal that it ended, or
                     // for the timeout.
                     _waitHandle.Reset();
-                    WaitHandleHelper.WaitOne( _waitHandle, (int)timeout.TotalMilliseconds );
+                    Monitor.Wait( _readLock, timeout >= TimeSpan.FromMilliseconds( int.MaxValue ) ? Timeout.Infinite : (int)timeout.TotalMilliseconds );
                     // Still nonzero after the wait means the previous stream was not finished
                     // within the timeout.
                     if( _currentMessageCounter != 0 ) throw new TimeoutException();
-                    ++_currentMessageCounter;
-                    return ReadMessage( _socket.ReceiveMessage( timeout ) );
+                    Stream messageStream = _socket.EndReceiveMessage( _socket.BeginReceiveMessage( null, null, timeout ), _onMessageRead, this );
+                    if( messageStream != null ) ++_currentMessageCounter;
+                    return ReadMessage( messageStream );
                 } else {
                     throw new InvalidOperationException( "Concurrent asynchronous read operations are not supported." );
                 };
@@ -90,6 +92,7 @@ namespace Sysalin.WCFX.Channels.WebSockets {
             lock( _readLock ) {
                 --_currentMessageCounter;
                 _waitHandle.Set();
+                Monitor.PulseAll( _readLock );
             }
         }
     }
