@@ -120,8 +120,8 @@ namespace Sysalin.WebSockets
             string val = null;
 
             // Scanning stops at the first unquoted ','. A backslash skips the next character.
-            // Quotes stay in values. Whitespace is not trimmed, so a space after ';' becomes part
-            // of the next key.
+            // Quotes stay in values. Keys are trimmed of surrounding whitespace, so a space after
+            // ';' is not part of the next key. Values are not trimmed.
             int i = offset;
             for (; i < extensions.Length && !done; ++i)
             {
@@ -138,7 +138,7 @@ namespace Sysalin.WebSockets
                             // A name without '=' gets an empty value.
                             if (key == null)
                             {
-                                key = extensions.Substring(indexStart, i - indexStart);
+                                key = extensions.Substring(indexStart, i - indexStart).Trim();
                                 val = string.Empty;
                             }
                             else
@@ -155,7 +155,7 @@ namespace Sysalin.WebSockets
                     case '=':
                         if (inQuote == false)
                         {
-                            key = extensions.Substring(indexStart, i - indexStart);
+                            key = extensions.Substring(indexStart, i - indexStart).Trim();
                             indexStart = i + 1;
                         }
                         break;
@@ -181,7 +181,7 @@ namespace Sysalin.WebSockets
             {
                 if (key == null)
                 {
-                    key = extensions.Substring(indexStart, end - indexStart);
+                    key = extensions.Substring(indexStart, end - indexStart).Trim();
                     val = string.Empty;
                 }
                 else
