@@ -362,10 +362,17 @@ namespace Sysalin.WebSockets
 
         private void DispatchEvent(SendOrPostCallback callback)
         {
-            // Runs the handler inline on the calling thread; the captured
-            // DispatchSynchronizationContext is not used here, so handlers run on whatever thread
-            // the client raises the service callbacks on.
-            callback(this);
+            // Runs the handler on the captured DispatchSynchronizationContext when one is set;
+            // otherwise runs it inline on whatever thread the client raises the service callbacks on.
+            SynchronizationContext context = this._dispatchSynchronizationContext;
+            if (context != null)
+            {
+                context.Send(callback, this);
+            }
+            else
+            {
+                callback(this);
+            }
         }
 
         IWebSockets IWebSocketChannel.ServiceInstance
