@@ -15,7 +15,7 @@ namespace Sysalin.WebSockets
 
         public WebSocketClientSecurity()
         {
-            // Revocation and chain checking are on unless turned off after construction.
+            // Revocation checking is on unless turned off after construction.
             CheckCertificateRevocation = true;
         }
 
@@ -130,9 +130,15 @@ namespace Sysalin.WebSockets
         {
             if (CheckCertificateRevocation)
             {
-                // When revocation checking is off, chain validation is skipped as well, so only
-                // the OnValidateCertificate handlers run.
+                // When revocation checking is on, the chain is validated including revocation.
                 if (!certificate.Verify()) throw new SecurityException("Remote certificate has failed certificate chain validation.");
+            }
+            else
+            {
+                // When revocation checking is off, the chain is still validated without revocation.
+                var chain = new X509Chain();
+                chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
+                if (!chain.Build(certificate)) throw new SecurityException("Remote certificate has failed certificate chain validation.");
             }
 
             if (OnValidateCertificate != null)
