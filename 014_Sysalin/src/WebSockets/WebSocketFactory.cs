@@ -146,7 +146,7 @@ namespace Sysalin.WebSockets
             // ends in the "unexpected response" error below.
             if (reader.StatusCode == "407")
             {
-                if (!_proxyCredentials.Check()) throw new WebSocketException("HTTP proxy requested the client authentication, but client credentials are not provided.");
+                if (!_proxyCredentials.Check()) { connection.Close(); throw new WebSocketException("HTTP proxy requested the client authentication, but client credentials are not provided."); }
                 IDictionary<String, String> headers = _proxyAuthentication.Authenticate(connection, _proxyCredentials.Username, _proxyCredentials.Password, reader);
 
 
@@ -158,7 +158,7 @@ namespace Sysalin.WebSockets
             }
             if (reader.StatusCode == "401")
             {
-                if (!_clientCredentials.Check()) throw new WebSocketException("HTTP server requested the client authentication, but client credentials are not provided.");
+                if (!_clientCredentials.Check()) { connection.Close(); throw new WebSocketException("HTTP server requested the client authentication, but client credentials are not provided."); }
                 IDictionary<String, String> headers = _authentication.Authenticate(connection, _clientCredentials.Username, _clientCredentials.Password, reader);
   
 
@@ -175,6 +175,7 @@ namespace Sysalin.WebSockets
             // including a 3xx redirect, fails the connect.
             if (reader.StatusCode != "101")
             {
+                connection.Close();
                 throw new WebSocketException(String.Format("Unexpected HTTP response {0} , '{1}'.", reader.StatusCode, reader.ReasonPhrase));
             }
 
@@ -188,15 +189,18 @@ namespace Sysalin.WebSockets
             // instead.
             string base64secrsp;
             serverHandshakeReply.TryGetValue("Sec-WebSocket-Accept", out base64secrsp);
-            if (String.IsNullOrEmpty(base64secrsp)) throw new WebSocketException("WebSocket handshake failed.");
+            if (String.IsNullOrEmpty(base64secrsp)) { connection.Close(); throw new WebSocketException("WebSocket handshake failed."); }
 
             var seckeyrsp = Convert.FromBase64String(base64secrsp);
-            if (seckeyrsp.Length != _secResponse.Length) throw new WebSocketException("WebSocket handshake failed.");
+            if (seckeyrsp.Length != _secResponse.Length) { connection.Close(); throw new WebSocketException("WebSocket handshake failed."); }
 
 
             for (int i = 0; i < seckeyrsp.Length; i++)
                 if (_secResponse[i] != seckeyrsp[i])
+                {
+                    connection.Close();
                     throw new WebSocketException("WebSocket handshake failed.");
+                }
 
             string receivedProtocol;
             string receivedOrigin;
