@@ -51,8 +51,8 @@ namespace Sysalin.WebSockets
 
             if (_isOpen)
             {
-                // Endpoints added while open skip OpenEndpoint, so no TLS provider is set on them.
-                endpoint.Open();
+                // Endpoints added while open go through OpenEndpoint, so the TLS provider is set on them too.
+                OpenEndpoint(endpoint);
             }
         }
 
@@ -80,7 +80,7 @@ namespace Sysalin.WebSockets
 
             if (_isOpen)
             {
-                endpoint.Open();
+                OpenEndpoint(endpoint);
             }
         }
 
