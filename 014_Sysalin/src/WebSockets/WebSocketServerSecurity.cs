@@ -114,10 +114,10 @@ namespace Sysalin.WebSockets
                 throw new AuthenticationException("Client certificate is required but was not provided by remote side. If you want to disable this requirement, set the WebSocketServer.Security.RequireClientCertificate property to false.");
             }
 
-            // Only chain errors are gated by CheckCertificateRevocation; the name and
-            // missing-certificate checks are not.
+            // Only revocation-related chain errors are gated by CheckCertificateRevocation; other
+            // chain errors and the name and missing-certificate checks are not.
             if ((sslPolicyErrors & SslPolicyErrors.RemoteCertificateChainErrors) == SslPolicyErrors.RemoteCertificateChainErrors &&
-                 CheckCertificateRevocation)
+                 (CheckCertificateRevocation || !HasOnlyRevocationErrors(chain)))
             {
                 throw new AuthenticationException("Validation of the remote certificate chain failed. If you want to suppress this error, set the WebSocketClient.Security.CheckCertificateRevocation property to false.");
             }
@@ -142,6 +142,20 @@ namespace Sysalin.WebSockets
             {
                 // The handler return value is not used; to reject a certificate it must throw.
                 OnValidateCertificate(certificate2);
+            }
+
+            return true;
+        }
+
+        private static bool HasOnlyRevocationErrors(X509Chain chain)
+        {
+            if (chain == null)
+                return false;
+
+            foreach (X509ChainStatus status in chain.ChainStatus)
+            {
+                if ((status.Status & ~(X509ChainStatusFlags.RevocationStatusUnknown | X509ChainStatusFlags.OfflineRevocation)) != X509ChainStatusFlags.NoError)
+                    return false;
             }
 
             return true;
