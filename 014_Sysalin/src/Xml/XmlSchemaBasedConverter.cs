@@ -227,6 +227,8 @@ namespace Sysalin.Xml
                 ProcessTypedValue(writer, reader, reader.SchemaInfo.SchemaType.Datatype);
                 if (reader.NodeType == XmlNodeType.EndElement)
                     writer.WriteEndElement();
+                else if (reader.NodeType == XmlNodeType.Element)
+                    ProcessStartElement(writer, reader);
             }
         }
 
