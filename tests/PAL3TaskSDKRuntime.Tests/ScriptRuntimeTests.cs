@@ -42,7 +42,7 @@ namespace PAL3TaskSDKRuntime.Tests
 
         [Theory]
         [InlineData(999, CodePartClass.Original, 999)]
-        [InlineData(10000, CodePartClass.Declaration, 9001)]
+        [InlineData(10000, CodePartClass.Script, 1)]
         [InlineData(50001, CodePartClass.ClassCode, 2)]
         public void GeneratedLinesMapToTheirCodePart(int line, CodePartClass part, int partLine)
         {

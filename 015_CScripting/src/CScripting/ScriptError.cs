@@ -23,15 +23,15 @@ namespace CScripting
             // pass-through case.
             codePartClass = CodePartClass.Original;
 
-            // Ranges overlap at their shared bounds and the first matching test wins, so 10000
-            // maps to Declaration line 9001 and 50000 to Script line 40001. Line 1000 becomes
+            // Each section starts at its lower bound, so 10000 maps to Script line 1 and
+            // 50000 to ClassCode line 1. Line 1000 becomes
             // Declaration line 1, 10001 becomes Script line 2, 50001 becomes ClassCode line 2.
-            if (line >= 1000 && line <= 10000)
+            if (line >= 1000 && line < 10000)
             {
                 codePartClass = CodePartClass.Declaration;
                 return line - 999;
             }
-            if (line >= 10000 && line <= 50000)
+            if (line >= 10000 && line < 50000)
             {
                 codePartClass = CodePartClass.Script;
                 return line - 9999;
