@@ -72,7 +72,7 @@ namespace Telbezo.PAL3TaskSDKRuntime
                 lock (_assemblies)
                 {
                     assembly = unsafeLoad
-                        ? Assembly.UnsafeLoadFrom(simpleName)
+                        ? Assembly.UnsafeLoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, simpleName + ".dll"))
                         : Assembly.Load(simpleName);
 
                     // The cache key is the requested simple name, not the redirected one, so later
