@@ -135,6 +135,14 @@ namespace PAL3TaskSDKRuntime.Tests
         }
 
         [Fact]
+        public void StatusWithANullArgumentShowsItEmpty()
+        {
+            Run("string vial = null;\nhost.SetStatus(\"Vial [{0}]\", vial);\nreturn null;");
+
+            Assert.Equal("2 SetStatus: =Vial []", debug.Single());
+        }
+
+        [Fact]
         public void ActivityThatFailsValidationGivesOneScriptErrorPerMessage()
         {
             var ex = Assert.Throws<ScriptException>(() => Run("var agitate = host.CreateActivity(\"SetAgitator\");\nreturn host.ExecuteActivity(agitate);"));
@@ -161,6 +169,21 @@ namespace PAL3TaskSDKRuntime.Tests
             Assert.Equal("Agitator", agitator.TypeName);
             Assert.Equal("Agitator2", ((IModule)agitator.Value).Name);
             Assert.Throws<Exception>(() => host.ConvertToScriptPropertyValue("Mode", "Fast", MethodPropertyTypes.Enum));
+        }
+
+        [Fact]
+        public void MethodParameterValueConvertsTheSameInACommaCulture()
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(new Quantity(23.5, "uL"), host.ConvertToScriptPropertyValue<Quantity>(23.5, "uL"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -338,7 +338,7 @@ namespace Telbezo.PalSharp
                 if (vialRef != null)
                     yield return GetVialText(vialRef) ?? vialRef.Name;
                 else
-                    yield return arg.ToString();
+                    yield return arg == null ? null : arg.ToString();
             }
         }
 
@@ -518,7 +518,7 @@ namespace Telbezo.PalSharp
             var methodPropertyType = PALSharpScriptingHost.ToMethodPropertyType(typeof(T));
             // The value goes through its ToString text and is parsed again, so T must be a type
             // the text conversion can produce.
-            return (T)ConvertToScriptPropertyValue("NoProp", value.ToString(), methodPropertyType, typeAttribute).Value;
+            return (T)ConvertToScriptPropertyValue("NoProp", Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), methodPropertyType, typeAttribute).Value;
         }
 
         public object ConvertToScriptPropertyValue(object value, MethodPropertyTypes methodPropertyType, String typeAttribute = null)
@@ -526,7 +526,7 @@ namespace Telbezo.PalSharp
             if (value == null)
                 return null;
 
-            return ConvertToScriptPropertyValue("NoProp", value.ToString(), methodPropertyType, typeAttribute).Value;
+            return ConvertToScriptPropertyValue("NoProp", Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), methodPropertyType, typeAttribute).Value;
         }
 
         public ScriptPropertyValue ConvertToScriptPropertyValue(String name, String value,
