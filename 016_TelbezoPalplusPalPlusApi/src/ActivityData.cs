@@ -118,10 +118,9 @@ namespace Telbezo.Palplus.PalPlusApi
 		/// <returns>A new IActivityResult which covers this activity</returns>
 		public IActivityResultData CreateResultObject(PalActivityRuntimeError runtimeError)
 		{
-			// Parameters are passed on only when the list is empty, so a result built from an
-			// activity with set values receives null and an empty one receives the (empty) live
-			// list.
-			return new ActivityResultData(activityDescriptionData, runtimeError, (parameters.Any() ? null : parameters));
+			// Parameters are passed on only when the list is not empty; an activity without set
+			// values hands on null.
+			return new ActivityResultData(activityDescriptionData, runtimeError, (parameters.Any() ? parameters : null));
 		}
 
 		/// <summary>
