@@ -159,6 +159,7 @@ namespace Telbezo.Palplus.PalPlusApi
             if (!reader.IsEmptyElement)
             {
                 reader.MoveToElement();
+                int depth = reader.Depth;
 
                 // ReadToDescendant returns false for an element without EventArguments, and the
                 // reader then ends up on the parent's end tag.
@@ -181,10 +182,14 @@ namespace Telbezo.Palplus.PalPlusApi
                         }
                     }
                 }
+
+                while (reader.Depth > depth && reader.Read())
+                {
+                }
             }
 
-            // This moves past the last node the reader is positioned on. With nested content, the
-            // reader is not guaranteed to be after the outer end tag.
+            // This moves past the last node the reader is positioned on, which is the end tag of
+            // the event element or the event element itself when it is empty.
             reader.Read();
         }
 
