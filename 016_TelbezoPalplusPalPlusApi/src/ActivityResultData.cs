@@ -405,11 +405,13 @@ public class ActivityResultData : IActivityResultData, IParameterContainer, IXml
 
         // For <ActivityResult activityName="x"/> no children are read and only the final Read
         // below advances past the element.
+        reader.MoveToElement();
         if (!reader.IsEmptyElement)
         {
-            // Returns from the attribute to the element so ReadToDescendant searches its children.
+            // Returns from the attribute to the element and steps onto its first child.
             reader.MoveToElement();
-            if (reader.ReadToDescendant("RuntimeError"))
+            reader.Read();
+            if (reader.IsStartElement("RuntimeError"))
             {
                 string message = null;
                 string key = null;
@@ -461,9 +463,9 @@ public class ActivityResultData : IActivityResultData, IParameterContainer, IXml
                 this.runtimeError = new PalActivityRuntimeError(message, reason, null, key, args.ToArray());
             }
 
-            // ReadToDescendant only finds Parameters when it follows inside the current subtree
-            // after RuntimeError.
-            if (reader.ReadToDescendant("Parameters"))
+            // Parameters follows RuntimeError as a sibling, so it is checked at the current
+            // position.
+            if (reader.IsStartElement("Parameters"))
             {
                 if (!reader.IsEmptyElement)
                 {

@@ -41,6 +41,23 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         }
 
         [Fact]
+        public void DataContractSerializerKeepsAnActivityResultsParameters()
+        {
+            var data = OfflineMachineTests.LoadMachine(new FilePalPlusDataProvider(OfflineMachineTests.ConfigurationPath)).GetService<IMachineDataService>();
+            var description = (ActivityDescriptionData)data.GetActivityDescription("ReadBarcode");
+            var result = new ActivityResultData(description, null);
+            result.SetValue("ReturnValue", "LAB_7");
+
+            var stream = new MemoryStream();
+            var serializer = new PalPlusDataContractSerializer();
+            serializer.WriteObject(stream, new Dictionary<string, object> { { "result", result } });
+            var read = (IPartialSerialized)((IDictionary<string, object>)serializer.ReadObject(new MemoryStream(stream.ToArray())))["result"];
+            read.CompleteDeserialization(new object[] { description });
+
+            Assert.Equal("LAB_7", ((ActivityResultData)read).GetValue<string>("ReturnValue"));
+        }
+
+        [Fact]
         public void TemplateCapturesAndRecreatesAnObjectTree()
         {
             var data = OfflineMachineTests.LoadMachine(new FilePalPlusDataProvider(OfflineMachineTests.ConfigurationPath)).GetService<IMachineDataService>();
