@@ -172,6 +172,9 @@ public class BackupArchiveData : IXmlSerializable
             // Version text like "1.2.3" parses; malformed text throws ArgumentException or
             // FormatException, mapped to XmlException below.
             this.version = new Version(reader.ReadContentAsString());
+
+            reader.MoveToElement();
+            reader.Skip();
         }
         catch (FormatException)
         {
@@ -204,7 +207,7 @@ public class BackupArchiveData : IXmlSerializable
         writer.WriteEndAttribute();
         writer.WriteStartAttribute("version");
         writer.WriteValue(this.version.ToString());
-        // No child content is written, and ReadXml does not advance past the element.
+        // No child content is written, and ReadXml skips past the element.
         writer.WriteEndAttribute();
     }
 
