@@ -16,7 +16,7 @@ using Telbezo.Palplus.Base.Mathematics;
 public class InaccessibleSpaceData : IXmlSerializable
 {
     /// <summary>
-    /// May stay null after ReadXml when the owner attribute is empty, yet WriteXml dereferences it.
+    /// May stay null after ReadXml when the owner attribute is empty; WriteXml then writes an empty owner.
     /// </summary>
     private MachineObjectReference owner;
     private Cuboid cuboid;
@@ -115,7 +115,7 @@ public class InaccessibleSpaceData : IXmlSerializable
         }
 
         writer.WriteStartAttribute("owner");
-        writer.WriteValue(this.owner.Address.AbsoluteUri);
+        writer.WriteValue(this.owner == null ? string.Empty : this.owner.Address.AbsoluteUri);
         writer.WriteEndAttribute();
         writer.WriteStartElement("Origin", "http://telbezo.ch/pal3/api/v1/");
         Vector origin = this.cuboid.Origin;
