@@ -119,6 +119,7 @@ namespace Telbezo.Palplus.PalPlusApi
 				{
 					MachineObjectTree child = new MachineObjectTree();
 					child.ReadXml(reader);
+					children.Add(child);
 				}
 
 				if(reader.NodeType != XmlNodeType.EndElement && reader.Name != "MachineObjectTree")
