@@ -450,7 +450,10 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             // descriptions, then machine objects.
             while (reader.NodeType != XmlNodeType.Element || reader.Name != "ActivityDescriptions")
             {
-                reader.Read();
+                if (!reader.Read())
+                {
+                    throw new XmlException("missing element ActivityDescriptions");
+                }
             }
 
             // An empty section stays where it is, as the capability section does: ReadToFollowing
