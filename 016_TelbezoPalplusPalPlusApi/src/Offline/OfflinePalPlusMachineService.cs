@@ -284,7 +284,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
     /// <exception cref="ArgumentNullException">The specified reference isn't valid.</exception>
     public bool HasMachineObject(MachineObjectReference reference)
       {
-      return (this.GetMachineObjects(reference, ParameterFragment.None, true).Any());
+      return (this.GetMachineObjects(reference, ParameterFragment.None, true).Any(o => o != null));
       }
 
     /// <summary>Namespaces.IMachineDataService.GetMachineObjectByName()</summary>
@@ -1280,9 +1280,10 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
 
       // Skips the document's wrapper nodes up to the SystemInformation element. The reader must
       // already be past the MachineConfiguration start tag or on it; a document without
-      // SystemInformation reads until the reader fails.
+      // SystemInformation is rejected as invalid when the reader reaches its end.
       while (reader.NodeType != XmlNodeType.Element || reader.Name != "SystemInformation")
-        reader.Read();
+        if (!reader.Read())
+          throw new XmlException("SystemInformation element not found.");
 
       ((IXmlSerializable)this.systemInformation).ReadXml(reader);
 
