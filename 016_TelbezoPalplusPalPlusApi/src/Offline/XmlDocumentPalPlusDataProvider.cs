@@ -86,6 +86,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
             configuration = newConfiguration;
             // Clears dirty so pending written bytes do not overwrite the document just set.
             dirty = false;
+            configurationStream = null;
         }
 
         void ReloadConfiguration()
