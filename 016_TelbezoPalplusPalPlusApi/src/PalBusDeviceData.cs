@@ -123,11 +123,15 @@ namespace Telbezo.Palplus.PalPlusApi
             // is only meaningful on the element.
             reader.MoveToElement();
             
-            // A self-closing element is consumed here; a non-empty element is left with the reader
-            // still on its start tag.
+            // A self-closing element is consumed here; a non-empty element is skipped together
+            // with its content and end tag.
             if (reader.IsEmptyElement)
             {
                 reader.Read();
+            }
+            else
+            {
+                reader.Skip();
             }
         }
 
