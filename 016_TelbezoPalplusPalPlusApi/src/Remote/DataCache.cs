@@ -199,7 +199,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             if (reader == null)
                 throw new ArgumentNullException("reader");
             // An empty root means nothing was cached; the dictionaries are left unchanged.
-            if (reader.IsEmptyElement)
+            if (reader.IsEmptyElement && reader.Name == "MachineConfiguration")
             {
                 reader.Read();
                 return;
@@ -207,7 +207,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
             // seek for activity descriptions
             while (reader.NodeType != XmlNodeType.Element || reader.Name != "ActivityDescriptions")
-                reader.Read();
+                if (!reader.Read())
+                    throw new XmlException("missing element ActivityDescriptions");
 
             if (reader.IsEmptyElement)
             {
@@ -243,7 +244,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
             // Sections must appear in the order activities, machine objects, capabilities, the
             // same order WriteXmlData uses.
-            if (!reader.ReadToFollowing("MachineObjectDescriptions"))
+            if ((reader.NodeType != XmlNodeType.Element || reader.Name != "MachineObjectDescriptions") && !reader.ReadToFollowing("MachineObjectDescriptions"))
                 throw new XmlException("missing element MachineObjectDescriptions");
 
 
@@ -272,7 +273,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                 }
             }
 
-            if (!reader.ReadToFollowing("CapabilityDescriptions"))
+            if ((reader.NodeType != XmlNodeType.Element || reader.Name != "CapabilityDescriptions") && !reader.ReadToFollowing("CapabilityDescriptions"))
                 throw new XmlException("missing element CapabilityDescriptions");
 
             var capabilityDescriptions = new List<ICapabilityDescriptionData>();
