@@ -36,7 +36,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 			XmlDictionaryReader reader = request.Headers.GetReaderAtHeader(index);
 			PalPlusApiHeader digestMessageHeader = PalPlusApiHeader.ReadHeader(reader);
 			// Add throws if "clientId" is already present in the properties of this message.
-			System.ServiceModel.OperationContext.Current.IncomingMessageProperties.Add("clientId", digestMessageHeader.Key);
+			if (digestMessageHeader != null)
+			{
+				System.ServiceModel.OperationContext.Current.IncomingMessageProperties.Add("clientId", digestMessageHeader.Key);
+			}
 
 			return null;
 		}
