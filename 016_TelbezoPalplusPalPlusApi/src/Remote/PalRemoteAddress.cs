@@ -119,6 +119,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         /// Gets or sets the transport protocol that is used to communicate with
         /// the remote address.
         /// </summary>
+        [DataMember]
         public TransportProtocol TransportProtocol { get; set; }
 
         /// <summary>
