@@ -136,8 +136,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                 }
 
                 // A separate proxy is used for keep-alive and rebuilt when missing, when the
-                // endpoint address changed, or when the main proxy faulted.
+                // endpoint address changed, or when the main or keep-alive proxy faulted.
                 if (keepAliveProxy == null || 
+                    keepAliveProxy.State == CommunicationState.Faulted ||
                     !object.Equals(lastAddress, proxy.Endpoint.Address) ||
                     proxy.State == CommunicationState.Faulted)
                 {
