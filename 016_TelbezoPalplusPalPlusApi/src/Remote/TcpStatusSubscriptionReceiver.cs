@@ -107,14 +107,20 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
 		private void RunInternal()
 		{
-			// Blocks until StartReceiver sets the event; the loop ends once Disconnect or
-			// StopReceiver clears connected or enabled, and the thread then exits.
-			while (start.WaitOne() && connected && enabled)
+			// Blocks until StartReceiver sets the event; while Disconnect or StopReceiver has
+			// cleared connected or enabled, the thread waits and checks again.
+			while (start.WaitOne())
 		    {
 				if (Disposed)
                 {
                     return;
                 }
+
+				if (!connected || !enabled)
+				{
+					Thread.Sleep(2000);
+					continue;
+				}
 
                 Exception exception = null;
                 try
