@@ -66,6 +66,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 						// Do nothing if connection is lost
 						Thread.Sleep(100);
 					}
+					catch (ObjectDisposedException)
+					{
+						break;
+					}
 				}
 			}
         }
@@ -123,6 +127,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             if (disposing)
             {
 				// Dispose managed resources
+				enabled = false;
+				receiver.Close();
 				start.Set();
             }
         }
