@@ -183,6 +183,18 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
         }
 
         [Fact]
+        public void SendsAPositionParameterInItsOwnUnit()
+        {
+            var target = new Telbezo.Palplus.Base.ParameterFramework.ParameterFactory<Telbezo.Palplus.Base.Mathematics.Vector>().Create("Target");
+            var move = new ActivityData(new ActivityDescriptionData("MoveToPosition", AccessLevels.None, "", new[] { target }, new string[0]));
+            move.SetValue("Target", new Telbezo.Palplus.Base.Mathematics.Vector(1, 2, 3, "mm"));
+
+            var sent = (PalPlusApi.PalPlusWebservice.PositionParameterType)XmlObjectFactory.CreateActivity(move).Parameters.Items.Single();
+            Assert.Equal(1, sent.Vector.x, 6);
+            Assert.Equal("mm", sent.Vector.unit);
+        }
+
+        [Fact]
         public void DeliversDataLoggingPacketsOverTheStatusStream()
         {
             using (var controller = Start("127.0.0.16"))

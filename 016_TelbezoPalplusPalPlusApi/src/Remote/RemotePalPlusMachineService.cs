@@ -2057,9 +2057,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             CheckConnected();
 
             PalPlusWebservice.Vector xmlVector = new PalPlusWebservice.Vector();
-            xmlVector.x = position.X;
-            xmlVector.y = position.Y;
-            xmlVector.z = position.Z;
+            xmlVector.x = position.Unit.ConvertFromSI(position.X);
+            xmlVector.y = position.Unit.ConvertFromSI(position.Y);
+            xmlVector.z = position.Unit.ConvertFromSI(position.Z);
             // If no unit was specified, using an empty unit tag will cause the remote system to assume SI or prompt 
             // an error if not specified by the current edition, depending on whether strict editions are enabled.
             xmlVector.unit = position.Unit.UnitSymbol ?? string.Empty;
@@ -2077,9 +2077,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             CheckConnected();
 
             PalPlusWebservice.Vector xmlVector = new PalPlusWebservice.Vector();
-            xmlVector.x = position.X;
-            xmlVector.y = position.Y;
-            xmlVector.z = position.Z;
+            xmlVector.x = position.Unit.ConvertFromSI(position.X);
+            xmlVector.y = position.Unit.ConvertFromSI(position.Y);
+            xmlVector.z = position.Unit.ConvertFromSI(position.Z);
             // If no unit was specified, using an empty unit tag will cause the remote system to assume SI or prompt 
             // an error if not specified by the current edition, depending on whether strict editions are enabled.
             xmlVector.unit = position.Unit.UnitSymbol ?? string.Empty;

@@ -258,11 +258,11 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 					PositionParameterType ppt = new PositionParameterType();
 					ppt.name = parameter.Name;
 					Vector vector = new Vector();
-					vector.x = vectorParameter.Value.X;
-					vector.y = vectorParameter.Value.Y;
-					vector.z = vectorParameter.Value.Z;
-					// Unlike the cuboid branch, the vector keeps its raw X, Y and Z and reports
-					// its own unit symbol, without converting from SI.
+					vector.x = vectorParameter.Value.Unit.ConvertFromSI(vectorParameter.Value.X);
+					vector.y = vectorParameter.Value.Unit.ConvertFromSI(vectorParameter.Value.Y);
+					vector.z = vectorParameter.Value.Unit.ConvertFromSI(vectorParameter.Value.Z);
+					// Unlike the cuboid branch, the vector converts X, Y and Z from SI into its
+					// own unit and reports that unit symbol.
 					vector.unit = vectorParameter.Value.Unit.UnitSymbol;
 
 					ppt.Vector = vector;
