@@ -102,7 +102,11 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
 
 			// iterate over a copy because we might have to remove an item
 			// while doing the iteration
-			var copy = subscriptions.ToArray();
+			KeyValuePair<string, IEventingCallback>[] copy;
+			lock (subscriptions)
+			{
+				copy = subscriptions.ToArray();
+			}
 			// Subscriptions removed during the loop do not affect the copy. A callback that fails
 			// is dropped only when its channel is aborted or faulted.
 			foreach (var subscription in copy)
@@ -252,7 +256,10 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
 			{
 				// Put stores under the session id, so subscribing again from the same session
 				// replaces its callback instead of adding a second one.
-				subscriptions.Put(context.SessionId, eventingCallback);
+				lock (subscriptions)
+				{
+					subscriptions.Put(context.SessionId, eventingCallback);
+				}
 			}
 		}
 
@@ -262,7 +269,10 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
 		public void Unsubscribe()
 		{
 			OperationContext context = OperationContext.Current;
-			subscriptions.Remove(context.SessionId);
+			lock (subscriptions)
+			{
+				subscriptions.Remove(context.SessionId);
+			}
 		}
 
 		/// <summary>
