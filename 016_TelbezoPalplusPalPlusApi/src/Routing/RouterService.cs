@@ -339,8 +339,8 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
             if (!started) throw new InvalidOperationException("RouterService has not been started yet.");
 
             // A message can be read only once, so a buffered copy is made and a new message is
-            // taken from it. The value 0x1000 caps the buffer size at 4096 bytes.
-            MessageBuffer messageBuffer = requestMessage.CreateBufferedCopy(0x1000);
+            // taken from it. The buffer size is left to the limits of the incoming binding.
+            MessageBuffer messageBuffer = requestMessage.CreateBufferedCopy(int.MaxValue);
 
             // Consume a requestMessage for the robot.
             // Return a requestMessage from the robot.
