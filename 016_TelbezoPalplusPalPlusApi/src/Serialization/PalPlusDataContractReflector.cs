@@ -11,7 +11,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
     internal class PalPlusDataContractReflector
     {
         /// <summary>
-        /// This cache is static and is neither locked nor cleared. SetDataMemberValues reads and
+        /// This cache is static; access is locked but it is never cleared. SetDataMemberValues reads and
         /// writes it.
         /// </summary>
         private static Dictionary<Type, ReflectorPropertys> infos = new Dictionary<Type, ReflectorPropertys>();
@@ -103,13 +103,16 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
         internal static void SetDataMemberValues(IEnumerable<KeyValuePair<string, object>> parameters, object configuration)
         {
             ReflectorPropertys infoRef;
-            if (!infos.TryGetValue(configuration.GetType(), out infoRef))
+            lock (infos)
             {
-                infoRef = new ReflectorPropertys();
-                infoRef.Properties = (from p in configuration.GetType().GetProperties(flags)
-                                   where GetPropertyName(p) != null
-                                   select p).ToDictionary<PropertyInfo, string, PropertyInfo>(p => GetPropertyName(p), p => p);
-                infos[configuration.GetType()] = infoRef;
+                if (!infos.TryGetValue(configuration.GetType(), out infoRef))
+                {
+                    infoRef = new ReflectorPropertys();
+                    infoRef.Properties = (from p in configuration.GetType().GetProperties(flags)
+                                       where GetPropertyName(p) != null
+                                       select p).ToDictionary<PropertyInfo, string, PropertyInfo>(p => GetPropertyName(p), p => p);
+                    infos[configuration.GetType()] = infoRef;
+                }
             }
             var properties = infoRef.Properties;
             foreach (var kvp in parameters)
