@@ -135,7 +135,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             Type[] typeArgs = null;
             if (!String.IsNullOrEmpty(typeAttribute))
             {
-                String[] args = typeAttribute.Split(',');
+                String[] args = SplitTypeArguments(typeAttribute);
                 typeArgs = new Type[args.Length];
                 for (int i = 0; i < args.Length; i++)
                 {
@@ -333,7 +333,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                         throw new XmlException("Dictionary Value Element has no Key defined");
                     }
                     object value = this.ReadXmlObject(reader);
-                    dictionary[key] = value;
+                    dictionary[ConvertDictionaryKey(dictionary, key)] = value;
 
                     if (reader.Name != dictionaryName &&
                                           reader.NodeType == XmlNodeType.EndElement)
@@ -809,6 +809,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             catch (Exception ex)
             {
                 PalPlusDataContractSerializer.logger.DebugException(ex.Message, ex);
+                throw;
             }
         }
 
@@ -869,7 +870,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 writer.WriteAttributeString(keyName ?? "Key", referencedDictionaryKey);
             }
 
-            WriteTypeAttribute(writer, memberType);
+            writer.WriteAttributeString(TYPE, memberType.FullName);
 
             foreach (object key in dictionary.Keys)
             {
@@ -889,7 +890,11 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 writer.WriteAttributeString(keyName ?? "Key", dictionaryKey);
             }
 
-            WriteTypeAttribute(writer, list.GetType());
+            Type listType = list.GetType();
+            if (listType.IsArray)
+                writer.WriteAttributeString(TYPE, listType.GetElementType().FullName);
+            else
+                WriteTypeAttribute(writer, listType);
 
             foreach (object value in list)
             {
@@ -955,6 +960,50 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
             }
         }
         #endregion
+
+        private static String[] SplitTypeArguments(String typeAttribute)
+        {
+            var parts = new List<String>();
+            int depth = 0;
+            int start = 0;
+            for (int i = 0; i < typeAttribute.Length; i++)
+            {
+                char c = typeAttribute[i];
+                if (c == '[')
+                    depth++;
+                else if (c == ']')
+                    depth--;
+                else if (c == ',' && depth == 0)
+                {
+                    parts.Add(typeAttribute.Substring(start, i - start));
+                    start = i + 1;
+                }
+            }
+            parts.Add(typeAttribute.Substring(start));
+            return parts.ToArray();
+        }
+
+        private static object ConvertDictionaryKey(IDictionary dictionary, string key)
+        {
+            Type keyType = null;
+            foreach (Type i in dictionary.GetType().GetInterfaces())
+            {
+                if (i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IDictionary<,>))
+                {
+                    keyType = i.GetGenericArguments()[0];
+                    break;
+                }
+            }
+            if (keyType == null || keyType == typeof(string) || keyType == typeof(object))
+                return key;
+            if (keyType.IsEnum)
+                return Enum.Parse(keyType, key, true);
+            if (keyType == typeof(Guid))
+                return new Guid(key);
+            if (typeof(IConvertible).IsAssignableFrom(keyType))
+                return Convert.ChangeType(key, keyType, System.Globalization.CultureInfo.InvariantCulture);
+            return key;
+        }
 
         private static bool HasDefaultConstructor(Type type)
         {
