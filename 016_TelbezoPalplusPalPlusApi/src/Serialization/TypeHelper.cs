@@ -23,10 +23,14 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
         public static Type GetType(string typeName)
         {
             Type result = null;
-            if (!_types.TryGetValue(typeName, out result))
+            lock (_types)
             {
-                result = GetTypeInternal(typeName);
-                _types[typeName] = result;
+                if (!_types.TryGetValue(typeName, out result))
+                {
+                    result = GetTypeInternal(typeName);
+                    if (result != null)
+                        _types[typeName] = result;
+                }
             }
             return result;
         }
