@@ -78,15 +78,13 @@ namespace Telbezo.Palplus.PalPlusApi.Task
         /// <param name="state">See 'RunAsync'.</param>
         protected virtual void Start(object state)
         {
-            // Running is not set when an abort is pending, so IsBusy stays false.
-            if (IsAbortPending)
+            // Running is not set when an abort is pending or the worker is disabled, so IsBusy stays false.
+            if (IsAbortPending || !Enabled)
             {
                 return;
             }
 
-            // Running is set before the post. If DispatchCallback drops the call because the
-            // worker is disabled or an abort is pending, Run never executes and Running stays
-            // true.
+            // Running is set before the post, so IsBusy is true until Run has finished.
             Running = true;
             DispatchCallback(Run, state);
         }
