@@ -31,6 +31,10 @@ namespace Telbezo.Palplus.PalPlusApi.Task
                     // The parent keeps a reference to the linked source for as long as the parent
                     // exists, and there is no way to remove it.
                     token.Source.linkedSources.Add(source);
+                    if (token.Source.IsCancellationRequested)
+                    {
+                        source.Cancel();
+                    }
                 }
             }
 
