@@ -300,9 +300,9 @@ namespace Telbezo.Palplus.PalPlusApi.Task
             // The scheduler must not be null here, because the TaskScheduler setter throws on
             // null.
             newTask.TaskScheduler = scheduler;
-            // This attaches newTask as a child rather than as a continuation, so it runs while the
-            // parent is still active and delays the parent's termination.
-            AttachTaskInternal(newTask);
+            // This records newTask as a continuation, so it is queued only once this task has
+            // terminated.
+            ContinueTaskInternal(newTask);
         }
 
         /// <summary>
