@@ -124,9 +124,9 @@ namespace Telbezo.Palplus.PalPlusApi.Task
                 throw new ArgumentNullException("action");
             }
 
-            // This overload passes the default scheduler without falling back to Current, so Start
-            // throws ArgumentNullException unless the factory was built with a scheduler.
-            return StartNewInternal(action, state, defaultCancellationToken, defaultCreationOptions, defaultScheduler);
+            // This overload passes the default scheduler, falling back to Current when the factory
+            // was built without a scheduler.
+            return StartNewInternal(action, state, defaultCancellationToken, defaultCreationOptions, defaultScheduler ?? TaskScheduler.Current);
         }
 
         /// <summary>
