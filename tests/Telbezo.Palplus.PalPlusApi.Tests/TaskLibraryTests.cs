@@ -43,5 +43,18 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             Assert.NotNull(message);
             Assert.Contains(((PalException)task.Exception).ErrorCodeId.ToString(), message);
         }
+
+        [Fact]
+        public void ATaskFailingWithAnyExceptionCompletesAsFailed()
+        {
+            var task = new Task.Task(() => { throw new System.InvalidOperationException("no tray"); });
+            task.Start();
+            var waiter = new Thread(task.Wait) { IsBackground = true };
+            waiter.Start();
+            Assert.True(waiter.Join(60000));
+
+            Assert.True(task.Failed);
+            Assert.IsType<System.InvalidOperationException>(task.Exception);
+        }
     }
 }

@@ -128,10 +128,10 @@ namespace Telbezo.Palplus.PalPlusApi.Task
                         parent.ProcessingState = Task.TaskProcessingState.WaitingForContinuations;
                         parent.Status = TaskStatus.Terminated;
                         GetScheduledContinuations(newWork, parent);
-                        // newWork builds up across loop iterations, so continuations found at a
-                        // lower level are queued again here; the forward-only Status check in
-                        // RunAsync rejects the second start.
+                        // newWork is emptied after queueing, so continuations found at a lower
+                        // level are not queued again at a higher one.
                         QueueTasks(newWork);
+                        newWork.Clear();
                     }
 
                     // Parent task waiting for continuations to complete.
@@ -200,7 +200,7 @@ namespace Telbezo.Palplus.PalPlusApi.Task
                 // its function returned.
                 CompleteWithSucceed(task, task.Result);
             }
-            catch (PalException exception)
+            catch (Exception exception)
             {
                 CompleteWithFailure(task, exception);
             }
