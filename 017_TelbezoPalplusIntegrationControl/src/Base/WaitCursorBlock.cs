@@ -57,9 +57,9 @@ namespace Telbezo.Palplus.Integration.Controls.Base
             lock (_waitCursors)
             {
                 _waitCursors.Add(this);
-
-                SetState(true);
             }
+
+            SetState(true);
         }
 
         private void SetState(bool busy)
@@ -102,13 +102,16 @@ namespace Telbezo.Palplus.Integration.Controls.Base
 
         public void Dispose()
         {
+            bool busy;
             lock (_waitCursors)
             {
                 _waitCursors.Remove(this);
 
                 // The cursor stays busy while other blocks are still open.
-                SetState((_waitCursors.Count > 0));
+                busy = (_waitCursors.Count > 0);
             }
+
+            SetState(busy);
         }
 
     }
