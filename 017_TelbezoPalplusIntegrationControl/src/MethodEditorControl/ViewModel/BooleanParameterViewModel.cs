@@ -21,9 +21,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
         public BooleanParameterViewModel(IParameterDescription parameterDescription) : base(parameterDescription)
         {
             // The default is kept as a string such as "True", matching bool.TrueString and
-            // FalseString. A null DefaultValue throws here, even though other code checks
-            // HasDefault.
-            this.defaultValue = parameterDescription.DefaultValue.ToString();
+            // FalseString. A null DefaultValue leaves it empty.
+            this.defaultValue = parameterDescription.DefaultValue != null ? parameterDescription.DefaultValue.ToString() : string.Empty;
             // The value holds strings, not bools; GetValue converts back.
             this.paramValue = this.defaultValue;
         }
