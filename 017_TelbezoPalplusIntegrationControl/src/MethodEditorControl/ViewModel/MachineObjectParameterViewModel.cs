@@ -119,12 +119,15 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
 
             if (moRef != null)
             {
-                // Matching is by ObjectId. If no match is found, paramValue keeps its previous
-                // selection, and that selection still becomes the initial value.
+                // Matching is by ObjectId. If no match is found, paramValue is cleared.
                 var mapper = this.EnumValues.FirstOrDefault(p => p.MachineObjectReference != null && p.MachineObjectReference.ObjectId == moRef.ObjectId);
                 if (mapper != null)
                 {
                     this.paramValue = mapper;
+                }
+                else
+                {
+                    this.paramValue = null;
                 }
             }
             else
@@ -178,11 +181,11 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             this.enumValues.Clear();
             foreach (object enumValue in enumList)
             {
-                // Strings, and references without an object name, are treated as "none" entries
-                // and are dropped when none is not allowed.
+                // Strings are treated as "none" entries and are dropped when none is not allowed;
+                // references without an object name are always dropped.
                 if (enumValue is string || ((MachineObjectReference)enumValue).ObjectName == null)
                 {
-                    if (isNoneAllowed)
+                    if (isNoneAllowed && enumValue is string)
                     {
                         this.enumValues.Add(new MachineObjectMapper(null, enumValue as string));
                     }
