@@ -7,6 +7,7 @@ using System.Net;
 using System.Xml;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.ParameterFramework;
+using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.Integration.Controls;
 using Telbezo.Palplus.Integration.Controls.MethodEditorControl;
 using Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel;
@@ -19,6 +20,8 @@ using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
 using Telbezo.Palplus.PalPlusApi;
 using Telbezo.Palplus.PalPlusApi.Offline;
 using Telbezo.Palplus.PalPlusApi.Remote;
+using Telbezo.Palplus.SampleLibrary;
+using Telbezo.Palplus.SampleLibrary.Implementation.ScriptDefinition;
 using Telbezo.Palplus.Scheduler;
 using Xunit;
 
@@ -66,6 +69,18 @@ namespace PalPlusControls.Tests
             parameter.SetToDefault();
             Assert.Equal(1.0, parameter.GetValue());
             Assert.True(parameter.CheckInputValue());
+        }
+
+        [Fact]
+        public void MethodParameterWithoutAValueStartsAtItsDefaultInTheDisplayUnit()
+        {
+            // A method parameter in minutes whose default is 120 s, and a method that holds no value for it.
+            var method = (ISampleBuilder)SampleBuilder.From("<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Soak' version='1.0.0' entryPoint='Soak'>"
+                + "<MethodParameters><DoubleParameterDescription name='soakTime' defaultValue='120' minValue='0' maxValue='600' unitFamily='Time' displayUnit='min' /></MethodParameters>"
+                + "<Script>procedure Soak(soakTime : Time)\nbegin\nend</Script></Cycle>", false).JobBuilder;
+            var parameter = new ParameterViewModel(method.MethodDefinition.GetParameterDescription("soakTime"));
+            parameter.SetInitialValue(null);
+            Assert.Equal(120.0, ((Quantity)parameter.GetValue()).ValueSI, 9);
         }
 
         [Fact]

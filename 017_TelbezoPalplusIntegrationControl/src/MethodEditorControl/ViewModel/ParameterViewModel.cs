@@ -68,9 +68,9 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             get
             {
                 if (Value is Double)
-                    return !NearlyEqual((Double)initialValue, (Double)paramValue);
+                    return !NearlyEqual(Convert.ToDouble(initialValue, CultureInfo.CurrentCulture), (Double)paramValue);
                 
-                return initialValue != paramValue;
+                return !Object.Equals(initialValue, paramValue);
             }
         }
 
@@ -86,7 +86,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 if (HasUnit)
                 {
                     Unit unit = Unit;
-                    var quant = new Quantity(Convert.ToDouble(parameterDescription.DefaultValue), unit);
+                    var quant = new Quantity(Unit.ConvertFromSI(Convert.ToDouble(parameterDescription.DefaultValue)), unit);
                     paramValue = Unit.ConvertFromSI(quant.ValueSI).ToString(CultureInfo.CurrentCulture);
                 }
                 else
@@ -182,7 +182,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 if (ParameterDescription.ValueType == typeof (Double))
                 {
                     double l;
-                    if (!Double.TryParse(Value.ToString(), out l))
+                    if (!Double.TryParse(Convert.ToString(Value), out l))
                         return false;
 
                     if (!ParameterDescription.HasBounds) return true;
@@ -207,7 +207,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 if (ParameterDescription.ValueType == typeof (Int32))
                 {
                     int l;
-                    if (!Int32.TryParse(Value.ToString(), out l))
+                    if (!Int32.TryParse(Convert.ToString(Value), out l))
                         return false;
 
                     if (!ParameterDescription.HasBounds) return true;
