@@ -41,7 +41,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.WPF
             {
                 viewModel.Model = value;
                 if (value != null)
-                    viewModel.OnFinishInput = OnFinished;
+                    viewModel.OnFinishInput = finished => { var handler = OnFinished; if (handler != null) handler(finished); };
             }
         }
 
