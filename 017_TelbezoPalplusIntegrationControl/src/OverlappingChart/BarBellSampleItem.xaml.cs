@@ -159,6 +159,10 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                         {
                             duration = nextDispensing.StartTime - previousRobotAction.EndTime;
                         }
+                        else if (nextRobotAction != null)
+                        {
+                            duration = nextRobotAction.StartTime - previousRobotAction.EndTime;
+                        }
                     }
                 }
                 else if (actionBlock.Type == ActionBlockType.Analyzing)
