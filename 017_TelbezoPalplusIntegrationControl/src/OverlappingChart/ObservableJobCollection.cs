@@ -16,19 +16,19 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             // The start index is taken before adding, so the Add event reports where the new block
             // begins.
             int index = Count;
+            List<JobViewModel> added = new List<JobViewModel>(jobs);
 
-            foreach (JobViewModel item in jobs)
+            foreach (JobViewModel item in added)
             {
                 Items.Add(item);
             }
 
             OnPropertyChanged(new PropertyChangedEventArgs("Count"));
             OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
-            // jobs is enumerated a second time here, so a lazy sequence must yield the same items
-            // both times.
+            // The event reports the same items that were added, taken from a single enumeration of jobs.
             OnCollectionChanged(
                 new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add,
-                new List<JobViewModel>(jobs), index));
+                added, index));
         }
     }
 }
