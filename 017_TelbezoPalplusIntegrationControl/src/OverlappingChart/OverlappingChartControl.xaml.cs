@@ -270,6 +270,13 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             this.SizeChanged += this.OnControlSizeChanged;
             this.DataContextChanged += this.OnDataContextChanged;
 
+            var viewModel = this.DataContext as INotifyPropertyChanged;
+            if (viewModel != null)
+            {
+                viewModel.PropertyChanged -= this.OnViewModelPropertyChanged;
+                viewModel.PropertyChanged += this.OnViewModelPropertyChanged;
+            }
+
             this.scrollViewer.ScrollChanged += this.OnScrollChanged;
         }
 
@@ -282,6 +289,12 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
         {
             this.SizeChanged -= this.OnControlSizeChanged;
             this.DataContextChanged -= this.OnDataContextChanged;
+
+            var viewModel = this.DataContext as INotifyPropertyChanged;
+            if (viewModel != null)
+            {
+                viewModel.PropertyChanged -= this.OnViewModelPropertyChanged;
+            }
 
             this.scrollViewer.ScrollChanged -= this.OnScrollChanged;
         }
@@ -321,6 +334,16 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 return;
             }
 
+            var oldJobs = args.OldValue as ObservableCollection<JobViewModel>;
+            if (oldJobs != null)
+            {
+                oldJobs.CollectionChanged -= c.OnScheduledJobsCollectionChanged;
+                foreach (JobViewModel job in oldJobs)
+                {
+                    job.PropertyChanged -= c.OnScheduledJobPropertyChanged;
+                }
+            }
+
             if (args.NewValue == null)
             {
                 return;
@@ -331,28 +354,32 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 return;
             }
 
-            // Only the collection's CollectionChanged is hooked; the handler is never removed from
-            // a replaced collection, and jobs already in a newly assigned collection get no
-            // PropertyChanged subscription.
+            // The replaced collection and its jobs are unhooked above; the new collection and the
+            // jobs it already holds are hooked here.
             c.ScheduledJobs.CollectionChanged += c.OnScheduledJobsCollectionChanged;
+            foreach (JobViewModel job in c.ScheduledJobs)
+            {
+                job.PropertyChanged += c.OnScheduledJobPropertyChanged;
+            }
         }
 
         private void OnScheduledJobsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // Reset, Replace and Move notifications do not change item subscriptions, but still
-            // trigger a full redraw.
-            if (e.Action == NotifyCollectionChangedAction.Add)
-            {
-                foreach (JobViewModel item in e.NewItems)
-                {
-                    item.PropertyChanged += this.OnScheduledJobPropertyChanged;
-                }
-            }
-            else if (e.Action == NotifyCollectionChangedAction.Remove)
+            // Old items are unhooked and new items hooked; jobs dropped by a Reset are unhooked
+            // on their next property change. Every notification triggers a full redraw.
+            if (e.OldItems != null)
             {
                 foreach (JobViewModel item in e.OldItems)
                 {
                     item.PropertyChanged -= this.OnScheduledJobPropertyChanged;
+                }
+            }
+
+            if (e.NewItems != null)
+            {
+                foreach (JobViewModel item in e.NewItems)
+                {
+                    item.PropertyChanged += this.OnScheduledJobPropertyChanged;
                 }
             }
 
@@ -364,6 +391,12 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             var job = sender as JobViewModel;
             if (job == null)
             {
+                return;
+            }
+
+            if (this.ScheduledJobs == null || !this.ScheduledJobs.Contains(job))
+            {
+                job.PropertyChanged -= this.OnScheduledJobPropertyChanged;
                 return;
             }
 
