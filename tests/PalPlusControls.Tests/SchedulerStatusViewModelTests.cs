@@ -56,6 +56,23 @@ namespace PalPlusControls.Tests
         }
 
         [Fact]
+        public void DisconnectWhileConnectingLeavesItDisconnected()
+        {
+            // The host closes the control while the connection is still being made on the worker thread.
+            var viewModel = new SchedulerStatusViewModel(Dispatcher.CurrentDispatcher);
+            viewModel.DataSource = new OfflineConfigurationDataSource(new FilePalPlusDataProvider(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MachineConfiguration.xml")));
+            viewModel.Connect();
+            viewModel.Disconnect();
+            for (int i = 0; i < 200 && (viewModel.StatusMessage != "Connected" || viewModel.IsConnected); i++)
+            {
+                Thread.Sleep(50);
+            }
+
+            Assert.Equal("Connected", viewModel.StatusMessage);
+            Assert.False(viewModel.IsConnected);
+        }
+
+        [Fact]
         public void ReportsAConfigurationThatDoesNotLoad()
         {
             var broken = Path.GetTempFileName();

@@ -18,6 +18,8 @@ namespace Telbezo.Palplus.Integration.Controls.SchedulerStatusControl.ViewModel
         private IServiceFactory serviceFactory;
         private IControlDataSource dataSource;
         private OverlappingChartViewModel overlappingChartViewModel;
+        private readonly object connectionLock = new object();
+        private volatile bool disconnectRequested;
 
         /// <summary>
         /// The dispatcher is passed to the chart view model so its updates can reach the UI thread.
@@ -69,6 +71,7 @@ namespace Telbezo.Palplus.Integration.Controls.SchedulerStatusControl.ViewModel
                 return;
             }
 
+            disconnectRequested = false;
             // Connecting may block on the network, so it runs on the thread pool; StatusMessage
             // and IsConnected are therefore raised from a worker thread.
             ThreadPool.QueueUserWorkItem(_ =>
@@ -84,7 +87,22 @@ namespace Telbezo.Palplus.Integration.Controls.SchedulerStatusControl.ViewModel
                     var statusControl = overlappingChartViewModel as IStatusMonitorModule;
                     if (statusControl!=null && statusControl.IsAvailable)
                     {
-                        statusControl.Connect();
+                        try
+                        {
+                            statusControl.Connect();
+                        }
+                        catch
+                        {
+                            try
+                            {
+                                dataSource.Disconnect();
+                            }
+                            catch (Exception disconnectException)
+                            {
+                                logger.ErrorException("Internal error while disconnecting.", disconnectException);
+                            }
+                            throw;
+                        }
                     }                    
                     StatusMessage = "Connected";
                     IsConnected = true;
@@ -110,6 +128,10 @@ namespace Telbezo.Palplus.Integration.Controls.SchedulerStatusControl.ViewModel
                     StatusMessage = "Unable to connect to endpoint.";
                 }
 
+                lock (connectionLock)
+                {
+                    if (disconnectRequested && dataSource != null) Disconnect();
+                }
             });
 
         }
@@ -136,8 +158,10 @@ namespace Telbezo.Palplus.Integration.Controls.SchedulerStatusControl.ViewModel
         /// </summary>
         public void Disconnect()
         {
-            // Uses the view model flag, not the data source state, so a connect still running on
-            // the worker thread is not undone here.
+            // Uses the view model flag; a connect still running on the worker thread disconnects
+            // itself when it finishes.
+            disconnectRequested = true;
+            lock (connectionLock)
             if (IsConnected)
             {
                 Exception exception = null;
