@@ -91,7 +91,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel {
     protected override void OnDetach() {
       Spatial parent = Parent;
       var ModelVisual = MainVisual;
-      if (parent != null && ModelVisual != null) {
+      if (parent != null && parent.AttachVisual != null && ModelVisual != null) {
         parent.AttachVisual.Children.Remove(ModelVisual);
       }
     }
