@@ -38,7 +38,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             // Only the first child slot is checked, and it must have DockingPositionLeftHead set.
             var slotObject = this.Robot.GetMachineObject(children[0], ParameterFragment.Head);
             return (this.TransformObject != null) && (this.MainVisual != null) &&
-                slotObject.IsSet("DockingPositionLeftHead") && (this.MachineObject.ObjectState != DataObjectState.Invalid);
+                (slotObject != null) && slotObject.IsSet("DockingPositionLeftHead") && (this.MachineObject.ObjectState != DataObjectState.Invalid);
         }
 
         /// <summary>

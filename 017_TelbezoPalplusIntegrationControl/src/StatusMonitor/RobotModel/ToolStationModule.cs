@@ -28,7 +28,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel {
       }
       // The docking position is read from the first child only.
       IMachineObjectData drive = Robot.GetMachineObject(children[0], ParameterFragment.AllValues | ParameterFragment.OnlyInstanceValues);
-      return TransformObject != null && MainVisual != null && drive.IsSet("DockingPositionLeftHead") && MachineObject.ObjectState != DataObjectState.Faulted;
+      return TransformObject != null && MainVisual != null && drive != null && drive.IsSet("DockingPositionLeftHead") && MachineObject.ObjectState != DataObjectState.Faulted;
     }
 
     private Vector DockingPositionLeftHead {
