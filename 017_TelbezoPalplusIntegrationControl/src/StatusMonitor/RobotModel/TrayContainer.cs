@@ -40,12 +40,14 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel {
         }
         for (int i = 0; i < trays.Length; i++) {
           TraySlot slot = container.GetSlot(i + 1);
-          // Only slots holding a tray are passed on, so the detach branch in SetTray is not
-          // reached from this loop.
+          // Slots holding a tray are passed on with their reference; empty slots take the detach
+          // branch in SetTray.
           if (slot.HasTray) {
             // SlotSpan defaults to 1 when the tray type does not define it.
             int slotSpan = slot.TrayTypeObject.MachineObjectDescription.HasParameter("SlotSpan") ? slot.TrayTypeObject.GetValue<int>("SlotSpan") : 1;
             SetTray(GetSlotParent(slot.Index), slot.Index, slotSpan, slot.TrayReference, "RackType" + slot.TrayTypeObject.Name);
+          } else {
+            SetTray(null, slot.Index, 1, null, null);
           }
         }
       }
