@@ -29,6 +29,8 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.ViewModel
         private OverlappingChartViewModel overlappingChartViewModel;
         private bool showAllClients;
         private bool connected;
+        private readonly object connectionLock = new object();
+        private volatile bool disconnectRequested;
         private bool showOverlappingChart = true;
 
         /// <summary>
@@ -84,14 +86,17 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.ViewModel
         public void Connect()
         {
             if (dataSource == null) return;
+            disconnectRequested = false;
             // The work runs on a thread-pool thread, so Connect returns before the connection
             // exists; failures only reach the log and StatusMessage, never the caller.
             ThreadPool.QueueUserWorkItem(o =>
               {
                   Exception unhandledException = null;
+                  bool sourceConnected = false;
                   try
                   {
                       dataSource.Connect();
+                      sourceConnected = true;
                       IStatusMonitorModule robotModule = robotViewModel;
                       if ((robotModule != null) && (robotModule.IsAvailable))
                           robotModule.Connect();
@@ -103,8 +108,8 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.ViewModel
                         if ((chartModule != null) && (chartModule.IsAvailable))
                           chartModule.Connect();
                       }
-                      // Set only after every step succeeds; if any step throws, this stays false
-                      // and Disconnect does nothing.
+                      // Set here once every step succeeds; if a step throws after the data source
+                      // connected, it is set below instead.
                       connected = true;
                   }
                   catch (CommunicationException ex)
@@ -126,13 +131,20 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.ViewModel
                       logger.ErrorException("Internal error while connecting status monitor.", unhandledException);
                       robotViewModel.StatusMessage = "Unable to connect to endpoint.";
                   }
+                  lock (connectionLock)
+                  {
+                      if (sourceConnected) connected = true;
+                      if (disconnectRequested && dataSource != null) Disconnect();
+                  }
               });
         }
 
         public void Disconnect()
         {
-            // Only reached after a successful Connect; if Connect failed part-way, already
-            // connected modules are not disconnected here.
+            // Reached once the data source has connected, even if a module failed; a Connect
+            // still in progress disconnects itself when it finishes.
+            disconnectRequested = true;
+            lock (connectionLock)
             if (connected)
             {
                 Exception unhandledException = null;
