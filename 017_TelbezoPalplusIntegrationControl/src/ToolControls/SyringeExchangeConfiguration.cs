@@ -49,7 +49,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls
             {
                 // With no tool configuration, ExchangeUsedToolForNewToolExAxis is the fallback
                 // behaviour.
-                if (ToolConfiguration == null)
+                if (ToolConfiguration == null || ToolConfiguration.Robot == null)
                     return ToolHandlingBehavior.ExchangeUsedToolForNewToolExAxis;
                 else
                     return ToolConfiguration.Robot.ToolHandling;
