@@ -211,6 +211,9 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         {
             connecting = true;
             IsBusy = true;
+            // Reset before queueing so the step-linking worker in SynchronizeFromModel cannot pass
+            // the handle before this attempt has started.
+            _connectionProcessWaitHandle.Reset();
             System.Threading.ThreadPool.QueueUserWorkItem(
                 o =>
                     {
