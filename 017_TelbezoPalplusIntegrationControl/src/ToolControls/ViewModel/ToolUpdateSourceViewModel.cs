@@ -69,6 +69,8 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             // Clearing first stops entries from a previous model mixing with the new list; the
             // guide type options are cleared separately further down.
             syringes.Clear();
+            SelectedSyringe = null;
+            SelectedNeedle = null;
             toolMachineObject = Model.ToolData;
             Tool tool = new Tool(toolMachineObject);
             IParameterContainer toolParameters = (IParameterContainer)toolMachineObject;
