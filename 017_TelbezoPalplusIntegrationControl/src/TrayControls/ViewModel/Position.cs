@@ -103,6 +103,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 			if (history == null)
 			{
 				history = new ObservableCollection<SamplePositionHistory>();
+				Notify("History");
 			}
 
 			history.Add(historyEntry);
