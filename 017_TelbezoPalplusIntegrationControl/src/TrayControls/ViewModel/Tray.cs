@@ -156,9 +156,9 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          else
          {
             // Indexing Orientation
-            for (var c = 0; c < this.TrayType.Rows; c++)
+            for (var r = 0; r < this.TrayType.Columns; r++)
             {
-               for (var r = 0; r < this.TrayType.Columns; r++)
+               for (var c = 0; c < this.TrayType.Rows; c++)
                {
                   var index = 1 + c + (r * this.TrayType.Rows);
                   this.AddPosition(new Position(this, index, r, c));
@@ -251,7 +251,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
             {
                var builder = new StringBuilder();
                builder.AppendLine(this.TrayType != null ? this.TrayType.Name : string.Empty);
-               builder.Append(this.Slot.VialType != null ? this.Slot.VialType.Name : string.Empty);
+               builder.Append(this.Slot != null && this.Slot.VialType != null ? this.Slot.VialType.Name : string.Empty);
                return builder.ToString();
             }
 
