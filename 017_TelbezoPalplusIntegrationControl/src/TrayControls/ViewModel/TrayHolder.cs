@@ -260,7 +260,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 			{
 				// GetSlot returns null for an index with no slot, which throws here.
 				var slotTrayType = GetSlot(i).TrayType;
-				count += (slotTrayType != null) ? slotTrayType.SlotSpan : 0;
+				count += (slotTrayType != null && !Object.ReferenceEquals(slotTrayType, TrayType.None)) ? slotTrayType.SlotSpan : 1;
 			}
 
 			return count > index;
