@@ -131,7 +131,9 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          this.name = ((MachineObjectData)trayTypeObject).Name;
 
          // Custom types leave columns, rows and orientation at 0 until SetCavitiyColumnAndRow
-         // derives them. The total spans equal the overall lengths.
+         // derives them. The total spans equal the overall lengths. A custom rack has no slot span
+         // of its own and occupies one slot.
+         this.slotSpan = 1;
          this.vialDiameter = trayTypeObject.CavityDiameter.Value;
          this.lengthX = trayTypeObject.LengthX.Value;
          this.lengthY = trayTypeObject.LengthY.Value;
@@ -195,6 +197,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          this.trayTypeObject = trayTypeObject;
          this.name = ((MachineObjectData)trayTypeObject).Name;
 
+         // A well plate always occupies exactly one slot.
+         this.slotSpan = 1;
          this.vialDiameter = trayTypeObject.CavityDiameter.Value;
          this.lengthX = trayTypeObject.LengthX.Value;
          this.lengthY = trayTypeObject.LengthY.Value;
@@ -250,9 +254,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          get
          {
             // Row pitch is the total span divided by the gaps between rows. For example, 0.09 m
-            // over 10 rows gives 0.01 m. With 1 row the divisor is 0 and the double result is
-            // infinity or NaN.
-            return this.totalRowLengthY / (this.Rows - 1);
+            // over 10 rows gives 0.01 m. With 1 row there is no gap, so the pitch is 0.
+            return this.Rows > 1 ? this.totalRowLengthY / (this.Rows - 1) : 0;
          }
       }
 
@@ -261,8 +264,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          get
          {
             // Column pitch follows the same rule: 0.099 m over 12 columns gives 0.009 m. One
-            // column divides by 0.
-            return this.totalColumnLengthX / (this.Columns - 1);
+            // column gives 0.
+            return this.Columns > 1 ? this.totalColumnLengthX / (this.Columns - 1) : 0;
          }
       }
 
