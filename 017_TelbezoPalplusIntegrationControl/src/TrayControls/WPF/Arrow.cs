@@ -75,7 +75,11 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.WPF
         {
             Arrow arrow = d as Arrow;
             if (arrow != null)
+            {
                 arrow.arrowGeometry = null;
+                arrow.InvalidateMeasure();
+                arrow.InvalidateVisual();
+            }
         }
         #endregion
 
@@ -105,8 +109,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.WPF
 
             Point pBase = Start;
             Point pTip = End;
-            // When Start equals End the length is zero, so the cosine and sine below divide by
-            // zero.
+            // When Start equals End the length is zero, so the arrow keeps the X axis direction.
             Vector v = pTip - pBase;
 
             Vector pMin = new Vector();
@@ -114,8 +117,8 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.WPF
             // moved onto Start.
             Vector pMax = v.Length * new Vector(1, 0);
 
-            double cosPhi = v.X / v.Length;
-            double sinPhi = v.Y / v.Length;
+            double cosPhi = v.Length == 0 ? 1 : v.X / v.Length;
+            double sinPhi = v.Length == 0 ? 0 : v.Y / v.Length;
 
             // Rotates a point by the arrow's angle and offsets it by Start. Example: Start (0,0),
             // End (0,10) gives cos 0, sin 1, so (10,0) maps to (0,10).
