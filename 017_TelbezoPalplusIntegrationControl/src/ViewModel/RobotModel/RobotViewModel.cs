@@ -297,8 +297,8 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 
                 if (this.robotArm != null)
                 {
-                    // Drives may be missing, leaving these null; HandleAxisPositionUpdate reads
-                    // their ObjectId without a null check.
+                    // Drives may be missing, leaving these null; HandleAxisPositionUpdate skips
+                    // drives that are null.
                     this.driveX =
                         this.robotArm.Children.FirstOrDefault(
                             child => child.DescriptionName == MachineObjects.DriveX.TypeName);
@@ -650,25 +650,25 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
             Guid dataLoggerId = packet.ObjectId;
             double value = (double)packet.Data;
 
-            if (this.robotArm == null)
+            if (this.robotArm == null || this.robot == null)
             {
                 return;
             }
 
             // Only one drive can match a packet; packets from other loggers are ignored.
-            if (this.driveX.ObjectId.Equals(dataLoggerId))
+            if (this.driveX != null && this.driveX.ObjectId.Equals(dataLoggerId))
             {
                 invoke.Invoke(() => this.robot.XPosition = value);
             }
             else
             {
-                if (this.driveY.ObjectId.Equals(dataLoggerId))
+                if (this.driveY != null && this.driveY.ObjectId.Equals(dataLoggerId))
                 {
                     invoke.Invoke(() => this.robot.YPosition = value);
                 }
                 else
                 {
-                    if (this.driveZ.ObjectId.Equals(dataLoggerId))
+                    if (this.driveZ != null && this.driveZ.ObjectId.Equals(dataLoggerId))
                     {
                         invoke.Invoke(() => this.robot.RobotHead.ZPosition = value);
                     }
