@@ -182,9 +182,9 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
         return base.Height;
       }
 
-      // Because this is declared with new rather than override, the rule below runs only when
-      // Height is assigned through a RackVialItem reference. Setting HeightProperty directly, or
-      // through a FrameworkElement reference, leaves IsNumberVisible unchanged.
+      // Because this is declared with new rather than override, assignments that bypass this
+      // setter (HeightProperty directly, or a FrameworkElement reference) are handled in
+      // OnPropertyChanged, which applies the same rule.
       set
       {
         base.Height = value;
@@ -199,6 +199,15 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
         {
           IsNumberVisible = false;
         }
+      }
+    }
+
+    protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
+    {
+      base.OnPropertyChanged(e);
+      if (e.Property == HeightProperty)
+      {
+        this.IsNumberVisible = base.Height > 40;
       }
     }
 
