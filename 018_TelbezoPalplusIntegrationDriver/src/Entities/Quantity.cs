@@ -460,7 +460,7 @@ namespace Telbezo.Palplus.Integration.Driver.Entities
 			// A missing unit is a format error even when the number is valid, so a bare "5" fails;
 			// use the double constructor for unitless values.
 			if (string.IsNullOrEmpty(unitString) == true
-				|| Double.TryParse( quantityString, NumberStyles.Any, CultureInfo.InvariantCulture, out quantity ) == false)
+				|| Double.TryParse( quantityString, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out quantity ) == false)
 			{
 				throw new FormatException("Quantity double value cannot be parsed" );
 			}
