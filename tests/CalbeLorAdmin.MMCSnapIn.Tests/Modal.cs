@@ -25,6 +25,8 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
             List<string> shown = new List<string>();
             T seen = null;
             bool used = false;
+            int tries = 0;
+            Exception failed = null;
             using (Timer timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -39,19 +41,40 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
                             box.Close();
                     }
                     // The dialog is filled in once it has loaded (a tick after it shows), from its own message loop, so
-                    // that the message boxes it opens are answered meanwhile.
+                    // that the message boxes it opens are answered meanwhile. Under Mono a dialog that pumps messages
+                    // while it loads (the role's features tree) is visible before it is filled: what the step doesn't
+                    // find yet fails it, and it is tried again a tick later; a step that keeps failing closes the dialog,
+                    // and its failure is the test's (Mono drops an exception thrown in a BeginInvoke).
                     T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Modal);
                     if (form != null && form != seen)
                         seen = form;
                     else if (form != null && !used)
                     {
                         used = true;
-                        form.BeginInvoke((System.Action)(() => use(form)));
+                        form.BeginInvoke((System.Action)(() =>
+                        {
+                            try
+                            {
+                                use(form);
+                            }
+                            catch (Exception ex)
+                            {
+                                if (++tries < 50)
+                                    used = false;
+                                else
+                                {
+                                    failed = ex;
+                                    form.Close();
+                                }
+                            }
+                        }));
                     }
                 };
                 timer.Start();
                 open();
             }
+            if (failed != null)
+                throw new InvalidOperationException("The dialog's step failed.", failed);
             return shown;
         }
 
