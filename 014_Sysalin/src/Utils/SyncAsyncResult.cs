@@ -88,9 +88,34 @@ namespace Sysalin.Utils
             // Use global wait handle in the case of syncrounous completions in order
             // to prevent the wait handle from being allocated needlessly. All concurrent
             // accessors will receive the global manual reset event.
-            ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, __globalCompleteWaitHandle, null);
+            SignalWaitHandle(ref _waitHandle);
+        }
+
+        /// <summary>
+        /// Sets the wait handle a waiter already took; without one, the global completed handle
+        /// takes its place, so a handle created at the same time is never left unset.
+        /// </summary>
+        internal static void SignalWaitHandle(ref ManualResetEvent waitHandle)
+        {
+            ManualResetEvent existing = Interlocked.CompareExchange(ref waitHandle, __globalCompleteWaitHandle, null);
             if (existing != null)
                 existing.Set();
+        }
+
+        /// <summary>
+        /// Creates the wait handle once, in the signalled state if completion already happened;
+        /// when another thread stored one first, that one is kept and handed out.
+        /// </summary>
+        internal static ManualResetEvent CreateWaitHandle(ref ManualResetEvent waitHandle, bool isCompleted)
+        {
+            ManualResetEvent handle = new ManualResetEvent(isCompleted);
+            ManualResetEvent existing = Interlocked.CompareExchange(ref waitHandle, handle, null);
+            if (existing != null)
+            {
+                handle.Close();
+                return existing;
+            }
+            return handle;
         }
 
         public Object AsyncState
@@ -110,14 +135,7 @@ namespace Sysalin.Utils
 
                 // Created lazily, in the signalled state if completion already happened, so late
                 // callers never block.
-                ManualResetEvent handle = new ManualResetEvent(_isCompleted);
-                ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, handle, null);
-                if (existing != null)
-                {
-                    handle.Close();
-                    return existing;
-                }
-                return handle;
+                return CreateWaitHandle(ref _waitHandle, _isCompleted);
             }
         }
 

@@ -118,9 +118,7 @@ namespace Sysalin.WebSockets
             // Use global wait handle in the case of syncrounous completions in order
             // to prevent the wait handle from being allocated needlessly. All concurrent
             // accessors will receive the global manual reset event.
-            ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, SyncAsyncResult.__globalCompleteWaitHandle, null);
-            if (existing != null)
-                existing.Set();
+            SyncAsyncResult.SignalWaitHandle(ref _waitHandle);
         }
 
         /// <summary>
@@ -196,14 +194,7 @@ namespace Sysalin.WebSockets
                 if (_waitHandle != null)
                     return _waitHandle;
 
-                ManualResetEvent handle = new ManualResetEvent(_isCompleted);
-                ManualResetEvent existing = Interlocked.CompareExchange(ref _waitHandle, handle, null);
-                if (existing != null)
-                {
-                    handle.Close();
-                    return existing;
-                }
-                return handle;
+                return SyncAsyncResult.CreateWaitHandle(ref _waitHandle, _isCompleted);
             }
         }
 
