@@ -630,7 +630,7 @@ namespace Sysalin.WCFX.Channels
         {
             // Waits at most the timeout for the queue to drain, then fails whatever is still
             // queued.
-            WaitHandleHelper.WaitOne(_outputQueueEmpty, (int)Math.Min(timeout.TotalMilliseconds, int.MaxValue));
+            WaitHandleHelper.WaitOne(_outputQueueEmpty, timeout);
             Abort();
         }
 

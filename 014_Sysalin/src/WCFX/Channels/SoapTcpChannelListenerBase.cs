@@ -307,8 +307,7 @@ namespace Sysalin.WCFX.Channels
             /// </summary>
             public TChannel End(TimeSpan timeout)
             {
-                int waitMilliseconds = timeout.TotalMilliseconds >= int.MaxValue ? Timeout.Infinite : (int)timeout.TotalMilliseconds;
-                if (!_complete && !_event.WaitOne(waitMilliseconds, false))
+                if (!_complete && !WaitHandleHelper.WaitOne(_event, timeout))
                 {
                     return null;
                 }

@@ -274,8 +274,7 @@ namespace Sysalin.WCFX.Channels
             IAsyncResult iar = BeginTryReceiveRequest(timeout, null, this);
             // The timeout is truncated to whole milliseconds; a timeout of int.MaxValue ms or
             // more waits without limit.
-            int waitMilliseconds = timeout.TotalMilliseconds >= int.MaxValue ? System.Threading.Timeout.Infinite : (int)timeout.TotalMilliseconds;
-            if (!iar.AsyncWaitHandle.WaitOne(waitMilliseconds, false))
+            if (!WaitHandleHelper.WaitOne(iar.AsyncWaitHandle, timeout))
             {
                 context = null;
                 return false;

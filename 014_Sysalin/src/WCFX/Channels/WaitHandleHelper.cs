@@ -6,8 +6,9 @@ namespace Sysalin.WCFX.Channels
 	{
 		public static bool WaitOne(WaitHandle waitHandle, TimeSpan timeout)
 		{
-			// The cast truncates fractions, so 1.9 ms waits 1 ms.
-			return WaitOne(waitHandle, timeout == TimeSpan.MaxValue ? Timeout.Infinite : (int)timeout.TotalMilliseconds);
+			// The cast truncates fractions, so 1.9 ms waits 1 ms; int.MaxValue ms or more
+			// (TimeSpan.MaxValue among them) waits without limit.
+			return WaitOne(waitHandle, timeout.TotalMilliseconds >= int.MaxValue ? Timeout.Infinite : (int)timeout.TotalMilliseconds);
         }
 
 		public static bool WaitOne(WaitHandle waitHandle, int timeout)

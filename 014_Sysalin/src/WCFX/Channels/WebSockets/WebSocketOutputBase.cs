@@ -97,7 +97,7 @@ namespace Sysalin.WCFX.Channels.WebSockets
 		{
             // Waits only for synchronous sends, then aborts; queued asynchronous sends still
             // waiting are failed by Abort.
-            WaitHandleHelper.WaitOne(_outputQueueEmpty, (Int32)Math.Min(timeout.TotalMilliseconds, Int32.MaxValue));
+            WaitHandleHelper.WaitOne(_outputQueueEmpty, timeout);
             Abort();
 		}
 
