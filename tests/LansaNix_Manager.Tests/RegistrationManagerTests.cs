@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using Microsoft.VisualBasic;
 using Xunit;
 
@@ -26,6 +28,10 @@ namespace LansaNix_Manager.Tests
                 messages.Add(message);
                 return (style & MsgBoxStyle.YesNo) == MsgBoxStyle.YesNo ? answers.Dequeue() : MsgBoxResult.Ok;
             };
+            // LansaNix.Tests runs a stand-in QuoteWerks for a moment, in a folder of its own with a licence file; loaded
+            // meanwhile, the manager would take that folder for the install.
+            for (DateTime end = DateTime.Now.AddSeconds(60); Process.GetProcessesByName("QuoteWerks").Any() && DateTime.Now < end;)
+                Thread.Sleep(10);
             form = new frmRegistrationManager();
             Click("RegistrationManager_Load");
         }
