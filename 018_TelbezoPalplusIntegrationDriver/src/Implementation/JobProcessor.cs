@@ -273,6 +273,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 			// The running count is reset before the entries are cleared, so HasSamplesRunning is
 			// false from the start of recovery.
 			Interlocked.Exchange(ref this.jobsRunning, 0);
+			this.RecoveredClientId = clientId;
 			//// prozesse killen per Wirkung in unbekannt = 3000 ist nicht zweckmäßig, weil der Prozess
 			//// noch aktiv ist und weiterlaufen soll bis alle Ergebnisse geschrieben sind!
             this.Clear();

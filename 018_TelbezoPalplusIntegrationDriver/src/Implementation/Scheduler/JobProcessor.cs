@@ -683,6 +683,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             lock (this.stateInformation)
             {
                 this.stateInformation.Clear();
+            }
+            lock (syncObject)
+            {
                 this._activeSequenceJobStatuses.Clear();
             }
         }
