@@ -102,7 +102,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         /// <exception cref="DriverCommunicationException">Communication error.</exception>
         public bool AcquireLock(PalPlusLockType lockType)
         {
-            if (!this.IsLocked)
+            if (this.IsLocked)
             {
                 if ((lockType == PalPlusLockType.Maintenance && this.operationLock) ||
                     (lockType == PalPlusLockType.Operation && this.maintenanceLock))
@@ -195,6 +195,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 if (this.ReleaseMaintenanceLock())
                 {
                     this.maintenanceLock = false;
+                    this.HasMaintenanceLock = false;
                     return true;
                 }
             }
@@ -321,8 +322,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 logger.Error("Unlock operation failed.");
             }
 
-            // UnlockScheduler logs its own driver errors, so the flag is cleared and true is
-            // returned unless the unlock throws some other exception, which propagates.
+            // UnlockScheduler logs and rethrows its driver errors, so the flag is cleared and true
+            // is returned only when the unlock succeeds; other exceptions propagate.
             return !this.HasOperationLock;
         }
 
@@ -433,6 +434,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             catch (PalException ex)
             {
                 logger.ErrorException("Unlock operation failed.", ex);
+                throw;
             }
         }
 
