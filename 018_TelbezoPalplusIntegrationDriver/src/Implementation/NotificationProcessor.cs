@@ -184,7 +184,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             {
                 // The local entry is dropped before the remote call, so a failed remote removal is
                 // logged and the subject is still forgotten locally.
-                subjects.Remove(subject);
+                lock (subjects) { subjects.Remove(subject); }
                 machineStatusService.RemoveDataLoggingSubscription(subject.subscriptionId);
             }
             catch (PalException ex)
@@ -225,7 +225,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 {
                     // Drops a repeat of the last packet's timestamp, so the same reading is not
                     // notified twice.
-                    if (subject.LastReading.TimeStamp != packet.TimeStamp)
+                    if (subject.LastReading == null || subject.LastReading.TimeStamp != packet.TimeStamp)
                     {
                         try
                         {
