@@ -74,8 +74,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
                     paramsOfUnit.Add(param);
                 }
             }
-            // Zero unit groups also throws, so a capability whose modules never give a unit ends
-            // here and not with null.
+            // Zero unit groups yields null, so a capability whose modules never give a unit keeps
+            // its own description.
+            if (parametersByUnit.Count == 0)
+            {
+                return null;
+            }
             if (parametersByUnit.Count==1)
             {
                 // Any member of the single group works because they all share the same unit
