@@ -34,8 +34,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
                 if (md.HasCapability("IInternal") || md.HasCapability("IUtilityActivity"))
                     continue;
 
-                // Lower-cased so the prefix checks ignore case; extNS is compared as returned,
-                // without lowering.
+                // Lower-cased so the prefix checks ignore case; extNS is lower-cased too.
                 var ns = GetContainerNamespace(md).Trim().ToLower();
 
                 // Activities with no namespace are kept, only with a warning.
@@ -50,7 +49,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
                 {
                     Console.WriteLine("Info: Extra ActivityDescription {0} ns={1}", md.ActivityName, ns);
                     // Non-core activities are kept only under the edition's extension namespace.
-                    if (!ns.StartsWith(extNS))
+                    if (!ns.StartsWith(extNS.ToLower()))
                         continue;
                 }
                 yield return md;

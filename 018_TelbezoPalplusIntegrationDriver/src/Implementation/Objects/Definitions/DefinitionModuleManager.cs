@@ -39,9 +39,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
                 else if (!nameSpace.StartsWith("telbezo.palplus.machineobjects.core"))
                 {
                     Console.WriteLine("Info: Extra ModuleDescription has {0} ns={1}", moduleDescription.Name, nameSpace);
-                    // The namespace was lower-cased but extNS was not, so an extension namespace
-                    // with capitals never matches.
-                    if (nameSpace.StartsWith(extNS))
+                    // Both the namespace and extNS are lower-cased, so the extension prefix
+                    // check is case-insensitive.
+                    if (nameSpace.StartsWith(extNS.ToLower()))
                     {
                         yield return moduleDescription;
                     }
