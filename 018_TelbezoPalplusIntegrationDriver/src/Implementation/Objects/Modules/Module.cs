@@ -153,7 +153,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
         /// <see cref="Object.GetHashCode"/>
         public override int GetHashCode()
         {
-            return this.ObjectId.GetHashCode();
+            return this.Address == null ? 0 : this.Address.GetHashCode();
         }
 
         #endregion
