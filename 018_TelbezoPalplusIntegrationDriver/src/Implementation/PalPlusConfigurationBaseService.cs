@@ -827,10 +827,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             }
             catch (CommunicationException ex)
             {
+                networkInformation = null;
                 throw RaiseDriverCommunicationError(ex);
             }
             catch(TimeoutException ex)
             {
+                networkInformation = null;
                 throw RaiseDriverCommunicationError(ex);
             }
         }
