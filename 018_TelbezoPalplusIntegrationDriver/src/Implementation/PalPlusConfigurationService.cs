@@ -212,6 +212,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
             // Remove data loggers
             this.RemoveDataLoggers();
+
+            this.machineDataService.MachineObjectChanged -= this.machineDataService_MachineObjectChanged;
             
             // Release module manager
             this.moduleManager = null;
