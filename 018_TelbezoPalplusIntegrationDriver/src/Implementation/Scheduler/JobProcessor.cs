@@ -198,7 +198,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                                 SequenceJobStatus current = new SequenceJobStatus(status.CurrentSample.SampleId, status.CurrentSample.EndTime, this.timeOffset);
                                 // Overwrites any earlier entry for the same sample, so repeated
                                 // updates keep a single estimate per sample.
-                                this._activeSequenceJobStatuses[status.CurrentSample.SampleId] = current;
+                                lock (syncObject)
+                                {
+                                    this._activeSequenceJobStatuses[status.CurrentSample.SampleId] = current;
+                                }
                                 SequenceJobStatus next = null;
                                 if (status.NextSample != null)
                                 {
@@ -218,7 +221,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                             }
 
                             logger.Debug("SequenceStatusUpdate {0}", this._currentSequenceStatus);
-                            OnJobSequenceUpdated(new JobSequenceEventArgs(this._currentSequenceStatus, this._activeSequenceJobStatuses.Values));
+                            lock (syncObject)
+                            {
+                                OnJobSequenceUpdated(new JobSequenceEventArgs(this._currentSequenceStatus, this._activeSequenceJobStatuses.Values));
+                            }
                         });
             }
         }
@@ -308,7 +314,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
             // sequence status.
             if (state != SampleState.Running)
             {
-                sampleSequenceStatusChanged = this._activeSequenceJobStatuses.Remove(sampleId);
+                lock (syncObject)
+                {
+                    sampleSequenceStatusChanged = this._activeSequenceJobStatuses.Remove(sampleId);
+                }
             }
 
             try
