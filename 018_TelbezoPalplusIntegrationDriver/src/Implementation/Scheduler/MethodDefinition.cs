@@ -317,7 +317,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                 // Module references never get a default value here and are left null for the user
                 // to pick.
                 parameters.SetValueObjectInternal(methodParameter.Name,
-                                          methodParameter.ValueType == typeof(MachineObjectReference) ? null : methodParameter.DefaultValueObject);
+                                          methodParameter.ValueType == typeof(IModule) ? null : methodParameter.DefaultValueObject);
             }
 
             return parameters;
@@ -485,8 +485,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
         /// <value>The unit symbol.</value>
         public string UnitSymbol
         {
-            // Throws when Unit is null, so callers check HasUnit first.
-            get { return Unit.UnitSymbol; }
+            // Returns null when Unit is null.
+            get { return Unit == null ? null : Unit.UnitSymbol; }
         }
 
         /// <summary>Indicates whether there is a unit defined.</summary>
