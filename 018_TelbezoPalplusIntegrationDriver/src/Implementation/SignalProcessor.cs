@@ -98,10 +98,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             subscriptionId = Int32.MinValue;
             foreach (SignalInfo signal in _signals.Values)
             {
-                // Waiters wake here but still see Blocked as true, so they go back to waiting for
-                // their timeout.
+                // Waiters wake here and see Blocked as false, so they leave their wait.
                 lock (signal)
+                {
+                    signal.Blocked = false;
                     Monitor.PulseAll(signal);
+                }
             }
             _signals.Clear();
         }
