@@ -94,5 +94,25 @@ namespace PalPlusDriver.Tests
                 File.Delete(file);
             }
         }
+
+        const string Mix =
+            "<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Mix' version='1.0.0' entryPoint='Run'>" +
+            "<MethodParameters>" +
+            "<DoubleParameterDescription name='Factor' hasBounds='true' defaultValue='1' minValue='0' maxValue='10' />" +
+            "<StringParameterDescription name='Mode' hasBounds='false' defaultValue='Fast'><Enumeration><Option name='Fast'><String>Fast</String></Option><Option name='Slow'><String>Slow</String></Option></Enumeration></StringParameterDescription>" +
+            "</MethodParameters><SampleParameters /><Script>Run() { }</Script></Cycle>";
+
+        [Fact]
+        public void ValidatesAWholeNumberForAUnitlessDoubleAndATextOption()
+        {
+            MethodDefinition definition = MethodDefinition.From(Mix, false);
+            var dataService = PalPlusMachineServiceFactory.CreateOffline().GetService<IMachineDataService>();
+            var parameters = new ParameterCollection();
+            parameters.SetValue("Factor", 20);
+            parameters.SetValue("Mode", "Slow");
+
+            var errors = new ScriptParameterValidator(definition.MethodParameters, parameters, dataService, MethodValidationDepth.Full).Validate().Errors;
+            Assert.Equal(new[] { "Factor" }, errors.Select(e => e.Topic));
+        }
     }
 }

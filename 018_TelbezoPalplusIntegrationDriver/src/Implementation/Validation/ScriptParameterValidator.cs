@@ -232,10 +232,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Validation {
                     }
                     else if (valueObject is int) {
                         int intParameter = (int)valueObject;
-                        // These casts assume the bounds of an int parameter are boxed ints; other
-                        // boxed types throw InvalidCastException.
-                        int maxParameter = (int)parameterDefinition.MaxValue;
-                        int minParameter = (int)parameterDefinition.MinValue;
+                        // The bounds are read as doubles, so both int and double bounds are accepted.
+                        double maxParameter = Convert.ToDouble(parameterDefinition.MaxValue, CultureInfo.InvariantCulture);
+                        double minParameter = Convert.ToDouble(parameterDefinition.MinValue, CultureInfo.InvariantCulture);
                         if (intParameter < minParameter || intParameter > maxParameter) {
                             outOfRange = true;
                         }
@@ -280,11 +279,15 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Validation {
 
                             // handle convertible values
                             if (valueObject is IConvertible && optionValueObject is IConvertible) {
-                                double doubleValue = Convert.ToDouble(valueObject, CultureInfo.InvariantCulture);
-                                double optionValue = Convert.ToDouble(optionValueObject, CultureInfo.InvariantCulture);
-                                if (NearlyEqual(doubleValue, optionValue, 1e-13)) {
-                                    parameterNotCompliant = false;
-                                    break;
+                                try {
+                                    double doubleValue = Convert.ToDouble(valueObject, CultureInfo.InvariantCulture);
+                                    double optionValue = Convert.ToDouble(optionValueObject, CultureInfo.InvariantCulture);
+                                    if (NearlyEqual(doubleValue, optionValue, 1e-13)) {
+                                        parameterNotCompliant = false;
+                                        break;
+                                    }
+                                } catch (FormatException) {
+                                    // non-numeric text is compared by the equality check below
                                 }
                             }
 
