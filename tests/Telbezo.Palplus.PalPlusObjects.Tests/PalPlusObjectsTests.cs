@@ -125,6 +125,17 @@ namespace Telbezo.Palplus.PalPlusObjects.Tests
         }
 
         [Fact]
+        public void ASlotReadsEmptyOnceItsTrayIsRemoved()
+        {
+            var slot1 = TraySystem.Create(data).GetContainer("Tray1").GetSlot(1);
+            Assert.True(slot1.HasTray);
+            data.DeleteMachineObject(Get("Rack1").GetReference());
+            slot1.Reload(data);
+            Assert.False(slot1.HasTray);
+            Assert.Equal(0, slot1.BinCount);
+        }
+
+        [Fact]
         public void VialLocationsThatDoNotExistAreRefused()
         {
             string holder; int slot, index;

@@ -34,7 +34,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
         /// <summary>
         /// Re-reads the slot and takes its first child as the tray. A tray object passed in must
         /// belong to that child, or the data is rejected. If the slot has no child, the cached tray
-        /// and type values stay as they were.
+        /// and type values are cleared.
         /// </summary>
         internal void Update(IMachineDataService dataService, IMachineObjectData trayObject) {
             slotDataObject = dataService.GetMachineObject(slotReference, ParameterFragment.Full);
@@ -73,6 +73,9 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
                         MachineObjectReference wellPlateTypeReference = wellPlate.WellPlateType.ValueOrDefault;
                         this.ChangeTrayType(wellPlateTypeReference);
                     }
+                }
+                else {
+                    this.MakeSlotEmpty();
                 }
             }
         }
