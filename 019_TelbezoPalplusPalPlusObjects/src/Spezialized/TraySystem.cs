@@ -157,8 +157,12 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
                 if (description.HasCapability(Capabilities.ITray)) {
                     // The slot is found by the event's parent when one is given, otherwise by the
                     // tray it currently holds. A tray that matches neither gives a null slot, and
-                    // the calls below would then fail.
+                    // the event is then ignored.
                     TraySlot slot = (parent != null) ? this.GetSlot(parent) : this.GetSlotOfTray(reference);
+                    if (slot == null) {
+                        logger.Debug("TraySlot not found for tray: " + data);
+                        return false;
+                    }
                     switch (changedType) {
                         case MachineObjectChangedType.Created:
                             slot.Update(dataService, data);
@@ -382,6 +386,16 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
             return TrayKind.None;
         }
 
+        private static TrayKind GetBaseTrayKind(TrayKind kind) {
+            if (kind == TrayKind.RackCustom) {
+                return TrayKind.Rack;
+            }
+            if (kind == TrayKind.WellplateCustom) {
+                return TrayKind.Wellplate;
+            }
+            return kind;
+        }
+
         /// <summary>
         /// Deletes the slot's current tray only when the requested kind differs. A null type gives
         /// None, which clears any tray.
@@ -397,7 +411,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
 
             var currentTrayKind = TraySystem.GetTrayKind(currentTrayOnSlot);
             var newTrayKind = TraySystem.GetTrayKind(trayType);
-            if ((newTrayKind != currentTrayKind) && (currentTrayOnSlot != null)) {
+            if ((GetBaseTrayKind(newTrayKind) != GetBaseTrayKind(currentTrayKind)) && (currentTrayOnSlot != null)) {
                 dataService.DeleteMachineObject(currentTrayOnSlot);
             }
         }
@@ -424,7 +438,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized {
 
             var currentTrayKind = TraySystem.GetTrayKind(slot.TrayReference);
             var newTrayKind = TraySystem.GetTrayKind(trayTypeRef);
-            if (newTrayKind != currentTrayKind) {
+            if (GetBaseTrayKind(newTrayKind) != GetBaseTrayKind(currentTrayKind)) {
                 if ((newTrayKind == TrayKind.Rack)
                     || (newTrayKind == TrayKind.RackCustom)) {
                     var objectName = dataService.GenerateObjectName(MachineObjectReference.FromDescription(Rack.ClassDescriptionName));
