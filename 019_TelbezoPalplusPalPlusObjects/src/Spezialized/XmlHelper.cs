@@ -200,6 +200,9 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
          if (t == null)
             throw new XmlException("Cannot find Type " + objType);
 
+         if (!typeof(IXmlSerializable).IsAssignableFrom(t))
+            throw new XmlException("Type is not IXmlSerializable: " + objType);
+
          object obj = Activator.CreateInstance(t,
                                                 BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
                                                 null, null, CultureInfo.InvariantCulture);
