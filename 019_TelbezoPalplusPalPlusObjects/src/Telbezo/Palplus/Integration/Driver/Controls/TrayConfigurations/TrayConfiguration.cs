@@ -189,11 +189,11 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations
 			{
 				return TrayKind.None;
 			}
-			else if (trayOrType.DescriptionName == "RackTypeRectangleDescription" || trayOrType.DescriptionName == "RackDescription")
+			else if (trayOrType.DescriptionName == "RackTypeRectangleDescription" || trayOrType.DescriptionName == "RackTypeCustomDescription" || trayOrType.DescriptionName == "RackDescription")
 			{
 				return TrayKind.Rack;
 			}
-			else if (trayOrType.DescriptionName == "WellPlateTypeRectangleDescription" || trayOrType.DescriptionName == "WellPlateDescription")
+			else if (trayOrType.DescriptionName == "WellPlateTypeRectangleDescription" || trayOrType.DescriptionName == "WellPlateTypeCustomDescription" || trayOrType.DescriptionName == "WellPlateDescription")
 			{
 				return TrayKind.Wellplate;
 			}
