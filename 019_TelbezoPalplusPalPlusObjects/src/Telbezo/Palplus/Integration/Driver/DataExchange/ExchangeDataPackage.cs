@@ -95,7 +95,7 @@ namespace Telbezo.Palplus.Integration.Driver.DataExchange
 		public static ExchangeDataPackage FromXml(string fileName)
 		{
 			// FileMode.Open throws if the file does not exist; this method never creates one.
-			using (Stream fileToRead = System.IO.File.Open(fileName, System.IO.FileMode.Open))
+			using (Stream fileToRead = System.IO.File.Open(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
 			{
 				return ExchangeDataPackage.FromXml(fileToRead);
 			}
