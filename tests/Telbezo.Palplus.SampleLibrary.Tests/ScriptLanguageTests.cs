@@ -140,6 +140,15 @@ end";
         }
 
         [Fact]
+        public void ParsesACallWhoseOnlyArgumentIsAVariableOrACall()
+        {
+            var log = new ErrorLogger();
+            var program = (Program)Parse("program P()\nvar a: Integer\nbegin\n   a = Inc(a)\n   Other(Inc(a))\nend", log);
+            Assert.Equal(0, log.ErrorCount);
+            Assert.Equal(2, program.StatementBody.Statements.List.Count);
+        }
+
+        [Fact]
         public void PrintedScriptParsesAgainToTheSameTree()
         {
             string printed = Print(Everything);

@@ -53,7 +53,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 			// A lone expression argument is wrapped as a positional Argument. A named argument or
 			// an argument list is passed through unchanged, so Call may receive either a single
 			// Argument or a ListNode of Argument.
-			Node argument = arg is Expression ? new Argument ((Expression)arg, arg.Bounds) : arg;
+			Node argument = arg == null || arg is Argument || arg is ListNode<Argument> ? arg : CreateArgument (2);
 
 			// The call spans from the name to the closing parenthesis, so the arguments lie inside
 			// its bounds.
