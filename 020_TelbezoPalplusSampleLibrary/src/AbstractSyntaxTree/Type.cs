@@ -247,7 +247,10 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
                 // because this class is based on checking for object compatiblity
                 var dscTarget = MachineDataServiceWrapper.GetMachineObjectDescription(targetType + descriptionSuffix);
                 if (dscTarget == null)
-                    return MachineDataServiceWrapper.GetCapabilityDescription(sourceType).InheritsFrom(targetType);
+                {
+                    var capabilitySource = MachineDataServiceWrapper.GetCapabilityDescription(sourceType);
+                    return capabilitySource != null && capabilitySource.InheritsFrom(targetType);
+                }
                 else
                     return dscTarget.HasCapability(sourceType);
             }
@@ -280,7 +283,10 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
                 // because this class is based on checking for object compatiblity
                 var dscCandiateType = MachineDataServiceWrapper.GetMachineObjectDescription(candiateType + descriptionSuffix);
                 if (dscCandiateType == null)
-                    return MachineDataServiceWrapper.GetCapabilityDescription(candiateType).InheritsFrom(objectType);
+                {
+                    var capabilityCandiate = MachineDataServiceWrapper.GetCapabilityDescription(candiateType);
+                    return capabilityCandiate != null && capabilityCandiate.InheritsFrom(objectType);
+                }
                 else
                     return dscCandiateType.HasCapability(objectType);
             }
