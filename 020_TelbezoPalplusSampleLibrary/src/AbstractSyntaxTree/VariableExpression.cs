@@ -20,6 +20,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
         public VariableExpression(Variable variable)
             :base(Type.Dummy, false, variable.Bounds)
         {
+            Variable = variable;
         }
 
         public override object Visit(IVisitor visitor, object argument)
