@@ -54,10 +54,12 @@ namespace Telbezo.Palplus.SampleLibrary
             // kept and only checked for null.
             if (!string.IsNullOrEmpty(roleName))
             {
+                this.readySignalReference = null;
+                this.injectedSignalReference = null;
                 IMachineObjectData csObject = this.GetChromatographyObject(roleName);
                 if (csObject != null)
                 {
-                    // Objects of any other description leave the references unchanged.
+                    // Objects of any other description leave the references null.
                     if (csObject.DescriptionName == "GCDescription")
                     {
                         var gcObject = MachineObjectFactory.Create<Gc>(csObject);
