@@ -197,6 +197,15 @@ end</Script>
         }
 
         [Fact]
+        public void ReportsAnOptionNameGivenToAParameterWhoseOptionsAreUnnamed()
+        {
+            var log = new ErrorLogger();
+            var levels = Checked((ParserValidator)ScriptFactory.CreateMethodFromScript("Levels", "program Levels()\nprocedure Level(x : Integer { 1, 2 })\nbegin\nend\nbegin\n   Level(x = 'high')\nend"), log);
+            Assert.False(levels.IsValid);
+            Assert.All(log.ToArray().Where(e => e.EntryType == IssueType.Error), e => Assert.Equal(6, e.SelectionStartScriptLine));
+        }
+
+        [Fact]
         public void ExecutesASampleOnTheSimulatedMachine()
         {
             var sample = Prepare(Incubation, "S1");

@@ -783,7 +783,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                         {
                             case 1: 
                                 {
-                                    scriptParameterFactory.DefaultValue = (T)elements[0].Expression.Value;
+                                    scriptParameterFactory.DefaultValue = (T)OperationTypeChecker.ToSuperSetValue(typeof(T), elements[0].Expression.Value);
                                     break;
                                 }
                         }
@@ -1160,7 +1160,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                 // Object values cannot be set members; object sets must list types.
                 if (declaration.DataType.IsObjectType() && element.Expression.DataType.IsObjectType()) {
                     this.Environment.CurrentErrorLogger.AddIncompatibleTypesError(
-                        element.OptionalName.Bounds, declaration.DataType, element.Expression.DataType);
+                        element.Expression.Bounds, declaration.DataType, element.Expression.DataType);
                     declaration.DataType = "Error";
                     return;
                 }
@@ -1830,7 +1830,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                     // An enumeration literal is accepted when it names an option of the
                     // parameter's set.
                     if (argument.ArgumentExpression.DataType == "Enumeration" && argument.Parameter.OptionalSet != null) {
-                        SetElement element = argument.Parameter.OptionalSet.Elements.List.Find(s => (string)s.OptionalName.Value == (string)argument.ArgumentExpression.Value);
+                        SetElement element = argument.Parameter.OptionalSet.Elements.List.Find(s => s.OptionalName != null && (string)s.OptionalName.Value == (string)argument.ArgumentExpression.Value);
                         if (element == null) {
                             this.Environment.CurrentErrorLogger.AddIncompatibleTypesError(argument.ArgumentExpression.Bounds, argument.Parameter.DataType, argument.ArgumentExpression.DataType);
                         }
@@ -3333,8 +3333,8 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
         }
 
         public object VisitQualifiedIdentifierExpression(QualifiedIdentifierExpression expression, object argument) {
-            // A two-part name on an object constant resolves its child by name and replaces the
-            // declaration value with the child's reference. Storage locations give only Unknown or
+            // A two-part name on an object constant resolves its child by name and takes the
+            // child's reference as the expression value. Storage locations give only Unknown or
             // Polymorphic, since their object is chosen at run time.
             expression.Declaration = this.Environment.IdentificationTable.Retrieve(expression.IdentifierList.List[0].Token.String);
             if (expression.Declaration == null) {
@@ -3371,7 +3371,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                         if (child != null)
                         {
                             expression.DataType = Type.GetScriptObjectTypeDenoter(child.DescriptionName);
-                            expression.Declaration.Value = child;
+                            expression.Value = child;
                         }
                         else
                         {
@@ -3740,7 +3740,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                     FormalParameterDeclaration fpd = (FormalParameterDeclaration)ds;
                     if (fpd.OptionalSet != null)
                     {
-                        SetElement element = fpd.OptionalSet.Elements.List.Find(s => (string)s.OptionalName.Value == (string)expression.RightOperand.Value);
+                        SetElement element = fpd.OptionalSet.Elements.List.Find(s => s.OptionalName != null && (string)s.OptionalName.Value == (string)expression.RightOperand.Value);
                         if (element != null)
                         {
                             rightType = element.Expression.DataType;
