@@ -181,11 +181,12 @@ internal class MachineDataServiceWrapper
         }
 
         var activityDescription = this.machineDataService.GetActivityDescription(activityName, includeUnavailable: true);
-        // The entry is stored as available without checking, and it stays that way in the cache
+        var available = this.machineDataService.GetActivityDescription(activityName, includeUnavailable: false) != null;
+        // The entry is stored with its availability, and it stays that way in the cache
         // for later calls to both getters.
-        ActivityDescriptionDataWrapper newWrapper = new ActivityDescriptionDataWrapper(available: true, activityDescription: activityDescription);
+        ActivityDescriptionDataWrapper newWrapper = new ActivityDescriptionDataWrapper(available: available, activityDescription: activityDescription);
         this.cachedActivityDescriptions.Add(new KeyValuePair<string, ActivityDescriptionDataWrapper>(activityName, newWrapper));
-        return activityDescription;
+        return available ? activityDescription : null;
     }
 }
 
