@@ -285,9 +285,8 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis
                     return leftType;
                 }
 
-                // Quantity modulo any quantity keeps the left type, even when the two types
-                // differ.
-                if (Type.IsQuantityType(leftType) && Type.IsQuantityType(rightType))
+                // Quantity modulo the same quantity keeps that type.
+                if (Type.IsQuantityType(leftType) && Type.IsQuantityType(rightType) && leftType == rightType)
                 {
                     return leftType;
                 }
