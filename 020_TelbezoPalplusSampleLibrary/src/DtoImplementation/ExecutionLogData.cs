@@ -382,6 +382,10 @@ namespace Telbezo.Palplus.SampleLibrary.DtoImplementation
             reader.Read();
             reader.MoveToContent();
             this.executionLog = reader.ReadContentAsString().Trim();
+            if (reader.NodeType == XmlNodeType.EndElement)
+            {
+                reader.ReadEndElement();
+            }
         }
 
         public void WriteXml(XmlWriter writer)
