@@ -328,8 +328,8 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 					        {
 					            var v = (Quantity) argument.ArgumentExpression.Value;
 					            // A Quantity that is already present is reduced to its value in
-					            // its own unit and then given the parameter's SI unit.
-					            value = Convert.ToDouble(v.ValueUnit);
+					            // SI units and then given the parameter's SI unit.
+					            value = Convert.ToDouble(v.ValueSI);
 					        }
 					        else
 					            value = Convert.ToDouble(argument.ArgumentExpression.Value);
@@ -440,12 +440,10 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 					argument.Visit(this);
 				}
 
-			    // Each argument expression is evaluated again here, so expressions with side
-			    // effects run twice for an activity call.
+			    // Each argument expression was evaluated once above; here its value is converted
+			    // and set on the activity.
 			    foreach (var argument in call.Arguments.List)
 			    {
-			        argument.ArgumentExpression.Visit(this);
-
 			        try
 			        {
 			            var description = activity.GetParameterDescription(argument.ParameterName.String);
@@ -1253,10 +1251,10 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
             {
                 if (machineObjectDescription.HasCapability("IIndexableComposite"))
                 {
-                    // ElementAt is zero-based, so script index n returns the child at position n,
-                    // not n-1.
+                    // ElementAt is zero-based, so script index n returns the child at position
+                    // n-1.
                     var objectReference =
-                        expression.ValidVolatileVialParent.Children.ElementAt(currentIndex);
+                        expression.ValidVolatileVialParent.Children.ElementAt(currentIndex - 1);
                     expression.Value = objectReference;
                 }
             }
