@@ -137,6 +137,11 @@ namespace Telbezo.Palplus.SampleLibrary
             }
             catch (PalException e)
             {
+                if (this.isCommandSample)
+                {
+                    throw;
+                }
+
                 logger.ErrorException("Fake injection failed due to PalException", e);
                 var errorMessage = "Fake Injection failed: {0}".FormatInvariant(e.Message);
                 throw new PalActivityRuntimeError(
