@@ -20,6 +20,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
         protected static readonly Logger logger = LogManager.GetLogger("Telbezo.Palplus.SampleLibrary.TimingInformation");
 
         private bool timerFired;
+        private readonly object syncRoot = new object();
         private AsyncCallback Action { get; set; }
         private Timer PassiveActionTimer { get; set; }
 
@@ -40,10 +41,11 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             Callback();
 	        // After the timer has fired or been disabled, the reference is null and there is
 	        // nothing to dispose.
-	        if (PassiveActionTimer == null)
+	        var timer = PassiveActionTimer;
+	        if (timer == null)
 		        return;
 
-	        PassiveActionTimer.Dispose();
+	        timer.Dispose();
             PassiveActionTimer = null;
         }
 
@@ -64,9 +66,14 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             logger.Debug(String.Format("PassiveAction.Callback() timerFired={0}", timerFired));
             // The flag makes the callback run only once per scheduling, whichever of the timer or
             // DisableTimer gets there first.
-            if (!timerFired)
+            bool run;
+            lock (syncRoot)
+            {
+                run = !timerFired;
+                timerFired = true;
+            }
+            if (run)
                 Action(null);
-	        timerFired = true;
         }
 
         private void OnTimerFires(object o)
@@ -77,9 +84,10 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
 
             // The timer thread disposes of its own timer, so a later ChangeTimer or DisableTimer
             // sees null.
-            if (PassiveActionTimer != null)
+            var timer = PassiveActionTimer;
+            if (timer != null)
             {
-                PassiveActionTimer.Dispose();
+                timer.Dispose();
             }
             PassiveActionTimer = null;
             timerFired = true;
