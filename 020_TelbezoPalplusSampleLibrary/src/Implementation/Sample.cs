@@ -360,6 +360,10 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                            
                             ExecutionLog = Context.ExecutionLogger.CloseLog();
                         }
+                        if (Context != null)
+                        {
+                            RetrieveActivityEvents();
+                        }
                     }
                     // Subscribers are notified only after the log is closed, so they can read
                     // ExecutionLog.
@@ -761,14 +765,12 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                 var success = Parse(errorLogger);
                 if (!success)
                 {
-                    Refuse(errorLogger.LastErrorReason);
                     return null;
                 }
 
                 success = Validate(errorLogger);
                 if (!success)
                 {
-                    Refuse(errorLogger.LastErrorReason);
                     return null;
                 }
             }
