@@ -191,7 +191,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                                 // With more than one put before the wait, the put just before the
                                 // chosen one is taken as the second vial. Its exposure runs from
                                 // its put to its own penetrate-then-aspirate sequence.
-                                if (transPutEventsBeforeWait.Count() > 1)
+                                while (transPutEventsBeforeWait.Count() > 1)
                                 {
                                     int secondPutEventIndex = transPutEventsBeforeWait.IndexOf(oneIncTimeStartEvent);
                                     // The chosen put is the last in the list, so
@@ -200,22 +200,21 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                                     ActivityEventData secondIncStartEvent = transPutEventsBeforeWait.ElementAtOrDefault(secondPutEventIndex - 1);
                                     if (secondIncStartEvent == null)
                                     {
-                                        // Any missing piece of the second vial's data skips the
-                                        // first vial's exposure time as well, because continue
-                                        // leaves before it is added.
-                                        continue;
+                                        // Any missing piece of the second vial's data skips only
+                                        // the second vial's exposure time.
+                                        break;
                                     }
                                     ActivityEventArgumentData putVialObjectData2 = secondIncStartEvent.EventArguments.FirstOrDefault(arg => arg.Name == "ObjectId");
                                     if (putVialObjectData2 == null)
                                     {
-                                        continue;
+                                        break;
                                     }
                                     string vialObjectId2 = putVialObjectData2.Value;
 
                                     ActivityEventArgumentData putTargetTypeData2 = secondIncStartEvent.EventArguments.FirstOrDefault(arg => arg.Name == "TargetName");
                                     if (putTargetTypeData2 == null)
                                     {
-                                        continue;
+                                        break;
                                     }
                                     string sourceTargetName2 = putTargetTypeData2.Value;
 
@@ -224,7 +223,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                                     ActivityEventData incEndByPenetrateEvent2 = penetrateEvents.Where(evnt => activityEvents.IndexOf(evnt) > indexOfWaitOverlapEvent).FirstOrDefault(evnt => evnt.EventName == "PenetrateObject" && evnt.EventArguments.Any(arg => arg.Value == vialObjectId2));
                                     if (incEndByPenetrateEvent2 == null)
                                     {
-                                        continue;
+                                        break;
                                     }
 
                                     int indexOfPenetrate2 = activityEvents.IndexOf(incEndByPenetrateEvent2);
@@ -232,7 +231,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                                     ActivityEventData aspirateBeginOnVial2 = aspirateBeginEvents.Where(evnt => activityEvents.IndexOf(evnt) > indexOfPenetrate2).FirstOrDefault(evnt => evnt.EventName == "AspirateBegin");
                                     if (aspirateBeginOnVial2 == null)
                                     {
-                                        continue;
+                                        break;
                                     }
 
                                     DateTime incEndTime2 = aspirateBeginOnVial2.TimeStamp;
@@ -248,6 +247,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                                         logger.Info(formatedTimeSpanString);
                                     }
 
+                                    break;
                                 }
                             }
 
@@ -318,10 +318,10 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             foreach (SignalEvent signalEvent in signalEvents)
             {
                 List<IMachineObjectData> mo = machineObjects;
-                IMachineObjectData data = mo.FirstOrDefault(mo1 => mo1.ObjectId.Equals(signalEvent.ObjectId));
+                IMachineObjectData data = mo.FirstOrDefault(mo1 => mo1 != null && mo1.ObjectId.Equals(signalEvent.ObjectId));
                 // data comes from FirstOrDefault. If no looked-up object has the event's id,
-                // data.Name is read on null.
-                string infoString = string.Format("Signal event {0} | {1} | {2}", signalEvent.ObjectId, signalEvent.Timestamp, data.Name);
+                // the name is left empty.
+                string infoString = string.Format("Signal event {0} | {1} | {2}", signalEvent.ObjectId, signalEvent.Timestamp, data != null ? data.Name : null);
                 logger.Info(infoString);
             }
             // How to find the GC signals that belongs to an orginal? is there a corresponding SC...? easiest way is to fetch them
