@@ -210,15 +210,16 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                 var root = (Node)ParsedScript.SyntaxTree.Root;
                 root.Visit(timingCalculationVisitor, null);
                 timingCalculationVisitor.End();
-
-                // This line is skipped when the visitor throws, so the execution logger stays
-                // disabled after a failed estimate.
-                sampleContext.ExecutionLogger.EnableLogEntries();
             }
             catch (PalException ex)
             {
                 sampleContext.ErrorLogger.AddErrorFromException(ex, "calculating timing information");
                 return false;
+            }
+            finally
+            {
+                // Log entries are enabled again whether or not the visitor throws.
+                sampleContext.ExecutionLogger.EnableLogEntries();
             }
 
             // The result is read only after End() so the visitor has closed its timing before it
