@@ -123,17 +123,20 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
         /// <param name="ast">The script ast to add or update.</param>
         public void AddOrUpdate(string scriptHash, ParseData ast)
         {
-            // This overload takes no outer lock, so Get and Add are locked separately and two
-            // threads can both miss and then both Add, making the second throw.
-            CachedScript cachedScript;
-            if (Get(scriptHash, out cachedScript))
+            // This overload holds the outer lock, so Get and Add run as one step and two
+            // threads cannot both miss and then both Add.
+            lock (syncObject)
             {
-                cachedScript.Ast = ast;
-            }
-            else
-            {
-                cachedScript = new CachedScript(scriptHash) { Ast = ast };
-                Add(cachedScript);
+                CachedScript cachedScript;
+                if (Get(scriptHash, out cachedScript))
+                {
+                    cachedScript.Ast = ast;
+                }
+                else
+                {
+                    cachedScript = new CachedScript(scriptHash) { Ast = ast };
+                    Add(cachedScript);
+                }
             }
         }
         #endregion
