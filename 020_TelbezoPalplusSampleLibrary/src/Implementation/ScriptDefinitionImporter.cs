@@ -65,7 +65,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                     SampleBuilder jobBuilder = new SampleBuilder();
                     var resources = new Dictionary<string, string>();
 
-                    var xDocument = Read(jobBuilder, resources, textReader);
+                    var xDocument = Read(jobBuilder, includeResources ? resources : null, textReader);
 
                     return new ScriptDefinitionImportResult
                                {
