@@ -46,9 +46,9 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
       get { return (T)this.value; }
       set
       {
-        // Calls Equals on the new value, so assigning null throws NullReferenceException. The same
-        // holds for Unit.
-        if (value.Equals(this.value))
+        // Unit calls Equals on the new value, so assigning null to Unit throws
+        // NullReferenceException.
+        if (object.Equals(value, this.value))
           return;
         this.value = value;
       }
