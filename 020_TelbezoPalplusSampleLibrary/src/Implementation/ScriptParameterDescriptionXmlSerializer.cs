@@ -581,6 +581,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             {
                 throw new XmlException("missing element Enumeration");
             }
+            bool isEmpty = reader.IsEmptyElement;
             reader.Read();
             factory.Enumeration = new Enumeration<T>(new List<T>(), new List<string>());
             while (reader.NodeType == XmlNodeType.Element && reader.Name == "Option")
@@ -600,7 +601,10 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                 // the next sibling.
                 reader.Read();
             }
-            reader.Read();
+            if (!isEmpty)
+            {
+                reader.Read();
+            }
         }
 
         private static ScriptParameterDescription<int> ReadIntParameterDescription(XmlReader reader)
@@ -643,7 +647,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             if (!reader.IsEmptyElement)
             {
                 reader.Read();
-                if (reader.NodeType == XmlNodeType.Element && reader.Name == "Enumeration")
+                if (reader.NodeType == XmlNodeType.Element && reader.Name == "Enumeration" && !reader.IsEmptyElement)
                 {
                     reader.Read();
                     while (reader.NodeType == XmlNodeType.Element && reader.Name == "Option")
@@ -769,6 +773,10 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             if ("Unit".Equals(reader.Name))
             {
                 factory.Unit = ReadUnit(reader);
+            }
+            if ("Enumeration".Equals(reader.Name))
+            {
+                reader.Skip();
             }
             if (factory.HasDefault)
             {
