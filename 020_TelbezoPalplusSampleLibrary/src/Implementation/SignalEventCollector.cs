@@ -83,6 +83,11 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
 
                 // The thread is started before subscribing, so no packet arrives without a
                 // consumer. If the subscription then fails, the thread keeps running until Stop.
+                if (notificationThread != null && notificationThread != Thread.CurrentThread)
+                {
+                    notificationThreadStopRequested = true;
+                    notificationThread.Join();
+                }
                 notificationThreadStopRequested = false;
                 notificationThread = new Thread(DoWork) { Name = "SignalEventNotifier" };
                 notificationThread.Start();
@@ -282,11 +287,11 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
 
         private void NotifySignalEventOccured(SignalEvent signalEvent)
         {
-            // The handler is read twice without a copy, so unsubscribing in between could make the
-            // second read null.
-            if(signalEventOccuredHandler != null)
+            // The handler is copied once, so unsubscribing meanwhile cannot make the call null.
+            EventHandler<SignalEventArgs> handler = signalEventOccuredHandler;
+            if(handler != null)
             {
-                signalEventOccuredHandler(this, new SignalEventArgs { SignalEvent = signalEvent });
+                handler(this, new SignalEventArgs { SignalEvent = signalEvent });
             }
         }
 
