@@ -418,10 +418,10 @@ namespace Telbezo.Palplus.SampleLibrary
             writer.WriteAttributeString("sampleId", SampleId);
             writer.WriteAttributeString("methodName", MethodName);
             writer.WriteAttributeString("cycleName", CycleName);
-            writer.WriteAttributeString("startScriptLine", SelectionStartScriptLine.ToString());
-            writer.WriteAttributeString("startScriptColumn", SelectionStartScriptColumn.ToString());
-            writer.WriteAttributeString("endScriptLine", SelectionEndScriptLine.ToString());
-            writer.WriteAttributeString("endScriptColumn", SelectionEndScriptColumn.ToString());
+            writer.WriteAttributeString("startScriptLine", SelectionStartScriptLine.ToString(CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("startScriptColumn", SelectionStartScriptColumn.ToString(CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("endScriptLine", SelectionEndScriptLine.ToString(CultureInfo.InvariantCulture));
+            writer.WriteAttributeString("endScriptColumn", SelectionEndScriptColumn.ToString(CultureInfo.InvariantCulture));
 
             // A null or empty ErrorText is written as empty content, and ReadXml then rejects that
             // entry.
