@@ -43,6 +43,11 @@ namespace Telbezo.Palplus.SampleLibrary
         private readonly int capacity;
 
         /// <summary>
+        /// number of oldest log entries dropped because the capacity was reached
+        /// </summary>
+        private int droppedLineCount;
+
+        /// <summary>
         /// return value of a methid
         /// </summary>
         private object returnValue;
@@ -103,6 +108,7 @@ namespace Telbezo.Palplus.SampleLibrary
                 if (logList.Count > capacity)
                 {
                     logList.RemoveAt(0);
+                    droppedLineCount++;
                 }
             }
         }
@@ -160,6 +166,7 @@ namespace Telbezo.Palplus.SampleLibrary
         {
             // clear log and summary storage
             logList.Clear();
+            droppedLineCount = 0;
             errorList.Clear();
             summaryList.Clear();
             times.Clear();
@@ -193,9 +200,16 @@ namespace Telbezo.Palplus.SampleLibrary
 
             lock (this)
             {
-                // A startLine at or beyond the count returns empty text and 0; after lines are
-                // dropped at capacity, the indexes shift and lines can be skipped.
-                for (lineCounter = startLine; lineCounter < logList.Count; lineCounter++)
+                // A startLine at or beyond the total count returns empty text and 0; startLine counts
+                // all lines ever logged, including those dropped at capacity.
+                int listIndex = startLine - droppedLineCount;
+                if (listIndex < 0)
+                {
+                    numberOfReadLines = -listIndex;
+                    listIndex = 0;
+                }
+
+                for (lineCounter = listIndex; lineCounter < logList.Count; lineCounter++)
                 {
                     numberOfReadLines++;
                     result.AppendLine(logList[lineCounter]);

@@ -224,6 +224,20 @@ end</Script>
             Assert.Contains("Exception handler entered", log);
         }
 
+        [Fact]
+        public void AnExecutionLogAtItsCapacityStillGivesTheReaderItsNewLines()
+        {
+            using (var log = new SampleExecutionMemoryLogger(2, "client", "S1", "Incubate", ExecutionLogs, 5, true, true))
+            {
+                log.Info("first");
+                log.Info("second");
+                Assert.Contains("second", log.GetDeltaLog());
+                // The oldest line makes room for the third, which the next read gets.
+                log.Info("third");
+                Assert.Contains("third", log.GetDeltaLog());
+            }
+        }
+
         [Theory]
         [InlineData(ErrorReaction.OnErrorAbortAllSamples, true)]
         [InlineData(ErrorReaction.OnErrorContinue, false)]
