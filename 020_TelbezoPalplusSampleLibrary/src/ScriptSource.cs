@@ -374,7 +374,7 @@ namespace Telbezo.Palplus.SampleLibrary
             {
                 throw new XmlException("Missing xsi:entryPoint attribute");
             }
-            // entryPoint is read as an attribute, although WriteXml writes it as a child element.
+            // entryPoint is read as an attribute, matching the attribute WriteXml writes.
             EntryPoint = reader.ReadContentAsString();
             reader.MoveToElement();
 
@@ -449,25 +449,23 @@ namespace Telbezo.Palplus.SampleLibrary
         {
             writer.WriteStartElement("ScriptSource", "http://telbezo.ch/pal3/api/v1/");
             writer.WriteAttributeString("xmlns", "xsi", "http://www.w3.org/2000/xmlns/", @"http://www.w3.org/2001/XMLSchema-instance");
-            // Written as a literal "xsi:type" name; FromXml switches on "EncryptedSourceCodeType".
-            writer.WriteAttributeString(@"xsi:type", @"EncryptedSourceCodeType");
-            // The key attributes are written in the API namespace, while ReadXml looks them up by
-            // local name with no namespace.
-            writer.WriteStartAttribute("keyId", "http://telbezo.ch/pal3/api/v1/");
+            // Written with the xsi prefix and namespace; FromXml switches on "EncryptedSourceCodeType".
+            writer.WriteAttributeString("xsi", "type", @"http://www.w3.org/2001/XMLSchema-instance", @"EncryptedSourceCodeType");
+            // The key attributes are written without a namespace, matching the plain names ReadXml
+            // looks up.
+            writer.WriteStartAttribute("keyId");
             writer.WriteValue(Data.EncryptionInfo.KeyId);
             writer.WriteEndAttribute();
-            writer.WriteStartAttribute("encryptionKeyType", "http://telbezo.ch/pal3/api/v1/");
+            writer.WriteStartAttribute("encryptionKeyType");
             writer.WriteValue(Data.EncryptionInfo.EncryptionKeyType);
             writer.WriteEndAttribute();
-            writer.WriteStartAttribute("encryptionKeyVersion", "http://telbezo.ch/pal3/api/v1/");
+            writer.WriteStartAttribute("encryptionKeyVersion");
             writer.WriteValue(Data.EncryptionInfo.EncryptionKeyVersion);
             writer.WriteEndAttribute();
-            writer.WriteStartAttribute("signatureKeyVersion", "http://telbezo.ch/pal3/api/v1/");
+            writer.WriteStartAttribute("signatureKeyVersion");
             writer.WriteValue(Data.EncryptionInfo.SignatureKeyVersion);
             writer.WriteEndAttribute();
-            writer.WriteStartElement("entryPoint", "http://telbezo.ch/pal3/api/v1/");
-            writer.WriteString(EntryPoint);
-            writer.WriteEndElement();
+            writer.WriteAttributeString("entryPoint", EntryPoint);
 
             writer.WriteStartElement("Data", "http://telbezo.ch/pal3/api/v1/");
             // Each array's Length is read directly, so every one of the six arrays must be

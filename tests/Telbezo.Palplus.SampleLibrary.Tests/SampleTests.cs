@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Xml;
 using Telbezo.Palplus.Base.ParameterFramework;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.PalPlusApi;
@@ -235,6 +237,25 @@ end</Script>
                 // The oldest line makes room for the third, which the next read gets.
                 log.Info("third");
                 Assert.Contains("third", log.GetDeltaLog());
+            }
+        }
+
+        [Fact]
+        public void AnEncryptedScriptSourceReadsBackAsItWasWritten()
+        {
+            var source = new EncryptedScriptSource(7, 1, 2, 3, new byte[] { 1 }, new byte[] { 2 }, new byte[] { 3 }, new byte[] { 4 }, new byte[] { 5 }, new byte[] { 6 }, "Incubate");
+            var xml = new StringBuilder();
+            using (var writer = XmlWriter.Create(xml))
+            {
+                source.WriteXml(writer);
+            }
+            using (var reader = XmlReader.Create(new StringReader(xml.ToString())))
+            {
+                reader.MoveToContent();
+                var read = (EncryptedScriptSource)ScriptSource.FromXml(reader);
+                Assert.Equal("Incubate", read.EntryPoint);
+                Assert.Equal(7u, read.Data.EncryptionInfo.KeyId);
+                Assert.Equal(new byte[] { 6 }, read.Data.SessionKeySignature);
             }
         }
 
