@@ -231,23 +231,29 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
         {
             get
             {
-                // Reading out of range returns null rather than throwing, unlike the setter.
-                if(index < 0 || index >= scheduledActionBlocks.Count)
+                lock (SyncObject)
                 {
-                    return null;
-                }
+                    // Reading out of range returns null rather than throwing, unlike the setter.
+                    if(index < 0 || index >= scheduledActionBlocks.Count)
+                    {
+                        return null;
+                    }
 
-                return scheduledActionBlocks[index];
+                    return scheduledActionBlocks[index];
+                }
             }
             set
             {
-                // These indexer checks and the assignment run without the lock.
-                if(index < 0 || index >= scheduledActionBlocks.Count)
+                lock (SyncObject)
                 {
-                    throw new IndexOutOfRangeException();
-                }
+                    // These indexer checks and the assignment run under the lock.
+                    if(index < 0 || index >= scheduledActionBlocks.Count)
+                    {
+                        throw new IndexOutOfRangeException();
+                    }
 
-                scheduledActionBlocks[index] = value;
+                    scheduledActionBlocks[index] = value;
+                }
             }
         }
 
