@@ -74,7 +74,7 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 
         IList<IActionBlockTimingInformation> ISampleTimingInformation.ActionBlocks
         {
-            get { return actionBlocks as IList<IActionBlockTimingInformation>; }
+            get { return actionBlocks == null ? null : actionBlocks.Cast<IActionBlockTimingInformation>().ToList(); }
         }
 
         public int Duration
