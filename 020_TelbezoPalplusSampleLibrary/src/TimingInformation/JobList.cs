@@ -47,13 +47,17 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
         // see the job at its final position.
         OverlappingMethods.CheckOverlapping(job);
         OverlappingMethods.AllocateResources(job);
-        Add(job);
+        jobs.Add(job);
+        UpdateActionBlocks(job, CollectionChangeAction.Add);
 
       }
+
+      NotifyJobListChanged();
     }
 
     public void AddOverlapped(IEnumerable<Job> jobs)
     {
+      int addedJobs = 0;
       lock (syncObject)
       {
 
@@ -78,8 +82,15 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 
           OverlappingMethods.CheckOverlapping(job);
           OverlappingMethods.AllocateResources(job);
-          Add(job);
+          this.jobs.Add(job);
+          UpdateActionBlocks(job, CollectionChangeAction.Add);
+          addedJobs++;
         }
+      }
+
+      for (int i = 0; i < addedJobs; i++)
+      {
+        NotifyJobListChanged();
       }
     }
 
@@ -611,14 +622,17 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
 
     private void SortScheduledActionBlocks(Comparison<ActionBlock> comparison)
     {
-      // No need to sort twice
-      if (scheduledActionBlocksSorted)
+      lock (syncObject)
       {
-        return;
-      }
+        // No need to sort twice
+        if (scheduledActionBlocksSorted)
+        {
+          return;
+        }
 
-      scheduledActionBlocks.Sort(comparison);
-      scheduledActionBlocksSorted = true;
+        scheduledActionBlocks.Sort(comparison);
+        scheduledActionBlocksSorted = true;
+      }
     }
 
     #region Notify methods
