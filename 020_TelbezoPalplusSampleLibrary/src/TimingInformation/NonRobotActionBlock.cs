@@ -86,11 +86,12 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
                         // Example: duration 20, 12.4 s elapsed gives 6.6, which Convert.ToInt32
                         // rounds to 7.
                         double newTimer = (base.Duration - executedTime) - 1;
-                        if (newTimer < 0) return;
+                        if (newTimer < 0) newTimer = 0;
 
                         if (passiveActionTimer != null)
                         {
                             passiveActionTimer.ChangeTimer(Convert.ToInt32(newTimer));
+                            stretchTime = 0;
                         }
                         ActionBlock.logger.Debug(string.Format("Timer duration ({0}s.) changed. {1}", ToLogString(), newTimer));
                     }
