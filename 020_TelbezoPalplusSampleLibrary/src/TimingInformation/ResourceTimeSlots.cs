@@ -353,6 +353,7 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
             lock (syncObject)
             {
                 timeSlices.Add(timeslices);
+                timeSlicesCount++;
             }
         }
         #endregion
