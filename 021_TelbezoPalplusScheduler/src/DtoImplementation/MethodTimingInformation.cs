@@ -177,6 +177,10 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
                             reader.Read();
                         }
                     }
+
+                    // Steps past the ActionBlocks end tag (or its empty element) onto the record's
+                    // end tag.
+                    reader.Read();
                 }
             }
 
