@@ -96,6 +96,10 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
             }
 
             PositionCount = reader.ReadContentAsInt();
+
+            // consume the element
+            reader.MoveToElement();
+            reader.Skip();
         }
 
         public void WriteXml(XmlWriter writer)
