@@ -113,9 +113,11 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
             if (!reader.IsEmptyElement)
             {
                 reader.MoveToElement();
+                int depth = reader.Depth;
                 // If JitteringActionBlocks is missing, the reader is left at the end of this
                 // element, and the SampleStates search below finds nothing.
-                if (reader.ReadToDescendant("JitteringActionBlocks"))
+                bool hasJitteringActionBlocks = reader.ReadToDescendant("JitteringActionBlocks");
+                if (hasJitteringActionBlocks)
                 {
                     if (!reader.IsEmptyElement)
                     {
@@ -126,7 +128,7 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
                             // Reads one Id element and advances past it.
                             int actionBlock = reader.ReadElementContentAsInt();
                             actionBlocks.Add(actionBlock);
-                            reader.Read();
+                            reader.MoveToContent();
                         }
 
                         JitteringActionBlocks = actionBlocks;
@@ -134,7 +136,7 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
                 }
 
                 // read sample states
-                if (reader.ReadToDescendant("SampleStates"))
+                if (hasJitteringActionBlocks && reader.ReadToNextSibling("SampleStates"))
                 {
                     var sampleStates = new List<SampleStateInfo>();
                     if (!reader.IsEmptyElement)
@@ -144,12 +146,15 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
                         {
                             SampleStateInfo sampleState = SampleStateInfo.FromXml(reader);
                             sampleStates.Add(sampleState);
-                            reader.Read();
                         }
                     }
 
                     // An empty SampleStates element still replaces the list with a new empty one.
                     SampleStates = sampleStates;
+                }
+
+                while (reader.Depth > depth && reader.Read())
+                {
                 }
             }
 
