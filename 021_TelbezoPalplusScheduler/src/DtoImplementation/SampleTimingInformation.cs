@@ -204,6 +204,9 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
                             reader.Read();
                         }
                     }
+
+                    // Moves past the ActionBlockRefs end tag (or its empty element).
+                    reader.Read();
                 }
             }
 
