@@ -117,20 +117,35 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
             // Returns from the attribute to the element node, which ReadToDescendant needs as its
             // starting point.
             reader.MoveToElement();
+            int depth = reader.Depth;
 
-            // An empty CurrentSample element leaves the property null, which mirrors how WriteXml
-            // writes a null sample.
-            if (reader.ReadToDescendant("CurrentSample") && !reader.IsEmptyElement)
+            // A CurrentSample element without attributes leaves the property null, which mirrors
+            // how WriteXml writes a null sample.
+            if (reader.ReadToDescendant("CurrentSample") && reader.HasAttributes)
             {
-                this.CurrentSample = SampleStateInfo.FromXml(reader);
+                using (XmlReader subtree = reader.ReadSubtree())
+                {
+                    subtree.Read();
+                    this.CurrentSample = SampleStateInfo.FromXml(subtree);
+                }
             }
 
             // The search starts from wherever the reader stopped after CurrentSample, so it
             // depends on NextSample coming after CurrentSample.
-            if (reader.ReadToDescendant("NextSample") && !reader.IsEmptyElement)
+            if (reader.ReadToNextSibling("NextSample") && reader.HasAttributes)
             {
-                this.NextSample = SampleStateInfo.FromXml(reader);
+                using (XmlReader subtree = reader.ReadSubtree())
+                {
+                    subtree.Read();
+                    this.NextSample = SampleStateInfo.FromXml(subtree);
+                }
             }
+
+            while (!(reader.NodeType == XmlNodeType.EndElement && reader.Depth == depth) && reader.Read())
+            {
+            }
+
+            reader.ReadEndElement();
         }
 
         /// <summary>
