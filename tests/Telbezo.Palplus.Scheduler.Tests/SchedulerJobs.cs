@@ -12,6 +12,7 @@ using Telbezo.Palplus.SampleLibrary;
 using Telbezo.Palplus.SampleLibrary.Implementation.ScriptDefinition;
 using Telbezo.Palplus.SampleLibrary.TimingInformation;
 using Telbezo.Palplus.Scheduler;
+using Telbezo.Palplus.Scheduler.DtoImplementation;
 using Telbezo.Palplus.Scheduler.Implementation;
 using Telbezo.Palplus.Scheduler.Local;
 using Xunit;
@@ -212,6 +213,28 @@ end</Script>
                 Assert.Equal(SampleState.Refused, standard.State);
                 Assert.Equal("Cannot execute overlappable scripts", standard.InvalidReason);
             }
+        }
+
+        [Fact]
+        public void ReadsBackATimingItWrote()
+        {
+            var block = new ActionBlockTimingInformation(7, ActionBlockType.PutIncubator, ResourceType.Robot, "Robot", 0, 10, 20);
+            var written = new TimingInformation(new[] { new ResourceDescription("Robot", ResourceType.Robot, 1) },
+                new[] { new SampleTimingInformation("S1", 0, new IActionBlockTimingInformation[0]), new SampleTimingInformation("S2", 3, new IActionBlockTimingInformation[0]) },
+                new[] { block });
+            var text = new StringWriter();
+            using (var writer = System.Xml.XmlWriter.Create(text))
+            {
+                writer.WriteStartElement("Schedule");
+                written.WriteXml(writer);
+                writer.WriteEndElement();
+            }
+            var read = new TimingInformation(new IResourceDescription[0]);
+            var reader = System.Xml.XmlReader.Create(new StringReader(text.ToString()));
+            reader.MoveToContent();
+            read.ReadXml(reader);
+            Assert.Equal(new[] { "S1", "S2" }, read.SampleTimings.Select(t => t.SampleId));
+            Assert.Equal(20, read.ActionBlockTimings.Single().Duration);
         }
 
         [Fact]

@@ -185,11 +185,12 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
 				// earlier sample timings instead of appending to them.
 				this.sampleTimings = new List<ISampleTimingInformation>();
 				List<IActionBlockTimingInformation> actionBlocksList = new List<IActionBlockTimingInformation>();
-                if (reader.ReadToDescendant("SampleTimings"))
+                if (reader.IsStartElement("SampleTimings") || reader.ReadToDescendant("SampleTimings"))
 				{
 					// ActionBlocks is nested as the first child of SampleTimings, and the sample
 					// entries follow it. WriteXml emits it in that position, so the two methods
 					// must change together.
+					bool sampleTimingsEmpty = reader.IsEmptyElement;
 					if (reader.ReadToDescendant("ActionBlocks"))
 					{
 						if (!reader.IsEmptyElement)
@@ -199,6 +200,7 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
 							{
 								IActionBlockTimingInformation actionBlockInfo = ActionBlockTimingInformation.FromXml(reader);
 								actionBlocksList.Add(actionBlockInfo);
+								reader.Read();
 							}
 						}
 						// actionblocks is only replaced when an ActionBlocks element is found.
@@ -206,9 +208,9 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
 						this.actionblocks = actionBlocksList;
 						reader.Read();
 					}
-					if (!reader.IsEmptyElement)
+					if (!sampleTimingsEmpty)
 					{
-                        reader.Read();
+                        reader.MoveToContent();
                         while (reader.NodeType != XmlNodeType.EndElement)
                         {
                             ISampleTimingInformation sampleInfo = SampleTimingInformation.FromXml(reader);
