@@ -247,9 +247,9 @@ namespace Telbezo.Palplus.Scheduler.Execution
 
       lock (syncObject)
       {
-        // Only the enumerator is taken under the lock; iterating afterwards reads the live list
-        // unlocked, and a change in between makes MoveNext throw InvalidOperationException.
-        result = batchList.GetEnumerator();
+        // A copy of the list is taken under the lock; iterating afterwards reads that copy, so
+        // later changes to the list do not affect it.
+        result = new List<Batch>(batchList).GetEnumerator();
       }
 
       return result;
