@@ -140,12 +140,15 @@ namespace Telbezo.Palplus.Scheduler.Execution
         }
 
         /// <summary>
-        /// Copies the list without taking the lock, so a concurrent Enqueue or dequeue can
+        /// Copies the list under the lock, so a concurrent Enqueue or dequeue cannot
         /// interfere with the copy.
         /// </summary>
         public IEnumerable<Batch> GetElements()
         {
-            return batchList.ToArray();
+            lock (internalQueue)
+            {
+                return batchList.ToArray();
+            }
         }
     }
 }
