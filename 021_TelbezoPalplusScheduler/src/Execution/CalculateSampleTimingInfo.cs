@@ -94,7 +94,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
 
         /// <summary>
         /// Returns the wait-overlap block's primary duration, overridden by a same-named sample
-        /// list parameter (name match ignores case) in SI units; int.MinValue when no such block
+        /// list parameter (name match ignores case) in SI units; zero when no such block
         /// exists.
         /// </summary>
         private static int GetIncubationTime(ISample sample, ISampleTimingInformation sampleTimingInfo)
@@ -113,7 +113,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             }
             else
             {
-                incubationTimeinSeconds = int.MinValue;
+                incubationTimeinSeconds = 0;
             }
 
             return incubationTimeinSeconds;
