@@ -139,6 +139,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             IsRunning = true;
             currentBatch = batch;
             StartExecution();
+            batch.StartTime = executionEngine.StartTime;
         }
 
         /// <summary>
@@ -315,7 +316,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
         /// <summary>
         /// The strategy is chosen again on every access from the current BufferTime setting, so
         /// changing that setting takes effect at the next jitter event. Each strategy is built once
-        /// over currentBatch.Jobs and keeps that list.
+        /// per execution start over currentBatch.Jobs and keeps that list.
         /// </summary>
         private JitterTherapist JitterTherapist
         {
@@ -345,6 +346,9 @@ namespace Telbezo.Palplus.Scheduler.Execution
         private void StartExecution()
         {
             logger.Info(string.Format("Starting execution of batch with {0} jobs.", currentBatch.Jobs.Count));
+
+            jitterTherapyWithBuffer = null;
+            jitterTherapyWithoutBuffer = null;
 
             // A new engine is created on every start, over the action blocks the batch holds at
             // this moment.
