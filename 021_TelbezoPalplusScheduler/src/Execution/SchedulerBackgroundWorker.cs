@@ -39,9 +39,9 @@ namespace Telbezo.Palplus.Scheduler.Execution
         public SchedulerBackgroundWorker()
         {
             // The thread starts inside the constructor, so it runs before any event handler can be
-            // attached. IsBackground is left false, so this thread keeps the process alive while
-            // the loop runs.
-            thread = new Thread(DoWork) { Name = "Scheduler Backgroundworker" };
+            // attached. IsBackground is set to true, so this thread does not keep the process
+            // alive once the application shuts down.
+            thread = new Thread(DoWork) { Name = "Scheduler Backgroundworker", IsBackground = true };
             thread.Start();
         }
         #endregion
