@@ -124,9 +124,9 @@ namespace Telbezo.Palplus.Scheduler.Execution
                     actionBlock.StartTime = jitteringActionBlock.StartTime + roundedNewPassed1;
 
                     var extension = actionBlock.Duration - actionBlock.DurationExtension;
-                    // The sign of the difference is applied to (1 - ratio) * passed2; that product
-                    // is already negative when the block grew.
-                    var roundedPassed2 = Math.Sign(durationDifference) * Convert.ToInt32((1 - ratio) * passed2); 
+                    // The remaining overlap changes by (ratio - 1) * passed2; that product
+                    // is negative when the block shrank.
+                    var roundedPassed2 = Convert.ToInt32((ratio - 1) * passed2); 
                     extension += roundedPassed2; // round to .0s start time
                     actionBlock.Duration = extension;
                     continue;
@@ -153,7 +153,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
                     var durationRatio = (jitteringActionBlock.Duration - Math.Ceiling(newDuration)) / jitteringActionBlock.Duration;
                     var passed = Math.Abs(jitteringActionBlock.StartTime - (actionBlock.StartTime + actionBlock.Duration));
                     var extension = actionBlock.Duration - actionBlock.DurationExtension;
-                    var roundedPassed = Math.Sign(durationDifference) * Convert.ToInt32(durationRatio * passed);
+                    var roundedPassed = Convert.ToInt32(-durationRatio * passed);
                     extension += roundedPassed; // round to .0s start time
                     actionBlock.Duration = extension;
                 }
