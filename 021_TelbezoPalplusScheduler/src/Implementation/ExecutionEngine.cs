@@ -269,9 +269,9 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             }
             catch (Exception e)
             {
-                // isUpdating is not reset on this path, so every later tick is skipped.
+                // isUpdating is reset on this path, so later ticks still run.
                 logger.ErrorException("Unhandled exception in OnOneSecondElapsed(...) encountered!", e);
-                throw;
+                this.isUpdating = false;
             }
         }
 
