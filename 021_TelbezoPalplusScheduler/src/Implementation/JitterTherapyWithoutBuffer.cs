@@ -295,12 +295,12 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             else
             {
                 var indexOfAssociatedSample = sampleList.IndexOf(jitteringActionBlock.AssociatedJob);
-                if (indexOfAssociatedSample > 0 && indexOfAssociatedSample < sampleList.Count)
+                if (indexOfAssociatedSample > 0 && indexOfAssociatedSample + 1 < sampleList.Count)
                 {
-                    // ElementAt takes the value already found by IndexOf, so it returns the
-                    // associated job itself; the comparison then checks this job's own end against
-                    // its own start.
-                    var succeedingJob = sampleList.ElementAt(indexOfAssociatedSample);
+                    // ElementAt takes the index after the one found by IndexOf, so it returns the
+                    // succeeding job; the comparison then checks this job's end against the next
+                    // job's start.
+                    var succeedingJob = sampleList.ElementAt(indexOfAssociatedSample + 1);
                     if (jitteringActionBlock.AssociatedJob.StartTime + jitteringActionBlock.EndTime > succeedingJob.StartTime)
                     {
                         PostponePendingJobs(elapsedTime);
