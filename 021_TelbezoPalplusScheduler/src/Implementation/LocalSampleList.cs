@@ -212,9 +212,10 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
         // A sample is also a duplicate when the same client's sample with that id is already
         // running.
-        if ((runningSample != null) &&
-            (runningSample.AssignedClientId == clientId) &&
-            (runningSample.SampleId == sampleToCheck.SampleId))
+        ISample currentRunningSample = runningSample;
+        if ((currentRunningSample != null) &&
+            (currentRunningSample.AssignedClientId == clientId) &&
+            (currentRunningSample.SampleId == sampleToCheck.SampleId))
           return false;
       }
 
