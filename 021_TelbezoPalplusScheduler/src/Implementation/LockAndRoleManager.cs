@@ -195,8 +195,8 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 // Allow to restore a lock if the machine was temporarily siezed by another client app
             }
 
-            // CanLock and the add below hold syncRoot separately, so two callers can both pass the
-            // checks before either one adds.
+            // CanLock is checked again under syncRoot right before the add, so two callers cannot
+            // both pass the checks and add.
             if (!CanLock(clientId))
             {
                 return false;
@@ -212,6 +212,11 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             {
                 lock (syncRoot)
                 {
+                    if (!CanLock(clientId) || !TryGetAssignedRole(clientId, out role))
+                    {
+                        return false;
+                    }
+
                     clientsWithLock.Add(new CdsValueObject(clientId, cdsDescription, role));      
                 }
 
@@ -489,10 +494,9 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             IEnumerable<string> clients;
             lock (syncRoot)
             {
-                // The Select runs lazily after the lock is released, so a caller enumerates the
-                // live list without the lock and may hit an InvalidOperationException if the list
-                // changes meanwhile.
-                clients = clientsWithLock.Select(clientWithLock => clientWithLock.Description);
+                // The Select is copied to a list while the lock is held, so a caller enumerates a
+                // snapshot rather than the live list.
+                clients = clientsWithLock.Select(clientWithLock => clientWithLock.Description).ToList();
             }
 
             return clients;
@@ -507,7 +511,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             IEnumerable<string> clients;
             lock (syncRoot)
             {
-                clients = clientsWithLock.Select(clientWithLock => clientWithLock.ClientId);
+                clients = clientsWithLock.Select(clientWithLock => clientWithLock.ClientId).ToList();
             }
 
             return clients;
