@@ -105,8 +105,9 @@ namespace Telbezo.Palplus.Scheduler.Implementation
       IList<ISample> sampleList;
       bool foundList = samples.TryGetValue(sampleToRemove.AssignedClientId, out sampleList);
 
-      if (foundList)
-        sampleList.Remove(sampleToRemove);
+      if (!foundList)
+        return;
+      sampleList.Remove(sampleToRemove);
 
       // When a station's last sample goes, the station leaves the rotation. Otherwise it moves to
       // the back.
