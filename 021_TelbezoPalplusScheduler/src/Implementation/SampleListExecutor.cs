@@ -470,9 +470,17 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 }
                 catch (PalException ex)
                 {
-                    // After a PalException, sample still holds the previous value, so the loop
-                    // continues with the next sample, or stops if none had run yet.
+                    // After a PalException, the failed sample is removed and reported finished, so
+                    // the loop continues with the next sample; if none was running, sample keeps
+                    // its previous value.
                     logger.ErrorException("Unexpected exception caught while processing one sample.", ex);
+                    ISample failedSample = currentlyRunningSample;
+                    if (failedSample != null)
+                    {
+                        localSampleList.RemoveRunningSample();
+                        NotifySampleFinished(failedSample);
+                        sample = failedSample;
+                    }
                 }
             } while (sample != null);
         }
