@@ -46,9 +46,9 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             IEnumerable<ISample> result;
             lock (syncObject)
             {
-                // Hands back the live queue rather than a copy, so enumerating it happens outside
-                // the lock; ToArray gives a snapshot.
-                result = sampleListQueue;    
+                // Hands back a copy rather than the live queue, so enumerating it outside
+                // the lock is safe; ToArray gives a snapshot.
+                result = sampleListQueue.ToArray();    
             }
 
             return result;
@@ -56,15 +56,15 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
         public ISample GetNextSample()
         {
-            // The count is read before the lock, so two callers can both see one sample left, and
-            // the second Dequeue then throws InvalidOperationException.
+            // The count is read before the lock and checked again inside it, so two callers that
+            // both see one sample left cannot dequeue from an empty queue.
             if (sampleListQueue.Count == 0) return null;
 
             ISample result;
 
             lock (syncObject)
             {
-                result = sampleListQueue.Dequeue();
+                result = sampleListQueue.Count > 0 ? sampleListQueue.Dequeue() : null;
             }
            
             return result;
