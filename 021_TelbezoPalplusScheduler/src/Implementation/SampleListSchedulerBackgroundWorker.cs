@@ -40,7 +40,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
         private bool isDisposed;
 
-        private bool isRunning;
+        private volatile bool isRunning;
 
         private volatile bool stopProcessing;
 
@@ -124,7 +124,6 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         public void EndTimingRun(int measuredTime)
         {
             timingRunTime = measuredTime;
-            isRunning = true;
             signalTimingRunFinished.Set();
         }
 
@@ -152,11 +151,8 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
             signalQueueLoaded.Set();
 
-            // Set releases a thread waiting for a timing run; the Reset keeps the signal from
-            // carrying over to a later wait when no thread was waiting.
+            // Set releases a thread waiting for a timing run, or one that reaches its wait later.
             signalTimingRunFinished.Set();
-
-            signalTimingRunFinished.Reset();
         }
 
         public void Reset()
@@ -179,9 +175,11 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             signalTimingRunFinished.Set();
             signalTimingRunFinished.Reset();
 
+            var spinWait = new SpinWait();
             while (isRunning)
             {
                 // wait for the worker thread to terminate
+                spinWait.SpinOnce();
             }
         }
 
@@ -308,6 +306,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             NotifySampleProcessed(job);
 
             signalTimingRunFinished.WaitOne();
+            isRunning = true;
         }
 
         public Job CreateJob(ISample sample, ISampleTimingInformation sampleTimingInfo)
@@ -322,7 +321,10 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             sample.TimingInformation = job;
 
             var incubationTime = GetIncubationTime(sample, sampleTimingInfo);
-            CoerceIncubationTime(job, incubationTime);
+            if (incubationTime != int.MinValue)
+            {
+                CoerceIncubationTime(job, incubationTime);
+            }
 
             var analysisTime = GetAnalysisTime(sample, sampleTimingInfo);
             // Zero means unknown. It falls back to the measured time, which is still 0 if no
