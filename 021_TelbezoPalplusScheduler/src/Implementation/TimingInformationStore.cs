@@ -522,7 +522,17 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
             var oldestFilename = TimingInformationStore.GetMethodName(oldestFile);
 
-            var oldestMethodHash = TimingInformationStore.GetMethodHash(oldestFile);
+            string oldestMethodHash;
+            try
+            {
+                oldestMethodHash = TimingInformationStore.GetMethodHash(oldestFile);
+            }
+            catch (XmlException)
+            {
+                // A file that cannot be parsed has no readable hash, so it is removed directly.
+                File.Delete(oldestFile);
+                return;
+            }
 
             // The method hash is read from the file contents, so the deletion matches this exact
             // file even when other files share its name pattern.
