@@ -121,9 +121,8 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         {
             this.CheckParameter(parameterName, typeof(T));
             object val;
-            // TryGetValueInternal also succeeds with the description's default value, and throws
-            // instead of returning false when there is neither a value nor a default. So this
-            // method returns false only if that method is changed.
+            // TryGetValueInternal also succeeds with the description's default value, and returns
+            // false when there is neither a value nor a default.
             if (this.TryGetValueInternal(parameterName, out val))
             {
                 value = (T)val;
@@ -144,8 +143,12 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         {
             this.CheckParameter(parameterName, typeof(T));
             object val;
-            this.TryGetValueInternal(parameterName, out val);
-            // Throws PalResourceNotAvailableException from TryGetValueInternal when there is no
+            if (!this.TryGetValueInternal(parameterName, out val))
+            {
+                throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
+            }
+
+            // Throws PalResourceNotAvailableException above when there is no
             // value and no default. A null value cast to a value type T throws
             // NullReferenceException.
             return (T)val;
@@ -160,7 +163,11 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         {
             this.CheckParameter(parameterName);
             object val;
-            this.TryGetValueInternal(parameterName, out val);
+            if (!this.TryGetValueInternal(parameterName, out val))
+            {
+                throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
+            }
+
             return val;
         }
 
@@ -173,7 +180,11 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         {
             this.CheckParameter(parameterName, typeof(Quantity));
             object val;
-            this.TryGetValueInternal(parameterName, out val);
+            if (!this.TryGetValueInternal(parameterName, out val))
+            {
+                throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
+            }
+
             // The stored number is taken to be in SI units, matching SetQuantity, which stores
             // ValueSI. For example a stored 0.002 for a parameter described in millilitres comes
             // back as 0.002 in the SI unit.
@@ -198,8 +209,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
                 return true;
             }
 
-            // A default Quantity is returned on failure; with the current TryGetValueInternal this
-            // line is reached only if that method returns false.
+            // A default Quantity is returned on failure.
             quantity = new Quantity();
             return false;
         }
@@ -315,9 +325,9 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
                 return true;
             }
 
-            // The exception is thrown instead of returning false, so every caller without its own
-            // handling sees the missing value as an error.
-            throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
+            // Neither a value nor a default exists.
+            value = null;
+            return false;
         }
 
         /// <summary>
