@@ -113,6 +113,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
     {
       if (reader == null)
         throw new ArgumentNullException( "reader" );
+      int depth = reader.Depth;
 
       //Job_Defintion/@jobName
       if (!reader.MoveToAttribute( "jobName" ))
@@ -158,7 +159,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
       if (!reader.IsEmptyElement)
       {
         reader.MoveToElement();
-        if (reader.ReadToDescendant( "SampleParameterDescriptions" ))
+        if (reader.IsStartElement( "SampleParameterDescriptions" ) || reader.ReadToDescendant( "SampleParameterDescriptions" ))
         {
           if (!reader.IsEmptyElement)
           {
@@ -175,6 +176,9 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         }
         reader.MoveToElement();
       }
+      while (reader.Depth > depth)
+        reader.Read();
+      reader.Read();
     }
 
     /// <summary>
