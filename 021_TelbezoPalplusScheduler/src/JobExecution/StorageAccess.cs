@@ -310,10 +310,10 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
 			// Get the file paths.
 			string sourcePath = BuildFilePath(sourceFileName);
 			// Takes the text between the first and second dot of the source name as the extension
-			// for the destination name. A source name without a dot throws from ElementAt here,
-			// before the lock is taken.
-			string fileExtension = sourceFileName.Split('.').ElementAt(1);
-			string destinationPath = BuildFilePath(destinationFileName + "." + fileExtension);
+			// for the destination name. A source name without a dot leaves the destination name
+			// as given.
+			string fileExtension = sourceFileName.Split('.').ElementAtOrDefault(1);
+			string destinationPath = BuildFilePath(fileExtension == null ? destinationFileName : destinationFileName + "." + fileExtension);
 
 			lock (syncObject)
 			{
