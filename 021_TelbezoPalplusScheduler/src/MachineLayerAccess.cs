@@ -201,8 +201,8 @@ namespace Telbezo.Palplus.Scheduler
 		/// <returns>A list of machine objects of type IIncubator.</returns>
 		public IEnumerable<IMachineObjectData> GetAvailableIncubators()
 		{
-			// The false flag returns only the first match, not every incubator in the container.
-			return dataService.GetMachineObjects(MachineObjectReference.FromCapability("IIncubator"), ParameterFragment.Recursive, false);
+			// The true flag searches recursively and returns every incubator found.
+			return dataService.GetMachineObjects(MachineObjectReference.FromCapability("IIncubator"), ParameterFragment.Recursive, true);
 		}
 
 		/// <summary>
@@ -240,7 +240,6 @@ namespace Telbezo.Palplus.Scheduler
 		private void ClearAvailableResources() {
 			lock (availableResourcesLock) {
 				if (this.availableResources != null) {
-					availableResources.Clear();
 					// Setting the list to null makes the next GetAvailableResources call rebuild
 					// it.
 					availableResources = null;
