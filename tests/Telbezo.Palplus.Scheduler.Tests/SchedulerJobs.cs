@@ -259,6 +259,19 @@ end</Script>
         }
 
         [Fact]
+        public void PlaysSamplesOfflineWithNoOneListening()
+        {
+            using (var host = new SchedulerHost())
+            {
+                var offline = new Remote.OfflineSchedulerService(host.Factory.GetService<IMachineDataService>());
+                var sample = host.Sample(Incubation, "P1");
+                offline.ExecuteSamples(host.Client, new[] { sample }, false);
+                host.WaitFor(sample);
+                Assert.Equal(SampleState.Done, sample.State);
+            }
+        }
+
+        [Fact]
         public void StopsAndAbortsRunningSamples()
         {
             using (var host = new SchedulerHost())

@@ -69,7 +69,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
             return true;
         }
 
-        public event EventHandler<SampleStateChangedEventArgs> SampleStateChanged;
+        public event EventHandler<SampleStateChangedEventArgs> SampleStateChanged = delegate { };
 
         public event EventHandler SequenceAborted;
 
@@ -231,8 +231,8 @@ namespace Telbezo.Palplus.Scheduler.Remote
                     {
                         logger.Debug("Sample:{0}", sample);
                         sample.State = SampleState.Queued;
-                        // SampleStateChanged is raised without a null check, so running samples
-                        // with no subscriber throws inside the pool thread.
+                        // SampleStateChanged always holds an empty handler, so it is raised without
+                        // a null check even when there is no subscriber.
                         this.SampleStateChanged(this, new SampleStateChangedEventArgs(clientId, sample.SampleId, sample.State, "", DateTime.Now));
 
                         // Ready (waiting for its start) is set without raising an event; the next
