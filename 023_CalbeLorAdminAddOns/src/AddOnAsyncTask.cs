@@ -62,13 +62,22 @@ namespace CalbeLorAdmin.AddOns
 
 				        // Both mutexes are taken for the whole batch, database first, and
 				        // uninstall takes them in the same order.
-				        using (new DatabaseMutex())
-				        using (new IsolatedStorageMutex())
-				            errorResults = Process(pInstallationParameters.Items, pInstallationParameters.IsCoreComponentMode, pInstallationParameters.UserID, task, out appPoolRestartRequired);
-
-				        // This reset is not in a finally block, so an exception escaping Process
-				        // or either mutex leaves the flag set and every later job is refused.
-				        _bAddOnProcessing = false;
+				        try
+				        {
+				            using (new DatabaseMutex())
+				            using (new IsolatedStorageMutex())
+				                errorResults = Process(pInstallationParameters.Items, pInstallationParameters.IsCoreComponentMode, pInstallationParameters.UserID, task, out appPoolRestartRequired);
+				        }
+				        catch (Exception ex)
+				        {
+				            HandleProcessException(ex, pInstallationParameters.IsCoreComponentMode, errorResults);
+				        }
+				        finally
+				        {
+				            // Reset in finally so an exception escaping Process or either mutex
+				            // never leaves later jobs blocked.
+				            _bAddOnProcessing = false;
+				        }
 
 				        if (errorResults.Any())
 				        {
