@@ -87,9 +87,12 @@ namespace CalbeLorAdmin.AddOns
             if (rc != null)
                 ret.Merge(rc);
 
-            rc = CheckUninstReqConflicts(manifests, manifestRemoved);
-            if (rc != null)
-                ret.Merge(rc);
+            if (manifestInstalled == null || manifestRemoved == null || manifestRemoved.Guid != manifestInstalled.Guid)
+            {
+                rc = CheckUninstReqConflicts(manifests, manifestRemoved);
+                if (rc != null)
+                    ret.Merge(rc);
+            }
 
             FileNameConflicts fnc = CheckFileNameConflicts(manifests, manifestRemoved, manifestInstalled);
             if (fnc != null)
@@ -257,7 +260,7 @@ namespace CalbeLorAdmin.AddOns
                                 {
                                     foreach (string v2 in ap.Versions)
                                     {
-                                        if (CompareRequiredVersion(m2.Version, v2, true))
+                                        if (CompareRequiredVersion(v2, m2.Version, true))
                                         {
                                             versionmtch = true;
                                             break;
@@ -274,7 +277,7 @@ namespace CalbeLorAdmin.AddOns
                                     dr2.ReqConflictConflictedWith = id;
                                     // An installed add-on that declares no versions always counts
                                     // as a mismatch, and ap.Versions is then null here.
-                                    dr2.ReqConflictVersions = string.Join("; ", ap.Versions.ToArray());
+                                    dr2.ReqConflictVersions = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
                                     conflicts.Requires.AddRequiresRow(dr2);
                                 }
                             }
@@ -298,8 +301,10 @@ namespace CalbeLorAdmin.AddOns
                 foreach (int id in manifests.Keys)
                 {
                     Manifest m2 = manifests[id];
-                    // The other add-ons' RequiresApplications is used without a null check, so
-                    // each stored manifest is expected to have the list.
+                    // Stored manifests without a RequiresApplications list depend on nothing and
+                    // are skipped.
+                    if (m2.RequiresApplications == null)
+                        continue;
                     foreach (Dependency ap in m2.RequiresApplications)
                     {
                         if (ap.Type != DependencyType.Platform)
@@ -314,8 +319,8 @@ namespace CalbeLorAdmin.AddOns
                                 // VersionFound and Versions both take the dependent add-on's
                                 // required versions, because the version being removed is not
                                 // looked up here.
-                                dr2.ReqConflictVersionFound = string.Join("; ", ap.Versions.ToArray());
-                                dr2.ReqConflictVersions = string.Join("; ", ap.Versions.ToArray());
+                                dr2.ReqConflictVersionFound = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
+                                dr2.ReqConflictVersions = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
                                 conflicts.Requires.AddRequiresRow(dr2);
                             }
                         }

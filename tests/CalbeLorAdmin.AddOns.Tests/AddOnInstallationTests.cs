@@ -354,6 +354,28 @@ namespace CalbeLorAdmin.AddOns.Tests
             }
         }
 
+        [Fact]
+        public void CheckConflicts_AcceptsAnInstalledAddOnWhoseVersionMeetsAWildcardRequirement()
+        {
+            Guid first = Guid.NewGuid(), second = Guid.NewGuid();
+            string dir = NewDir();
+            try
+            {
+                AsyncTaskStatus status = Install(Generate(dir, LayoutComponent(dir, Guid.NewGuid(), "Stock", "K" + first.ToString("N") + ".lyt"), first, "Stock Add-On", "1.0"));
+                Assert.True(status.Status == AsyncTaskStatus.CheckStatus.Success, status.Result);
+
+                Manifest manifest;
+                using (var addOn = new AddOnPackager.AddOnFile(AddOnBytes(Generate(dir, LayoutComponent(dir, Guid.NewGuid(), "Inventory", "K" + second.ToString("N") + ".lyt"), second, "Inventory Add-On", "1.0"))))
+                    manifest = addOn.Manifest;
+                manifest.RequiresApplications = new List<Dependency> { new Dependency { Guid = first.ToString(), Type = DependencyType.AddOn, Versions = new List<string> { "1.*" } } };
+                Assert.Empty(RequirementConflicts.NewMerged(AddOnConflicts.CheckConflicts(0, manifest)).Requires);
+            }
+            finally
+            {
+                Uninstall(first);
+            }
+        }
+
         /// <summary>A model fragment as an add-on carries it: a package of model.cfg and the model's sources.</summary>
         private static string Fragment(string dir, string model, Guid modelGuid, string source)
         {
