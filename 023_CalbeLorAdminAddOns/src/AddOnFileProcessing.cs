@@ -71,11 +71,10 @@ namespace CalbeLorAdmin.AddOns
                 if (removedAddons.Contains(addOnId))
                     continue;
 
-                // A row with no stored package returns null here, and dereferencing Manifest would
-                // then throw.
+                // A row with no stored package returns null here, and such a row is skipped.
                 using (var sdbx = GetAddOnsSDBXFile(ar))
                 {
-                    if (sdbx.Manifest.Files != null)
+                    if (sdbx?.Manifest.Files != null)
                     {
                         foreach (var ff in sdbx.Manifest.Files)
                         {
@@ -394,8 +393,8 @@ namespace CalbeLorAdmin.AddOns
         }
 
         /// <summary>
-        /// The file paths are returned in manifest order. A row without a stored package makes the
-        /// using block dereference null. A null Files list throws as well.
+        /// The file paths are returned in manifest order. A row without a stored package gives
+        /// none. A null Files list throws.
         /// </summary>
         private static string[] GetAllFileNamesByType(CalbeLorAdmin.DBSchema.AddOns.AddOn.tblAddOnRow ar, CalbeLorAdmin.ManifestSchema.FileType fileType)
         {
@@ -404,6 +403,8 @@ namespace CalbeLorAdmin.AddOns
 
             using (CalbeLorAdmin.AddOnPackager.AddOnFile sdbx = GetAddOnsSDBXFile(ar))
             {
+                if (sdbx == null)
+                    return moduleList.ToArray();
                 foreach (CalbeLorAdmin.ManifestSchema.File jr in sdbx.Manifest.Files)
                 {
                     if (jr.Type == fileType)
@@ -550,7 +551,7 @@ namespace CalbeLorAdmin.AddOns
 
                     using (CalbeLorAdmin.AddOnPackager.AddOnFile sdbx = GetAddOnsSDBXFile(ar))
                     {
-                        if (sdbx.Manifest.Files != null)
+                        if (sdbx?.Manifest.Files != null)
                         {
                             // This is the total file count for the package, used only in the
                             // progress message.
@@ -593,7 +594,7 @@ namespace CalbeLorAdmin.AddOns
 
                     using (CalbeLorAdmin.AddOnPackager.AddOnFile sdbx = GetAddOnsSDBXFile(ar))
                     {
-                        if (sdbx.Manifest.Files != null)
+                        if (sdbx?.Manifest.Files != null)
                         {
                             int fileIndex = sdbx.Manifest.Files.Count;
 

@@ -40,7 +40,7 @@ namespace CalbeLorAdmin.AddOns {
                     // The sdbx is disposed after each row, so only one add-on package is held open
                     // at a time.
                     using (var sbdx = AddOnFileProcessing.GetAddOnsSDBXFile(addOnRow)) {
-                        if ((sbdx.Manifest.Files != null) && (sbdx.Manifest.Files.Count > 0)) {
+                        if ((sbdx?.Manifest.Files != null) && (sbdx.Manifest.Files.Count > 0)) {
                             _logger.Info("UpdateModelSource, sbdx.ManifestFiles.Count=" + sbdx.Manifest.Files.Count);
                             IEnumerable<File> filesWithSource = sbdx.Manifest.Files.Where(files => files.Type == FileType.DataModelExtension);
                             if ((filesWithSource != null) && ( filesWithSource.Count() > 0 )) {
