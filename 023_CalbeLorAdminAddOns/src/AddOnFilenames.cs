@@ -225,7 +225,7 @@ namespace CalbeLorAdmin.AddOns
                     break;
                 case FileType.ExtensionVersion:
                     destFileName = Path.Combine(reportingRoot, Dir_Custom);
-                    destFileName = Path.Combine(reportingRoot, originalFileName);
+                    destFileName = Path.Combine(destFileName, originalFileName);
                     break;
                 case FileType.InformationManagerContentPartInfo:
                     destFileName = Path.Combine(reportingRoot, Dir_ContentPartInfo);
