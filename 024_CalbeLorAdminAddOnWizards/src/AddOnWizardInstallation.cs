@@ -36,6 +36,7 @@ namespace CalbeLorAdmin.AddOnWizards
             public FileNameConflicts FileNameConflicts;
             public FeatureConflicts FeatureConflicts;
             public Manifest Manifest;
+            public Action ApplyParameters;
         }
 
         private System.ComponentModel.BackgroundWorker bgMain;
@@ -198,7 +199,9 @@ namespace CalbeLorAdmin.AddOnWizards
 
                     if (SrvcAcc.AddOnGetManifest(this, this.Parameters.AddOnToBeUpdatedId, out oxD))
                     {
-                        this.InstallationProcess();
+                        this.Parameters.ErrorOccurred = true;
+                        this.GoToFinalPage();
+                        return;
                     }
 
                     this.Parameters.AddOnToBeUpdatedManifest = CalbeLorAdmin.ManifestSchema.SchemaTools.DeserializeManifest(oxD);
@@ -244,6 +247,13 @@ namespace CalbeLorAdmin.AddOnWizards
                                     InstallList il = new InstallList();
                                     il.Manifest = this.Parameters.Manifest;
                                     il.byAddOnFile = byAddOnFile;
+                                    string componentName = onName;
+                                    var addOnHash = aa;
+                                    il.ApplyParameters = delegate
+                                    {
+                                        this.Parameters.ComponentName = componentName;
+                                        this.Parameters.AddOnHash = addOnHash;
+                                    };
 
                                     iList.Add(il);
                                 }
@@ -325,10 +335,15 @@ namespace CalbeLorAdmin.AddOnWizards
             while (this.iList.Count > 0)
             {
                 InstallList il = this.iList[0];
-                lblProgressDetail.Text = string.Format("Installing \"{0}\"", il.Manifest.Name);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    lblProgressDetail.Text = string.Format("Installing \"{0}\"", il.Manifest.Name);
+                });
 
-                // Component name and hash are taken from Parameters at send time, not from the
-                // entry.
+                // Component name and hash are taken from Parameters at send time. An entry that
+                // carries its own values copies them into Parameters first.
+                if (il.ApplyParameters != null)
+                    il.ApplyParameters();
                 SrvcAcc.AddOnInstall(null, il.gTaskGuid, il.byAddOnFile, il.RequirementConflicts,
                     il.FileNameConflicts, il.FeatureConflicts, this.Parameters.Password, this.Parameters.ComponentName, this.Parameters.AddOnHash);
 
@@ -365,7 +380,10 @@ namespace CalbeLorAdmin.AddOnWizards
                         }
                         catch (Exception)
                         {
-                            lblProgressDetail.Text = string.Format("Error checking status. Retrying {0} of {1}", i, 6);
+                            this.Invoke((MethodInvoker)delegate
+                            {
+                                lblProgressDetail.Text = string.Format("Error checking status. Retrying {0} of {1}", i, 6);
+                            });
                             System.Threading.Thread.Sleep(PollTimeout);
                         }
                     }
@@ -384,14 +402,7 @@ namespace CalbeLorAdmin.AddOnWizards
                         switch (ats.Status)
                         {
                             case AsyncTaskStatus.CheckStatus.Processing:
-                                if (ats.Result == null)
-                                {
-                                    lblProgressDetail.Text = string.Empty;
-                                }
-                                else
-                                {
-                                    lblProgressDetail.Text = ats.Result;
-                                }
+                                this.Invoke((MethodInvoker)delegate { lblProgressDetail.Text = ats.Result ?? string.Empty; });
 
                                 // Throttles polling while the server is still working.
                                 System.Threading.Thread.Sleep(PollTimeout);
