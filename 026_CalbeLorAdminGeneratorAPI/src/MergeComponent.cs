@@ -39,7 +39,7 @@ namespace CalbeLorAdmin.GeneratorAPI
             // the directory is taken from the given name.
             Component c = GeneratorSchemaTools.Deserialize(fileName);
 
-            string xmlPath = Path.GetDirectoryName(fileName);
+            string xmlPath = Path.GetDirectoryName(Path.GetFullPath(fileName));
 
             this.Merge(c, xmlPath);
         }
@@ -177,7 +177,7 @@ namespace CalbeLorAdmin.GeneratorAPI
         }
 
         /// <summary>
-        /// Places a folder under parentGuid, first adopting any top-level folders parked earlier
+        /// Places a folder under parentGuid, first adopting any top-level folders and items parked earlier
         /// because this folder did not yet exist, then merging its children recursively.
         /// </summary>
         private void MergeMenuFolder(Guid parentGuid, MenuFolder folder)
@@ -201,6 +201,20 @@ namespace CalbeLorAdmin.GeneratorAPI
                         folder.MenuFolders.Add((MenuFolder)this._Component.Menus[i]);
 
                         ((MenuFolder)this._Component.Menus[i]).MoveToGuid = "";
+
+                        this._Component.Menus.RemoveAt(i);
+                    }
+                }
+                else if ((this._Component.Menus[i] as MenuItem) != null)
+                {
+                    if (new Guid(((MenuItem)this._Component.Menus[i]).MoveToGuid).CompareTo(new Guid(folder.Guid)) == 0)
+                    {
+                        if (folder.MenuFolders == null)
+                            folder.MenuFolders = new List<MenuElement>();
+
+                        folder.MenuFolders.Add((MenuItem)this._Component.Menus[i]);
+
+                        ((MenuItem)this._Component.Menus[i]).MoveToGuid = "";
 
                         this._Component.Menus.RemoveAt(i);
                     }
