@@ -7,10 +7,10 @@ namespace CalbeLorAdmin.MMCSnapIn {
     /// </summary>
     public class AlertDBBackupPropertyPage : PropertyPage {
         /// <summary>
-        /// The form field is static, so every instance of this page shares the form created by the
-        /// most recent constructor.
+        /// The form field belongs to each instance of this page, so every page keeps the form created by
+        /// its own constructor.
         /// </summary>
-        private static CalbeLorAdmin.MMCSnapIn.AlertDBBackupSelect form;
+        private CalbeLorAdmin.MMCSnapIn.AlertDBBackupSelect form;
         private CalbeLorAdmin.DBSchema.Alerts.AlertForEdit AlertForEdit;
         private ResultNode ResultNode;
         private AlertsMMCListView ListView;
