@@ -7,10 +7,9 @@ namespace CalbeLorAdmin.MMCSnapIn {
     /// </summary>
     public class AlertMonitorPropertyPage : PropertyPage {
         /// <summary>
-        /// The form field is static, so every instance of this page shares the form created by the
-        /// most recent constructor.
+        /// The form hosted by this instance of the page.
         /// </summary>
-        private static MonitorPropertiesForm form;
+        private MonitorPropertiesForm form;
         private ResultNode _rn;
 
         public AlertMonitorPropertyPage() {
@@ -50,6 +49,7 @@ namespace CalbeLorAdmin.MMCSnapIn {
                 }
             }
             catch {
+                return false;
             }
             return true;
         }
@@ -58,11 +58,8 @@ namespace CalbeLorAdmin.MMCSnapIn {
             try {
                 if (form.PropPage.Dirty == true) {
 
-                    // The SaveChanges result is ignored, so Apply reports success even when the
-                    // save returns false.
-                    form.SaveChanges();
-
-                    return true;
+                    // Apply reports the result of SaveChanges.
+                    return form.SaveChanges();
                 }
             }
             catch {
