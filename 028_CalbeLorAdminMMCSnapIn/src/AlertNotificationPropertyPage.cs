@@ -8,9 +8,9 @@ namespace CalbeLorAdmin.MMCSnapIn {
     /// </summary>
     public class AlertNotificationPropertyPage : PropertyPage {
         /// <summary>
-        /// The form field is static and is replaced each time a page is constructed.
+        /// The form field holds the receivers form created for this page.
         /// </summary>
-        private static AlertNotificationReceivers form;
+        private AlertNotificationReceivers form;
         private AlertForEdit AlertForEdit;
         private ResultNode ResultNode;
         private AlertsMMCListView ListView;
