@@ -7,7 +7,7 @@ namespace CalbeLorAdmin.MMCSnapIn {
     /// Property page for the general alert settings; it also updates the result node after a save.
     /// </summary>
     public class AlertPropertiesPropertyPage : PropertyPage {
-        private static AlertPropertiesGeneral form;
+        private AlertPropertiesGeneral form;
         private AlertForEdit AlertForEdit;
         private ResultNode ResultNode;
         private AlertsMMCListView ListView;
