@@ -7,9 +7,9 @@ namespace CalbeLorAdmin.MMCSnapIn {
     /// </summary>
     public class AlertPublisherPropertyPage : PropertyPage {
         /// <summary>
-        /// The form field is static and is shared with any other instance of this page.
+        /// The form hosted by this instance of the page.
         /// </summary>
-        private static PublisherPropertiesForm form;
+        private PublisherPropertiesForm form;
         private ResultNode _rn;
 
         public AlertPublisherPropertyPage() {
@@ -35,14 +35,14 @@ namespace CalbeLorAdmin.MMCSnapIn {
             try {
                 // The dirty flag is read through the form's page reference.
                 if (form.PropPage.Dirty == true) {
-                    // A false SaveChanges keeps the sheet open, but an exception is swallowed and
-                    // the page reports success.
+                    // A false SaveChanges or an exception keeps the sheet open.
                     if (!form.SaveChanges()) {
                         return false;
                     }
                 }
             }
             catch {
+                return false;
             }
             return true;
         }
@@ -59,13 +59,14 @@ namespace CalbeLorAdmin.MMCSnapIn {
         protected override bool OnApply() {
             try {
                 if (form.PropPage.Dirty == true) {
-                    // Unlike the monitor page, Apply here returns false when the save fails.
+                    // Apply returns false when the save fails.
                     if (!form.SaveChanges()) {
                         return false;
                     }
                 }
             }
             catch {
+                return false;
             }
             return true;
         }
