@@ -205,7 +205,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             if (CompanyForEdit.IsCompanyParentCompanyIDNull() == false)
             {
                 Company.tblCompanyRow comp = c.tblCompany.FindByCompanyID(CompanyForEdit.CompanyParentCompanyID);
-                cmbParent.SelectedItem = comp.CompanyName;
+                cmbParent.SelectedItem = (comp != null) ? comp.CompanyName : txtres.Page_Companies_NoParent;
             }
             else
             {
