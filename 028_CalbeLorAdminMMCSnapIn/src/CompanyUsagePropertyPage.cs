@@ -10,9 +10,9 @@ namespace CalbeLorAdmin.MMCSnapIn {
     /// </summary>
     public class CompanyUsagePropertyPage : PropertyPage {
         /// <summary>
-        /// The form field is static, so pages constructed later replace the shared form.
+        /// Each page holds its own form, so pages constructed later leave this form in place.
         /// </summary>
-        private static ManageUsageForCompany form;
+        private ManageUsageForCompany form;
         private CompanyForEdit activeCompany;
         private ResultNode ResultNode;
 
