@@ -178,13 +178,17 @@ namespace CalbeLorAdmin.MMCSnapIn
                         }
 
                         // Changing a site that is already enabled asks first. Answering No skips
-                        // the service call, but the method still returns true.
+                        // the service call, puts back the old name and URL and keeps the dialog open.
                         if (_oldChecked)
                         {
                             DialogResult res = CalbeLorAdmin.Controls.MsgBox.YesNo(this, "This will require re-enablement from Sage. Are you sure?");
                             if (res == DialogResult.No)
                             {
                                 configApi = false;
+                                _settings.SiteUrl = _oldSettings.SiteUrl;
+                                _settings.SiteName = _oldSettings.SiteName;
+                                RefreshData();
+                                return false;
                             }
                         }
                     }
@@ -232,7 +236,17 @@ namespace CalbeLorAdmin.MMCSnapIn
                     }
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                CalbeLorAdmin.Controls.MsgBox.Error(ex.Message);
+                retVal = false;
+                _settings.IsEnabled = _oldSettings.IsEnabled;
+                _settings.SiteID = _oldSettings.SiteID;
+                _settings.SiteUrl = _oldSettings.SiteUrl;
+                _settings.SiteName = _oldSettings.SiteName;
+                _settings.SiteStatus = _oldSettings.SiteStatus;
+                RefreshData();
+            }
             return retVal;
         }
 
