@@ -175,7 +175,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 
         private void existingUserListView_Click(object sender, EventArgs e)
         {
-            if (this.resultsListView.SelectedItems.Count > 0)
+            if (this.resultsListView.SelectedItems.Count > 0 && this.existingUserListView.SelectedItems.Count > 0)
             {
                 UserLinkDetail merge = this.resultsListView.SelectedItems[0].Tag as UserLinkDetail;
 
