@@ -59,7 +59,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             SrvcAcc.GetLogging(this, out _logging);
 
             // Only the first row is read; without it the box is disabled and nothing is selected.
-            if (_logging != null && _logging.tblLogging != null && _logging.tblLogging[0] != null)
+            if (_logging != null && _logging.tblLogging != null && _logging.tblLogging.Rows.Count > 0 && _logging.tblLogging[0] != null)
             {
                 this._selectedLevel = _logging.tblLogging[0].LoggingLevel;                
                 // On the first load the handlers are not yet attached, so this selection saves
