@@ -29,6 +29,16 @@ namespace CalbeLorAdmin.MMCSnapIn
         }
 
         /// <summary>
+        /// Removes the refresh listener when the view is shut down.
+        /// </summary>
+        /// <param name="status">A SyncStatus used to report progress of the shutdown.</param>
+        protected override void OnShutdown(SyncStatus status)
+        {
+            ((BaseNode)this.ScopeNode).Refreshed -= new EventHandler(LoggingFormView_Refreshed);
+            base.OnShutdown(status);
+        }
+
+        /// <summary>
         /// Occurs when the node raises its Refreshed event.
         /// </summary>
         private void LoggingFormView_Refreshed(object sender, EventArgs e)
