@@ -1236,11 +1236,18 @@ namespace CalbeLorAdmin.MMCSnapIn
                 DialogResult res = MsgBox.YesNoCancel("Do you want to save changes for " + roles.tblRole[0].RoleName + "?");
                 if (res == DialogResult.Yes)
                 {
-                    OnApply();
+                    if (!OnOK())
+                    {
+                        RestoreRoleSelection();
+                        return;
+                    }
                     btnApply.Enabled = false;
                 }
                 else if (res == DialogResult.Cancel)
+                {
+                    RestoreRoleSelection();
                     return;
+                }
                 // if the user selected No then we skip the save and move to the next step
                 else btnApply.Enabled = false;
             }
@@ -1260,12 +1267,16 @@ namespace CalbeLorAdmin.MMCSnapIn
             // simply rebuilt.
             if (newroleid != 0)
             {
-                // The current dataset is disposed before being replaced. If loading the new role
-                // fails, the method returns before the lists and views are rebuilt.
-                roles.Dispose();
-                roles = new RoleForEdit();
-                if (SrvcAcc.RoleGetForEditByID(this, newroleid, out roles))
+                // The current dataset is disposed only after the new role has loaded. If loading
+                // the new role fails, the method returns before the lists and views are rebuilt.
+                RoleForEdit newRoles = new RoleForEdit();
+                if (SrvcAcc.RoleGetForEditByID(this, newroleid, out newRoles))
+                {
+                    RestoreRoleSelection();
                     return;
+                }
+                roles.Dispose();
+                roles = newRoles;
             }
             // Both lists must be emptied first, because GetFeatureData only adds to them.
             featuresChecked.Clear();
@@ -1276,6 +1287,13 @@ namespace CalbeLorAdmin.MMCSnapIn
             lv.Items.Clear();
             tv.TreeViewNodeSorter = new NodeComparer();
             SwitchView();
+        }
+
+        private void RestoreRoleSelection()
+        {
+            cmbRoles.SelectedIndexChanged -= cmbRoles_SelectedIndexChanged;
+            cmbRoles.SelectedItem = roles.tblRole[0].RoleName;
+            cmbRoles.SelectedIndexChanged += cmbRoles_SelectedIndexChanged;
         }
         #region Util methods
         /// <summary>
