@@ -107,6 +107,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 				return;
 
             // assign the new items
+            base.assignedItems.Clear();
             foreach (ListViewItem item in base.lvAssignedItems.Items)
             {
                 base.assignedItems.Add(Convert.ToInt32(item.Tag));

@@ -89,6 +89,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 				return;
 
             // assign the new items
+            base.assignedItems.Clear();
             foreach (ListViewItem item in base.lvAssignedItems.Items)
             {
                 // Tag holds the boxed RoleID set when the available list was filled.
