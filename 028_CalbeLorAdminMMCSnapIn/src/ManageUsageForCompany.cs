@@ -96,10 +96,10 @@ namespace CalbeLorAdmin.MMCSnapIn {
                 return false;
             }
 
-            // Dirty is cleared only when UpdateCompanyUsageDetails returns false; a true result
+            // Dirty is cleared only when UpdateCompanyUsageDetails returns true; a false result
             // returns here and leaves the page dirty.
-            if (this.UpdateCompanyUsageDetails()) {
-                return true;
+            if (!this.UpdateCompanyUsageDetails()) {
+                return false;
             }
 
             this.PropPage.Dirty = false;
