@@ -160,8 +160,8 @@ namespace CalbeLorAdmin.MMCSnapIn
                 else
                 {
                     // If child node isn't of specified type but has children,
-                    // call recursively.
-                    if ((childNode.Children != null) && (childNode.Children.Count > 0))
+                    // call recursively when a recursive search was asked for.
+                    if (includeChildren && (childNode.Children != null) && (childNode.Children.Count > 0))
                     {
                         ScopeNode retChildNode = NodeFind(childNode, typeToFind, true);
 
