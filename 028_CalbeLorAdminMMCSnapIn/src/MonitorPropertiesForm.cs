@@ -59,12 +59,14 @@ namespace CalbeLorAdmin.MMCSnapIn
 
 		public void OnOK(ResultNode rn)
 		{
-			// Nothing is sent unless a spinner changed. Clearing Dirty afterwards stops a later OK
-			// or Apply from sending the same values again.
+			// Nothing is sent unless a spinner changed. Clearing Dirty after a successful send stops
+			// a later OK or Apply from sending the same values again.
 			if (PropPage.Dirty)
 			{
-				SaveChanges();
-				PropPage.Dirty = false;
+				if (SaveChanges())
+				{
+					PropPage.Dirty = false;
+				}
 			}
 		}
 
@@ -72,8 +74,10 @@ namespace CalbeLorAdmin.MMCSnapIn
 		{
 			if (PropPage.Dirty)
 			{
-				SaveChanges();
-				PropPage.Dirty = false;
+				if (SaveChanges())
+				{
+					PropPage.Dirty = false;
+				}
 			}
 		}
 
