@@ -267,14 +267,9 @@ namespace Sysalin.WCFX.Channels
 			AsyncMessageResult next;
 			lock(this._inputQueue)
 			{
-				AsyncMessageResult asyncResult = this.TakeAsyncResult();
-				if(this._inputQueue.Count > 0)
-				{
-					asyncResult.Init(this._inputQueue.Dequeue(), timeout, callback, state, true, true);
-					asyncResult.Complete(true);
+				AsyncMessageResult asyncResult = this.TakeAsyncResult(timeout, callback, state);
+				if(asyncResult.IsCompleted)
 					return asyncResult;
-				}
-				asyncResult.Init(timeout, callback, state);
 				// Only one transport read is outstanding at a time; later requests wait in the
 				// queue until ScheduleNextReceive hands them the turn.
 				if(this._currentReceive != null)
@@ -295,14 +290,9 @@ namespace Sysalin.WCFX.Channels
 		{
 			lock(this._inputQueue)
 			{
-				AsyncMessageResult asyncResult = this.TakeAsyncResult();
-				if(this._inputQueue.Count > 0)
-				{
-					asyncResult.Init(this._inputQueue.Dequeue(), timeout, callback, state, true, true);
-					asyncResult.Complete(true);
+				AsyncMessageResult asyncResult = this.TakeAsyncResult(timeout, callback, state);
+				if(asyncResult.IsCompleted)
 					return asyncResult;
-				}
-				asyncResult.Init(timeout, callback, state);
 				this._receiveWaitQueue.Enqueue(asyncResult);
 				return asyncResult;
 			}
@@ -493,6 +483,22 @@ namespace Sysalin.WCFX.Channels
 			}
 			else
 				return new AsyncMessageResult(this);
+		}
+		/// <summary>
+		/// Called under the input queue's lock: a result completed with the first queued message, or
+		/// one set up to wait for the next.
+		/// </summary>
+		AsyncMessageResult TakeAsyncResult(TimeSpan timeout, AsyncCallback callback, object state)
+		{
+			AsyncMessageResult asyncResult = this.TakeAsyncResult();
+			if(this._inputQueue.Count > 0)
+			{
+				asyncResult.Init(this._inputQueue.Dequeue(), timeout, callback, state, true, true);
+				asyncResult.Complete(true);
+			}
+			else
+				asyncResult.Init(timeout, callback, state);
+			return asyncResult;
 		}
 		void Return(AsyncMessageResult result)
 		{
