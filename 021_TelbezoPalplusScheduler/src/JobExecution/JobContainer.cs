@@ -142,13 +142,9 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         public T GetValue<T>(string parameterName) where T : IComparable<T>, IEquatable<T>
         {
             this.CheckParameter(parameterName, typeof(T));
-            object val;
-            if (!this.TryGetValueInternal(parameterName, out val))
-            {
-                throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
-            }
+            object val = this.GetValueInternal(parameterName);
 
-            // Throws PalResourceNotAvailableException above when there is no
+            // GetValueInternal throws PalResourceNotAvailableException when there is no
             // value and no default. A null value cast to a value type T throws
             // NullReferenceException.
             return (T)val;
@@ -162,13 +158,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         public object GetValue(string parameterName)
         {
             this.CheckParameter(parameterName);
-            object val;
-            if (!this.TryGetValueInternal(parameterName, out val))
-            {
-                throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
-            }
-
-            return val;
+            return this.GetValueInternal(parameterName);
         }
 
         /// <summary>
@@ -179,11 +169,7 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
         public Quantity GetQuantity(string parameterName)
         {
             this.CheckParameter(parameterName, typeof(Quantity));
-            object val;
-            if (!this.TryGetValueInternal(parameterName, out val))
-            {
-                throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
-            }
+            object val = this.GetValueInternal(parameterName);
 
             // The stored number is taken to be in SI units, matching SetQuantity, which stores
             // ValueSI. For example a stored 0.002 for a parameter described in millilitres comes
@@ -328,6 +314,21 @@ namespace Telbezo.Palplus.Scheduler.JobExecution
             // Neither a value nor a default exists.
             value = null;
             return false;
+        }
+
+        /// <summary>
+        /// Gets the value of the sample with the specified parameter name, or its default value.
+        /// </summary>
+        /// <exception cref="PalResourceNotAvailableException">Neither a value nor a default exists.</exception>
+        private object GetValueInternal(string parameterName)
+        {
+            object value;
+            if (!this.TryGetValueInternal(parameterName, out value))
+            {
+                throw new PalResourceNotAvailableException("The parameter " + parameterName + " has not been initialized and contains no default value.");
+            }
+
+            return value;
         }
 
         /// <summary>
