@@ -195,38 +195,23 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 // Allow to restore a lock if the machine was temporarily siezed by another client app
             }
 
-            // CanLock is checked again under syncRoot right before the add, so two callers cannot
-            // both pass the checks and add.
-            if (!CanLock(clientId))
-            {
-                return false;
-            }
-
+            // CanLock and the role are checked under syncRoot right before the add, so two callers
+            // cannot both pass the checks and add.
             string role;
-            if (!TryGetAssignedRole(clientId, out role))
+            lock (syncRoot)
             {
-                return false;
-            }
-
-            if (machineLocked)
-            {
-                lock (syncRoot)
+                if (!CanLock(clientId) || !TryGetAssignedRole(clientId, out role) || !machineLocked)
                 {
-                    if (!CanLock(clientId) || !TryGetAssignedRole(clientId, out role))
-                    {
-                        return false;
-                    }
-
-                    clientsWithLock.Add(new CdsValueObject(clientId, cdsDescription, role));      
+                    return false;
                 }
 
-                logger.Info("New Lock aquired: ClientId '{0}' ({1}), Role: {2}", clientId, cdsDescription, role);
-                lockingStateHasChanged = true;
-
-                return true;
+                clientsWithLock.Add(new CdsValueObject(clientId, cdsDescription, role));      
             }
 
-            return false;
+            logger.Info("New Lock aquired: ClientId '{0}' ({1}), Role: {2}", clientId, cdsDescription, role);
+            lockingStateHasChanged = true;
+
+            return true;
         }
 
         /// <summary>
