@@ -187,34 +187,21 @@ namespace CalbeLorAdmin.GeneratorAPI
             for (int i = this._Component.Menus.Count - 1; i >= 0; i--)
             {
                 // Walks backwards so RemoveAt does not shift entries still to be visited.
-                if ((this._Component.Menus[i] as MenuFolder) != null)
+                MenuElement parked = this._Component.Menus[i];
+                if (parked is MenuFolder || parked is MenuItem)
                 {
-                    if (new Guid(((MenuFolder)this._Component.Menus[i]).MoveToGuid).CompareTo(new Guid(folder.Guid)) == 0)
+                    if (new Guid(parked.MoveToGuid).CompareTo(new Guid(folder.Guid)) == 0)
                     {
-                        // Should move the folder into folder
+                        // Should move the folder or item into folder
 
                         if (folder.MenuFolders == null)
                             folder.MenuFolders = new List<MenuElement>();
 
-                        // The adopted folder is added to the incoming folder's children, so the
+                        // The adopted element is added to the incoming folder's children, so the
                         // recursive pass below merges it into the new copy.
-                        folder.MenuFolders.Add((MenuFolder)this._Component.Menus[i]);
+                        folder.MenuFolders.Add(parked);
 
-                        ((MenuFolder)this._Component.Menus[i]).MoveToGuid = "";
-
-                        this._Component.Menus.RemoveAt(i);
-                    }
-                }
-                else if ((this._Component.Menus[i] as MenuItem) != null)
-                {
-                    if (new Guid(((MenuItem)this._Component.Menus[i]).MoveToGuid).CompareTo(new Guid(folder.Guid)) == 0)
-                    {
-                        if (folder.MenuFolders == null)
-                            folder.MenuFolders = new List<MenuElement>();
-
-                        folder.MenuFolders.Add((MenuItem)this._Component.Menus[i]);
-
-                        ((MenuItem)this._Component.Menus[i]).MoveToGuid = "";
+                        parked.MoveToGuid = "";
 
                         this._Component.Menus.RemoveAt(i);
                     }
