@@ -184,7 +184,6 @@ namespace CalbeLorAdmin.MMCSnapIn
                             DialogResult res = CalbeLorAdmin.Controls.MsgBox.YesNo(this, "This will require re-enablement from Sage. Are you sure?");
                             if (res == DialogResult.No)
                             {
-                                configApi = false;
                                 _settings.SiteUrl = _oldSettings.SiteUrl;
                                 _settings.SiteName = _oldSettings.SiteName;
                                 RefreshData();
@@ -205,15 +204,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                         }
                         else
                         {
-                            // Puts back the snapshot values and reloads the boxes. RefreshData
-                            // also takes a new snapshot.
-                            _settings.IsEnabled = _oldSettings.IsEnabled;
-                            _settings.SiteID = _oldSettings.SiteID;
-                            _settings.SiteUrl = _oldSettings.SiteUrl;
-                            _settings.SiteName = _oldSettings.SiteName;
-                            _settings.SiteStatus = _oldSettings.SiteStatus;
-
-                            RefreshData();
+                            RestoreOldSettings();
                         }
                     }
                 }
@@ -240,14 +231,22 @@ namespace CalbeLorAdmin.MMCSnapIn
             {
                 CalbeLorAdmin.Controls.MsgBox.Error(ex.Message);
                 retVal = false;
-                _settings.IsEnabled = _oldSettings.IsEnabled;
-                _settings.SiteID = _oldSettings.SiteID;
-                _settings.SiteUrl = _oldSettings.SiteUrl;
-                _settings.SiteName = _oldSettings.SiteName;
-                _settings.SiteStatus = _oldSettings.SiteStatus;
-                RefreshData();
+                RestoreOldSettings();
             }
             return retVal;
+        }
+
+        /// <summary>
+        /// Puts back the snapshot values and reloads the boxes. RefreshData also takes a new snapshot.
+        /// </summary>
+        private void RestoreOldSettings()
+        {
+            _settings.IsEnabled = _oldSettings.IsEnabled;
+            _settings.SiteID = _oldSettings.SiteID;
+            _settings.SiteUrl = _oldSettings.SiteUrl;
+            _settings.SiteName = _oldSettings.SiteName;
+            _settings.SiteStatus = _oldSettings.SiteStatus;
+            RefreshData();
         }
 
         private void SetControlStates()
