@@ -9,7 +9,7 @@ using Xunit;
 namespace Sysalin.Tests
 {
     /// <summary>
-    /// Issue 7, job 4: bindings built from a configuration file through the configuration elements.
+    /// Bindings built from a configuration file through the configuration elements.
     /// </summary>
     // soap.tcp keeps its ports in process-wide registries that callers must not use concurrently.
     [Collection("soap.tcp")]

@@ -7,7 +7,7 @@ using Xunit;
 namespace Sysalin.Tests
 {
     /// <summary>
-    /// Issue 7, job 2: Fast Infoset message encoders, stateless and stateful (the second message of a
+    /// Fast Infoset message encoders, stateless and stateful (the second message of a
     /// session reuses the vocabulary of the first).
     /// </summary>
     public class FiMessageEncodingTests

@@ -79,7 +79,7 @@ namespace Sysalin.Tests
     }
 
     /// <summary>
-    /// Issue 7, jobs 1, 3 and 5: the soap.tcp transport under Mono's WCF on 127.0.0.1.
+    /// The soap.tcp transport under Mono's WCF on 127.0.0.1.
     /// </summary>
     // soap.tcp keeps its ports in process-wide registries that callers must not use concurrently.
     [Collection("soap.tcp")]
@@ -260,7 +260,7 @@ namespace Sysalin.Tests
             public void BeforeSendReply(ref Message reply, object correlationState) { }
         }
 
-        // Job 5: with InactivityTimeoutMinutes 0 the service closes the idle connection at the
+        // With InactivityTimeoutMinutes 0 the service closes the idle connection at the
         // next tick of the inactivity timer (it ticks once a minute); the client's session ends.
         [Fact]
         public void IdleConnectionIsClosedByTheService()

@@ -46,7 +46,7 @@ namespace Sysalin.Tests
     }
 
     /// <summary>
-    /// Issue 8, jobs 3 and 4: WebSockets standalone and as a WCF transport, and XDuplexChannelFactory,
+    /// WebSockets standalone and as a WCF transport, and XDuplexChannelFactory,
     /// under Mono on 127.0.0.1. The HTTP and soap.tcp port registries are process-wide.
     /// </summary>
     [Collection("soap.tcp")]

@@ -16,7 +16,7 @@ using Xunit;
 namespace Telbezo.Palplus.Scheduler.Tests
 {
     /// <summary>
-    /// Job 7: RemoteSchedulerService, created through RemoteSchedulerServiceFactory over the remote machine client,
+    /// RemoteSchedulerService, created through RemoteSchedulerServiceFactory over the remote machine client,
     /// against the stand-in controller, whose scheduler web service is the Local scheduler on its simulated machine.
     /// </summary>
     public class RemoteSchedulerJobs

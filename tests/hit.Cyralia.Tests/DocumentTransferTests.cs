@@ -7,7 +7,7 @@ using Xunit;
 
 namespace hit.Cyralia.Tests
 {
-    /// <summary>Job 5: a quote document transferred to the accounts as order, pro-forma, invoice, credit note and purchase order.</summary>
+    /// <summary>A quote document transferred to the accounts as order, pro-forma, invoice, credit note and purchase order.</summary>
     public class DocumentTransferTests : IDisposable
     {
         private readonly Sage.Accounting.Company m_company = AccountsHost.Seed();

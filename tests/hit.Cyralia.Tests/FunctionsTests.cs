@@ -24,7 +24,7 @@ namespace hit.Cyralia.Tests
             return get(ref keys, ref names, ref field, ref op, ref value) ? keys : null;
         }
 
-        // Job 1: a session selects the company by name (any case) and ends with Disconnect.
+        // A session selects the company by name (any case) and ends with Disconnect.
         [Fact]
         public void Session_selects_the_company_and_disconnects()
         {
@@ -46,7 +46,7 @@ namespace hit.Cyralia.Tests
             Assert.Contains("The specified Company 'Nowhere Ltd' could not be found or the user 'manager' may not have access", ex.Message);
         }
 
-        // Job 2: every list, whole and filtered.
+        // Every list, whole and filtered.
         [Fact]
         public void Lookups_list_codes_whole_and_filtered()
         {
@@ -74,7 +74,7 @@ namespace hit.Cyralia.Tests
             Assert.Contains("FilterGet was passed an invalid Operator: '~'", ex.Message);
         }
 
-        // Job 3: what the wizards ask about an account.
+        // What the wizards ask about an account.
         [Fact]
         public void Customer_and_supplier_queries()
         {
@@ -104,7 +104,7 @@ namespace hit.Cyralia.Tests
             Assert.False(m_sage.CanOverrideSOPCosts);
         }
 
-        // Job 4: new accounts and stock items, as the three wizards create them.
+        // New accounts and stock items, as the three wizards create them.
         [Fact]
         public void CustomerCreate_from_a_contact_numbers_the_account_and_links_the_country()
         {
