@@ -767,7 +767,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             if (this.SampleItemDisplayInfo != null)
             {
                 var item =
-                    this.SampleItemDisplayInfo.FirstOrDefault(item1 => item1.SampleId == sample.Id);
+                    this.SampleItemDisplayInfo.FirstOrDefault(info => info.SampleId == sample.Id);
                 if (item != null)
                 {
                     displayText = item.DisplayText;

@@ -220,10 +220,10 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
       {
          get
          {
-            var num = this.SlotIndex;
+            var index = this.SlotIndex;
             // Non-negative slots are shown 1-based (slot 0 shows 1). Negative virtual slots are
             // shown unchanged.
-            return num < 0 ? num : num + 1;
+            return index < 0 ? index : index + 1;
          }
       }
 
