@@ -167,7 +167,7 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
                 // the threshold.
                 if (Value != null && LastValue != null)
                 {
-                    var diff = (double)(Value.Value - LastValue.Value).ValueSI;
+                    var diff = (Value.Value - LastValue.Value).ValueSI;
                     if (Math.Abs(diff) > 0.1)
                     {
                         if (diff > 0)

@@ -118,8 +118,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 			{
 				// Fixed margin plus the slot depths. Since slotSize is 0.2571 / SlotCount, the
 				// result is 0.2862 whenever there is at least one slot.
-				double length = 0.0291 + (SlotCount * slotSize);
-				return length;
+				return 0.0291 + (SlotCount * slotSize);
 			}
 		}
 

@@ -319,8 +319,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                 return null;
 
             /*Indexing begins with one, code begins with zero*/
-            Position position = slot[index - 1];
-            return position;
+            return slot[index - 1];
         }
 
         /// <summary>
