@@ -41,13 +41,13 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
         private Brush parameterFontBrushEven = MethodEditorTheme.DefaultParameterFontBrush;
         private Brush parameterFontBrushOdd = MethodEditorTheme.DefaultParameterFontBrush;
         private Brush groupingFontBrush = MethodEditorTheme.DefaultGroupingFontBrush;
-        private string fontFamily = "Tahoma";
+        private string fontFamily = MethodEditorTheme.DefaultParameterFontFamily;
 
-        private double fontSize = 12.0;
+        private double fontSize = MethodEditorTheme.DefaultParameterFontSize;
 
-        private string groupingFontFamily = "Arial";
+        private string groupingFontFamily = MethodEditorTheme.DefaultGroupingFontFamily;
 
-        private double groupingFontSize = 18.0;
+        private double groupingFontSize = MethodEditorTheme.DefaultGroupingFontSize;
 
         private bool hideReadOnly;
 
