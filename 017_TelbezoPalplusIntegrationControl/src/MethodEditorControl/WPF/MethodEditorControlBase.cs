@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Media;
 using Telbezo.Palplus.Base;
 using Telbezo.Palplus.Base.Mathematics;
 using Telbezo.Palplus.Base.Units;
 using Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel;
 using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
-using Control = System.Windows.Controls.UserControl;
 
 namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.WPF
 {
@@ -15,7 +15,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.WPF
     /// Base for the WPF method editors; every property forwards to the view model, so a derived
     /// constructor must assign viewModel before any of them is used.
     /// </summary>
-    internal class MethodEditorControlBase : Control
+    internal class MethodEditorControlBase : UserControl
     {
         protected MethodEditorViewModel viewModel;
 
