@@ -5,7 +5,6 @@ using Telbezo.Palplus.Integration.Driver.Controls.MethodEditorConfigurations;
 using System.Collections.Generic;
 using Telbezo.Palplus.Integration.Controls.MethodEditorControl.WPF;
 using System.Reflection;
-using ConvertibleType = System.IConvertible;
 using PropertyInfo = System.Reflection.PropertyInfo;
 using WinForms = System.Windows.Forms;
 
@@ -183,7 +182,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.Forms
                 return;
             }
 
-            object theValue = propertyInfo.GetValue(this.methodEditorTheme, null);
+            object value = propertyInfo.GetValue(this.methodEditorTheme, null);
 
             propertyInfo = this.control.GetType().GetProperty(eventArgs.PropertyName);
 
@@ -194,13 +193,13 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.Forms
 
             // IConvertible values are converted to the target property type, for example an int
             // size into a double property. Brushes and other values are assigned unchanged.
-            if (theValue is ConvertibleType)
+            if (value is IConvertible)
             {
-                propertyInfo.SetValue(this.control, Convert.ChangeType(theValue, propertyInfo.PropertyType), null);
+                propertyInfo.SetValue(this.control, Convert.ChangeType(value, propertyInfo.PropertyType), null);
             }
             else
             {
-                propertyInfo.SetValue(this.control, theValue, null);
+                propertyInfo.SetValue(this.control, value, null);
             }
         }
 
