@@ -70,8 +70,8 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
         public void Connect()
         {
             this.sampleExecutionService = this.serviceFactory.GetService(typeof(ISampleExecutionService)) as ISampleExecutionService;
-            var mms = this.serviceFactory.GetService(typeof(IMachineMaintenanceService)) as IMachineMaintenanceService;
-            this.SystemTime = mms != null ? mms.GetDateTime() : DateTime.Now;
+            var maintenanceService = this.serviceFactory.GetService(typeof(IMachineMaintenanceService)) as IMachineMaintenanceService;
+            this.SystemTime = maintenanceService != null ? maintenanceService.GetDateTime() : DateTime.Now;
             this.ReadScheduleStatus();
         }
 

@@ -93,12 +93,12 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
                 logger.Debug("Syringe Selection Visiblity changed.");
                 // workaround to refresh template in visual tree, otherwise sometimes
                 // template is not looke up correctly
-                var bu = SyringeSelectionGroupBox.ContentTemplateSelector;
+                var selector = SyringeSelectionGroupBox.ContentTemplateSelector;
                 // Clearing and restoring the selector makes the content call SelectTemplate again.
                 // The tool kind flags change without notification, so the template would otherwise
                 // not be chosen again.
                 SyringeSelectionGroupBox.ContentTemplateSelector = null;
-                SyringeSelectionGroupBox.ContentTemplateSelector = bu;
+                SyringeSelectionGroupBox.ContentTemplateSelector = selector;
             }
         }
 
@@ -111,9 +111,9 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
                 logger.Debug("ToolGroupBox Visiblity changed.");
                 // workaround to refresh template in visual tree, otherwise sometimes
                 // template is not looke up correctly
-                var bu = ToolGroupBox.ContentTemplateSelector;
+                var selector = ToolGroupBox.ContentTemplateSelector;
                 ToolGroupBox.ContentTemplateSelector = null;
-                ToolGroupBox.ContentTemplateSelector = bu;
+                ToolGroupBox.ContentTemplateSelector = selector;
             }
         }
     }

@@ -31,9 +31,9 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
             }
 
             // calculate the translation on the robot base(top plate)
-            var translation1 = new Vector(lenX.ValueSI - widthPickM.ValueSI, 0, 0, widthPickM.Unit.SIUnit);
+            var translation = new Vector(lenX.ValueSI - widthPickM.ValueSI, 0, 0, widthPickM.Unit.SIUnit);
             var transformObjectLocation = this.Translation;
-            transformObjectLocation.X = translation1.X;
+            transformObjectLocation.X = translation.X;
             this.Translation = transformObjectLocation;
         }
 

@@ -47,16 +47,16 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
         /// </summary>
         private Vector GetDockingPositionVector()
         {
-            var ret = new Vector(0, 0, 0, "m");
+            var zero = new Vector(0, 0, 0, "m");
             if (this.MachineObject == null)
             {
-                return ret;
+                return zero;
             }
 
             var slotObjectReference = this.MachineObject.Children.FirstOrDefault();
             if (slotObjectReference == null)
             {
-                return ret;
+                return zero;
             }
 
             Vector dockingPosition = default(Vector);
@@ -65,15 +65,15 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
                 var slotObject = this.Robot.GetMachineObject(slotObjectReference, ParameterFragment.Head);
                 if (!((IParameterContainer)slotObject).TryGetValue("DockingPositionLeftHead", out dockingPosition))
                 {
-                    return ret;
+                    return zero;
                 }
 
                 // left head is empty, using right head
-                if (dockingPosition.Equals(ret))
+                if (dockingPosition.Equals(zero))
                 {
                     if (!((IParameterContainer)slotObject).TryGetValue("DockingPositionRightHead", out dockingPosition))
                     {
-                        return ret;
+                        return zero;
                     }
                 }
 
@@ -84,7 +84,7 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
                 logger.Debug("Error while reading slot object. {0}", e.Message);
             }
 
-            return ret;
+            return zero;
         }
 
         /// <summary>

@@ -446,8 +446,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                     new Typeface(ParameterFontFamily),
                     ParameterFontSize,
                     Brushes.Black);
-                var tmpSize = ft.Width + TextBoxColumnWidthMargin;
-                ParameterNameColumnWidth = tmpSize > ParameterNameColumnWidth ? tmpSize : ParameterNameColumnWidth;
+                var width = ft.Width + TextBoxColumnWidthMargin;
+                ParameterNameColumnWidth = width > ParameterNameColumnWidth ? width : ParameterNameColumnWidth;
 
                 if (viewModel is MachineObjectParameterViewModel)
                 {
@@ -459,8 +459,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                             new Typeface(ParameterFontFamily),
                             ParameterFontSize,
                             Brushes.Black);
-                        tmpSize = ft.Width + ComboBoxColumnWidthMargin;
-                        ValueColumnWidth = tmpSize > valueColumnWidth ? tmpSize : valueColumnWidth;
+                        width = ft.Width + ComboBoxColumnWidthMargin;
+                        ValueColumnWidth = width > valueColumnWidth ? width : valueColumnWidth;
                     }
                 }
                 else if (viewModel is EnumerationParameterViewModel)
@@ -473,8 +473,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                             new Typeface(ParameterFontFamily),
                             ParameterFontSize,
                             Brushes.Black);
-                        tmpSize = ft.Width + ComboBoxColumnWidthMargin;
-                        ValueColumnWidth = tmpSize > valueColumnWidth ? tmpSize : valueColumnWidth;
+                        width = ft.Width + ComboBoxColumnWidthMargin;
+                        ValueColumnWidth = width > valueColumnWidth ? width : valueColumnWidth;
                     }
                 }
                 else if (viewModel is BooleanParameterViewModel)
@@ -487,8 +487,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                             new Typeface(ParameterFontFamily),
                             ParameterFontSize,
                             Brushes.Black);
-                        tmpSize = ft.Width + ComboBoxColumnWidthMargin;
-                        ValueColumnWidth = tmpSize > ValueColumnWidth ? tmpSize : ValueColumnWidth;
+                        width = ft.Width + ComboBoxColumnWidthMargin;
+                        ValueColumnWidth = width > ValueColumnWidth ? width : ValueColumnWidth;
                     }
                 }
                 else
@@ -501,8 +501,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                         new Typeface(ParameterFontFamily),
                         ParameterFontSize,
                         Brushes.Black);
-                    tmpSize = ft.Width + TextBoxColumnWidthMargin;
-                    ValueColumnWidth = tmpSize > valueColumnWidth ? tmpSize : valueColumnWidth;
+                    width = ft.Width + TextBoxColumnWidthMargin;
+                    ValueColumnWidth = width > valueColumnWidth ? width : valueColumnWidth;
                 }
 
                 if (((ParameterViewModelBase)viewModel).HasUnit)
@@ -513,10 +513,10 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                         new Typeface(ParameterFontFamily),
                         ParameterFontSize,
                         Brushes.Black);
-                    tmpSize = ft.Width + TextBoxColumnWidthMargin;
-                    UnitColumnWidth = tmpSize > unitColumnWidth ? tmpSize : unitColumnWidth;
+                    width = ft.Width + TextBoxColumnWidthMargin;
+                    UnitColumnWidth = width > unitColumnWidth ? width : unitColumnWidth;
                     logger.Debug("DisplayName: {0} - FormattedText Size: {1}, Font: {2}, FontSize: {3}", viewModel.ParameterDescription.Unit.UnitSymbol,
-                        tmpSize, ParameterFontFamily, ParameterFontSize);
+                        width, ParameterFontFamily, ParameterFontSize);
                 }
             }
             // The setters already notify; these raise the change once more after the whole pass.
