@@ -73,7 +73,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             SelectedNeedle = null;
             toolMachineObject = Model.ToolData;
             Tool tool = new Tool(toolMachineObject);
-            IParameterContainer toolParameters = (IParameterContainer)toolMachineObject;
+            IParameterContainer toolParameters = toolMachineObject;
 
             // The tool kind comes from which parameter names the tool exposes. The three flags are
             // independent, but the branches below test syringe, then needle, then generic tool, so

@@ -151,7 +151,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
             // An item that converts to a liner is taken as a liner and never also as a vial type.
             foreach (IRackItemType p in Model.GetRackItemTypes())
             {
-                var liner = ((PalPlusApi.IMachineObjectData)p).ToModelObject<PalPlusObjects.MachineObjects.LinerType>();
+                var liner = p.ToModelObject<PalPlusObjects.MachineObjects.LinerType>();
                 if (liner != null)
                 {
                     var item = new LinerType(liner);
@@ -159,7 +159,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
                     continue;
                 }
 
-                var vialType = ((PalPlusApi.IMachineObjectData)p).ToModelObject<PalPlusObjects.MachineObjects.VialType>();
+                var vialType = p.ToModelObject<PalPlusObjects.MachineObjects.VialType>();
                 if (vialType != null)
                 {
                     var item = new VialType(vialType);

@@ -95,7 +95,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          }
 
          this.trayTypeObject = trayTypeObject;
-         this.name = ((MachineObjectData)trayTypeObject).Name;
+         this.name = trayTypeObject.Name;
 
          // Every property is read through .Value, so any unset value on the machine object fails
          // here.
@@ -128,7 +128,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          }
 
          this.trayTypeObject = trayTypeObject;
-         this.name = ((MachineObjectData)trayTypeObject).Name;
+         this.name = trayTypeObject.Name;
 
          // Custom types leave columns, rows and orientation at 0 until SetCavitiyColumnAndRow
          // derives them. The total spans equal the overall lengths. A custom rack has no slot span
@@ -162,7 +162,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          }
 
          this.trayTypeObject = trayTypeObject;
-         this.name = ((MachineObjectData)trayTypeObject).Name;
+         this.name = trayTypeObject.Name;
 
          this.columns = trayTypeObject.Columns.Value;
          this.rows = trayTypeObject.Rows.Value;
@@ -195,7 +195,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
          }
 
          this.trayTypeObject = trayTypeObject;
-         this.name = ((MachineObjectData)trayTypeObject).Name;
+         this.name = trayTypeObject.Name;
 
          // A well plate always occupies exactly one slot.
          this.slotSpan = 1;

@@ -18,7 +18,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.WPF.Template
 				return SyringeHeaderTemplate;
 			}
 
-			var result = (DataTemplate) null;
+			DataTemplate result = null;
 			var types = item as IEnumerable<SyringeType>;
 			// Only the first type in the group decides the header; an empty group gives null and
 			// falls back to the syringe header.
