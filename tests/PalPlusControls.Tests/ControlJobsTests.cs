@@ -28,7 +28,7 @@ using Xunit;
 namespace PalPlusControls.Tests
 {
     /// <summary>
-    /// The control jobs, as far as they touch no WPF type, on 016's offline machine: the method editor's parameter
+    /// What the controls do, as far as it touches no WPF type, on 016's offline machine: the method editor's parameter
     /// view models, the connection sources, the status monitor's arm models, and the tray status packets.
     /// </summary>
     public class ControlJobsTests
