@@ -20,10 +20,10 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
         {
             Assembly assembly = typeof(Robot).Assembly;
 
-            string action = "Telbezo.Palplus.Integration.Controls.Pal3DViewerDesktop.Resources";
+            string resourceNamespace = "Telbezo.Palplus.Integration.Controls.Pal3DViewerDesktop.Resources";
             // Resource names follow the pattern "<namespace>.<name>.xaml". For example, "Stack"
             // resolves to "...Resources.Stack.xaml".
-            string path = string.Format("{0}.{1}.xaml", action, name);
+            string path = string.Format("{0}.{1}.xaml", resourceNamespace, name);
 
             return assembly.GetManifestResourceStream(path);
         }
