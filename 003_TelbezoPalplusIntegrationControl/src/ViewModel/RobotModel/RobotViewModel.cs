@@ -358,9 +358,8 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
             var rotationMatrixTransform = new MatrixTransform3D(new Matrix3D(1, 0, 0, 0, 0, 0, 1, 0, 0, -1, 0, 0, 0, 0, 0, 1));
             obstacleRoot.Transform = rotationMatrixTransform;
             this.robot.AttachVisual.Children.Add(obstacleRoot);
-            foreach (var data in this.dataService.GetObstacles())
+            foreach (var inaccessibleSpaceData in this.dataService.GetObstacles())
             {
-                var inaccessibleSpaceData = data;
                 var obstacleModel = new ObstacleElement(inaccessibleSpaceData);
                 obstacleRoot.Children.Add(obstacleModel);
                 var center = inaccessibleSpaceData.Cuboid.Center;
@@ -489,10 +488,10 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 		                {
 			                // Until CreateScene has set robot, it is null here, and the position
 			                // packet is ignored.
-			                var driveX = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
-			                if (driveX != null)
+			                var head = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
+			                if (head != null)
 			                {
-				                driveX.XPosition = value;
+				                head.XPosition = value;
 			                }
 		                });
 	                }
@@ -502,10 +501,10 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 	                    {
 		                    invoke(() =>
 		                    {
-			                    var driveY = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
-			                    if (driveY != null)
+			                    var head = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
+			                    if (head != null)
 			                    {
-				                    driveY.YPosition = value;
+				                    head.YPosition = value;
 			                    }
 		                    });
 	                    }
@@ -515,10 +514,10 @@ namespace Telbezo.Palplus.Integration.Controls.ViewModel.RobotModel
 		                    {
 			                    invoke(() =>
 			                    {
-				                    var driveZ = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
-				                    if (driveZ != null)
+				                    var head = this.robot?.RobotHeads.FirstOrDefault(p => p.RobotArm == robotArm);
+				                    if (head != null)
 				                    {
-					                    driveZ.ZPosition = value;
+					                    head.ZPosition = value;
 				                    }
 			                    });
 		                    }
