@@ -118,8 +118,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 {
                     try
                     {
-                        var l = Convert.ToDouble(paramValue, CultureInfo.CurrentCulture);
-                        paramValue = l;
+                        paramValue = Convert.ToDouble(paramValue, CultureInfo.CurrentCulture);
                     }
                     catch (FormatException)
                     {
@@ -130,8 +129,7 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 {
                     try
                     {
-                        var l = Convert.ToInt32(paramValue, CultureInfo.CurrentCulture);
-                        paramValue = l;
+                        paramValue = Convert.ToInt32(paramValue, CultureInfo.CurrentCulture);
                     }
                     catch (FormatException)
                     {
@@ -181,8 +179,8 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
             {
                 if (ParameterDescription.ValueType == typeof (Double))
                 {
-                    double l;
-                    if (!Double.TryParse(Convert.ToString(Value), out l))
+                    double number;
+                    if (!Double.TryParse(Convert.ToString(Value), out number))
                         return false;
 
                     if (!ParameterDescription.HasBounds) return true;
@@ -206,14 +204,14 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 // Integer bounds are compared exactly, with no tolerance.
                 if (ParameterDescription.ValueType == typeof (Int32))
                 {
-                    int l;
-                    if (!Int32.TryParse(Convert.ToString(Value), out l))
+                    int number;
+                    if (!Int32.TryParse(Convert.ToString(Value), out number))
                         return false;
 
                     if (!ParameterDescription.HasBounds) return true;
                     if (paramValue == null) return false;
 
-                    return !(l < (Int32)ParameterDescription.MinValue || l > (Int32)ParameterDescription.MaxValue);
+                    return !(number < (Int32)ParameterDescription.MinValue || number > (Int32)ParameterDescription.MaxValue);
                 }
                 return true;
             }
