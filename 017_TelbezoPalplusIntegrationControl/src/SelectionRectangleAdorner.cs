@@ -44,7 +44,7 @@ namespace Telbezo.Palplus.Integration.Controls
 
         var textBrush = new SolidColorBrush(Colors.White);
 
-        var canvas = new SolidColorBrush(Color.FromArgb(0xD2, 0, 0x13, 0x7F));
+        var labelBrush = new SolidColorBrush(Color.FromArgb(0xD2, 0, 0x13, 0x7F));
         var formattedText = new FormattedText(
           this.text,
           CultureInfo.InvariantCulture,
@@ -58,7 +58,7 @@ namespace Telbezo.Palplus.Integration.Controls
         var textRectangle = new Rect(textTopLeft.X, textTopLeft.Y, textWidth, textHeight);
         textRectangle.Inflate(9, 9);
 
-        drawingContext.DrawRoundedRectangle(canvas, drawpen, textRectangle, 9, 9);
+        drawingContext.DrawRoundedRectangle(labelBrush, drawpen, textRectangle, 9, 9);
         drawingContext.DrawText(formattedText, textTopLeft);
       }
     }

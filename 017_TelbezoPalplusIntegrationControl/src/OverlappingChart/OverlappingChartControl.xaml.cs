@@ -812,8 +812,8 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                         };
             this.timeAxis.Children.Add(sweep);
 
-            string panel = "{0:D2}:{1:D2}:{2:D2}";
-            string displayText = string.Format(panel, time.Hour, time.Minute, time.Second);
+            string format = "{0:D2}:{1:D2}:{2:D2}";
+            string displayText = string.Format(format, time.Hour, time.Minute, time.Second);
             var label = new TextBlock
                         {
                             Text = displayText,

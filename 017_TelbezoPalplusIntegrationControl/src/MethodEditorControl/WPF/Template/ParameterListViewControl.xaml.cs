@@ -104,10 +104,10 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.WPF.Template
         {
             if (header == null) return string.Empty;
 
-            var viewModel = header.Header as StackPanel;
-            if (viewModel == null) return string.Empty;
+            var headerPanel = header.Header as StackPanel;
+            if (headerPanel == null) return string.Empty;
 
-            var textBlock = viewModel.Children[0] as TextBlock;
+            var textBlock = headerPanel.Children[0] as TextBlock;
             return textBlock == null ? string.Empty : textBlock.Text;
         }
     }
