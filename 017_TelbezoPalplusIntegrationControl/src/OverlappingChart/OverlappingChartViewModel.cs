@@ -457,7 +457,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             var jobs = new List<JobViewModel>();
             
             //// store old (current) schedule-viewmodels
-            var oldSchunt = new List<ActionBlockViewModel>(this.scheduledActionBlocks);
+            var oldActionBlocks = new List<ActionBlockViewModel>(this.scheduledActionBlocks);
             var oldJobs = new List<JobViewModel>(this.scheduledJobs);
             
             //// clear current schedule taken from scheduler
@@ -467,7 +467,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             this.scheduledJobs.Clear();
             
             //// assume no difference in schedule
-            var noSchuntChange = true;
+            var noActionBlockChange = true;
             
             foreach (var sampleTiming in schedule.SampleTimings)
             {                   
@@ -505,25 +505,25 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                     //// Store actionblock in job
                     actionBlocks.Add(actionblock);
 
-                    //// store the ViewModel in scheduleVm-lstSchunt
+                    //// store the ViewModel in scheduledActionBlocks
                     this.scheduledActionBlocks.Add(actionblock);
 
-                    //// search for the same actionblock in the 'old' scheduleVm-lstSchunt
-                    var foundActionBlockVm = oldSchunt.Find(abvm => abvm.Id == actionblock.Id);
+                    //// search for the same actionblock in the 'old' action blocks
+                    var foundActionBlockVm = oldActionBlocks.Find(abvm => abvm.Id == actionblock.Id);
                     if (foundActionBlockVm != null)
                     { 
                         // Only a match on an id other than -1 counts as an overlap between the old
                         // and new plan.
                         if (actionblock.Id != -1)
                         {
-                            noSchuntChange = false;
+                            noActionBlockChange = false;
                         }
                         
                         //// keep 'old' actionblock state
                         actionblock.State = foundActionBlockVm.State;
                         
-                        //// remove handled action block from viewmodel oldSchunt
-                        oldSchunt.RemoveAll(abvm => abvm.Id == actionblock.Id);
+                        //// remove handled action block from oldActionBlocks
+                        oldActionBlocks.RemoveAll(abvm => abvm.Id == actionblock.Id);
                     }
                 }
 
@@ -538,12 +538,12 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             
             //// only running jobs are left now
             var testSchedule = new List<JobViewModel>();
-            if (!noSchuntChange)
+            if (!noActionBlockChange)
             { 
                 testSchedule.AddRange(oldJobs);
                 
                 //// remaining actionblocks (in current schedule, not yet started) need to be added to new schedule.
-                this.scheduledActionBlocks.InsertRange(0, oldSchunt);
+                this.scheduledActionBlocks.InsertRange(0, oldActionBlocks);
             }
 
             testSchedule.AddRange(jobs);
