@@ -411,15 +411,15 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 //without the group items is the first group invalid
                 if (viewModel.MethodGroupItem == null)
                 {
-                    var items = new MethodGroupItemViewModel(defaultMethodGroupViewModel,
+                    var defaultGroupItem = new MethodGroupItemViewModel(defaultMethodGroupViewModel,
                         new MethodGroupItem
                         {
                             IsReadOnly = false,
                             PropertyName = viewModel.ParameterDescription.Name,
                             PropertyIndex = 1
                         });
-                    defaultMethodGroupViewModel.AddItem(items);
-                    viewModel.MethodGroupItem = items;
+                    defaultMethodGroupViewModel.AddItem(defaultGroupItem);
+                    viewModel.MethodGroupItem = defaultGroupItem;
                 }
                 parameterViewModels.Add(viewModel);
             }
@@ -533,10 +533,10 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 foreach (var groupItem in methodGroupViewModel.GroupItems)
                 {
                     // Unlike the group lookup, this name match is case-sensitive.
-                    var pvm = parameterViewModels.FirstOrDefault(p => p.ParameterDescription.Name.Equals(groupItem.ItemName));
-                    if (pvm != null)
+                    var parameterViewModel = parameterViewModels.FirstOrDefault(p => p.ParameterDescription.Name.Equals(groupItem.ItemName));
+                    if (parameterViewModel != null)
                     {
-                        pvm.EvaluateValue();
+                        parameterViewModel.EvaluateValue();
                     }
                 }
             }

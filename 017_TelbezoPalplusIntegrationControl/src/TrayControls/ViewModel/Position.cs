@@ -37,11 +37,11 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 
 		public ISamplePosition ToSamplePosition()
 		{
-			var mo = tray.Container;
-			var trayslot = mo.GetSlot(tray.SlotIndex);
+			var holder = tray.Container;
+			var trayslot = holder.GetSlot(tray.SlotIndex);
 			// The slot index and position index come from this view model, where the slot index is
 			// 1-based.
-			return SamplePosition.From(mo.MachineObjectReference, trayslot.TrayMachineObject.GetReference(), SlotIndex, Index);
+			return SamplePosition.From(holder.MachineObjectReference, trayslot.TrayMachineObject.GetReference(), SlotIndex, Index);
 		}
 
 		public bool IsMarked
