@@ -434,23 +434,23 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
 
           // Create drag rectangle
           this.selectionRectangle.Mode = SelectionMode.Area;
-          var diff = new Rect(x, y, 0, 0);
+          var dragRectangle = new Rect(x, y, 0, 0);
 
           var mousePosition = e.GetPosition(this.canvas);
-          diff.Width = Math.Abs(mousePosition.X - this.startDrag.X);
-          diff.Height = Math.Abs(mousePosition.Y - this.startDrag.Y);
+          dragRectangle.Width = Math.Abs(mousePosition.X - this.startDrag.X);
+          dragRectangle.Height = Math.Abs(mousePosition.Y - this.startDrag.Y);
 
-          this.selectionRectangle.Rectangle = diff;
+          this.selectionRectangle.Rectangle = dragRectangle;
 
           // Find controls to highlight in selection rectangle
           List<RackVialItem> positions = new List<RackVialItem>();
 
           foreach (var rack in this.RackControls)
           {
-            var topLeft = diff.TopLeft;
+            var topLeft = dragRectangle.TopLeft;
             topLeft = this.canvas.TranslatePoint(topLeft, rack.RackSurface);
 
-            var bottomRight = diff.BottomRight;
+            var bottomRight = dragRectangle.BottomRight;
             bottomRight = this.canvas.TranslatePoint(bottomRight, rack.RackSurface);
 
             var translatedRectangle = new Rect(topLeft, bottomRight);
