@@ -11,7 +11,7 @@ namespace Telbezo.Palplus.Integration.Controls.Pal3DViewerDesktop
         /// <value>The arguments.</value>
         [SuppressMessage("Microsoft.Usage", "CA1051:DoNotDeclareVisibleInstanceFields",
             Justification =
-                "This field is not intended for external use and therefore declared internal. See BUG 78804 for more details.")]
+                "This field is not intended for external use and therefore declared internal.")]
         internal string[] Arguments;
 
         /// <summary>
