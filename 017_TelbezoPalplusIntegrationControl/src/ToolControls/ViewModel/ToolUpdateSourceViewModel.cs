@@ -22,7 +22,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         /// </summary>
         private ObservableCollection<SyringeType> syringes;
         private readonly ObservableCollection<NeedleGuideTypeOption> needleGuideTypes;
-        private Tool toolobj;
+        private Tool tool;
         private IMachineObjectData toolMachineObject;
         private Syringe selectedSyringe;
         private Needle selectedNeedle;
@@ -162,11 +162,11 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         {
             get
             {
-                return toolobj;
+                return tool;
             }
             set
             {
-                toolobj = value;
+                tool = value;
                 OnPropertyChanged(() => Tool);
             }
         }
