@@ -109,12 +109,12 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
          // enumeration begins.
          foreach (DependencyObject child in VisualTreeWalker.GetChildren(reference))
          {
-            T fe1 = child as T;
+            T element = child as T;
             // An element of the right type but with another name is not returned, yet its subtree
             // is still searched below.
-            if (fe1 != null && fe1.Name == name)
+            if (element != null && element.Name == name)
             {
-               return fe1;
+               return element;
             }
             else
             {

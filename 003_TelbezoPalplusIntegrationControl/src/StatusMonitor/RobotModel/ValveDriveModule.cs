@@ -19,12 +19,12 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
         protected override void UpdateSpatial()
         {
             Vector pos = this.TeachPosition;
-            Vector3D t = this.Translation;
+            Vector3D translation = this.Translation;
 
             // Only X follows the teach point; Y and Z keep the current translation.
-            t.X = pos.X;
+            translation.X = pos.X;
 
-            this.Translation = t;
+            this.Translation = translation;
         }
 
         protected Vector TeachPosition

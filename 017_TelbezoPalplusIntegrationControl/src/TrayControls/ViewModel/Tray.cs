@@ -127,13 +127,13 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
             return;
          }
 
-         var t = this.TrayType;
+         var trayType = this.TrayType;
 
-         if (t.TrayKind == TrayKind.RackCustom || t.TrayKind == TrayKind.WellPlateCustom)
+         if (trayType.TrayKind == TrayKind.RackCustom || trayType.TrayKind == TrayKind.WellPlateCustom)
          {
             // Custom cavities keep their own Index and are listed row by row, then by column
             // within a row.
-            foreach (var cavity in t.Cavities.OrderBy(p => p.Row).ThenBy(p => p.Column))
+            foreach (var cavity in trayType.Cavities.OrderBy(p => p.Row).ThenBy(p => p.Column))
             {
                this.AddPosition(new Position(this, cavity.Index, cavity.Column, cavity.Row));
             }
