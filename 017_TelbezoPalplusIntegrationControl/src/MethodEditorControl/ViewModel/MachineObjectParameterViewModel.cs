@@ -192,9 +192,9 @@ namespace Telbezo.Palplus.Integration.Controls.MethodEditorControl.ViewModel
                 }
                 else if (fullPath)
                 {
-                    var p = this.GetMachineObjectPath((MachineObjectReference)enumValue);
+                    var pathNames = this.GetMachineObjectPath((MachineObjectReference)enumValue);
 #pragma warning disable CS0618 // Typ oder Element ist veraltet
-                    var path = string.Join(".", p.ToArray());
+                    var path = string.Join(".", pathNames.ToArray());
 #pragma warning restore CS0618 // Typ oder Element ist veraltet
 
                     this.enumValues.Add(new MachineObjectMapper((MachineObjectReference)enumValue, path));
