@@ -44,9 +44,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Volume", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Volume", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Volume"] = (object)value; }
@@ -61,9 +61,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("FlowRate", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("FlowRate", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["FlowRate"] = (object)value; }
@@ -81,9 +81,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("OverfillRate", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("OverfillRate", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["OverfillRate"] = (object)value; }
@@ -101,9 +101,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("PullupDelay", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("PullupDelay", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["PullupDelay"] = (object)value; }

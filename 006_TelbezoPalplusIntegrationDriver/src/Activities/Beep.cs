@@ -43,9 +43,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Duration", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Duration", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Duration"] = (object)value; }
@@ -63,9 +63,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Frequency", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Frequency", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Frequency"] = (object)value; }

@@ -42,9 +42,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                bool local;
-                if (base.TryGetValue("WipeOff", out local))
-                    return local;
+                bool value;
+                if (base.TryGetValue("WipeOff", out value))
+                    return value;
                 return new bool?();
             }
             set { base["WipeOff"] = (object)value; }

@@ -44,9 +44,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Volume", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Volume", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Volume"] = (object)value; }
@@ -61,9 +61,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("FlowRate", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("FlowRate", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["FlowRate"] = (object)value; }

@@ -43,9 +43,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("FlowRate", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("FlowRate", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["FlowRate"] = (object)value; }

@@ -43,9 +43,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                IModuleReference local;
-                if (base.TryGetValue("Target", out local))
-                    return local;
+                IModuleReference value;
+                if (base.TryGetValue("Target", out value))
+                    return value;
                 return (IModuleReference)null;
             }
             set { base["Target"] = (object)value; }
@@ -60,9 +60,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                int local;
-                if (base.TryGetValue("Index", out local))
-                    return local;
+                int value;
+                if (base.TryGetValue("Index", out value))
+                    return value;
                 return new int?();
             }
             set { base["Index"] = (object)value; }
@@ -81,9 +81,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                bool local;
-                if (base.TryGetValue("CutFoil", out local))
-                    return local;
+                bool value;
+                if (base.TryGetValue("CutFoil", out value))
+                    return value;
                 return new bool?();
             }
             set { base["CutFoil"] = (object)value; }
@@ -98,9 +98,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                bool local;
-                if (base.TryGetValue("OpenCoverPlate", out local))
-                    return local;
+                bool value;
+                if (base.TryGetValue("OpenCoverPlate", out value))
+                    return value;
                 return new bool?();
             }
             set { base["OpenCoverPlate"] = (object)value; }
@@ -115,9 +115,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                bool local;
-                if (base.TryGetValue("UseTouchDown", out local))
-                    return local;
+                bool value;
+                if (base.TryGetValue("UseTouchDown", out value))
+                    return value;
                 return new bool?();
             }
             set { base["UseTouchDown"] = (object)value; }

@@ -44,9 +44,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         public IModuleReference Target
         {
             get {
-                IModuleReference local;
-                if (base.TryGetValue("Target", out local))
-                    return local;
+                IModuleReference value;
+                if (base.TryGetValue("Target", out value))
+                    return value;
                 return (IModuleReference)null;
             }
             set { base["Target"] = (object)value; }
@@ -64,9 +64,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                int local;
-                if (base.TryGetValue("Index", out local))
-                    return local;
+                int value;
+                if (base.TryGetValue("Index", out value))
+                    return value;
                 return new int?();
             }
             set { base["Index"] = (object)value; }
@@ -85,9 +85,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Depth", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Depth", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Depth"] = (object)value; }
@@ -102,9 +102,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Speed", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Speed", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Speed"] = (object)value; }

@@ -40,10 +40,10 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                string local;
+                string value;
                 // A missing key gives null rather than an empty string.
-                if (base.TryGetValue("MelodyName", out local))
-                    return local;
+                if (base.TryGetValue("MelodyName", out value))
+                    return value;
                 return (string)null;
             }
             set { base["MelodyName"] = (object)value; }
@@ -62,11 +62,11 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                double local;
+                double value;
                 // An unset factor comes back as a null double?, never as zero, so callers must not
                 // treat a missing factor as 0.
-                if (base.TryGetValue("BeatFactor", out local))
-                    return local;
+                if (base.TryGetValue("BeatFactor", out value))
+                    return value;
                 return new double?();
             }
             set { base["BeatFactor"] = (object)value; }

@@ -43,9 +43,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                int local;
-                if (base.TryGetValue("Timer", out local))
-                    return local;
+                int value;
+                if (base.TryGetValue("Timer", out value))
+                    return value;
                 return new int?();
             }
             set { base["Timer"] = (object)value; }

@@ -44,9 +44,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Time", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Time", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Time"] = (object)value; }

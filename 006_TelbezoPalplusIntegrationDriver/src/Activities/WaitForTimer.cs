@@ -43,9 +43,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                int local;
-                if (base.TryGetValue("Timer", out local))
-                    return local;
+                int value;
+                if (base.TryGetValue("Timer", out value))
+                    return value;
                 return new int?();
             }
             set { base["Timer"] = (object)value; }
@@ -60,9 +60,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Time", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Time", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Time"] = (object)value; }
@@ -77,9 +77,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         {
             get
             {
-                Quantity local;
-                if (base.TryGetValue("Tolerance", out local))
-                    return local;
+                Quantity value;
+                if (base.TryGetValue("Tolerance", out value))
+                    return value;
                 return (Quantity)null;
             }
             set { base["Tolerance"] = (object)value; }
