@@ -46,9 +46,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Duration", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Duration"] = (object)value; }
+            set { base["Duration"] = value; }
         }
 
         public IParameterDefinition Duration_Definition
@@ -66,9 +66,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Frequency", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Frequency"] = (object)value; }
+            set { base["Frequency"] = value; }
         }
 
         public IParameterDefinition Frequency_Definition

@@ -45,9 +45,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 bool value;
                 if (base.TryGetValue("WipeOff", out value))
                     return value;
-                return new bool?();
+                return null;
             }
-            set { base["WipeOff"] = (object)value; }
+            set { base["WipeOff"] = value; }
         }
 
         public IParameterDefinition WipeOff_Definition

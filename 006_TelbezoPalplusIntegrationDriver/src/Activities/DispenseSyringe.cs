@@ -47,9 +47,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Volume", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Volume"] = (object)value; }
+            set { base["Volume"] = value; }
         }
 
         public IParameterDefinition Volume_Definition
@@ -64,9 +64,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("FlowRate", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["FlowRate"] = (object)value; }
+            set { base["FlowRate"] = value; }
         }
 
         public IParameterDefinition FlowRate_Definition

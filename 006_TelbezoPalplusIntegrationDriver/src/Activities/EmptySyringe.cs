@@ -46,9 +46,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("FlowRate", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["FlowRate"] = (object)value; }
+            set { base["FlowRate"] = value; }
         }
 
         public IParameterDefinition FlowRate_Definition

@@ -46,9 +46,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 IModuleReference value;
                 if (base.TryGetValue("Target", out value))
                     return value;
-                return (IModuleReference)null;
+                return null;
             }
-            set { base["Target"] = (object)value; }
+            set { base["Target"] = value; }
         }
 
         public IParameterDefinition Target_Definition
@@ -63,9 +63,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 int value;
                 if (base.TryGetValue("Index", out value))
                     return value;
-                return new int?();
+                return null;
             }
-            set { base["Index"] = (object)value; }
+            set { base["Index"] = value; }
         }
 
         public IParameterDefinition Index_Definition
@@ -84,9 +84,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 bool value;
                 if (base.TryGetValue("CutFoil", out value))
                     return value;
-                return new bool?();
+                return null;
             }
-            set { base["CutFoil"] = (object)value; }
+            set { base["CutFoil"] = value; }
         }
 
         public IParameterDefinition CutFoil_Definition
@@ -101,9 +101,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 bool value;
                 if (base.TryGetValue("OpenCoverPlate", out value))
                     return value;
-                return new bool?();
+                return null;
             }
-            set { base["OpenCoverPlate"] = (object)value; }
+            set { base["OpenCoverPlate"] = value; }
         }
 
         public IParameterDefinition OpenCoverPlate_Definition
@@ -118,9 +118,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 bool value;
                 if (base.TryGetValue("UseTouchDown", out value))
                     return value;
-                return new bool?();
+                return null;
             }
-            set { base["UseTouchDown"] = (object)value; }
+            set { base["UseTouchDown"] = value; }
         }
 
         public IParameterDefinition UseTouchDown_Definition
@@ -139,8 +139,8 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             // fields as "Target|Index" so both can be flagged. Any other target type accepts an
             // Index, and a null target passes.
             if (target != null && target is IVialReference && nullable.HasValue)
-                return (IActivityValidationMessage)new ActivityValidationMessage((IActivity)this, "The Target volatile Object cannot have an Index.", "Target|Index");
-            return (IActivityValidationMessage)null;
+                return new ActivityValidationMessage(this, "The Target volatile Object cannot have an Index.", "Target|Index");
+            return null;
         }
     }
 }

@@ -47,9 +47,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 IModuleReference value;
                 if (base.TryGetValue("Target", out value))
                     return value;
-                return (IModuleReference)null;
+                return null;
             }
-            set { base["Target"] = (object)value; }
+            set { base["Target"] = value; }
         }
 
         public IParameterDefinition Target_Definition
@@ -67,9 +67,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 int value;
                 if (base.TryGetValue("Index", out value))
                     return value;
-                return new int?();
+                return null;
             }
-            set { base["Index"] = (object)value; }
+            set { base["Index"] = value; }
         }
 
         public IParameterDefinition Index_Definition
@@ -88,9 +88,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Depth", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Depth"] = (object)value; }
+            set { base["Depth"] = value; }
         }
 
         public IParameterDefinition Depth_Definition
@@ -105,9 +105,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Speed", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Speed"] = (object)value; }
+            set { base["Speed"] = value; }
         }
 
         public IParameterDefinition Speed_Definition

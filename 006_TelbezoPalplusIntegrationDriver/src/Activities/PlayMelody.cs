@@ -44,9 +44,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 // A missing key gives null rather than an empty string.
                 if (base.TryGetValue("MelodyName", out value))
                     return value;
-                return (string)null;
+                return null;
             }
-            set { base["MelodyName"] = (object)value; }
+            set { base["MelodyName"] = value; }
         }
 
         /// <summary>
@@ -67,9 +67,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 // treat a missing factor as 0.
                 if (base.TryGetValue("BeatFactor", out value))
                     return value;
-                return new double?();
+                return null;
             }
-            set { base["BeatFactor"] = (object)value; }
+            set { base["BeatFactor"] = value; }
         }
 
         public IParameterDefinition BeatFactor_Definition

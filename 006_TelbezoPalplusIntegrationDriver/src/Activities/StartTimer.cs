@@ -46,9 +46,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 int value;
                 if (base.TryGetValue("Timer", out value))
                     return value;
-                return new int?();
+                return null;
             }
-            set { base["Timer"] = (object)value; }
+            set { base["Timer"] = value; }
         }
 
         public IParameterDefinition Timer_Definition
@@ -63,7 +63,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             if (!timer.HasValue)
                 throw new InvalidOperationException("Timer not set");
             int not_null_timer = this.Timer.Value;
-            this.ExecutionSession.SendStatusMessageByText(string.Format("Starting Timer [{0}]", (object)not_null_timer));
+            this.ExecutionSession.SendStatusMessageByText(string.Format("Starting Timer [{0}]", not_null_timer));
             TimerWaitHandler timerWaitHandler = new TimerWaitHandler(not_null_timer);
             // The indexer overwrites any handler already stored under this id, so restarting an id
             // replaces the old timer.

@@ -47,9 +47,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Time", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Time"] = (object)value; }
+            set { base["Time"] = value; }
         }
 
         public IParameterDefinition Time_Definition
@@ -66,7 +66,7 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             // status message has already been sent.
             Quantity time = this.Time;
             // The status message is sent before sleeping, so the user sees why execution pauses.
-            this.ExecutionSession.SendStatusMessageByText(string.Format("Waiting {0}", (object)time));
+            this.ExecutionSession.SendStatusMessageByText(string.Format("Waiting {0}", time));
             Thread.Sleep(time.ToTimeSpan());
         }
     }

@@ -46,9 +46,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 int value;
                 if (base.TryGetValue("Timer", out value))
                     return value;
-                return new int?();
+                return null;
             }
-            set { base["Timer"] = (object)value; }
+            set { base["Timer"] = value; }
         }
 
         public IParameterDefinition Timer_Definition
@@ -63,9 +63,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Time", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Time"] = (object)value; }
+            set { base["Time"] = value; }
         }
 
         public IParameterDefinition Time_Definition
@@ -80,9 +80,9 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
                 Quantity value;
                 if (base.TryGetValue("Tolerance", out value))
                     return value;
-                return (Quantity)null;
+                return null;
             }
-            set { base["Tolerance"] = (object)value; }
+            set { base["Tolerance"] = value; }
         }
 
         public IParameterDefinition Tolerance_Definition
@@ -108,8 +108,8 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
             TimerWaitHandler timerWaitHandler;
             // Timers is a shared static lookup keyed by id, filled by StartTimer.
             if (!TimerWaitHandler.Timers.TryGetValue(timerId, out timerWaitHandler))
-                throw new InvalidOperationException(string.Format("Timer [{0}] has not been started!", (object)timerId));
-            this.ExecutionSession.SendStatusMessageByText(string.Format("Wait For Timer [{0}]", (object)timerId));
+                throw new InvalidOperationException(string.Format("Timer [{0}] has not been started!", timerId));
+            this.ExecutionSession.SendStatusMessageByText(string.Format("Wait For Timer [{0}]", timerId));
             // How time and tolerance combine is decided by TimerWaitHandler.
             timerWaitHandler.Wait(time, tolerance);
         }
