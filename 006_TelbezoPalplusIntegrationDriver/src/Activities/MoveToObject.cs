@@ -133,12 +133,12 @@ namespace Telbezo.Palplus.Integration.Driver.Activities
         /// </summary>
         IActivityValidationMessage ILocalValidation.Validate()
         {
-            int? nullable = this.Index;
+            int? index = this.Index;
             IModuleReference target = this.Target;
             // A target that is an IVialReference may not have an Index. The message names both
             // fields as "Target|Index" so both can be flagged. Any other target type accepts an
             // Index, and a null target passes.
-            if (target != null && target is IVialReference && nullable.HasValue)
+            if (target != null && target is IVialReference && index.HasValue)
                 return new ActivityValidationMessage(this, "The Target volatile Object cannot have an Index.", "Target|Index");
             return null;
         }
