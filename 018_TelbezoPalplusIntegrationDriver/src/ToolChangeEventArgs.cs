@@ -33,12 +33,12 @@ namespace Telbezo.Palplus.Integration.Driver
       public override string ToString()
       {
          // A head with no tool mounted reports a null Tool, shown as "None".
-         var tmp = "None";
+         var toolName = "None";
          if(Tool != null)
-            tmp = Tool.Name;
+            toolName = Tool.Name;
          return string.Format("HeadToolChangeEvent: Head={0} Tool={1}",
                               Head,
-                              tmp);
+                              toolName);
       }
    }
 
@@ -64,14 +64,14 @@ namespace Telbezo.Palplus.Integration.Driver
       {
          // Tool and ParkSlot may each be null; a missing tool shows "None" while a missing slot
          // shows an empty string.
-         var tmp = "None";
+         var toolName = "None";
          if(Tool != null)
-            tmp = Tool.Name;
+            toolName = Tool.Name;
          var strSlot = "";
          if (ParkSlot != null)
             strSlot = ParkSlot.Name;
          return string.Format("ParkStationToolChange: Tool={0} Station={1} Slot={2}",
-                              tmp,
+                              toolName,
                               ParkStation,
                               strSlot);
       }

@@ -91,16 +91,16 @@ namespace Telbezo.Palplus.Integration.Driver.Exceptions
 
             // Copies into a private array so later changes to the caller's list cannot alter this
             // exception, and rejects null entries up front.
-            Exception[] list = new Exception[innerExceptions.Count];
-            for (int i = 0; i < list.Length; i++)
+            Exception[] copies = new Exception[innerExceptions.Count];
+            for (int i = 0; i < copies.Length; i++)
             {
-                list[i] = innerExceptions[i];
-                if (list[i] == null)
+                copies[i] = innerExceptions[i];
+                if (copies[i] == null)
                 {
                     throw new ArgumentException("An element of innerExceptions was null.");
                 }
             }
-            m_innerExceptions = new ReadOnlyCollection<Exception>(list);
+            m_innerExceptions = new ReadOnlyCollection<Exception>(copies);
         }
 
         /// <summary>
@@ -184,24 +184,24 @@ namespace Telbezo.Palplus.Integration.Driver.Exceptions
                 throw new ArgumentNullException("predicate");
             }
 
-            List<Exception> list = null;
+            List<Exception> unhandled = null;
             for (int i = 0; i < m_innerExceptions.Count; i++)
             {
                 // Inner exceptions the predicate accepts count as handled; the rest are collected
                 // and rethrown together.
                 if (!predicate(m_innerExceptions[i]))
                 {
-                    if (list == null)
+                    if (unhandled == null)
                     {
-                        list = new List<Exception>();
+                        unhandled = new List<Exception>();
                     }
-                    list.Add(m_innerExceptions[i]);
+                    unhandled.Add(m_innerExceptions[i]);
                 }
             }
             // Nothing is thrown when every exception was handled or the list is empty.
-            if (list != null)
+            if (unhandled != null)
             {
-                throw new DriverAggregateException(Message, list);
+                throw new DriverAggregateException(Message, unhandled);
             }
         }
 
@@ -213,15 +213,15 @@ namespace Telbezo.Palplus.Integration.Driver.Exceptions
         /// </returns>
         public override string ToString()
         {
-            string str = base.ToString();
+            string text = base.ToString();
             for (int i = 0; i < m_innerExceptions.Count; i++)
             {
-                object[] args = new object[] { str, Environment.NewLine, i, m_innerExceptions[i], "<---", Environment.NewLine };
+                object[] args = new object[] { text, Environment.NewLine, i, m_innerExceptions[i], "<---", Environment.NewLine };
                 // Invariant culture keeps the index formatting stable across locales; each inner
                 // exception is appended with its position.
-                str = string.Format(CultureInfo.InvariantCulture, "{0}{1}---> (Inner Exception #{2}) {3}{4}{5}", args);
+                text = string.Format(CultureInfo.InvariantCulture, "{0}{1}---> (Inner Exception #{2}) {3}{4}{5}", args);
             }
-            return str;
+            return text;
         }
 
         /// <summary>

@@ -129,10 +129,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 }
                 return;
             }
-            Stream str = data as Stream;
-            if (str != null)
+            Stream dataStream = data as Stream;
+            if (dataStream != null)
             {
-                OfflineControlConfiguration.LoadMachineDataFromStream(offlineDataMachineService, str);
+                OfflineControlConfiguration.LoadMachineDataFromStream(offlineDataMachineService, dataStream);
                 return;
             }
             // Null or any other type ends up here.

@@ -1105,7 +1105,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             if (firstPosition == null) throw new ArgumentNullException("firstPosition");
             if (lastPosition == null) throw new ArgumentNullException("lastPosition");
 
-            var list = new List<ISamplePosition>();
+            var positions = new List<ISamplePosition>();
             bool lastFound;
             var curPos = firstPosition;
             do
@@ -1113,12 +1113,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 // The equality check runs before the position is added, so lastPosition itself is
                 // included in the list before the loop stops.
                 lastFound = curPos.Equals(lastPosition);
-                list.Add(curPos);
+                positions.Add(curPos);
                 curPos = GetNextSampleTargetInternal(curPos);
             } while (curPos != null && !lastFound);
             if (!lastFound) return
                     new ISamplePosition[0];
-            return list;
+            return positions;
         }
 
         /// <summary>
@@ -1305,13 +1305,13 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         {
             if (rackType == null) throw new ArgumentNullException("rackType");
 
-            var obj = Module.GetDataObject(rackType);
-            var trayKind = TraySystem.GetTrayKind(obj.GetReference());
+            var rackTypeData = Module.GetDataObject(rackType);
+            var trayKind = TraySystem.GetTrayKind(rackTypeData.GetReference());
 
             // do not allow vial types if tray kind is 'none' or well-plate
             if (trayKind == TrayKind.None || trayKind == TrayKind.Wellplate || trayKind == TrayKind.WellplateProxy) yield break;
 
-            var lidThickness = obj.GetQuantity("CavityDiameter");
+            var cavityDiameter = rackTypeData.GetQuantity("CavityDiameter");
             foreach (var vialObj in TrayConfiguration.TraySystem.VialTypeObjects)
             {
                 var vialObjData = (MachineObjectData)vialObj;
@@ -1323,7 +1323,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 // Compares the rack's CavityDiameter with the vial's Diameter in SI metres. Only
                 // vials within 2 mm fit: a 12 mm cavity accepts vials from just over 10 mm to just
                 // under 14 mm.
-                if (Math.Abs(lidThickness.ValueSI - diameter.ValueSI) < 0.002)
+                if (Math.Abs(cavityDiameter.ValueSI - diameter.ValueSI) < 0.002)
                 {   //m
                     yield return moduleManager.ToModule(vialObj, true, ModuleFilter.Client);                    
                 }

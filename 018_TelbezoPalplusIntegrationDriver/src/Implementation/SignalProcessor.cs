@@ -48,10 +48,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
             public override bool Equals(object obj)
             {
-                SignalInfo obj2 = obj as SignalInfo;
-                if (obj2 == null)
+                SignalInfo other = obj as SignalInfo;
+                if (other == null)
                     return false;
-                return this.ID.Equals(obj2.ID);
+                return this.ID.Equals(other.ID);
             }
         }
 
