@@ -585,8 +585,7 @@ namespace Telbezo.Palplus.Integration.Driver
         /// <returns>true if successfull</returns>
         public bool TryGetValue<T>(string parameterName, out T resultValue)
         {
-            bool retr = TryGetValueInternal(parameterName, out resultValue);
-            return retr;
+            return TryGetValueInternal(parameterName, out resultValue);
         }
 
         /// <summary>

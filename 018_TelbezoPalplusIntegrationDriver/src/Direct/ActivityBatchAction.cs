@@ -52,8 +52,7 @@ namespace Telbezo.Palplus.Integration.Driver.Direct
 		{
 			// Session is set only by Prepare, so calling this from outside Prepare before the
 			// first Prepare throws a NullReferenceException.
-			IActivity createActivity = Session.CreateActivity(name);
-			return createActivity;
+			return Session.CreateActivity(name);
 		}
 
 		/// <summary>
@@ -65,8 +64,7 @@ namespace Telbezo.Palplus.Integration.Driver.Direct
 		{
 			// The generic overload has the same precondition: Session must already be set by
 			// Prepare.
-			TActivity createActivity = Session.CreateActivity<TActivity>();
-			return createActivity;
+			return Session.CreateActivity<TActivity>();
 		}
 
 		/// <summary>

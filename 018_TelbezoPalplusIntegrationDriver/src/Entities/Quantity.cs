@@ -467,8 +467,7 @@ namespace Telbezo.Palplus.Integration.Driver.Entities
 
 			try
 			{
-				Quantity newQuantity = new Quantity(quantity, unitString);
-				return newQuantity;
+				return new Quantity(quantity, unitString);
 			}
 			catch(Telbezo.Palplus.Base.Units.UnitException e)
 			{

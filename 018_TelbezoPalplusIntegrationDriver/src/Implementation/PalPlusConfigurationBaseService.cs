@@ -945,8 +945,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             try
             {
                 var traySystem = TrayConfiguration.TraySystem;
-                var result = traySystem.GetVialLocation(rackAddress, index);
-                return result;
+                return traySystem.GetVialLocation(rackAddress, index);
             }
             catch (PalException ex)
             {
@@ -1037,8 +1036,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             try
             {
                 TrayConfiguration.ReloadTraySystem(false);
-                var result = GetVialRangeInternal(firstVial, lastVial);
-                return result;
+                return GetVialRangeInternal(firstVial, lastVial);
             }
             catch (PalException ex)
             {
@@ -1146,8 +1144,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     }
                     return null;
                 }
-                var item = GetNextSampleTargetInternal(currentVial);
-                return item;
+                return GetNextSampleTargetInternal(currentVial);
             }
             catch (PalException ex)
             {
@@ -1722,8 +1719,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             {
                 if (moduleReference is Module)
                     return (IModule)moduleReference;
-                var module = moduleManager.GetModule(moduleReference, PrefetchParametersDefault, ModuleFilter.Client);
-                return module;
+                return moduleManager.GetModule(moduleReference, PrefetchParametersDefault, ModuleFilter.Client);
             }
             catch (FormatException ex)
             {
@@ -1748,8 +1744,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             CheckConnected();
             try
             {
-                var result = moduleManager.RefreshModule(module);
-                return result;
+                return moduleManager.RefreshModule(module);
             }
             catch (FormatException ex)
             {
@@ -1774,8 +1769,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             CheckConnected();
             try
             {
-                var result = moduleManager.GetChildModulesInternal(module, PrefetchParametersDefault, ModuleFilter.Client, null);
-                return result;
+                return moduleManager.GetChildModulesInternal(module, PrefetchParametersDefault, ModuleFilter.Client, null);
             }
             catch (FormatException ex)
             {
@@ -1800,8 +1794,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             CheckConnected();
             try
             {
-                var result = moduleManager.GetChildModulesInternal(module, prefetchChildernParameter, ModuleFilter.Client, null);
-                return result;
+                return moduleManager.GetChildModulesInternal(module, prefetchChildernParameter, ModuleFilter.Client, null);
             }
             catch (FormatException ex)
             {

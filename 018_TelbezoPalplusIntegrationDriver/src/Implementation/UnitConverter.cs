@@ -49,8 +49,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 // In this branch the target unit is not null-checked, so an unknown unit symbol
                 // fails when the conversion is called.
                 Unit convertUnit = UnitPool.GetUnit(unit);
-                double result = convertUnit.ConvertFromSI(doubleValue);
-                return result;
+                return convertUnit.ConvertFromSI(doubleValue);
             }
 
             throw new InvalidOperationException(string.Format("The value {0} connot be converted to the specified unit.", value));

@@ -21,8 +21,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects {
 		public static object NewObject(Type objectType) {
 			// NonPublic is included so types with only internal or private constructors can be
 			// created; with null arguments a parameterless constructor is required.
-			object obj = Activator.CreateInstance(objectType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, null, CultureInfo.InvariantCulture);
-			return obj;
+			return Activator.CreateInstance(objectType, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, null, CultureInfo.InvariantCulture);
 		}
 
 		/// <summary>

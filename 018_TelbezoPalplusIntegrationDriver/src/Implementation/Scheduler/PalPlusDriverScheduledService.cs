@@ -430,8 +430,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
             try
             {
-                IEnumerable<IValidationMessage> validateMethod = ValidateMethodInternal(methodName, new ParameterCollection());
-                return validateMethod;
+                return ValidateMethodInternal(methodName, new ParameterCollection());
             }
             catch (PalException ex)
             {
@@ -1067,8 +1066,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
 
             try
             {
-                var result = new JobObserver(this, StartRunInternal(this.queuedSamples));
-                return result;
+                return new JobObserver(this, StartRunInternal(this.queuedSamples));
             }
             catch (PalException ex)
             {

@@ -49,8 +49,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
         /// </summary>
         internal static string ToModuleTypeName(string descriptionName)
         {
-            string test = descriptionName.EndsWith("Description") ? descriptionName.Remove(descriptionName.Length - 11) : descriptionName;
-            return test;
+            return descriptionName.EndsWith("Description") ? descriptionName.Remove(descriptionName.Length - 11) : descriptionName;
         }
 
         internal static string ToModuleClassName(IMachineObjectData objectDescription, bool fullName)
