@@ -145,10 +145,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
                 var versions = rk.GetValueNames();
                 foreach (var versionName in versions)
                 {
-                    var path2 = (string)rk.GetValue(versionName);
-                    if (!string.IsNullOrEmpty(path2) && Directory.Exists(path2))
+                    var registeredPath = (string)rk.GetValue(versionName);
+                    if (!string.IsNullOrEmpty(registeredPath) && Directory.Exists(registeredPath))
                     {
-                        var di = new DirectoryInfo(path2);
+                        var di = new DirectoryInfo(registeredPath);
                         // A registry folder counts only if it holds at least one .exe. The value
                         // name must parse as a version.
                         if (di.Exists && di.GetFiles("*.exe").Any())
@@ -210,8 +210,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
             // robot 2.3.1 with candidates 2.3.0, 2.3.5 and 2.4.0 picks 2.3.5. Returns null when
             // nothing matches.
             var orderedEnum = installedAppsEnum.OrderBy((f) => f.Version);
-            var enum2 = orderedEnum.Where((a) => a.Version.Version.Major == robotProductVersion.Version.Major && a.Version.Version.Minor == robotProductVersion.Version.Minor);
-            var lastMatch = enum2.LastOrDefault();
+            var sameMajorMinor = orderedEnum.Where((a) => a.Version.Version.Major == robotProductVersion.Version.Major && a.Version.Version.Minor == robotProductVersion.Version.Minor);
+            var lastMatch = sameMajorMinor.LastOrDefault();
             return lastMatch;
         }
 
