@@ -125,8 +125,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         /// </summary>
         internal void TestPulseSignal(Guid signalID)
         {
-            this.HandleSignalUpdate((object) new DataLoggingPacket { ObjectId = signalID, TimeStamp = DateTime.Now, ParameterName = "SignalTest",
-                Topic = SubscriptionTopics.ExportedSignals | SubscriptionTopics.FrameworkCommunication, Data = (object) true });
+            this.HandleSignalUpdate(new DataLoggingPacket { ObjectId = signalID, TimeStamp = DateTime.Now, ParameterName = "SignalTest",
+                Topic = SubscriptionTopics.ExportedSignals | SubscriptionTopics.FrameworkCommunication, Data = true });
         }
 
         private void HandleSignalUpdate(object packetObject)
