@@ -93,7 +93,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                 {
                     // The order is connect, recover the client id last stored under this instance
                     // name, then store the current id.
-                    this.Driver.Connect(host, 64000, role);
+                    this.Driver.Connect(host, RemoteMachineServiceFactory.DefaultPort, role);
                     Guid lastId = this.Driver.RecoverClientId(instanceName);
                     this.Driver.Recover(lastId);
                     this.Driver.StoreClientId(instanceName);
@@ -175,7 +175,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
         public Boolean CheckAvailability(String host, String role, out String information)
         {
-            return this.CheckAvailability(host, 64000, role, out information);
+            return this.CheckAvailability(host, RemoteMachineServiceFactory.DefaultPort, role, out information);
         }
 
         public Boolean CheckAvailability(String host, int port, String role, out String information)
