@@ -60,10 +60,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
+                Int32 value;
                 // The cast to Int32? is needed because the conditional's branches must share a
                 // type with null.
-                return TryGetValue("NumberOfPorts", out temp) ? (Int32?)temp : null;
+                return TryGetValue("NumberOfPorts", out value) ? (Int32?)value : null;
             }
         }
 
@@ -74,8 +74,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("SwitchTime", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("SwitchTime", out value) ? value : null;
             }
         }
 
@@ -86,8 +86,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("ToolPositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("ToolPositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -95,8 +95,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("HomePositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("HomePositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -108,8 +108,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("CurrentPositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("CurrentPositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -117,8 +117,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("PlungerHomingPositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("PlungerHomingPositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -130,8 +130,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort1", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort1", out value) ? value : null;
             }
         }
 
@@ -139,8 +139,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort2", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort2", out value) ? value : null;
             }
         }
 
@@ -148,8 +148,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort3", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort3", out value) ? value : null;
             }
         }
 
@@ -157,8 +157,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort4", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort4", out value) ? value : null;
             }
         }
 
@@ -166,8 +166,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort5", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort5", out value) ? value : null;
             }
         }
 
@@ -175,8 +175,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort6", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort6", out value) ? value : null;
             }
         }
 
@@ -184,8 +184,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort7", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort7", out value) ? value : null;
             }
         }
 
@@ -193,8 +193,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort8", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort8", out value) ? value : null;
             }
         }
 
@@ -206,8 +206,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("ValveDrivePosition", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("ValveDrivePosition", out value) ? value : null;
             }
         }
 

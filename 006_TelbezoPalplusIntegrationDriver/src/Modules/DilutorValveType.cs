@@ -54,8 +54,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Boolean temp;
-                return TryGetValue("IsImmutable", out temp) ? (Boolean?)temp : null;
+                Boolean value;
+                return TryGetValue("IsImmutable", out value) ? (Boolean?)value : null;
             }
         }
 
@@ -63,8 +63,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Boolean temp;
-                return TryGetValue("IsEmbeddedResource", out temp) ? (Boolean?)temp : null;
+                Boolean value;
+                return TryGetValue("IsEmbeddedResource", out value) ? (Boolean?)value : null;
             }
         }
 
@@ -76,9 +76,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
+                Int32 value;
                 // The cast to Int32? gives both branches of the conditional the same type as null.
-                return TryGetValue("NumberOfPorts", out temp) ? (Int32?)temp : null;
+                return TryGetValue("NumberOfPorts", out value) ? (Int32?)value : null;
             }
         }
 
@@ -89,8 +89,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("ToolPositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("ToolPositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -98,8 +98,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("HomePositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("HomePositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -107,8 +107,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("PlungerHomingPositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("PlungerHomingPositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -119,8 +119,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort1", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort1", out value) ? value : null;
             }
         }
 
@@ -128,8 +128,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort2", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort2", out value) ? value : null;
             }
         }
 
@@ -137,8 +137,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort3", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort3", out value) ? value : null;
             }
         }
 
@@ -146,8 +146,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort4", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort4", out value) ? value : null;
             }
         }
 
@@ -155,8 +155,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort5", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort5", out value) ? value : null;
             }
         }
 
@@ -164,8 +164,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort6", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort6", out value) ? value : null;
             }
         }
 
@@ -173,8 +173,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort7", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort7", out value) ? value : null;
             }
         }
 
@@ -182,8 +182,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort8", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort8", out value) ? value : null;
             }
         }
 
@@ -195,8 +195,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("SwitchTime", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("SwitchTime", out value) ? value : null;
             }
         }
 

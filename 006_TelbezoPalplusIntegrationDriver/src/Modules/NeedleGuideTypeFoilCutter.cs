@@ -57,8 +57,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("Id", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("Id", out value) ? (Int32?)value : null;
             }
         }
 
@@ -69,8 +69,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                EuclideanVector temp;
-                return TryGetValue("Offset", out temp) ? temp : null;
+                EuclideanVector value;
+                return TryGetValue("Offset", out value) ? value : null;
             }
         }
 

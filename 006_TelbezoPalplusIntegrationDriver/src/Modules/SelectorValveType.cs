@@ -54,8 +54,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Boolean temp;
-                return TryGetValue("IsImmutable", out temp) ? (Boolean?)temp : null;
+                Boolean value;
+                return TryGetValue("IsImmutable", out value) ? (Boolean?)value : null;
             }
         }
 
@@ -63,8 +63,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Boolean temp;
-                return TryGetValue("IsEmbeddedResource", out temp) ? (Boolean?)temp : null;
+                Boolean value;
+                return TryGetValue("IsEmbeddedResource", out value) ? (Boolean?)value : null;
             }
         }
 
@@ -76,8 +76,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("NumberOfPorts", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("NumberOfPorts", out value) ? (Int32?)value : null;
             }
         }
 
@@ -85,8 +85,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("HomePositionPort", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("HomePositionPort", out value) ? (Int32?)value : null;
             }
         }
 
@@ -97,8 +97,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("OffsetPort1", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("OffsetPort1", out value) ? value : null;
             }
         }
 
@@ -127,8 +127,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("PortCountDirection", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("PortCountDirection", out value) ? (Int32?)value : null;
             }
         }
 
@@ -136,8 +136,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("SwitchTime", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("SwitchTime", out value) ? value : null;
             }
         }
 

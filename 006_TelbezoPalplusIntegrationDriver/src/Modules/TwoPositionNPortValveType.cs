@@ -57,8 +57,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Boolean temp;
-                return TryGetValue("IsImmutable", out temp) ? (Boolean?)temp : null;
+                Boolean value;
+                return TryGetValue("IsImmutable", out value) ? (Boolean?)value : null;
             }
         }
 
@@ -66,8 +66,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Boolean temp;
-                return TryGetValue("IsEmbeddedResource", out temp) ? (Boolean?)temp : null;
+                Boolean value;
+                return TryGetValue("IsEmbeddedResource", out value) ? (Boolean?)value : null;
             }
         }
 
@@ -75,8 +75,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("ActiveLoadPosition", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("ActiveLoadPosition", out value) ? value : null;
             }
         }
 
@@ -84,8 +84,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("StandbyInjectPosition", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("StandbyInjectPosition", out value) ? value : null;
             }
         }
 
@@ -113,8 +113,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Int32 temp;
-                return TryGetValue("HomePosition", out temp) ? (Int32?)temp : null;
+                Int32 value;
+                return TryGetValue("HomePosition", out value) ? (Int32?)value : null;
             }
         }
 
@@ -122,8 +122,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("SwitchTime", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("SwitchTime", out value) ? value : null;
             }
         }
 
@@ -131,8 +131,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Quantity temp;
-                return TryGetValue("MoveDelay", out temp) ? temp : null;
+                Quantity value;
+                return TryGetValue("MoveDelay", out value) ? value : null;
             }
         }
 
@@ -140,8 +140,8 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                Boolean temp;
-                return TryGetValue("SyncPinLogic", out temp) ? (Boolean?)temp : null;
+                Boolean value;
+                return TryGetValue("SyncPinLogic", out value) ? (Boolean?)value : null;
             }
         }
 
