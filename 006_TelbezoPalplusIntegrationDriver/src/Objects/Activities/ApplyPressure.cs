@@ -87,8 +87,8 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Activities
 		{
             get
             {
-                bool flag;
-                return (base.TryGetValue<bool>("LeaveObject", out flag) ? ((bool?) flag) : null);
+                bool value;
+                return (base.TryGetValue<bool>("LeaveObject", out value) ? ((bool?) value) : null);
             }
             set
             {

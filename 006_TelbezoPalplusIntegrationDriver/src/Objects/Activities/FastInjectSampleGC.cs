@@ -96,8 +96,8 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Activities
 		{
             get
             {
-                int num;
-                return (base.TryGetValue<int>("WaitTimer", out num) ? ((int?) num) : null);
+                int value;
+                return (base.TryGetValue<int>("WaitTimer", out value) ? ((int?) value) : null);
             }
             set
             {
@@ -109,8 +109,8 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Activities
 		{
             get
             {
-                int num;
-                return (base.TryGetValue<int>("Timer", out num) ? ((int?) num) : null);
+                int value;
+                return (base.TryGetValue<int>("Timer", out value) ? ((int?) value) : null);
             }
             set
             {

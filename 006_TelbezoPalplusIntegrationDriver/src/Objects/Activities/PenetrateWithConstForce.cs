@@ -42,8 +42,8 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Activities
 		{
             get
             {
-                int num;
-                return (base.TryGetValue<int>("Index", out num) ? ((int?) num) : null);
+                int value;
+                return (base.TryGetValue<int>("Index", out value) ? ((int?) value) : null);
             }
             set
             {

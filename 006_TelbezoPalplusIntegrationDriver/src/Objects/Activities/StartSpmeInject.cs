@@ -103,8 +103,8 @@ namespace Telbezo.Palplus.Integration.Driver.Objects.Activities
 		{
             get
             {
-                int num;
-                return (base.TryGetValue<int>("InjectedSignalMode", out num) ? ((int?) num) : null);
+                int value;
+                return (base.TryGetValue<int>("InjectedSignalMode", out value) ? ((int?) value) : null);
             }
             set
             {
