@@ -27,12 +27,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
             // Runs before the process is built, so a missing executable throws
             // FileNotFoundException and nothing is started or registered.
             VerifyAppWasInstalled();
-            var ra = launcher.RemoteAddress;
+            var remoteAddress = launcher.RemoteAddress;
             var info = new ProcessStartInfo(FileName)
             {
                 CreateNoWindow = true,
                 WindowStyle = ProcessWindowStyle.Normal,
-                Arguments = ra.ToUri().ToString(),
+                Arguments = remoteAddress.ToUri().ToString(),
             };
             // EnableRaisingEvents must be set before Start, or Exited never fires and
             // WaitForFinish can block forever.

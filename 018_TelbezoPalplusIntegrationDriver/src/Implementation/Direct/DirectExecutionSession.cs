@@ -136,8 +136,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             string name = activity.Name;
             if (name == null)
             {
-                var ats = activity.GetType().GetCustomAttributes(typeof(DriverModelObjectAttribute), true);
-                name = ats.Length > 0 ? ((DriverModelObjectAttribute)ats[0]).Name : activity.GetType().Name;
+                var attributes = activity.GetType().GetCustomAttributes(typeof(DriverModelObjectAttribute), true);
+                name = attributes.Length > 0 ? ((DriverModelObjectAttribute)attributes[0]).Name : activity.GetType().Name;
             }
             activity.Driver = driver;
             activity.DefinitionsManager = directService.DefinitionsManager;

@@ -43,11 +43,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities
        /// </summary>
        protected Activity()
        { 
-            var ats = GetType().GetCustomAttributes(typeof(DriverModelObjectAttribute), true);
-            if (ats.Length > 0)
+            var attributes = GetType().GetCustomAttributes(typeof(DriverModelObjectAttribute), true);
+            if (attributes.Length > 0)
             {
-                var dma = ats[0] as DriverModelObjectAttribute;
-                Name = dma.Name;
+                var attribute = attributes[0] as DriverModelObjectAttribute;
+                Name = attribute.Name;
             }
             
         }

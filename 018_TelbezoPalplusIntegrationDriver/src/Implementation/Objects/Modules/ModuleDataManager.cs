@@ -326,9 +326,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
             if (UseSharedSpace == false) return false;
 
             var loc = module.DataObject.GetTeachPoints(RobotResources.LeftHead).FirstOrDefault();
-            var len = _collisionAvoidanceSystem.LeftBoundary.Value;
-            var rlen = _collisionAvoidanceSystem.RightBoundary.Value;
-            return (loc.X > len) && (loc.X < rlen);
+            var leftBoundary = _collisionAvoidanceSystem.LeftBoundary.Value;
+            var rightBoundary = _collisionAvoidanceSystem.RightBoundary.Value;
+            return (loc.X > leftBoundary) && (loc.X < rightBoundary);
         }
 
         /// <summary>
