@@ -81,10 +81,10 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
 				if (ManageLocking)
 					_activityExecutorHelper.Lock(_resource);
 
-				MoveToEjectPositionUtility m2 =
+				MoveToEjectPositionUtility moveToEjectPosition =
 				_activityExecutorHelper.Create<MoveToEjectPositionUtility>();
-				m2.MachineObject.Value = _arm.Arm.GetReference();
-				_activityExecutorHelper.ExecuteActivity(m2, _resource, "SyringeExchange_MoveToEjectPosition");
+				moveToEjectPosition.MachineObject.Value = _arm.Arm.GetReference();
+				_activityExecutorHelper.ExecuteActivity(moveToEjectPosition, _resource, "SyringeExchange_MoveToEjectPosition");
 			}
 			catch (PalException e)
 			{
@@ -115,18 +115,18 @@ namespace Telbezo.Palplus.Integration.Driver.Helper
 				if (ManageLocking)
 					_activityExecutorHelper.Lock(_resource);
 				//First home the W axis
-				var w1 = _arm.Arm.Children.FirstOrDefault(c => c.DescriptionName.StartsWith("DriveW"));
+				var driveW = _arm.Arm.Children.FirstOrDefault(c => c.DescriptionName.StartsWith("DriveW"));
 				// The W axis is homed before the whole arm moves home; the two activities run in
 				// this order under the same resource.
-				HomeAxisUtility homeAxisUtility1 = _activityExecutorHelper.Create<HomeAxisUtility>();
+				HomeAxisUtility homeAxis = _activityExecutorHelper.Create<HomeAxisUtility>();
 				// FirstOrDefault yields null when no child's DescriptionName starts with "DriveW",
 				// and that null is passed on as the machine object.
-				homeAxisUtility1.MachineObject.Value = w1;
-				_activityExecutorHelper.ExecuteActivity(homeAxisUtility1, _resource, "SyringeExchange_HomeAxis");
+				homeAxis.MachineObject.Value = driveW;
+				_activityExecutorHelper.ExecuteActivity(homeAxis, _resource, "SyringeExchange_HomeAxis");
 
-				MoveToHomeUtility m = _activityExecutorHelper.Create<MoveToHomeUtility>();
-				m.MachineObject.Value = _arm.Arm.GetReference();
-				_activityExecutorHelper.ExecuteActivity(m, _resource, "SyringeExchange_MoveToHome");
+				MoveToHomeUtility moveToHome = _activityExecutorHelper.Create<MoveToHomeUtility>();
+				moveToHome.MachineObject.Value = _arm.Arm.GetReference();
+				_activityExecutorHelper.ExecuteActivity(moveToHome, _resource, "SyringeExchange_MoveToHome");
 			}
 			catch (PalException e)
 			{
