@@ -116,20 +116,20 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
         {
             // Return -1 for (this < obj) and 0 for (this == obj) and 1 for (this > obj).
 
-            AppProdVersion v2 = obj as AppProdVersion;
+            AppProdVersion other = obj as AppProdVersion;
             // Null or foreign objects sort after this instance.
-            if (v2 == null)
+            if (other == null)
             {
                 return -1;
             }
             
-            int vcmp = Version.CompareTo(v2.Version);
+            int vcmp = Version.CompareTo(other.Version);
 
             if (vcmp != 0)
             {
                 return vcmp;
             }
-            int vPostfix = PostFix.CompareTo(v2.PostFix);
+            int vPostfix = PostFix.CompareTo(other.PostFix);
             if (vPostfix != 0)
             {
                 return vPostfix;
@@ -141,16 +141,16 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Apps
         
         public override bool Equals(object obj)
         {
-            var v2 = obj as AppProdVersion;
-            if (v2 == null)
+            var other = obj as AppProdVersion;
+            if (other == null)
             {
                 return false;
             }
-            if (!this.Version.Equals(v2.Version))
+            if (!this.Version.Equals(other.Version))
             {
                 return false;
             }
-            if (!PostFix.Equals(v2.PostFix))
+            if (!PostFix.Equals(other.PostFix))
             {
                 return false;
             }
