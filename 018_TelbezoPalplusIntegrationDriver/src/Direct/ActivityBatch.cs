@@ -85,7 +85,7 @@ namespace Telbezo.Palplus.Integration.Driver.Direct
                 var activity = (Activity) activities[index++];
                 // A description name that differs from the activity's throws DriverException;
                 // activities before it are already updated.
-                if (!activity.Description.Equals(((IParameterDescriptionContainer) resultData.ActivityDescription).DescriptionName))
+                if (!activity.Description.Equals(resultData.ActivityDescription.DescriptionName))
                 {
                     throw new DriverException(string.Concat(new object[] { "Activity Batch Result mismatch ", activity.Description, " ", resultData.ActivityDescription }));
                 }

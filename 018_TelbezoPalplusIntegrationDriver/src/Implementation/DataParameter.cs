@@ -29,7 +29,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
             this.parameterName = parameterName;
             this.dataLogger = dataLogger;
-            this.parameterDescription = ((IParameterDescriptionContainer)dataLogger.MachineObjectDescription).GetParameterDescription(parameterName);
+            this.parameterDescription = dataLogger.MachineObjectDescription.GetParameterDescription(parameterName);
         }
 
         public IMachineObjectData DataLogger

@@ -111,7 +111,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
         private void SubscribeForSignals()
         {
             StatusSubscriptionData subscriptionData =
-                new StatusSubscriptionData((DataLoggerEndpoint) DataLoggerEndpoint.CreateLocal(this.HandleSignalUpdate),
+                new StatusSubscriptionData(DataLoggerEndpoint.CreateLocal(this.HandleSignalUpdate),
                     SubscriptionTopics.ExportedSignals | SubscriptionTopics.FrameworkCommunication);
             // A negative id is logged but still stored, so WaitForSignal will not try to subscribe
             // again until Close resets it.

@@ -103,7 +103,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             if (HasAppsLauncherService)
             {
                 // ProductionApp (Desktop-)Service:
-                locator.RegisterService(typeof(IPalPlusAppsLauncherService), new PalPlusAppsService((PalPlusDriver)driver, remoteMachineService));
+                locator.RegisterService(typeof(IPalPlusAppsLauncherService), new PalPlusAppsService(driver, remoteMachineService));
             }
 
             // BASIS SIMULATION SERVICES

@@ -235,7 +235,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                 {
                     return ReadConfiguration();
                 }
-                return new SchedulerConfiguration((ParameterCollection)configuration);
+                return new SchedulerConfiguration(configuration);
             }
             catch (PalException ex)
             {

@@ -38,10 +38,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules.Updateable
                 string reservedPName = GetReservedParameterName(i);
                 RegisterWritableParameter(reservedPName);
 
-                var pVialType = ((IParameterContainer)module.DataObject).GetParameter<MachineObjectReference>(vialTypePName);
+                var pVialType = module.DataObject.GetParameter<MachineObjectReference>(vialTypePName);
                 // Slots hold the values read at initialization; edits stay in the slot objects
                 // until BeforeSave copies them back.
-                slots.Add(new AgitatorUpdateableSlot(i, ((IParameterContainer)module.DataObject).GetParameter<bool>(reservedPName).Value, pVialType.Value == null ? null : ModuleReference.FromAddress(pVialType.Value.Address)));
+                slots.Add(new AgitatorUpdateableSlot(i, module.DataObject.GetParameter<bool>(reservedPName).Value, pVialType.Value == null ? null : ModuleReference.FromAddress(pVialType.Value.Address)));
             }
         }
 

@@ -63,7 +63,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
             Dictionary<string, List<IParameterDescription>> parametersByUnit = new Dictionary<string, List<IParameterDescription>>();
             foreach (var mod in mods)
             {
-                var param = ((IParameterDescriptionContainer)mod).GetParameterDescription(parameterName);
+                var param = mod.GetParameterDescription(parameterName);
                 if (param.HasUnit)
                 {
                     if (!parametersByUnit.TryGetValue(param.Unit.UnitSymbol, out List<IParameterDescription> paramsOfUnit))

@@ -733,7 +733,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
             if (machineObject.MachineObjectDescription.HasCapability("ITool"))
             {
                 var reloadTool = machineDataService.GetMachineObject(machineObject.GetReference(), ParameterFragment.Full);
-                if (reloadTool != null && ((IParameterContainer)reloadTool).Parameters.Any())
+                if (reloadTool != null && reloadTool.Parameters.Any())
                 {
                     tools.Put(reloadTool.ObjectId, reloadTool);
                     module.DataObject = reloadTool;
