@@ -114,7 +114,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		/// <summary>
 		/// Gets the type of AdapterLiquidD8_85 type Interger value
 		/// </summary>
-		public int? NeedleGuideType { get { int value; if (TryGetValue("NeedleGuideType", out value)) { return value; } return (int?)null; } }
+		public int? NeedleGuideType { get { int value; if (TryGetValue("NeedleGuideType", out value)) { return value; } return null; } }
 
 		/// <summary>
 		/// Gets the syringe type of the liquid tool.

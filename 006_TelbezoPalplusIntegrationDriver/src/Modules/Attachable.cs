@@ -32,7 +32,7 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		/// <summary>
 		/// Gets the maximum index value associated with the plate (Attachable) instance.
 		/// </summary>
-		public int? MaxIndex { get { int value; if (TryGetValue("MaxIndex", out value)) { return value; } return (int?)null; } }
+		public int? MaxIndex { get { int value; if (TryGetValue("MaxIndex", out value)) { return value; } return null; } }
 		
 		/// <summary>
 		/// Gets the height associated with the plate (Attachable) instance.
