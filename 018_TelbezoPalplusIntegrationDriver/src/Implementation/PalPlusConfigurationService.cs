@@ -588,7 +588,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     this.machineExecutionService.ExecutePlausibilityChecks();
                 }
 
-                var ret = new List<IValidationMessage>();
+                var messages = new List<IValidationMessage>();
 
                 // Incomplete Composites
                 try
@@ -599,7 +599,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     foreach (MachineObjectReference incomplComposite in this.machineMaintananceService.GetIncompleteComposites())
                     {
                         var message = new ValidationMessage("IncompleteComposite", "IncompleteComposite", string.Format(CultureInfo.InvariantCulture, TerminalResources.Task_IncompleteModule, incomplComposite.ObjectName), MessageSeverity.Error);
-                        ret.Add(message);
+                        messages.Add(message);
                     }
                 }
                 catch (Exception ex)
@@ -613,7 +613,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     foreach (MachineObjectReference missingDevice in this.machineMaintananceService.GetMissingDevices())
                     {
                         var message = new ValidationMessage("MissingDevice", "MissingDevice", string.Format(CultureInfo.InvariantCulture, TerminalResources.Task_MissingModule, missingDevice.ObjectName), MessageSeverity.Warning);
-                        ret.Add(message);
+                        messages.Add(message);
                     }
                 }
                 catch (Exception ex)
@@ -627,12 +627,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     // System messages have no guard of their own: a failure here goes to the outer
                     // handlers, and the messages gathered so far are discarded.
                     var message = new ValidationMessage(null, null, sysMessage.GetLocalizedMessage(), (MessageSeverity)sysMessage.MessageSeverity);
-                    ret.Add(message);
+                    messages.Add(message);
                 }
 
-                this.Driver.RobotInformationCenter.SetIssue("$ValidateConfiguration", ControlsResources.RobotInformationCenter_ConfigurationValidation_Title, ret.Select(m => m.ToString()));
+                this.Driver.RobotInformationCenter.SetIssue("$ValidateConfiguration", ControlsResources.RobotInformationCenter_ConfigurationValidation_Title, messages.Select(m => m.ToString()));
 
-                return ret;
+                return messages;
             }
             catch (PalException pex)
             {

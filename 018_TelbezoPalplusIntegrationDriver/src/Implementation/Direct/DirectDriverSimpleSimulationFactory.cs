@@ -66,12 +66,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             // Stored before validation, but the constructor throws if the packet is not a
             // UserControlDataPacket with a ClientConfiguration.
             configuration = clientConfigurationPacket;
-            var dp = clientConfigurationPacket as UserControlDataPacket;
-            if (dp == null)
+            var packet = clientConfigurationPacket as UserControlDataPacket;
+            if (packet == null)
             {
                 throw new ArgumentNullException("clientConfigurationPacket must be a ClientConfiguration");
             }
-            if (!(dp.Configuration is ClientConfiguration))
+            if (!(packet.Configuration is ClientConfiguration))
             {
                 throw new ArgumentNullException("clientConfigurationPacket must be a ClientConfiguration");
             }

@@ -185,12 +185,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
         
         internal static IMachineObjectData GetDataObject(IModule aModule)
         {
-            var mObj = aModule as Module;
-            if(mObj == null)
+            var module = aModule as Module;
+            if(module == null)
             {
                 return null;
             }
-            return mObj.DataObject;
+            return module.DataObject;
         }
         
          /// <summary>
@@ -199,10 +199,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Modules
          /// </summary>
          internal static MachineObjectReference GetMachineObjectReference(IModuleReference aModule)
         {
-            var agObj = aModule as ModuleReference;
-            if(agObj != null)
+            var reference = aModule as ModuleReference;
+            if(reference != null)
             {
-                return agObj.ReferenceObject;
+                return reference.ReferenceObject;
             }
             var dataObj = Module.GetDataObject((IModule)aModule);
             if(dataObj!=null)
