@@ -20,8 +20,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
 
         protected override IEnumerable<string> ProvideCapabilities(IParameterDescriptionContainer container)
         {
-            var md = (IActivityDescriptionData) container;
-            return md.Capabilities;
+            var activityDescription = (IActivityDescriptionData) container;
+            return activityDescription.Capabilities;
         }
 
         protected override IEnumerable<IParameterDescriptionContainer> ProvideDescriptionContainers()
@@ -29,62 +29,62 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
 
             #region Get  ModuleDescriptions
             string extNS = EditionHelper.GetExtensionNamespace();
-            foreach (var md in machineDataService.GetActivityDescriptions(true))
+            foreach (var activityDescription in machineDataService.GetActivityDescriptions(true))
             {
-                if (md.HasCapability("IInternal") || md.HasCapability("IUtilityActivity"))
+                if (activityDescription.HasCapability("IInternal") || activityDescription.HasCapability("IUtilityActivity"))
                     continue;
 
                 // Lower-cased so the prefix checks ignore case; extNS is lower-cased too.
-                var ns = GetContainerNamespace(md).Trim().ToLower();
+                var ns = GetContainerNamespace(activityDescription).Trim().ToLower();
 
                 // Activities with no namespace are kept, only with a warning.
                 if (string.IsNullOrEmpty(ns))
                 {
-                    Console.WriteLine("WARNING: ModuleDescription has {0} has no Namespace", md.ActivityName);
-                    yield return md;
+                    Console.WriteLine("WARNING: ModuleDescription has {0} has no Namespace", activityDescription.ActivityName);
+                    yield return activityDescription;
                     continue;
                 }
 
                 if (!ns.StartsWith("telbezo.palplus.activities.core") )
                 {
-                    Console.WriteLine("Info: Extra ActivityDescription {0} ns={1}", md.ActivityName, ns);
+                    Console.WriteLine("Info: Extra ActivityDescription {0} ns={1}", activityDescription.ActivityName, ns);
                     // Non-core activities are kept only under the edition's extension namespace.
                     if (!ns.StartsWith(extNS.ToLower()))
                         continue;
                 }
-                yield return md;
+                yield return activityDescription;
             }
             #endregion
         }
 
         protected override DriverActivityDefinition CreateDefinition(IParameterDescriptionContainer descriptionContainer)
         {
-            var md = (IActivityDescriptionData) descriptionContainer;
+            var activityDescription = (IActivityDescriptionData) descriptionContainer;
 
             var definition = base.CreateDefinition(descriptionContainer);
-            definition.CanRunOnNoHeadContext = md.HasCharacteristic(ActivityCharacteristics.CanRunWithoutMachineContext);
+            definition.CanRunOnNoHeadContext = activityDescription.HasCharacteristic(ActivityCharacteristics.CanRunWithoutMachineContext);
             return definition;
         }
 
 
         protected override VisibilityLevels GetContainerVisability(IParameterDescriptionContainer container)
         {
-            var moduleDescription = (IActivityDescriptionData)container;
-            return moduleDescription.Visibility;
+            var activityDescription = (IActivityDescriptionData)container;
+            return activityDescription.Visibility;
         }
 
         protected override string GetContainerNamespace(IParameterDescriptionContainer container)
         {
             // Casts to the concrete ActivityDescriptionData, so other
             // IParameterDescriptionContainer types throw here.
-            var md = (ActivityDescriptionData)container;
-            return md.Namespace ?? String.Empty;
+            var activityDescription = (ActivityDescriptionData)container;
+            return activityDescription.Namespace ?? String.Empty;
         }
 
         protected override IEnumerable<IParameterDescription> ProvideParameters(IParameterDescriptionContainer container)
         {
-            IActivityDescriptionData moduleDescription = (IActivityDescriptionData) container;
-            return moduleDescription.ParameterDescriptions;
+            IActivityDescriptionData activityDescription = (IActivityDescriptionData) container;
+            return activityDescription.ParameterDescriptions;
         }
 
         protected override VisibilityLevels GetParameterVisability(IParameterDescription parameter)

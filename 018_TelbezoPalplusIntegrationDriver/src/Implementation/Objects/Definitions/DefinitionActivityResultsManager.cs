@@ -21,18 +21,18 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
             #region Get  ModuleDescriptions
             // Unlike the base, internal, utility and out-of-namespace activities are included;
             // only having outputs counts.
-            foreach (var md in machineDataService.GetActivityDescriptions(true))
+            foreach (var activityDescription in machineDataService.GetActivityDescriptions(true))
             {
-                if (md.OutputParameterDescriptions.Any())
-                    yield return md;
+                if (activityDescription.OutputParameterDescriptions.Any())
+                    yield return activityDescription;
             }
             #endregion
         }
 
         protected override IEnumerable<IParameterDescription> ProvideParameters(IParameterDescriptionContainer container)
         {
-            IActivityDescriptionData moduleDescription = (IActivityDescriptionData)container;
-            return moduleDescription.OutputParameterDescriptions;
+            IActivityDescriptionData activityDescription = (IActivityDescriptionData)container;
+            return activityDescription.OutputParameterDescriptions;
         }
 
         #endregion
