@@ -47,22 +47,22 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities
         /// </summary>
         private Base.ParameterFramework.IParameter GetExecutedParameter(string parameterName)
         {
-            var nActivity = (Activity) this.Activity;
-            var nResult = (ActivityResultData) resultData;
+            var activity = (Activity) this.Activity;
+            var result = (ActivityResultData) resultData;
 
             // first - do we know this parameter?
-            if (!nActivity.DataObject.ActivityDescription.HasParameter(parameterName))
+            if (!activity.DataObject.ActivityDescription.HasParameter(parameterName))
                 return null;
 
             IParameter parameter = null;
 
             // second, if we have a result for this parameter (required input params, possibly optional input params)...
-            parameter = nResult.GetParameter(parameterName, false);
+            parameter = result.GetParameter(parameterName, false);
 
             // third look at those we know we sent to the machine (optional input params)
             if (parameter == null)
             {
-                parameter = nActivity.DataObject.GetParameter(parameterName);
+                parameter = activity.DataObject.GetParameter(parameterName);
             }
 
             return parameter;
@@ -228,9 +228,9 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Activities
                 // container named after the result's description with all visibility levels.
                 if (this.parameterDefinitions == null)
                 {
-                    var nActivity = (Activity) this.Activity;
+                    var activity = (Activity) this.Activity;
                     parameterDefinitions =
-                        nActivity.DefinitionsManager.ActivityResults.GetClientDefinition(nActivity);
+                        activity.DefinitionsManager.ActivityResults.GetClientDefinition(activity);
 
                     if (parameterDefinitions == null)
                     {

@@ -30,14 +30,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Definitions
       {
           // The enumeration offers exactly one choice, a capability reference named after
           // IVolatileVial, so Source can only point at a volatile vial.
-          var mor = new ParameterFactory<MachineObjectReference>()
+          var referenceFactory = new ParameterFactory<MachineObjectReference>()
           {
               Enumeration = new Enumeration<MachineObjectReference>(new MachineObjectReference[] { MachineObjectReference.FromCapability(typeof(IVolatileVial).Name) }, new string[] { nameof(IVolatileVial) })
           };
 
-          IParameterDescription<MachineObjectReference> morsourcedes = mor.Create("Source", "Source", ParameterAttributes.Required);
+          IParameterDescription<MachineObjectReference> sourceDescription = referenceFactory.Create("Source", "Source", ParameterAttributes.Required);
         // SetOnce maps the Source definition a single time for this definition instance.
-        this.MapParameterDefinition(new DriverParameterDefinition(morsourcedes, VisibilityLevels.ForSchedulerExpert), MapParameterBehavior.SetOnce);
+        this.MapParameterDefinition(new DriverParameterDefinition(sourceDescription, VisibilityLevels.ForSchedulerExpert), MapParameterBehavior.SetOnce);
       }
     }
   }
