@@ -65,7 +65,7 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Helpers
         /// </summary>
         public string ToHelpText(IParameterDefinitionContainer activityData)
         {
-            var po = new StringBuilder();  
+            var helpText = new StringBuilder();  
             
             var parameters = activityData.ToList();
             if (parameters.Count == 0)
@@ -75,12 +75,12 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Helpers
             foreach (IParameterDefinition parameter in parameters)
             {
                 i++;
-                po.AppendFormat(" ///{0}{1}", parameter.Name, parameter.IsMandatory ? "*" : "");
+                helpText.AppendFormat(" ///{0}{1}", parameter.Name, parameter.IsMandatory ? "*" : "");
                 if (i < parameters.Count)
-                    po.AppendLine(",");
+                    helpText.AppendLine(",");
             }     
             
-            return po.ToString();
+            return helpText.ToString();
         }
         
         /// <summary>
@@ -89,20 +89,20 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Objects.Helpers
         /// </summary>
         public string ToParameterDeclaration(IParameterDefinitionContainer activityData, int mandatoryLoop)
         {
-            var po = new StringBuilder();  
+            var declaration = new StringBuilder();  
             
             foreach (IParameterDefinition parameter in activityData)
             {
                 if (mandatoryLoop == 0 && !parameter.IsMandatory)
                     continue;
                 
-                po.AppendFormat("{0} {1}", ToParameterTypeNullableName(parameter), parameter.Name);
-                po.Append(",");
+                declaration.AppendFormat("{0} {1}", ToParameterTypeNullableName(parameter), parameter.Name);
+                declaration.Append(",");
             }     
             
             // Removes the comma after the last parameter, so two parameters give "int? a,string b"
             // and none give an empty string.
-            return po.ToString().Trim().TrimEnd(',');
+            return declaration.ToString().Trim().TrimEnd(',');
         }
         
         public string ToParameterFunctionTypeName(Type type)
