@@ -67,13 +67,13 @@ namespace Telbezo.Palplus.Integration.Driver
          var toolName = "None";
          if(Tool != null)
             toolName = Tool.Name;
-         var strSlot = "";
+         var slotName = "";
          if (ParkSlot != null)
-            strSlot = ParkSlot.Name;
+            slotName = ParkSlot.Name;
          return string.Format("ParkStationToolChange: Tool={0} Station={1} Slot={2}",
                               toolName,
                               ParkStation,
-                              strSlot);
+                              slotName);
       }
    }
 }
