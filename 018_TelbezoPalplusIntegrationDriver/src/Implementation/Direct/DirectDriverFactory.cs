@@ -89,14 +89,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             locator.RegisterService(typeof(IRemoteService), new PalPlusRemoteService(driver, remoteMachineService));
 
             // Direct Services:
-            PalPlusDriverDirectService drds = new PalPlusDriverDirectService(
+            PalPlusDriverDirectService directService = new PalPlusDriverDirectService(
                 driver, pcService.DefinitionsManager,
                 remoteMachineService,
                 machineData, machineExecution, machineControl);
             // The direct service is both stored on the driver and registered in the locator; both
             // refer to the same instance.
-            driver.DirectService = drds;
-            locator.RegisterService(typeof(IPalPlusDirectService), drds);
+            driver.DirectService = directService;
+            locator.RegisterService(typeof(IPalPlusDirectService), directService);
 
             // The apps launcher is registered only when the flag is set, so lookups for it may
             // find nothing.
@@ -117,22 +117,22 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
             offlineMachineService.SynchronizedParameterFragment = Base.ParameterFramework.ParameterFragment.DefinitionWithValues;
 
             // Simulation Config Service:
-            PalPlusOfflineConfigurationService sims = new PalPlusOfflineConfigurationService(
+            PalPlusOfflineConfigurationService simulationConfigurationService = new PalPlusOfflineConfigurationService(
                 driver, offlineRemoteMachineService,
                 simulationFactory.GetService<IMachineDataService>(),
                 offlineMachineService);
             // The simulation direct service reuses the definitions manager of this configuration
             // service, so both must be built in this order.
-            locator.RegisterService(typeof(IPalPlusOfflineConfigurationService), sims);
+            locator.RegisterService(typeof(IPalPlusOfflineConfigurationService), simulationConfigurationService);
 
             // Simulation Direct Service:
-            PalPlusOfflineDriverDirectService simds = new PalPlusOfflineDriverDirectService(
-                driver, sims.DefinitionsManager,
+            PalPlusOfflineDriverDirectService simulationDirectService = new PalPlusOfflineDriverDirectService(
+                driver, simulationConfigurationService.DefinitionsManager,
                 offlineRemoteMachineService,
                 simulationFactory.GetService<IMachineDataService>(),
                 simulationFactory.GetService<IMachineExecutionService>(),
                 simulationFactory.GetService<IMachineControlService>());
-            locator.RegisterService(typeof(IPalPlusOfflineDirectService), simds);
+            locator.RegisterService(typeof(IPalPlusOfflineDirectService), simulationDirectService);
         }
     }
 }
