@@ -115,8 +115,8 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
             if (packet != null)
             {
                 // The packet's Configuration must be a ClientConfiguration or this cast throws.
-                ClientConfiguration ccfg = (ClientConfiguration)packet.Configuration;
-                ccfg.LoadMachineData(offlineDataMachineService);
+                ClientConfiguration clientConfiguration = (ClientConfiguration)packet.Configuration;
+                clientConfiguration.LoadMachineData(offlineDataMachineService);
                 return;
             }
             string filename = data as string;
