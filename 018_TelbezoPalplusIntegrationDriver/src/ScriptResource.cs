@@ -90,8 +90,8 @@ namespace Telbezo.Palplus.Integration.Driver {
         // loaded.
         foreach (var type in assembly.GetTypes()) {
           // The match is by interface name only.
-          Type itf = type.GetInterface(typeof(IScriptExtensionProvider).Name);
-          if (itf != null) {
+          Type providerInterface = type.GetInterface(typeof(IScriptExtensionProvider).Name);
+          if (providerInterface != null) {
             // Each matching type needs a public parameterless constructor. A new instance is
             // created on every enumeration.
             yield return (IScriptExtensionProvider)Activator.CreateInstance(type);

@@ -463,17 +463,17 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
                     bool isValveDrivePosition = packet.ParameterName.Equals("ValveDrivePosition", StringComparison.InvariantCultureIgnoreCase);
                     if (isValveDrivePosition)
                     {
-                        IParameterDescription pd = module.DataObject.DescriptionContainer.GetParameterDescription("ValveDrivePosition");
+                        IParameterDescription positionDescription = module.DataObject.DescriptionContainer.GetParameterDescription("ValveDrivePosition");
                         // The packet carries the position in SI units, and it is stored in the
                         // unit of the parameter description. With millimetres as that unit, 0.012
                         // would become a Quantity of 12 mm.
-                        Quantity q = new Quantity(pd.Unit.ConvertFromSI((double)packet.Data), pd.Unit.UnitSymbol);
-                        module[packet.ParameterName] = q;
+                        Quantity position = new Quantity(positionDescription.Unit.ConvertFromSI((double)packet.Data), positionDescription.Unit.UnitSymbol);
+                        module[packet.ParameterName] = position;
 
                         // Fire the module data updated event
                         if (this.CanFireModuleDataUpdated)
                         {
-                            ModuleDataUpdateEventArgs args = new ModuleDataUpdateEventArgs { Module = module, ParameterName = packet.ParameterName, ObjectId = module.ObjectId, OldValue = null, NewValue = q };
+                            ModuleDataUpdateEventArgs args = new ModuleDataUpdateEventArgs { Module = module, ParameterName = packet.ParameterName, ObjectId = module.ObjectId, OldValue = null, NewValue = position };
                             this.FireModuleDataUpdated(args);
                         }
                     }

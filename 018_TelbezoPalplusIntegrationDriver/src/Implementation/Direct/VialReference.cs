@@ -145,10 +145,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Direct
                         }
 
                         // A null result from the session is an error, not a fallback.
-                        MachineObjectReference mo = _session.CreateVolatailObjectReference(Tray, Index);
-                        if (mo != null)
+                        MachineObjectReference volatileReference = _session.CreateVolatailObjectReference(Tray, Index);
+                        if (volatileReference != null)
                         {
-                            _source = new ModuleReference(mo);
+                            _source = new ModuleReference(volatileReference);
                             logger.Trace("Aquired VialSource [{0}] from Session:[{2}] for : New Source={1} ", Name, _source, _session.Name);
                         }
                         else
