@@ -7,7 +7,7 @@ namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
     using System.Xml.Serialization;
     
     
-    // The class attributes stand once, in PalPlusMachineWebserviceSoapClient.2.cs.
+    // The class attributes stand once, in PalPlusMachineWebserviceSoapClient.ConstructorsAndEvents.cs.
     internal partial class PalPlusMachineWebserviceSoapClient : System.ServiceModel.ClientBase<PalPlusMachineWebserviceSoap>, PalPlusMachineWebserviceSoap {
         private System.ServiceModel.ClientBase<PalPlusMachineWebserviceSoap>.BeginOperationDelegate onBeginAddDataLoggingSubscriptionDelegate;
         

@@ -1,5 +1,5 @@
 namespace Telbezo.Palplus.PalPlusApi.PalPlusWebservice {
-    // The members of the client that AddDataLoggingSubscriptionAsync (.3.cs) and the RemotePalPlusMachineService
+    // The members of the client that AddDataLoggingSubscriptionAsync (.DataLoggingAndPalBusDevices.cs) and the RemotePalPlusMachineService
     // activity channel call and that no other piece defines.
     internal partial class PalPlusMachineWebserviceSoapClient : System.ServiceModel.ClientBase<PalPlusMachineWebserviceSoap>, PalPlusMachineWebserviceSoap {
         
