@@ -30,19 +30,19 @@ namespace Telbezo.Palplus.Base
 			this.objectName = objectName;
 			this.objectId = objectId;
 
-			string text;
+			string addressText;
 			if (capabilityName != null) {
-				text = AddressRoot + CapabilitySegment + "/" + Uri.EscapeDataString(capabilityName);
+				addressText = AddressRoot + CapabilitySegment + "/" + Uri.EscapeDataString(capabilityName);
 			} else {
-				text = AddressRoot + TypeSegment + "/" + Uri.EscapeDataString(descriptionName);
+				addressText = AddressRoot + TypeSegment + "/" + Uri.EscapeDataString(descriptionName);
 				if (objectName != null) {
-					text += "?name=" + Uri.EscapeDataString(objectName);
+					addressText += "?name=" + Uri.EscapeDataString(objectName);
 					if (objectId != Guid.Empty) {
-						text += "#" + objectId.ToString("D");
+						addressText += "#" + objectId.ToString("D");
 					}
 				}
 			}
-			this.address = new Uri(text);
+			this.address = new Uri(addressText);
 		}
 
 		#region Factories

@@ -109,16 +109,16 @@ namespace Telbezo.Palplus.Base.Mathematics {
             // Strict comparisons mean boxes that only touch do not intersect: x 0..1 and x 1..2
             // give false. There is no IsZero shortcut, so a zero-sized box lying strictly inside
             // this one still gives true.
-            bool ret = (cub.origin.X < this.origin.X + this.width) &&
+            bool intersects = (cub.origin.X < this.origin.X + this.width) &&
                        (this.origin.X < cub.origin.X + cub.width);
 
-            ret &= (cub.origin.Y < this.origin.Y + this.depth) &&
+            intersects &= (cub.origin.Y < this.origin.Y + this.depth) &&
                    (this.origin.Y < cub.origin.Y + cub.depth);
 
-            ret &= (cub.origin.Z < this.origin.Z + this.height) &&
+            intersects &= (cub.origin.Z < this.origin.Z + this.height) &&
                    (this.origin.Z < cub.origin.Z + cub.height);
 
-            return ret;
+            return intersects;
         }
 
         /// <summary>
@@ -136,16 +136,16 @@ namespace Telbezo.Palplus.Base.Mathematics {
             }
 
             // This probably only works correctly for axis aligned segments
-            bool ret = segment.Startpoint.X < this.origin.X + this.width &&
+            bool intersects = segment.Startpoint.X < this.origin.X + this.width &&
                        this.origin.X < segment.Endpoint.X;
 
-            ret &= segment.Startpoint.Y < this.origin.Y + this.depth &&
+            intersects &= segment.Startpoint.Y < this.origin.Y + this.depth &&
                    this.origin.Y < segment.Endpoint.Y;
 
-            ret &= segment.Startpoint.Z < this.origin.Z + this.height &&
+            intersects &= segment.Startpoint.Z < this.origin.Z + this.height &&
                    this.origin.Z < segment.Endpoint.Z;
 
-            return ret;
+            return intersects;
         }
 
         /// <summary>
@@ -163,16 +163,16 @@ namespace Telbezo.Palplus.Base.Mathematics {
 
             // Strict comparisons exclude the boundary, so a point lying on a face or edge is
             // outside.
-            bool ret = point.X < this.origin.X + this.width &&
+            bool intersects = point.X < this.origin.X + this.width &&
                        this.origin.X < point.X;
 
-            ret &= point.Y < this.origin.Y + this.depth &&
+            intersects &= point.Y < this.origin.Y + this.depth &&
                    this.origin.Y < point.Y;
 
-            ret &= point.Z < this.origin.Z + height &&
+            intersects &= point.Z < this.origin.Z + height &&
                    this.origin.Z < point.Z;
 
-            return ret;
+            return intersects;
         }
 
         /// <summary>

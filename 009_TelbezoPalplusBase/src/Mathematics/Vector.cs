@@ -250,17 +250,17 @@ namespace Telbezo.Palplus.Base.Mathematics
         /// </summary>
         public Vector Normalize()
         {
-            double tmp = 0;
-            double tmp2 = Length;
+            double factor = 0;
+            double length = Length;
 
             // A zero-length vector leaves the factor at 0, so the result is the zero vector
             // instead of NaN components.
-            if (tmp2 != 0)
-                tmp = 1 / Length;
+            if (length != 0)
+                factor = 1 / Length;
 
-            double vx = x * tmp;
-            double vy = y * tmp;
-            double vz = z * tmp;
+            double vx = x * factor;
+            double vy = y * factor;
+            double vz = z * factor;
 
             return new Vector(vx, vy, vz, Unit.SIUnit);
         }
