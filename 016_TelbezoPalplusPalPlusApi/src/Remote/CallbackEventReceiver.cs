@@ -132,10 +132,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
         /// </summary>
         private void HandleChannelFaulted(object sender, EventArgs args) {
             try {
-                var obj = sender as ICommunicationObject;
-                if (obj != null) {
-                    logger.Trace("HandleChannelFaulted faultRetries:{0} eventChannel state:{1} obj={2}", faultRetries, eventChannel.State, obj.ToString());
-                    obj.Abort();
+                var faultedChannel = sender as ICommunicationObject;
+                if (faultedChannel != null) {
+                    logger.Trace("HandleChannelFaulted faultRetries:{0} eventChannel state:{1} obj={2}", faultRetries, eventChannel.State, faultedChannel.ToString());
+                    faultedChannel.Abort();
                     if (faultRetries < 3) {
                         faultRetries++;
                         OpenChannel();

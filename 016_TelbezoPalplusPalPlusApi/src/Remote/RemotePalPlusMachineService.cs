@@ -2434,12 +2434,12 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
         public IEnumerable<BackupArchiveData> GetBackupArchives()
         {
-            var ret = new List<BackupArchiveData>();
+            var archives = new List<BackupArchiveData>();
             foreach (var xmlBackup in Call(() => soapClient.GetBackupArchives()))
             {
-                ret.Add(DataObjectFactory.CreateBackupArchive(xmlBackup));
+                archives.Add(DataObjectFactory.CreateBackupArchive(xmlBackup));
             }
-            return ret;
+            return archives;
         }
 
         public void RestoreBackup(Guid clientId, BackupArchiveData backup)
