@@ -132,8 +132,7 @@ namespace Telbezo.Palplus.Base
             // end of input.
             while (reader.NodeType != XmlNodeType.EndElement && reader.NodeType != XmlNodeType.None)
             {
-                var o = ParameterValueXmlSerializer.ReadXml(reader);
-                args.Add(o);
+                args.Add(ParameterValueXmlSerializer.ReadXml(reader));
             }
             // Skip consumes the end element so the reader sits on the node after this message.
             reader.Skip();

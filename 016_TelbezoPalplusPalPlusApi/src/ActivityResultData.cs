@@ -85,7 +85,7 @@ public class ActivityResultData : IActivityResultData, IParameterContainer, IXml
             {
                 // Goes through SetValue so each value is checked against the activity description
                 // rather than storing the passed parameter instance as is.
-                this.SetValue(par.Name, (object)par.Value);
+                this.SetValue(par.Name, par.Value);
             }
         }
     }
