@@ -80,8 +80,7 @@ namespace Telbezo.Palplus.Base
 
 				// Skips the four-character "pal." prefix: "pal.axis.x" gives {"axis","x"}.
 				var locName = path.Substring(4);
-				var elements = locName.Split('.');
-                return elements;
+                return locName.Split('.');
 			}
         }
 

@@ -66,8 +66,7 @@ namespace Telbezo.Palplus.Base
                 values.Add(point.RelativeTime);
             }
 
-            PerformanceStatistics result = new PerformanceStatistics(values);
-            return result;
+            return new PerformanceStatistics(values);
         }
 
         #region LogFile

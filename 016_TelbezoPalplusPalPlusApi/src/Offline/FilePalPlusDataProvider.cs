@@ -21,8 +21,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         {
             if (File.Exists(filePath))
             {
-                FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
-                return stream;
+                return new FileStream(filePath, FileMode.Open, FileAccess.Read);
             }
 
             // Returns null rather than an empty stream when the file does not exist, so callers
@@ -34,8 +33,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
         {
             // FileMode.Create truncates an existing file, so each write replaces the whole
             // previous content.
-            FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.Write);
-            return stream;
+            return new FileStream(filePath, FileMode.Create, FileAccess.Write);
         }
 
         public void Dispose()

@@ -48,8 +48,7 @@ public class GZipOfflineDataProvider : IPalPlusDataProvider, IDisposable
     {
         // The caller owns this stream; it is not tracked, and disposing it also closes the inner
         // stream.
-        GZipStream zip = new GZipStream(this.inner, CompressionMode.Decompress);
-        return zip;
+        return new GZipStream(this.inner, CompressionMode.Decompress);
     }
 
     /// <summary>

@@ -529,8 +529,7 @@ namespace Telbezo.Palplus.PalPlusApi.Offline
       referenceConstructionHelper.Append("#");
       referenceConstructionHelper.Append(Guid.NewGuid());
 
-      MachineObjectReference reference = MachineObjectReference.FromAddress(new Uri(referenceConstructionHelper.ToString()));
-      return reference;
+      return MachineObjectReference.FromAddress(new Uri(referenceConstructionHelper.ToString()));
       }
 
     #endregion

@@ -821,8 +821,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                 parameters.AddRange(CreateParameters(activityDescription, xmlData.Parameters.Items));
             }
 
-            var ad = new ActivityData(activityDescription, parameters);
-            return ad;
+            return new ActivityData(activityDescription, parameters);
         }
 
         public static IActivityResultData CreateActivityResult(IActivityDescriptionData activityDescription, Request.ActivityResultType xmlData) {
@@ -836,8 +835,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                 runtimeError = CreateActivityRuntimeError(xmlData.RuntimeError);
             }
 
-            var ad = new ActivityResultData(activityDescription, runtimeError, parameters);
-            return ad;
+            return new ActivityResultData(activityDescription, runtimeError, parameters);
         }
 
         private static Exceptions.PalActivityRuntimeError CreateActivityRuntimeError(Request.ActivityResultTypeRuntimeError runtimeError) {
@@ -1108,8 +1106,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                 lr,
                 pa);
 
-            var sdea = new StateDescriptionEventArgs(sd);
-            return sdea;
+            return new StateDescriptionEventArgs(sd);
         }
 
         public static MachineObjectReference CreateMachineObjectReference(Request.ReferenceType referenceData) {

@@ -202,8 +202,7 @@ namespace Telbezo.Palplus.PalPlusApi.Routing
 		internal GetEventMessagesResponse GetEventMessages(GetEventMessagesRequest request)
 		{
 			var eventMessages = ReceiveMessages(request.currentId);
-			var wrapper = new GetEventMessagesResponse(eventMessages);
-			return wrapper;
+			return new GetEventMessagesResponse(eventMessages);
 		}
 
 		/// <summary>

@@ -237,8 +237,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                             throw new XmlException("Cannot find Type " + typeAttribute);
                         }
                         reader.Read();
-                        var obj = this.ReadXmlObjectUsingXmlSerializer(reader, result);
-                        return obj;
+                        return this.ReadXmlObjectUsingXmlSerializer(reader, result);
                     }
                 case IXMLSERIALIZABLE:
                     {
@@ -261,8 +260,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                     {
                         var element = XNode.ReadFrom(reader);
                         var xml = element.ToString();
-                        var doc = XDocument.Parse(xml);
-                        return doc;
+                        return XDocument.Parse(xml);
                     }
                 case DATETIME:
                     {
@@ -399,8 +397,7 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
         private object ReadXmlObjectUsingXmlSerializer(XmlReader reader, Type type)
         {
             XmlSerializer s = new XmlSerializer(type);
-            var obj = s.Deserialize(reader);
-            return obj;
+            return s.Deserialize(reader);
         }
 
         #endregion
