@@ -850,16 +850,15 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
             // A reason that is not a PalError name falls back to UnknownError. The empty catch
             // also swallows a null reason (ArgumentNullException), so every failure to parse ends
             // up as UnknownError.
-            var pe = PalError.UnknownError;
+            var reason = PalError.UnknownError;
 
             try { 
-                var converted = (PalError)Enum.Parse(typeof(PalError), runtimeError.reason);
-                pe = converted;
+                reason = (PalError)Enum.Parse(typeof(PalError), runtimeError.reason);
             } catch {}
 
             return new Exceptions.PalActivityRuntimeError(
                 runtimeError.message,
-                pe,
+                reason,
                 runtimeError.key,
                 messageArguments.ToArray());
         }
@@ -870,20 +869,20 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
 
             // Every known severity is mapped explicitly; an unknown one throws instead of keeping
             // the Error starting value.
-            var ss = Messaging.SystemMessageSeverity.Error;
+            var severity = Messaging.SystemMessageSeverity.Error;
             switch (xmlData.messageType)
             {
                 case Request.MessageSeverity.Error:
-                    ss = Messaging.SystemMessageSeverity.Error;
+                    severity = Messaging.SystemMessageSeverity.Error;
                     break;
                 case Request.MessageSeverity.Info:
-                    ss = Messaging.SystemMessageSeverity.Info;
+                    severity = Messaging.SystemMessageSeverity.Info;
                     break;
                 case Request.MessageSeverity.ActivityConfirmation:
-                    ss = Messaging.SystemMessageSeverity.ActivityConfirmation;
+                    severity = Messaging.SystemMessageSeverity.ActivityConfirmation;
                     break;
                 case Request.MessageSeverity.Warning:
-                    ss = Messaging.SystemMessageSeverity.Warning;
+                    severity = Messaging.SystemMessageSeverity.Warning;
                     break;
                 default:
                     throw new ArgumentException("unsupported message severity");
@@ -898,8 +897,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
             // Actions is enumerated with no null check, and at least one action is required,
             // because defaultAction has to index into this list.
             foreach (Request.SystemMessageTypeAction o in xmlData.Actions) {
-                var a = new Messaging.MessageAction(o.localizedAction, o.action);
-                actions.Add(a);
+                actions.Add(new Messaging.MessageAction(o.localizedAction, o.action));
             }
 
             // For example, with 3 actions only 0, 1 and 2 are accepted; with no actions every
@@ -916,7 +914,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
 
             // Matching is by the exact enum name string; any other value, null included, results
             // in Dialog.
-            var dm = (xmlData.displayMode == Messaging.SystemMessageDisplayMode.Notification.ToString())
+            var displayMode = (xmlData.displayMode == Messaging.SystemMessageDisplayMode.Notification.ToString())
                 ? Messaging.SystemMessageDisplayMode.Notification
                 : Messaging.SystemMessageDisplayMode.Dialog;
 
@@ -932,22 +930,22 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
 
             #endregion
 
-            Messaging.ISystemMessage rescMessage = null;
+            Messaging.ISystemMessage systemMessage = null;
 
             // If errorCode does not parse as a PalError, the message is built with the overload
             // that takes no error code. The catch is broad, so an exception thrown by the first
             // constructor also leads to that fallback.
             try {
                 var converted = (PalError)Enum.Parse(typeof(PalError), xmlData.errorCode);
-                rescMessage = new Messaging.SystemMessage(id, ss, converted, dm, actions[xmlData.defaultAction], actions.ToArray(), xmlData.localizationKey,
+                systemMessage = new Messaging.SystemMessage(id, severity, converted, displayMode, actions[xmlData.defaultAction], actions.ToArray(), xmlData.localizationKey,
                     arguments.ToArray());
             }
             catch {
-                rescMessage = new Messaging.SystemMessage(id, ss, dm, actions[xmlData.defaultAction], actions.ToArray(), xmlData.localizationKey,
+                systemMessage = new Messaging.SystemMessage(id, severity, displayMode, actions[xmlData.defaultAction], actions.ToArray(), xmlData.localizationKey,
                     arguments.ToArray());
             }
 
-            return rescMessage;
+            return systemMessage;
         }
 
         /// <summary>
@@ -955,19 +953,19 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
         /// unchanged.
         /// </summary>
         public static object ToFormattableArgument(object argument) {
-            var cd = argument as Request.StatusMessageEventArgsTypeQuantity;
+            var quantity = argument as Request.StatusMessageEventArgsTypeQuantity;
 
-            if (cd != null) {
-                if(string.IsNullOrEmpty(cd.displayUnit)) {
+            if (quantity != null) {
+                if(string.IsNullOrEmpty(quantity.displayUnit)) {
                     // No unit specified - return a quantity with the SI value
-                    return new Units.Quantity(cd.Value, "");
+                    return new Units.Quantity(quantity.Value, "");
                 }
-                // cd.Value is in SI units and is converted to the display unit, for example 0.005
+                // quantity.Value is in SI units and is converted to the display unit, for example 0.005
                 // in SI shown as 5 with a unit of "m" scaled by 1000. An unknown unit symbol
                 // results in a placeholder string instead of an exception.
-                var unit = Units.UnitPool.GetUnit(cd.displayUnit);
+                var unit = Units.UnitPool.GetUnit(quantity.displayUnit);
                 if (unit != null) {
-                    return new Units.Quantity(unit.ConvertFromSI(cd.Value), unit);
+                    return new Units.Quantity(unit.ConvertFromSI(quantity.Value), unit);
                 }
 
                 return "<unsupported>";
