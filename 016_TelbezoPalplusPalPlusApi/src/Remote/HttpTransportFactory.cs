@@ -51,7 +51,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
             // A negative port falls back to 64000, matching PalRemoteAddress's Http default.
             return new UriBuilder("http", host, port < 0 ?
-                64000 :
+                RemoteMachineServiceFactory.DefaultHttpPort :
                 port, path ?? string.Empty).Uri;
         }
 

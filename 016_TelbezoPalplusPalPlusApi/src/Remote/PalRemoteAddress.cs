@@ -22,7 +22,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             this.Host = string.Empty;
             // The default pairs port 64000 with NetTcp, whereas the -1 rule in the other
             // constructor gives NetTcp 64001 and Http 64000.
-            this.Port = 64000;
+            this.Port = RemoteMachineServiceFactory.DefaultPort;
             this.TransportProtocol = TransportProtocol.NetTcp;
         }
 
@@ -44,7 +44,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                 switch (protocol)
                 {
                     case TransportProtocol.Http:
-                        port = 64000;
+                        port = RemoteMachineServiceFactory.DefaultHttpPort;
                         break;
 
                     case TransportProtocol.NetTcp:

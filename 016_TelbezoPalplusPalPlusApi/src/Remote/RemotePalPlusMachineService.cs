@@ -3773,7 +3773,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                 endpointBuilder.Host = connectionEndpoint.Host;
                 // Fixed port for the TCP status receiver path; the server connects back to this
                 // port on the connected host.
-                endpointBuilder.Port = 8194;
+                endpointBuilder.Port = TcpStatusSubscriptionReceiver.Port;
                 endpointBuilder.Path = "dataLogging/receiver";
                 address = endpointBuilder.Uri;
 
