@@ -356,40 +356,40 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             // Last one wins: a later entry with the same name overwrites an earlier one. A null
             // name throws from the dictionary.
-            foreach (ICapabilityDescriptionData cdd in capabilityDescriptions)
+            foreach (ICapabilityDescriptionData description in capabilityDescriptions)
             {
-                if (!capabilityDescriptionObjects.ContainsKey(cdd.Name))
-                    capabilityDescriptionObjects.Add(cdd.Name, cdd);
+                if (!capabilityDescriptionObjects.ContainsKey(description.Name))
+                    capabilityDescriptionObjects.Add(description.Name, description);
                 else
-                    capabilityDescriptionObjects[cdd.Name] = cdd;
+                    capabilityDescriptionObjects[description.Name] = description;
             }
         }
         private void UpdateActivityDescriptions(IEnumerable<IActivityDescriptionData> activityDescription)
         {
-            foreach (IActivityDescriptionData ddd in activityDescription)
+            foreach (IActivityDescriptionData description in activityDescription)
             {
-                if (!activityDescriptionObjects.ContainsKey(ddd.ActivityName))
-                    activityDescriptionObjects.Add(ddd.ActivityName, ddd);
+                if (!activityDescriptionObjects.ContainsKey(description.ActivityName))
+                    activityDescriptionObjects.Add(description.ActivityName, description);
                 else
-                    activityDescriptionObjects[ddd.ActivityName] = ddd;
+                    activityDescriptionObjects[description.ActivityName] = description;
             }
         }
         private void UpdateMachineObjectDescriptions(IEnumerable<IMachineObjectDescriptionData> machineObjectDescription)
         {
-            foreach (var objDescation in machineObjectDescription)
+            foreach (var description in machineObjectDescription)
             {
-                if (!machineObjectDescriptionObjects.ContainsKey(objDescation.Name))
-                    machineObjectDescriptionObjects.Add(objDescation.Name, objDescation);
+                if (!machineObjectDescriptionObjects.ContainsKey(description.Name))
+                    machineObjectDescriptionObjects.Add(description.Name, description);
                 else
-                    machineObjectDescriptionObjects[objDescation.Name] = objDescation;
+                    machineObjectDescriptionObjects[description.Name] = description;
             }
         }
 
         internal IMachineObjectDescriptionData GetMachineObjectDescription(string name)
         {
-            IMachineObjectDescriptionData res;
-            machineObjectDescriptionObjects.TryGetValue(name, out res);
-            return res;
+            IMachineObjectDescriptionData description;
+            machineObjectDescriptionObjects.TryGetValue(name, out description);
+            return description;
         }
 
 
@@ -404,9 +404,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         internal IActivityDescriptionData GetActivityDescription(string name, bool includeUnavailable)
         {
             // Returns null when the name is not cached.
-            IActivityDescriptionData ddd;
-            activityDescriptionObjects.TryGetValue(name, out ddd);
-           return ddd;
+            IActivityDescriptionData description;
+            activityDescriptionObjects.TryGetValue(name, out description);
+           return description;
         }
 
         /// <summary>
@@ -440,9 +440,9 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
         public ICapabilityDescriptionData GetCapabilityDescription(string name)
         {
-            ICapabilityDescriptionData res;
-            capabilityDescriptionObjects.TryGetValue(name, out res);
-            return res;
+            ICapabilityDescriptionData description;
+            capabilityDescriptionObjects.TryGetValue(name, out description);
+            return description;
         }
 
 
