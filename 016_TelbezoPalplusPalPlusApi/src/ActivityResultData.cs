@@ -206,14 +206,14 @@ public class ActivityResultData : IActivityResultData, IParameterContainer, IXml
             throw new ArgumentNullException("parameter");
         }
 
-        IParameter tmp;
+        IParameter existing;
         // An existing entry is updated in place, so references already handed out keep seeing the
         // new value.
-        this.parameters.TryGetValue(parameter.Name, out tmp);
+        this.parameters.TryGetValue(parameter.Name, out existing);
 
-        if (tmp != null)
+        if (existing != null)
         {
-            tmp.Value = parameter.Value;
+            existing.Value = parameter.Value;
         }
         else
         {
@@ -236,17 +236,17 @@ public class ActivityResultData : IActivityResultData, IParameterContainer, IXml
             throw new System.ArgumentException("Invalid parameter name specified.");
         }
         
-        IParameter tmp;
-        this.parameters.TryGetValue(parameterName, out tmp);
+        IParameter found;
+        this.parameters.TryGetValue(parameterName, out found);
 
-        if (tmp == null)
+        if (found == null)
         {
             throw new PalInvalidResourceException("The specified parameter name does not exist.");
         }
 
         // The cast only succeeds for the exact Parameter<T>; a parameter stored with another value
         // type is reported as the wrong type, not converted.
-        Parameter<T> parameter = tmp as Parameter<T>;
+        Parameter<T> parameter = found as Parameter<T>;
         if (parameter == null)
         {
             throw new PalInvalidResourceException("The specified parameter is not of the requested type.");
