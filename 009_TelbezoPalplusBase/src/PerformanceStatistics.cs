@@ -29,24 +29,24 @@ namespace Telbezo.Palplus.Base
         /// <returns></returns>
         public TimeSpan GetMedian()
         {
-            // An empty list reaches a[0] or a[-1] below and throws ArgumentOutOfRangeException.
+            // An empty list reaches sorted[0] or sorted[-1] below and throws ArgumentOutOfRangeException.
             if (values.Count == 1)
             {
                 return values[0];
             }
 
-            List<TimeSpan> a = new List<TimeSpan>(values);
-            a.Sort();
+            List<TimeSpan> sorted = new List<TimeSpan>(values);
+            sorted.Sort();
 
             if (values.Count % 2 == 0)
             {
-                TimeSpan val1 = a[(a.Count / 2) - 1];
-                TimeSpan val2 = a[a.Count / 2];
+                TimeSpan lowerMiddle = sorted[(sorted.Count / 2) - 1];
+                TimeSpan upperMiddle = sorted[sorted.Count / 2];
                 // For an even count, the middle two are averaged, for example 2 and 4 ticks give
                 // 3.
-                return new TimeSpan((val1.Ticks + val2.Ticks) / 2);
+                return new TimeSpan((lowerMiddle.Ticks + upperMiddle.Ticks) / 2);
             }
-            return a[a.Count / 2];
+            return sorted[sorted.Count / 2];
         }
 
         /// <summary>
@@ -106,13 +106,13 @@ namespace Telbezo.Palplus.Base
             double avg = GetAverageTicks();
 
             double sum = 0;
-            double pp;
+            double deviation;
 
             foreach (TimeSpan i in values)
             {
-                pp = i.Ticks - avg;
-                pp = pp * pp;
-                sum += pp;
+                deviation = i.Ticks - avg;
+                deviation = deviation * deviation;
+                sum += deviation;
             }
 
             // Sample deviation divides by n-1, for example ticks 2 and 4 give sqrt(2/1) ≈ 1.41. A

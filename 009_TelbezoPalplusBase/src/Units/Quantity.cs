@@ -516,11 +516,11 @@ namespace Telbezo.Palplus.Base.Units {
 		public static Quantity operator ^(Quantity op1, int exp2) {
 			if (exp2 == 0)
 				return new Quantity(1, UnitPool.NoUnit);
-			Quantity erg = op1;
+			Quantity result = op1;
 			for (int i = 1; i < System.Math.Abs(exp2); i++) { 
-				erg *= op1;	
+				result *= op1;	
 			}
-			return exp2 < 0 ? 1 / erg : erg;
+			return exp2 < 0 ? 1 / result : result;
 		}
 		#endregion
 
