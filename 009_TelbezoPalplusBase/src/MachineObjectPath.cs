@@ -40,11 +40,9 @@ namespace Telbezo.Palplus.Base
 				throw new ArgumentNullException("elements");
 			}
 
-            var arr = elements.ToArray();
-
             // ["axis","x"] gives "pal.axis.x". ["pal","x"] already has the prefix. An empty
             // sequence gives "pal.".
-            var path = string.Join(".", arr);
+            var path = string.Join(".", elements.ToArray());
             if (!path.StartsWith("pal.")) {
                 path = "pal." + path;
             }
