@@ -117,15 +117,15 @@ namespace Telbezo.Palplus.Base.Exceptions
             // and 2000, code 1500 falls into the 1000 category.
             PalErrorCategories lastValue = PalErrorCategories.None;
 
-            int lv;
-            int cv;
+            int rangeStart;
+            int rangeEnd;
             foreach (PalErrorCategories curValue in GetPreparedErrorCodes())
             {
-                lv = (int)lastValue;
-                cv = (int)curValue;
+                rangeStart = (int)lastValue;
+                rangeEnd = (int)curValue;
                 // A code below the first listed start matches nothing, so ErrorCategory keeps its
                 // default value.
-                if (this.ErrorCodeId >= lv && this.ErrorCodeId < cv)
+                if (this.ErrorCodeId >= rangeStart && this.ErrorCodeId < rangeEnd)
                 {
                     this.ErrorCategory = lastValue;
                     break;

@@ -455,17 +455,17 @@ namespace Telbezo.Palplus.Base.Mathematics
             if (!reader.MoveToAttribute("x")) {
                 throw new XmlException("missing required attribute x");
             }
-            double tmpX = reader.ReadContentAsDouble();
+            double writtenX = reader.ReadContentAsDouble();
 
             if (!reader.MoveToAttribute("y")) {
                 throw new XmlException("missing required attribute y");
             }
-            double tmpY = reader.ReadContentAsDouble();
+            double writtenY = reader.ReadContentAsDouble();
 
             if (!reader.MoveToAttribute("z")) {
                 throw new XmlException("missing required attribute z");
             }
-            double tmpZ = reader.ReadContentAsDouble();
+            double writtenZ = reader.ReadContentAsDouble();
 
             if (!reader.MoveToAttribute("unit")) {
                 throw new XmlException("missing required attribute unit");
@@ -474,9 +474,9 @@ namespace Telbezo.Palplus.Base.Mathematics
             this.unit =  UnitPool.GetUnit(reader.ReadContentAsString());
             // The attribute values are in the written unit and are converted to SI here, matching
             // the constructor's storage rule.
-            this.x = this.unit.ConvertToSI(tmpX);
-            this.y = this.unit.ConvertToSI(tmpY);
-            this.z = this.unit.ConvertToSI(tmpZ);
+            this.x = this.unit.ConvertToSI(writtenX);
+            this.y = this.unit.ConvertToSI(writtenY);
+            this.z = this.unit.ConvertToSI(writtenZ);
 
             // The reader must end up past this element. For <Vector ...></Vector>, the first Read
             // lands on the end tag and the second moves beyond it.
