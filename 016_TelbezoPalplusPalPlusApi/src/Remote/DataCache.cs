@@ -232,8 +232,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
                         var serializer = new XmlSerializer(typeof(ActivityDescriptionData));
                         // XmlSerializer.Deserialize consumes the whole element including its end
                         // tag, so the loop moves on without an explicit Read.
-                        var descriptionX = (ActivityDescriptionData)serializer.Deserialize(reader);
-                        activityDescriptions.Add(descriptionX);
+                        activityDescriptions.Add((ActivityDescriptionData)serializer.Deserialize(reader));
                         // this serializer skipps the end element
                     }
                     // Loaded entries are merged into the existing dictionaries; entries with the

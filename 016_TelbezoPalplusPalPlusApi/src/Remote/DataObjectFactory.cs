@@ -178,7 +178,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                 }
             }
 
-            var mod = new MachineObjectData(
+            return new MachineObjectData(
                 descriptionObject,
                 objectId,
                 xmlData.name,
@@ -187,8 +187,6 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                 tp,
                 tpr,
                 xmlData.hasError);
-
-            return mod;
         }
 
         /// <summary>
@@ -253,7 +251,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                 }
             }
 
-            var desc = new ActivityDescriptionData(
+            return new ActivityDescriptionData(
                 xmlData.name,
                 (AccessLevels)xmlData.accessLevel,
                 (VisibilityLevels)xmlData.visibility,
@@ -262,8 +260,6 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                 hiddenPDescriptions,
                 capabilityDescriptions,
                 xmlData.@namespace);
-
-            return desc;
         }
 
         #endregion
@@ -1224,13 +1220,12 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                     throw new System.Xml.XmlException("Backup type not known: " + archive.backupType);
             }
 
-            var result = new BackupArchiveData(
+            return new BackupArchiveData(
                 archive.filename,
                 btype,
                 archive.created,
                 archive.comment,
                 new Version(archive.version));
-            return result;
         }
     }
 }

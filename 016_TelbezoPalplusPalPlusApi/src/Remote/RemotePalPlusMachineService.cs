@@ -3385,9 +3385,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             if (name == null)
                 throw new ArgumentNullException("name");
 
-            IMachineObjectDescriptionData result = dataStore.GetMachineObjectDescription(name);
-
-            return result;
+            return dataStore.GetMachineObjectDescription(name);
         }
 
         /// <summary>

@@ -1009,9 +1009,8 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
 
         private static object CreateDataContractObject(Type type)
         {
-            object result = Activator.CreateInstance(type, bindings, null, null,
+            return Activator.CreateInstance(type, bindings, null, null,
                 System.Globalization.CultureInfo.InvariantCulture);
-            return result;
         }
     }
 }
