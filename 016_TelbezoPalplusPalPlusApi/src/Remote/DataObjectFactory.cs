@@ -1205,16 +1205,16 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
         public static BackupArchiveData CreateBackupArchive(Request.BackupArchiveType archive) {
             // The starting value Internal is never kept: an Internal value coming from the service
             // falls to default and throws, like any other unknown type.
-            var btype = BackupArchiveData.BackupTypes.Internal;
+            var backupType = BackupArchiveData.BackupTypes.Internal;
             switch (archive.backupType) {
                 case Request.BackupArchiveTypeBackupType.External:
-                    btype = BackupArchiveData.BackupTypes.External;
+                    backupType = BackupArchiveData.BackupTypes.External;
                     break;
                 case Request.BackupArchiveTypeBackupType.Installation:
-                    btype = BackupArchiveData.BackupTypes.Installation;
+                    backupType = BackupArchiveData.BackupTypes.Installation;
                     break;
                 case Request.BackupArchiveTypeBackupType.User:
-                    btype = BackupArchiveData.BackupTypes.User;
+                    backupType = BackupArchiveData.BackupTypes.User;
                     break;
                 default:
                     throw new System.Xml.XmlException("Backup type not known: " + archive.backupType);
@@ -1222,7 +1222,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
 
             return new BackupArchiveData(
                 archive.filename,
-                btype,
+                backupType,
                 archive.created,
                 archive.comment,
                 new Version(archive.version));

@@ -2371,10 +2371,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             try
             {
-                var pcmC = CreateChannelWithTimeout(ConnectionSettings.BackupRestoreOperationTimeout);
-                using (pcmC as IDisposable)
+                var backupChannel = CreateChannelWithTimeout(ConnectionSettings.BackupRestoreOperationTimeout);
+                using (backupChannel as IDisposable)
                 {
-                    pcmC.CreateDiagnosticsBackup(clientId);
+                    backupChannel.CreateDiagnosticsBackup(clientId);
                 }
             }
             catch (TimeoutException)
@@ -2399,10 +2399,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             try
             {
-                var pcmC = CreateChannelWithTimeout(ConnectionSettings.BackupRestoreOperationTimeout);
-                using (pcmC as IDisposable)
+                var backupChannel = CreateChannelWithTimeout(ConnectionSettings.BackupRestoreOperationTimeout);
+                using (backupChannel as IDisposable)
                 {
-                    pcmC.CreateUserBackup(clientId, comment ?? string.Empty);
+                    backupChannel.CreateUserBackup(clientId, comment ?? string.Empty);
                 }
             }
             catch (TimeoutException)
@@ -2478,14 +2478,14 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
         {
             try
             {
-                var pcmC = CreateChannelWithTimeout(ConnectionSettings.BackupRestoreOperationTimeout);
-                using (pcmC as IDisposable)
+                var backupChannel = CreateChannelWithTimeout(ConnectionSettings.BackupRestoreOperationTimeout);
+                using (backupChannel as IDisposable)
                 {
                     var getBackupRequest = new GetBackupRequest();
                     getBackupRequest.clientId = clientId;
                     getBackupRequest.backupFilePath = backup.FileName;
                     getBackupRequest.requestedChunk = requestedChunk;
-                    return pcmC.GetBackup(getBackupRequest).GetBackupResult;
+                    return backupChannel.GetBackup(getBackupRequest).GetBackupResult;
                 }
             }
             catch (TimeoutException)
