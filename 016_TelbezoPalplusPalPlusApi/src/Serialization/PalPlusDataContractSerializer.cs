@@ -223,11 +223,11 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 case QUANTITY:
                     {
                         reader.MoveToContent();
-                        var u = reader.GetAttribute(UNIT);
-                        var s = reader.ReadString();
-                        var d = Convert.ToDouble(s, System.Globalization.CultureInfo.InvariantCulture);
+                        var unitSymbol = reader.GetAttribute(UNIT);
+                        var valueText = reader.ReadString();
+                        var quantityValue = Convert.ToDouble(valueText, System.Globalization.CultureInfo.InvariantCulture);
                         reader.Read();
-                        return new Quantity(d, u);
+                        return new Quantity(quantityValue, unitSymbol);
 
                     }
                 case XMLSERIALIZER:
@@ -639,9 +639,9 @@ namespace Telbezo.Palplus.PalPlusApi.Serialization
                 {
                     writer.WriteAttributeString(keyName, key);
                 }
-                var q = (Quantity)value;
-                writer.WriteAttributeString(UNIT, q.Unit.UnitSymbol);
-                writer.WriteString(Convert.ToString(q.ValueUnit, System.Globalization.CultureInfo.InvariantCulture));
+                var quantity = (Quantity)value;
+                writer.WriteAttributeString(UNIT, quantity.Unit.UnitSymbol);
+                writer.WriteString(Convert.ToString(quantity.ValueUnit, System.Globalization.CultureInfo.InvariantCulture));
                 writer.WriteEndElement();
                 return;
             }
