@@ -519,12 +519,12 @@ namespace Telbezo.Palplus.PalPlusApi
 
 			sb.Append("(");
 
-			int iter = 0;
+			int index = 0;
 			// Iterates the description rather than the stored list, so every declared parameter
 			// appears, set or not, in description order.
 			foreach (IParameterDescription descriptionCopy in activityDescriptionData.ParameterDescriptions)
 			{
-                if (iter != 0)
+                if (index != 0)
                     sb.Append(", ");
 
                 string name = descriptionCopy.Name;
@@ -569,7 +569,7 @@ namespace Telbezo.Palplus.PalPlusApi
                     sb.Append(" [Default]");
 				}
 
-			    ++iter;
+			    ++index;
 			}
 
 			sb.Append(")");

@@ -171,8 +171,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
 
         private void UpdateMessages() {
             Exception ex = null;
-            var d = Dispatcher;
-            if (d == null) {
+            var dispatcher = Dispatcher;
+            if (dispatcher == null) {
                 return;
             }
             try {
@@ -185,7 +185,7 @@ namespace Telbezo.Palplus.PalPlusApi.Remote {
                         if (msg != null) {
                             currentId = msg.id;
                             logger.Trace("Processing event message with id {0}", msg.id);
-                            d.DispatchEvent(msg);
+                            dispatcher.DispatchEvent(msg);
                         }
                     }
                 }

@@ -77,8 +77,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 		{
             // A WCF message can be read only once, so the request is buffered and replaced with a
             // fresh copy before the header is added.
-            var tempMessageBuffer = request.CreateBufferedCopy(Int32.MaxValue);
-            request = tempMessageBuffer.CreateMessage();
+            var buffer = request.CreateBufferedCopy(Int32.MaxValue);
+            request = buffer.CreateMessage();
 
             // The header carries the id string given to this inspector, the Guid converted by
             // ToString.

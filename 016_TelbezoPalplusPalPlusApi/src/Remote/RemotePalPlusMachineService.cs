@@ -2979,10 +2979,10 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
         private void NotifyStatusUpdated(ConnectionProgressEventArgs args)
         {
-            var theEventListener = ConnectionProgressUpdated;
-            if (theEventListener != null)
+            var handler = ConnectionProgressUpdated;
+            if (handler != null)
             {
-                theEventListener(this, args);
+                handler(this, args);
             }
         }
 
