@@ -1008,8 +1008,8 @@ namespace TalsaTo_Create_Supplier_Wizard
                 this.confDoc = new hit.Shared.Config.Settings(ref configFile);
                 // Both configuration files must initialise. Otherwise no connection is attempted
                 // and false is returned.
-                bool flag = this.confMain.Initialised & this.confDoc.Initialised;
-                if (flag)
+                bool ready = this.confMain.Initialised & this.confDoc.Initialised;
+                if (ready)
                 {
                     option = "SageCompanyUserSelect";
                     // The comparison ignores case, so "true" and "TRUE" also bring up the company
@@ -1024,26 +1024,26 @@ namespace TalsaTo_Create_Supplier_Wizard
                     if (this.bSageCompanySelected)
                     {
                         option = "SageLogon";
-                        string text = this.confMain.GetOption(ref option);
+                        string logon = this.confMain.GetOption(ref option);
                         option = "SagePassword";
-                        string text2 = this.confMain.GetOption(ref option);
-                        cyralia = new hit.Cyralia.Functions(ref text, ref text2, ref this.sAlternateCompany);
+                        string password = this.confMain.GetOption(ref option);
+                        cyralia = new hit.Cyralia.Functions(ref logon, ref password, ref this.sAlternateCompany);
                     }
                     else
                     {
                         option = "SageLogon";
-                        string text = this.confMain.GetOption(ref option);
+                        string logon = this.confMain.GetOption(ref option);
                         option = "SagePassword";
-                        string text2 = this.confMain.GetOption(ref option);
+                        string password = this.confMain.GetOption(ref option);
                         option = "SageCompany";
-                        string text3 = this.confMain.GetOption(ref option);
-                        cyralia = new hit.Cyralia.Functions(ref text, ref text2, ref text3);
+                        string company = this.confMain.GetOption(ref option);
+                        cyralia = new hit.Cyralia.Functions(ref logon, ref password, ref company);
                     }
                     bool connect = true;
-                    flag = cyralia.Connect(ref connect);
-                    disposeCommsFunction = flag;
+                    ready = cyralia.Connect(ref connect);
+                    disposeCommsFunction = ready;
                 }
-                if (flag)
+                if (ready)
                 {
                     hit.Shared.General.Functions functions = new hit.Shared.General.Functions();
                     string[] valueLeft = new string[1];
@@ -1081,16 +1081,16 @@ namespace TalsaTo_Create_Supplier_Wizard
                     // no match the list keeps no selection, and ValidateSupplier rejects the empty
                     // country.
                     option = "WizardCustomerCountryCode";
-                    string text = this.confMain.GetOption(ref option);
+                    string defaultCountryCode = this.confMain.GetOption(ref option);
                     // cboCountry is Sorted, so these indexes follow the sorted order, not the
                     // order returned by Sage.
-                    int num = this.cboCountry.Items.Count - 1;
-                    for (int i = 0; i <= num; i++)
+                    int lastIndex = this.cboCountry.Items.Count - 1;
+                    for (int i = 0; i <= lastIndex; i++)
                     {
                         string item = this.cboCountry.Items[i].ToString();
                         separator = " - ";
-                        string text2 = functions.ConcatValueLeft(ref item, ref separator);
-                        if (string.Compare(text, text2, true) == 0)
+                        string countryCode = functions.ConcatValueLeft(ref item, ref separator);
+                        if (string.Compare(defaultCountryCode, countryCode, true) == 0)
                         {
                             this.cboCountry.SelectedIndex = i;
                             break;
@@ -1115,7 +1115,7 @@ namespace TalsaTo_Create_Supplier_Wizard
                     this.txtCode.MaxLength = cyralia.LenCustomerShortName;
                     this.txtName.MaxLength = cyralia.LenCustomerName;
                 }
-                result = flag;
+                result = ready;
             }
             catch (Exception ex)
             {
@@ -1146,15 +1146,15 @@ namespace TalsaTo_Create_Supplier_Wizard
             // Connects without a company, lists the company files, and lets the user pick one into
             // sAlternateCompany. Returns false on connect failure, cancel or no selection, and
             // leaves sAlternateCompany unchanged in those cases.
-            bool flag = false;
+            bool succeeded = false;
             string option = "SageLogon";
             string logon = confMain.GetOption(ref option);
             option = "SagePassword";
             string password = confMain.GetOption(ref option);
             hit.Cyralia.Functions connectSage = new hit.Cyralia.Functions(ref logon, ref password);
             bool connect = false;
-            flag = connectSage.Connect(ref connect);
-            if (flag)
+            succeeded = connectSage.Connect(ref connect);
+            if (succeeded)
             {
                 string[] array = new string[1];
                 connectSage.CompanyGetAccounts(ref array);
@@ -1167,20 +1167,20 @@ namespace TalsaTo_Create_Supplier_Wizard
                 frmSelector.IsSupplierSelect = false;
                 frmSelector.AllowMultiSelect = false;
                 frmSelector.ShowDialog();
-                flag = !frmSelector.Cancelled;
+                succeeded = !frmSelector.Cancelled;
                 // The non-short-circuit | reads both flags. Either one aborts.
-                if (frmSelector.NoneSelected | !flag)
+                if (frmSelector.NoneSelected | !succeeded)
                 {
                     string message = "No company file selected, please check and try again.";
                     this.um.ErrorMessage(ref message);
-                    flag = false;
+                    succeeded = false;
                 }
                 else
                 {
                     // Takes the first selected entry. isSelected is indexed in step with array.
                     bool[] isSelected = frmSelector.isSelected;
-                    int num = array.GetUpperBound(0);
-                    for (int i = 0; i <= num; i++)
+                    int lastIndex = array.GetUpperBound(0);
+                    for (int i = 0; i <= lastIndex; i++)
                     {
                         if (isSelected[i])
                         {
@@ -1192,7 +1192,7 @@ namespace TalsaTo_Create_Supplier_Wizard
             }
             connectSage.Disconnect();
             connectSage = null;
-            return flag;
+            return succeeded;
         }
 
         /// <summary>
@@ -1268,8 +1268,8 @@ namespace TalsaTo_Create_Supplier_Wizard
             {
                 // The warning about losing entered details is added only when neither the intro
                 // nor the mandatory step is showing.
-                bool flag = !(this.pan1_Intro.Visible | this.pan2_Mandatory.Visible);
-                string message = "Are you sure you want to exit the Create Supplier in Sage 200 wizard?" + (flag ? "\r\n\r\nAny details you have entered will be lost." : "");
+                bool pastMandatoryStep = !(this.pan1_Intro.Visible | this.pan2_Mandatory.Visible);
+                string message = "Are you sure you want to exit the Create Supplier in Sage 200 wizard?" + (pastMandatoryStep ? "\r\n\r\nAny details you have entered will be lost." : "");
                 if (this.um.YesNoMessage(ref message) == MsgBoxResult.No)
                 {
                     e.Cancel = true;
@@ -1301,10 +1301,10 @@ namespace TalsaTo_Create_Supplier_Wizard
             {
                 this.Cursor = Cursors.WaitCursor;
                 frmSupplierWizard frmSupplierWizard = this;
-                string[] array = null;
-                string[] array2 = null;
+                string[] overrideFields = null;
+                string[] overrideValues = null;
                 string message;
-                if (frmSupplierWizard.CreateSupplier(ref array, ref array2))
+                if (frmSupplierWizard.CreateSupplier(ref overrideFields, ref overrideValues))
                 {
                     message = "The new Supplier was successfully created in Sage 200.\r\n\r\nWould you like to use these details and create another Supplier in Sage 200?";
                     if (this.um.YesNoMessage(ref message) == MsgBoxResult.Yes)
@@ -1512,43 +1512,43 @@ namespace TalsaTo_Create_Supplier_Wizard
         private bool CreateSupplier(ref string[] aryOverrideFields, ref string[] aryOverrideValues)
         {
             hit.Shared.General.Functions functions = new hit.Shared.General.Functions();
-            bool flag = false;
+            bool connected = false;
             bool result = false;
             hit.Cyralia.Functions cyralia;
             string option;
             if (this.bSageCompanySelected)
             {
                 option = "SageLogon";
-                string arg = this.confMain.GetOption(ref option);
+                string logon = this.confMain.GetOption(ref option);
                 option = "SagePassword";
-                string arg2 = this.confMain.GetOption(ref option);
-                cyralia = new hit.Cyralia.Functions(ref arg, ref arg2, ref this.sAlternateCompany);
+                string password = this.confMain.GetOption(ref option);
+                cyralia = new hit.Cyralia.Functions(ref logon, ref password, ref this.sAlternateCompany);
             }
             else
             {
                 option = "SageLogon";
-                string arg = this.confMain.GetOption(ref option);
+                string logon = this.confMain.GetOption(ref option);
                 option = "SagePassword";
-                string arg2 = this.confMain.GetOption(ref option);
+                string password = this.confMain.GetOption(ref option);
                 option = "SageCompany";
                 string company = this.confMain.GetOption(ref option);
-                cyralia = new hit.Cyralia.Functions(ref arg, ref arg2, ref company);
+                cyralia = new hit.Cyralia.Functions(ref logon, ref password, ref company);
             }
-            bool arg3 = true;
-            cyralia.Connect(ref arg3);
-            // flag is true from here on, so the finally block disconnects whatever happens inside
+            bool connect = true;
+            cyralia.Connect(ref connect);
+            // connected is true from here on, so the finally block disconnects whatever happens inside
             // try. This includes the exceptions from ValidateSupplier and the duplicate check.
-            flag = true;
+            connected = true;
             try
             {
                 if (this.ValidateSupplier())
                 {
-                    string text = this.txtCode.Text;
+                    string reference = this.txtCode.Text;
                     // Copied to a local because a property cannot be passed by ref. Whatever the
                     // call leaves in it is written back.
-                    bool flag2 = cyralia.SupplierCheckAccount(ref text);
-                    this.txtCode.Text = text;
-                    if (flag2)
+                    bool accountExists = cyralia.SupplierCheckAccount(ref reference);
+                    this.txtCode.Text = reference;
+                    if (accountExists)
                     {
                         // Thrown as ApplicationException so btnFinish shows a plain error and the
                         // bulk run can apply WizardSuppressCodeExists.
@@ -1559,83 +1559,83 @@ namespace TalsaTo_Create_Supplier_Wizard
                             "'.\r\nThis Supplier will not be created in Sage 200."
                         }));
                     }
-                    text = this.txtCode.Text;
+                    reference = this.txtCode.Text;
                     string name = this.txtName.Text;
                     string country = this.cboCountry.Text;
                     string separator = " - ";
                     // Only the part before " - " is passed, e.g. "A1 - Alpha" gives "A1".
-                    string text2 = functions.ConcatValueLeft(ref country, ref separator);
+                    string countryCode = functions.ConcatValueLeft(ref country, ref separator);
                     this.cboCountry.Text = country;
                     string currency = this.cboCurrency.Text;
                     separator = " - ";
                     // Currency uses the part after " - ", e.g. "A1 - Alpha" gives "Alpha".
-                    string text3 = functions.ConcatValueRight(ref currency, ref separator);
+                    string currencyName = functions.ConcatValueRight(ref currency, ref separator);
                     this.cboCurrency.Text = currency;
-                    string text4 = this.txtShortName.Text;
-                    string text5 = this.txtAddress1.Text;
-                    string text6 = this.txtAddress2.Text;
-                    string text7 = this.txtAddress3.Text;
-                    string text8 = this.txtCity.Text;
-                    string text9 = this.txtCounty.Text;
-                    string text10 = this.txtPostcode.Text;
-                    string text11 = this.txtTelephoneCountry.Text;
-                    string text12 = this.txtTelephoneArea.Text;
-                    string text13 = this.txtTelephoneNumber.Text;
-                    string text14 = this.txtFaxCountry.Text;
-                    string text15 = this.txtFaxArea.Text;
-                    string text16 = this.txtFaxNumber.Text;
-                    string text17 = this.txtWebsite.Text;
-                    string text18 = this.txtContactName.Text;
-                    string text19 = this.txtContactEmail.Text;
-                    string text20 = this.txtContactTelephoneCountry.Text;
-                    string text21 = this.txtContactTelephoneArea.Text;
-                    string text22 = this.txtContactTelephoneNumber.Text;
-                    string text23 = this.txtContactMobileCountry.Text;
-                    string text24 = this.txtContactMobileArea.Text;
-                    string text25 = this.txtContactMobileNumber.Text;
-                    string text26 = this.txtContactFaxCountry.Text;
-                    string text27 = this.txtContactFaxArea.Text;
-                    string text28 = this.txtContactFaxNumber.Text;
+                    string shortName = this.txtShortName.Text;
+                    string address1 = this.txtAddress1.Text;
+                    string address2 = this.txtAddress2.Text;
+                    string address3 = this.txtAddress3.Text;
+                    string city = this.txtCity.Text;
+                    string county = this.txtCounty.Text;
+                    string postcode = this.txtPostcode.Text;
+                    string telephoneCountry = this.txtTelephoneCountry.Text;
+                    string telephoneArea = this.txtTelephoneArea.Text;
+                    string telephoneNumber = this.txtTelephoneNumber.Text;
+                    string faxCountry = this.txtFaxCountry.Text;
+                    string faxArea = this.txtFaxArea.Text;
+                    string faxNumber = this.txtFaxNumber.Text;
+                    string website = this.txtWebsite.Text;
+                    string contactName = this.txtContactName.Text;
+                    string contactEmail = this.txtContactEmail.Text;
+                    string contactTelephoneCountry = this.txtContactTelephoneCountry.Text;
+                    string contactTelephoneArea = this.txtContactTelephoneArea.Text;
+                    string contactTelephoneNumber = this.txtContactTelephoneNumber.Text;
+                    string contactMobileCountry = this.txtContactMobileCountry.Text;
+                    string contactMobileArea = this.txtContactMobileArea.Text;
+                    string contactMobileNumber = this.txtContactMobileNumber.Text;
+                    string contactFaxCountry = this.txtContactFaxCountry.Text;
+                    string contactFaxArea = this.txtContactFaxArea.Text;
+                    string contactFaxNumber = this.txtContactFaxNumber.Text;
                     // The tax code is passed as the full list text, separator included.
-                    string text29 = this.cboTaxCode.Text;
-                    string text30 = this.txtTaxNumber.Text;
+                    string taxCode = this.cboTaxCode.Text;
+                    string taxNumber = this.txtTaxNumber.Text;
                     // Every argument is by ref. The lines below copy whatever SupplierCreate
                     // leaves in them back into the controls.
-                    result = cyralia.SupplierCreate(ref text, ref name, ref text2, ref text3, ref text4, ref text5, ref text6, ref text7, ref text8, ref text9, ref text10, ref text11, ref text12, ref text13, ref text14, ref text15, ref text16, ref text17, ref text18, ref text19, ref text20, ref text21, ref text22, ref text23, ref text24, ref text25, ref text26, ref text27, ref text28, ref text29, ref text30, ref aryOverrideFields, ref aryOverrideValues);
-                    this.txtTaxNumber.Text = text30;
-                    this.cboTaxCode.Text = text29;
-                    this.txtContactFaxNumber.Text = text28;
-                    this.txtContactFaxArea.Text = text27;
-                    this.txtContactFaxCountry.Text = text26;
-                    this.txtContactMobileNumber.Text = text25;
-                    this.txtContactMobileArea.Text = text24;
-                    this.txtContactMobileCountry.Text = text23;
-                    this.txtContactTelephoneNumber.Text = text22;
-                    this.txtContactTelephoneArea.Text = text21;
-                    this.txtContactTelephoneCountry.Text = text20;
-                    this.txtContactEmail.Text = text19;
-                    this.txtContactName.Text = text18;
-                    this.txtWebsite.Text = text17;
-                    this.txtFaxNumber.Text = text16;
-                    this.txtFaxArea.Text = text15;
-                    this.txtFaxCountry.Text = text14;
-                    this.txtTelephoneNumber.Text = text13;
-                    this.txtTelephoneArea.Text = text12;
-                    this.txtTelephoneCountry.Text = text11;
-                    this.txtPostcode.Text = text10;
-                    this.txtCounty.Text = text9;
-                    this.txtCity.Text = text8;
-                    this.txtAddress3.Text = text7;
-                    this.txtAddress2.Text = text6;
-                    this.txtAddress1.Text = text5;
-                    this.txtShortName.Text = text4;
+                    result = cyralia.SupplierCreate(ref reference, ref name, ref countryCode, ref currencyName, ref shortName, ref address1, ref address2, ref address3, ref city, ref county, ref postcode, ref telephoneCountry, ref telephoneArea, ref telephoneNumber, ref faxCountry, ref faxArea, ref faxNumber, ref website, ref contactName, ref contactEmail, ref contactTelephoneCountry, ref contactTelephoneArea, ref contactTelephoneNumber, ref contactMobileCountry, ref contactMobileArea, ref contactMobileNumber, ref contactFaxCountry, ref contactFaxArea, ref contactFaxNumber, ref taxCode, ref taxNumber, ref aryOverrideFields, ref aryOverrideValues);
+                    this.txtTaxNumber.Text = taxNumber;
+                    this.cboTaxCode.Text = taxCode;
+                    this.txtContactFaxNumber.Text = contactFaxNumber;
+                    this.txtContactFaxArea.Text = contactFaxArea;
+                    this.txtContactFaxCountry.Text = contactFaxCountry;
+                    this.txtContactMobileNumber.Text = contactMobileNumber;
+                    this.txtContactMobileArea.Text = contactMobileArea;
+                    this.txtContactMobileCountry.Text = contactMobileCountry;
+                    this.txtContactTelephoneNumber.Text = contactTelephoneNumber;
+                    this.txtContactTelephoneArea.Text = contactTelephoneArea;
+                    this.txtContactTelephoneCountry.Text = contactTelephoneCountry;
+                    this.txtContactEmail.Text = contactEmail;
+                    this.txtContactName.Text = contactName;
+                    this.txtWebsite.Text = website;
+                    this.txtFaxNumber.Text = faxNumber;
+                    this.txtFaxArea.Text = faxArea;
+                    this.txtFaxCountry.Text = faxCountry;
+                    this.txtTelephoneNumber.Text = telephoneNumber;
+                    this.txtTelephoneArea.Text = telephoneArea;
+                    this.txtTelephoneCountry.Text = telephoneCountry;
+                    this.txtPostcode.Text = postcode;
+                    this.txtCounty.Text = county;
+                    this.txtCity.Text = city;
+                    this.txtAddress3.Text = address3;
+                    this.txtAddress2.Text = address2;
+                    this.txtAddress1.Text = address1;
+                    this.txtShortName.Text = shortName;
                     this.txtName.Text = name;
-                    this.txtCode.Text = text;
+                    this.txtCode.Text = reference;
                 }
             }
             finally
             {
-                if (flag)
+                if (connected)
                 {
                     cyralia.Disconnect();
                 }
@@ -1685,11 +1685,11 @@ namespace TalsaTo_Create_Supplier_Wizard
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                int num = 0;
-                int num2 = 0;
-                int num3 = 0;
-                bool flag = true;
-                bool flag4 = false;
+                int lineCount = 0;
+                int selectedCount = 0;
+                int createdCount = 0;
+                bool proceed = true;
+                bool askForReference = false;
                 int value;
                 int index = 0;
                 hit.QuoteWerks.Application application = null;
@@ -1710,41 +1710,41 @@ namespace TalsaTo_Create_Supplier_Wizard
                 // WizardOverrideFieldsSupp and WizardOverrideValuesSupp are pipe-separated lists
                 // paired by position, e.g. "F1|F2" with "V1|V2". An empty option splits to one
                 // empty element.
-                string[] array = this.confMain.GetOption(ref text).Split(new char[]
+                string[] overrideFields = this.confMain.GetOption(ref text).Split(new char[]
                 {
                     '|'
                 });
                 text = "WizardOverrideValuesSupp";
-                string[] array2 = this.confMain.GetOption(ref text).Split(new char[]
+                string[] overrideValues = this.confMain.GetOption(ref text).Split(new char[]
                 {
                     '|'
                 });
-                int lowerBound = array2.GetLowerBound(0);
-                int upperBound = array2.GetUpperBound(0);
+                int lowerBound = overrideValues.GetLowerBound(0);
+                int upperBound = overrideValues.GetUpperBound(0);
                 // Sized to the values list. The field list is passed unchanged, so pairing depends
                 // on both options having the same count.
-                string[] array3 = new string[checked(upperBound + 1)];
+                string[] parsedOverrideValues = new string[checked(upperBound + 1)];
                 this.txtCode.Text = "";
                 this.txtName.Text = "";
-                if (flag)
+                if (proceed)
                 {
                     text = "SageVersion";
                     // Bulk creation requires SageVersion of at least 6. Non-numeric text throws,
                     // and the outer catch handles it.
-                    flag = ((float)Conversions.ChangeType(this.confMain.GetOption(ref text), typeof(float)) >= 6f);
-                    if (!flag)
+                    proceed = ((float)Conversions.ChangeType(this.confMain.GetOption(ref text), typeof(float)) >= 6f);
+                    if (!proceed)
                     {
                         text = pcCompatibleBuildMsg;
                         this.um.ErrorMessage(ref text);
                     }
                 }
-                if (flag)
+                if (proceed)
                 {
                     value = 1;
                     frmProgress.IncrementMainProcess(ref value);
                     application = new hit.QuoteWerks.Application();
                     text = "QWEdition";
-                    string text3 = this.confMain.GetOption(ref text);
+                    string qWEdition = this.confMain.GetOption(ref text);
                     text = "QWRehosted";
                     // Conversions.ToBoolean throws on text it cannot convert, ending the run
                     // through the outer catch.
@@ -1760,24 +1760,24 @@ namespace TalsaTo_Create_Supplier_Wizard
                     text = "QWDatabaseOwner";
                     string qWDatabaseOwner = this.confMain.GetOption(ref text);
                     int dbType = -1;
-                    database = new hit.QuoteWerks.Database(ref text3, qWRehosted, ref qWServerName, ref qWlogon, ref qWpassword, ref qWDatabaseName, ref qWDatabaseOwner, ref dbType);
+                    database = new hit.QuoteWerks.Database(ref qWEdition, qWRehosted, ref qWServerName, ref qWlogon, ref qWpassword, ref qWDatabaseName, ref qWDatabaseOwner, ref dbType);
                 }
-                if (flag)
+                if (proceed)
                 {
                     text = "Loading Document information...";
                     frmProgress.SetMessageText(ref text);
                     value = 1;
                     frmProgress.IncrementMainProcess(ref value);
-                    flag = this.LoadDocument(ref application, ref doc, ref this.confMain, ref this.confDoc);
+                    proceed = this.LoadDocument(ref application, ref doc, ref this.confMain, ref this.confDoc);
                 }
-                if (flag)
+                if (proceed)
                 {
                     text = "Validating Supplier details...";
                     frmProgress.SetMessageText(ref text);
                     value = 1;
                     frmProgress.IncrementMainProcess(ref value);
                 }
-                if (flag)
+                if (proceed)
                 {
                     text = "Checking Supplier details...";
                     frmProgress.SetMessageText(ref text);
@@ -1787,7 +1787,7 @@ namespace TalsaTo_Create_Supplier_Wizard
                     int upperBound2 = doc.LineItems.GetUpperBound(0);
                     // Finds the first selected line, asks for its account reference and takes the
                     // name from VendorName. index stays on that line for the transfer loop, and
-                    // num counts the unselected lines before it.
+                    // lineCount counts the unselected lines before it.
                     for (index = lowerBound2; index <= upperBound2; index = checked(index + 1))
                     {
                         if (doc.get_LineItems(index).IsSelected)
@@ -1805,11 +1805,11 @@ namespace TalsaTo_Create_Supplier_Wizard
                             this.txtName.Text = doc.get_LineItems(index).VendorName;
                             break;
                         }
-                        num = checked(num + 1);
+                        lineCount = checked(lineCount + 1);
                     }
-                    if (num > doc.LineItems.GetUpperBound(0))
+                    if (lineCount > doc.LineItems.GetUpperBound(0))
                     {
-                        flag = false;
+                        proceed = false;
                         text = "No Line Items are selected on the current QuoteWerks Document.\r\nThe Wizard has not created any Suppliers in Sage.";
                         this.um.InformationMessage(ref text);
                     }
@@ -1826,7 +1826,7 @@ namespace TalsaTo_Create_Supplier_Wizard
                         {
                             ProjectData.SetProjectError(ex);
                             ApplicationException ex2 = ex;
-                            flag = false;
+                            proceed = false;
                             text = ex2.Message + "\r\n\r\nThe wizard will now stop without creating any of the selected Suppliers.";
                             this.um.ErrorMessage(ref text);
                             ProjectData.ClearProjectError();
@@ -1835,14 +1835,14 @@ namespace TalsaTo_Create_Supplier_Wizard
                         {
                             ProjectData.SetProjectError(ex3);
                             Exception ex4 = ex3;
-                            flag = false;
+                            proceed = false;
                             text = "Validating the Supplier settings failed with a fatal error.\r\nThe wizard will now stop without creating any of the selected Suppliers.\r\n\r\n" + ex4.Message;
                             this.um.FatalErrorMessage(ref text);
                             ProjectData.ClearProjectError();
                         }
                     }
                 }
-                if (flag)
+                if (proceed)
                 {
                     text = "Initialising Supplier transfer...";
                     frmProgress.SetMessageText(ref text);
@@ -1860,16 +1860,16 @@ namespace TalsaTo_Create_Supplier_Wizard
                     frmProgress.SetMessageText(ref text);
                     value = 1;
                     frmProgress.IncrementMainProcess(ref value);
-                    int num5 = doc.LineItems.GetUpperBound(0);
+                    int lastIndex = doc.LineItems.GetUpperBound(0);
                     // Continues from the first selected line found above, not from the lower
-                    // bound. Lines before it are already counted in num.
-                    for (; index <= num5; index = checked(index + 1))
+                    // bound. Lines before it are already counted in lineCount.
+                    for (; index <= lastIndex; index = checked(index + 1))
                     {
                         if (doc.get_LineItems(index).IsSelected)
                         {
-                            // flag4 is false for the first selected line, whose reference was
+                            // askForReference is false for the first selected line, whose reference was
                             // already entered, so it is not asked for twice.
-                            if (flag4)
+                            if (askForReference)
                             {
                                 this.txtCode.Text = Interaction.InputBox(string.Concat(new string[]
                                 {
@@ -1881,26 +1881,26 @@ namespace TalsaTo_Create_Supplier_Wizard
                                 }), My.MyProject.Application.Info.ProductName, "", -1, -1);
                                 this.txtName.Text = doc.get_LineItems(index).VendorName;
                             }
-                            flag4 = true;
-                            // array3 is rebuilt for every line: application macros, then line-item
+                            askForReference = true;
+                            // parsedOverrideValues is rebuilt for every line: application macros, then line-item
                             // macros for this index, then supplier macros for the line's vendor.
                             // Whatever the last call leaves in vendorName is written back to the
                             // line item.
                             for (int k = lowerBound; k <= upperBound; k = checked(k + 1))
                             {
-                                array3[k] = application.ParseMacroString(ref array2[k]);
-                                array3[k] = application.ParseMacroStringItem(ref array3[k], ref index);
+                                parsedOverrideValues[k] = application.ParseMacroString(ref overrideValues[k]);
+                                parsedOverrideValues[k] = application.ParseMacroStringItem(ref parsedOverrideValues[k], ref index);
                                 hit.Document.LineItem lineItem = doc.get_LineItems(index);
                                 string vendorName = lineItem.VendorName;
-                                string parsed = database.ParseMacroStringSupplier(ref vendorName, ref array3[k]);
+                                string parsed = database.ParseMacroStringSupplier(ref vendorName, ref parsedOverrideValues[k]);
                                 lineItem.VendorName = vendorName;
-                                array3[k] = parsed;
+                                parsedOverrideValues[k] = parsed;
                             }
                             try
                             {
-                                // num3 counts calls that returned without throwing.
-                                this.CreateSupplier(ref array, ref array3);
-                                num3 = checked(num3 + 1);
+                                // createdCount counts calls that returned without throwing.
+                                this.CreateSupplier(ref overrideFields, ref parsedOverrideValues);
+                                createdCount = checked(createdCount + 1);
                             }
                             catch (ApplicationException ex5)
                             {
@@ -1951,13 +1951,13 @@ namespace TalsaTo_Create_Supplier_Wizard
                                 }
                                 ProjectData.ClearProjectError();
                             }
-                            // num2 counts every selected line, created or not.
-                            num2 = checked(num2 + 1);
+                            // selectedCount counts every selected line, created or not.
+                            selectedCount = checked(selectedCount + 1);
                         }
                         frmProgress.SetSubProcessValue(ref index);
-                        num = checked(num + 1);
+                        lineCount = checked(lineCount + 1);
                     }
-                    text = "The new Suppliers were successfully created in Sage 200:\r\n\t" + num.ToString() + " line items on the Document.\r\n\t" + num2.ToString() + " line items selected.\r\n\t" + num3.ToString() + " Suppliers created.\r\n\r\nWould you like to use these details to create more Suppliers in Sage 200?";
+                    text = "The new Suppliers were successfully created in Sage 200:\r\n\t" + lineCount.ToString() + " line items on the Document.\r\n\t" + selectedCount.ToString() + " line items selected.\r\n\t" + createdCount.ToString() + " Suppliers created.\r\n\r\nWould you like to use these details to create more Suppliers in Sage 200?";
                     if (this.um.YesNoMessage(ref text) == MsgBoxResult.No)
                     {
                         // Cleared so Close does not ask for confirmation.
@@ -2006,32 +2006,32 @@ namespace TalsaTo_Create_Supplier_Wizard
             // Loads the active QuoteWerks document into doc. Address settings come from confDoc,
             // keyed by the document's DocType and DocStatus; product settings come from confMain.
             // Returns false after a fatal message on any exception.
-            bool flag = false;
+            bool loaded = false;
             try
             {
                 string key = "DocType";
-                string text = QWApp.GetActiveDocValue(ref key);
+                string docType = QWApp.GetActiveDocValue(ref key);
                 key = "DocStatus";
-                string text2 = QWApp.GetActiveDocValue(ref key);
+                string docStatus = QWApp.GetActiveDocValue(ref key);
                 key = "Address";
-                string option = confDoc.GetOption(ref text, ref text2, ref key);
+                string billTo = confDoc.GetOption(ref docType, ref docStatus, ref key);
                 key = "DeliveryAddress";
-                string option2 = confDoc.GetOption(ref text, ref text2, ref key);
+                string shipTo = confDoc.GetOption(ref docType, ref docStatus, ref key);
                 key = "ProductCodeSales";
-                string option3 = confMain.GetOption(ref key);
+                string codeSales = confMain.GetOption(ref key);
                 key = "ProductDescriptionSales";
-                string option4 = confMain.GetOption(ref key);
+                string descSales = confMain.GetOption(ref key);
                 key = "ProductCodePurchase";
-                string option5 = confMain.GetOption(ref key);
+                string codePurchase = confMain.GetOption(ref key);
                 key = "ProductDescriptionPurchase";
-                string option6 = confMain.GetOption(ref key);
+                string descPurchase = confMain.GetOption(ref key);
                 key = "ProductVendorField";
-                string option7 = confMain.GetOption(ref key);
-                string[] array = new string[]
+                string vendorField = confMain.GetOption(ref key);
+                string[] overrides = new string[]
                 {
                     ""
                 };
-                string text3 = "False";
+                string selectedOnly = "False";
                 string source = "";
                 string source2 = "";
                 string text4 = "";
@@ -2041,25 +2041,25 @@ namespace TalsaTo_Create_Supplier_Wizard
                 string text5 = "";
                 bool flag2 = true;
                 bool flag3 = false;
-                flag = QWApp.LoadDocument(ref doc, ref array, ref text3, confMain, source, source2, ref option, ref option2, ref option, ref option3, ref option4, ref option5, ref option6, ref option7, ref text4, ref value, ref value2, ref value3, ref text5, ref flag2, ref flag3);
+                loaded = QWApp.LoadDocument(ref doc, ref overrides, ref selectedOnly, confMain, source, source2, ref billTo, ref shipTo, ref billTo, ref codeSales, ref descSales, ref codePurchase, ref descPurchase, ref vendorField, ref text4, ref value, ref value2, ref value3, ref text5, ref flag2, ref flag3);
             }
             catch (ApplicationException ex)
             {
                 ProjectData.SetProjectError(ex);
                 ApplicationException ex2 = ex;
-                string value3 = "Error loading the Document to memory.\r\n\r\n" + ex2.Message;
-                this.um.FatalErrorMessage(ref value3);
+                string message = "Error loading the Document to memory.\r\n\r\n" + ex2.Message;
+                this.um.FatalErrorMessage(ref message);
                 ProjectData.ClearProjectError();
             }
             catch (Exception ex3)
             {
                 ProjectData.SetProjectError(ex3);
                 Exception ex4 = ex3;
-                string value2 = "Fatal Error loading the Document to memory.\r\n\r\n" + ex4.Message;
-                this.um.FatalErrorMessage(ref value2);
+                string message = "Fatal Error loading the Document to memory.\r\n\r\n" + ex4.Message;
+                this.um.FatalErrorMessage(ref message);
                 ProjectData.ClearProjectError();
             }
-            return flag;
+            return loaded;
         }
 
         private System.ComponentModel.IContainer components;
