@@ -1300,11 +1300,10 @@ namespace TalsaTo_Create_Supplier_Wizard
             try
             {
                 this.Cursor = Cursors.WaitCursor;
-                frmSupplierWizard frmSupplierWizard = this;
                 string[] overrideFields = null;
                 string[] overrideValues = null;
                 string message;
-                if (frmSupplierWizard.CreateSupplier(ref overrideFields, ref overrideValues))
+                if (this.CreateSupplier(ref overrideFields, ref overrideValues))
                 {
                     message = "The new Supplier was successfully created in Sage 200.\r\n\r\nWould you like to use these details and create another Supplier in Sage 200?";
                     if (this.um.YesNoMessage(ref message) == MsgBoxResult.Yes)
@@ -1407,36 +1406,36 @@ namespace TalsaTo_Create_Supplier_Wizard
             if (this.pan7_Additional3.Visible)
             {
                 this.pan7_Additional3.Visible = false;
-                this.pan10_Complete.Left = 10;
-                this.pan10_Complete.Top = 80;
+                this.pan10_Complete.Left = pcPanelLeft;
+                this.pan10_Complete.Top = pcPanelTop;
                 this.pan10_Complete.Visible = true;
             }
             if (this.pan4_Contact.Visible)
             {
                 this.pan4_Contact.Visible = false;
-                this.pan7_Additional3.Left = 10;
-                this.pan7_Additional3.Top = 80;
+                this.pan7_Additional3.Left = pcPanelLeft;
+                this.pan7_Additional3.Top = pcPanelTop;
                 this.pan7_Additional3.Visible = true;
             }
             if (this.pan3_Address.Visible)
             {
                 this.pan3_Address.Visible = false;
-                this.pan4_Contact.Left = 10;
-                this.pan4_Contact.Top = 80;
+                this.pan4_Contact.Left = pcPanelLeft;
+                this.pan4_Contact.Top = pcPanelTop;
                 this.pan4_Contact.Visible = true;
             }
             if (this.pan2_Mandatory.Visible)
             {
                 this.pan2_Mandatory.Visible = false;
-                this.pan3_Address.Left = 10;
-                this.pan3_Address.Top = 80;
+                this.pan3_Address.Left = pcPanelLeft;
+                this.pan3_Address.Top = pcPanelTop;
                 this.pan3_Address.Visible = true;
             }
             if (this.pan1_Intro.Visible)
             {
                 this.pan1_Intro.Visible = false;
-                this.pan2_Mandatory.Left = 10;
-                this.pan2_Mandatory.Top = 80;
+                this.pan2_Mandatory.Left = pcPanelLeft;
+                this.pan2_Mandatory.Top = pcPanelTop;
                 this.pan2_Mandatory.Visible = true;
             }
         }
@@ -1731,7 +1730,7 @@ namespace TalsaTo_Create_Supplier_Wizard
                     text = "SageVersion";
                     // Bulk creation requires SageVersion of at least 6. Non-numeric text throws,
                     // and the outer catch handles it.
-                    proceed = ((float)Conversions.ChangeType(this.confMain.GetOption(ref text), typeof(float)) >= 6f);
+                    proceed = ((float)Conversions.ChangeType(this.confMain.GetOption(ref text), typeof(float)) >= pcCompatibleBuild);
                     if (!proceed)
                     {
                         text = pcCompatibleBuildMsg;
