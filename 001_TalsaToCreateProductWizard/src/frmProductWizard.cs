@@ -76,9 +76,9 @@ namespace TalsaTo_Create_Product_Wizard
 					// Only the first character of the separator constant is used for the split.
 					var aryOverrideFields = confMain.GetOption(ref sOption).Split(pcstrSplitCharacter[0]);
 					sOption = "WizardOverrideValuesProd";
-					var aryOverrideParsedValues = confMain.GetOption(ref sOption).Split(pcstrSplitCharacter[0]);
-					int iLowerBound = aryOverrideParsedValues.GetLowerBound(0);
-					int iUpperBound = aryOverrideParsedValues.GetUpperBound(0);
+					var aryOverrideUnparsedValues = confMain.GetOption(ref sOption).Split(pcstrSplitCharacter[0]);
+					int iLowerBound = aryOverrideUnparsedValues.GetLowerBound(0);
+					int iUpperBound = aryOverrideUnparsedValues.GetUpperBound(0);
 					// The override values array is sized from the upper bound plus one because
 					// Split returns arrays that start at 0. The field and value lists are paired
 					// by index.
@@ -295,7 +295,7 @@ namespace TalsaTo_Create_Product_Wizard
 									// the next. Parsing goes through three stages: document
 									// macros, then item macros for this line, then supplier macros
 									// using the line's vendor.
-									aryOverrideValues[j] = qw.ParseMacroString(ref aryOverrideParsedValues[j]);
+									aryOverrideValues[j] = qw.ParseMacroString(ref aryOverrideUnparsedValues[j]);
 									aryOverrideValues[j] = qw.ParseMacroStringItem(ref aryOverrideValues[j], ref iLine);
 									hit.Document.LineItem item = doc.get_LineItems(iLine);
 									string sVendorName = item.VendorName;
@@ -1031,7 +1031,7 @@ namespace TalsaTo_Create_Product_Wizard
 		private bool CreateProduct([Optional][DefaultParameterValue(null)] ref string[] aryOverrideFields, [Optional][DefaultParameterValue(null)] ref string[] aryOverrideValues)
 		{
 			bool bConnected;
-			bool flag = false;
+			bool bCreated = false;
 			var gen = new hit.Shared.General.Functions();
 			bConnected = false;
 			hit.Cyralia.Functions connSage;
@@ -1135,7 +1135,7 @@ namespace TalsaTo_Create_Product_Wizard
 					string sDespatchNoteComment = txtDespatchNoteComment.Text;
 					// Every argument is passed by reference, and the values that come back are
 					// copied into the controls below.
-					flag = connSage.StockItemCreate(ref sCode, ref sName, ref sProductGroupCode, ref sWarehouseCode, ref sWarehouseBin, ref fReOrderLevel, ref fMinimumLevel, ref fMaximumLevel, ref sSupplierCode, ref sSupplierStockCode, ref bPreferredSupplier, ref iLeadTime, ref sLeadTimeUnit, ref fMinimumOrderQuantity, ref fUsualOrderQuantity, ref fListPrice, ref iListPriceExpiry, ref sBOM, ref sTaxRateCode, ref sLabelPrintingOption, ref sUnitOfMeasure, ref fUnitOfMeasurePrecision, ref sDescription, ref bSalesOrders, ref sManufacturer, ref sManufacturerPartNumber, ref sPickListComment, ref sDespatchNoteComment, ref aryOverrideFields, ref aryOverrideValues);
+					bCreated = connSage.StockItemCreate(ref sCode, ref sName, ref sProductGroupCode, ref sWarehouseCode, ref sWarehouseBin, ref fReOrderLevel, ref fMinimumLevel, ref fMaximumLevel, ref sSupplierCode, ref sSupplierStockCode, ref bPreferredSupplier, ref iLeadTime, ref sLeadTimeUnit, ref fMinimumOrderQuantity, ref fUsualOrderQuantity, ref fListPrice, ref iListPriceExpiry, ref sBOM, ref sTaxRateCode, ref sLabelPrintingOption, ref sUnitOfMeasure, ref fUnitOfMeasurePrecision, ref sDescription, ref bSalesOrders, ref sManufacturer, ref sManufacturerPartNumber, ref sPickListComment, ref sDespatchNoteComment, ref aryOverrideFields, ref aryOverrideValues);
 					txtDespatchNoteComment.Text = sDespatchNoteComment;
 					txtPickListComment.Text = sPickListComment;
 					txtManufacturerPartNumber.Text = sManufacturerPartNumber;
@@ -1170,7 +1170,7 @@ namespace TalsaTo_Create_Product_Wizard
 					connSage.Disconnect();
 				}
 			}
-			return flag;
+			return bCreated;
 		}
 
 		/// <summary>
@@ -1179,7 +1179,6 @@ namespace TalsaTo_Create_Product_Wizard
 		/// </summary>
 		private bool ValidateProduct()
 		{
-			var flag = false;
 			if (string.IsNullOrEmpty(txtCode.Text))
 			{
 				throw new ApplicationException("A Code must be entered for the Product.");
@@ -1243,8 +1242,7 @@ namespace TalsaTo_Create_Product_Wizard
 			{
 				throw new ApplicationException("Unit Of Measure Precision must be numeric.");
 			}
-			flag = true;
-			return flag;
+			return true;
 		}
 	}
 }
