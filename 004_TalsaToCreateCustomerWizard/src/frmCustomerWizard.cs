@@ -2047,7 +2047,7 @@ namespace TalsaTo_Create_Customer_Wizard
         {
             bool functionReturnValue;
             bool AccountIsDuplicate;
-            bool ReConnect;
+            bool connected;
             hit.Shared.General.Functions func;
             string[] strOverrideFields;
             string[] strOverrideValues;
@@ -2063,7 +2063,7 @@ namespace TalsaTo_Create_Customer_Wizard
             functionReturnValue = false;
             AccountIsDuplicate = false;
 
-            ReConnect = false;
+            connected = false;
             optionName = "SageLogon";
             sageLogon = confMain.GetOption(ref optionName);
             optionName = "SagePassword";
@@ -2075,7 +2075,7 @@ namespace TalsaTo_Create_Customer_Wizard
             oSage = new hit.Cyralia.Functions(ref sageLogon, ref sagePassword, ref sageCompany);
             connectFlag = true;
             oSage.Connect(ref connectFlag);
-            ReConnect = true;
+            connected = true;
 
             func = new hit.Shared.General.Functions();
 
@@ -2183,7 +2183,7 @@ namespace TalsaTo_Create_Customer_Wizard
             }
 
             // disconnect from Sage
-            if (ReConnect)
+            if (connected)
                 oSage.Disconnect();
             return functionReturnValue;
         }
@@ -2194,9 +2194,6 @@ namespace TalsaTo_Create_Customer_Wizard
         /// </summary>
         private bool ValidateCustomer()
         {
-            bool functionReturnValue;
-            functionReturnValue = false;
-
             // check if all mandatory information has been entered
             if (string.IsNullOrEmpty(txtCode.Text))
             {
@@ -2213,8 +2210,7 @@ namespace TalsaTo_Create_Customer_Wizard
                 throw new ApplicationException("A " + lblCountry.Text + " must be entered for the Customer.");
             }
 
-            functionReturnValue = true;
-            return functionReturnValue;
+            return true;
         }
         #endregion
     }
