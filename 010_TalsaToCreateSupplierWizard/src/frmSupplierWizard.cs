@@ -1649,7 +1649,6 @@ namespace TalsaTo_Create_Supplier_Wizard
         /// </summary>
         private bool ValidateSupplier()
         {
-            bool result = false;
             if (string.IsNullOrEmpty(this.txtCode.Text))
             {
                 throw new ApplicationException("An " + this.lblCode.Text + " must be entered for the Supplier.");
@@ -1663,8 +1662,7 @@ namespace TalsaTo_Create_Supplier_Wizard
             {
                 throw new ApplicationException("A " + this.lblCountry.Text + " must be entered for the Supplier.");
             }
-            result = true;
-            return result;
+            return true;
         }
 
         /// <summary>
