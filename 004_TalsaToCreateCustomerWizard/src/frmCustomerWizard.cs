@@ -1021,16 +1021,16 @@ namespace TalsaTo_Create_Customer_Wizard
                 hit.Shared.General.Functions func;
                 int ComboIdx;
                 int ComboCount;
-                string strConnect;
+                string itemCode;
                 string strTemp;
-                string[] arrTemp = null;
+                string[] arrItems = null;
                 string[] arrKeys;
                 string[] arrDescs;
                 string strArrayKeyNameSep;
                 string storage;
-                string filename;
-                string dir;
-                string fullpath;
+                string sageLogon;
+                string sagePassword;
+                string sageCompany;
                 string configfilename;
                 string fieldName;
                 string compareOp;
@@ -1071,21 +1071,21 @@ namespace TalsaTo_Create_Customer_Wizard
                     if (bSageCompanySelected)
                     {
                         storage = "SageLogon";
-                        filename = confMain.GetOption(ref storage);
+                        sageLogon = confMain.GetOption(ref storage);
                         strTemp = "SagePassword";
-                        dir = confMain.GetOption(ref strTemp);
-                        oSage = new hit.Cyralia.Functions(ref filename, ref dir, ref sAlternateCompany);
+                        sagePassword = confMain.GetOption(ref strTemp);
+                        oSage = new hit.Cyralia.Functions(ref sageLogon, ref sagePassword, ref sAlternateCompany);
                     }
                     else
                     {
                         storage = "SageLogon";
-                        fullpath = confMain.GetOption(ref storage);
-                        filename = "SagePassword";
-                        configfilename = confMain.GetOption(ref filename);
+                        sageLogon = confMain.GetOption(ref storage);
+                        storage = "SagePassword";
+                        sagePassword = confMain.GetOption(ref storage);
                         strTemp = "SageCompany";
-                        strArrayKeyNameSep = confMain.GetOption(ref strTemp);
+                        sageCompany = confMain.GetOption(ref strTemp);
 
-                        oSage = new hit.Cyralia.Functions(ref fullpath, ref configfilename, ref strArrayKeyNameSep);
+                        oSage = new hit.Cyralia.Functions(ref sageLogon, ref sagePassword, ref sageCompany);
                     }
 
                     connectFlag = true;
@@ -1109,12 +1109,12 @@ namespace TalsaTo_Create_Customer_Wizard
                     // - " into one display string per entry.
                     oSage.CountryGetCodes(ref arrKeys, ref arrDescs, ref fieldName, ref compareOp, ref filterValue);
                     strArrayKeyNameSep = pcArrayKeyNameSep;
-                    func.ConcatArrays(ref arrTemp, ref arrKeys, ref arrDescs, ref strArrayKeyNameSep);
+                    func.ConcatArrays(ref arrItems, ref arrKeys, ref arrDescs, ref strArrayKeyNameSep);
                     cboCountry.Items.Clear();
                     // When the first joined entry is empty, the combo is left empty rather than
                     // given a blank item.
-                    if (!string.IsNullOrEmpty(arrTemp[0]))
-                        cboCountry.Items.AddRange(arrTemp);
+                    if (!string.IsNullOrEmpty(arrItems[0]))
+                        cboCountry.Items.AddRange(arrItems);
 
 
                     // load currencies
@@ -1125,10 +1125,10 @@ namespace TalsaTo_Create_Customer_Wizard
                     filterValue = null;
                     oSage.CurrencyGetCodes(ref arrKeys, ref arrDescs, ref fieldName, ref compareOp, ref filterValue);
                     strArrayKeyNameSep = pcArrayKeyNameSep;
-                    func.ConcatArrays(ref arrTemp, ref arrKeys, ref arrDescs, ref strArrayKeyNameSep);
+                    func.ConcatArrays(ref arrItems, ref arrKeys, ref arrDescs, ref strArrayKeyNameSep);
                     cboCurrency.Items.Clear();
-                    if (!string.IsNullOrEmpty(arrTemp[0]))
-                        cboCurrency.Items.AddRange(arrTemp);
+                    if (!string.IsNullOrEmpty(arrItems[0]))
+                        cboCurrency.Items.AddRange(arrItems);
 
 
 
@@ -1180,10 +1180,10 @@ namespace TalsaTo_Create_Customer_Wizard
                     filterValue = null;
                     oSage.TaxCodeGetCodes(ref arrKeys, ref arrDescs, ref fieldName, ref compareOp, ref filterValue);
                     strArrayKeyNameSep = pcArrayKeyNameSep;
-                    func.ConcatArrays(ref arrTemp, ref arrKeys, ref arrDescs, ref strArrayKeyNameSep);
+                    func.ConcatArrays(ref arrItems, ref arrKeys, ref arrDescs, ref strArrayKeyNameSep);
                     cboTaxCode.Items.Clear();
-                    if (!string.IsNullOrEmpty(arrTemp[0]))
-                        cboTaxCode.Items.AddRange(arrTemp);
+                    if (!string.IsNullOrEmpty(arrItems[0]))
+                        cboTaxCode.Items.AddRange(arrItems);
 
                     // value for tax number
                     storage = "VatRefinQW";
@@ -1209,8 +1209,8 @@ namespace TalsaTo_Create_Customer_Wizard
                         strArrayKeyNameSep = pcArrayKeyNameSep;
                         // Only the code to the left of " - " is compared, ignoring case. For "FR -
                         // FRANCE" the value is "FR".
-                        strConnect = func.ConcatValueLeft(ref itemText, ref strArrayKeyNameSep);
-                        if (string.Compare(strTemp, strConnect, true) == 0)
+                        itemCode = func.ConcatValueLeft(ref itemText, ref strArrayKeyNameSep);
+                        if (string.Compare(strTemp, itemCode, true) == 0)
                         {
                             // select the appropriate combo entry
                             cboCountry.SelectedIndex = ComboIdx;
@@ -1259,12 +1259,12 @@ namespace TalsaTo_Create_Customer_Wizard
             string message;
 
             optionName = "SageLogon";
-            string strTemp = confMain.GetOption(ref optionName);
+            string sageLogon = confMain.GetOption(ref optionName);
             optionName = "SagePassword";
-            string strTemp1 = confMain.GetOption(ref optionName);
+            string sagePassword = confMain.GetOption(ref optionName);
 
 
-            hit.Cyralia.Functions oSage = new hit.Cyralia.Functions(ref strTemp, ref strTemp1);
+            hit.Cyralia.Functions oSage = new hit.Cyralia.Functions(ref sageLogon, ref sagePassword);
 
             bool connectFlag = false;
             // The false flag is passed here, where Initialise passes true; this connection is only
