@@ -1975,10 +1975,10 @@ namespace TalsaTo_Create_Customer_Wizard
             {
                 // The warning about losing details is added only once the user is past steps 1 and
                 // 2.
-                bool ValueToUse = !(pan1_Intro.Visible | pan2_Mandatory.Visible);
-                string strValueToUse = "Are you sure you want to exit the Create Customer in Sage 200 wizard?" + Microsoft.VisualBasic.Interaction.IIf(ValueToUse, "\r\n\r\nAny details you have entered will be lost.", "").ToString();
+                bool pastMandatoryStep = !(pan1_Intro.Visible | pan2_Mandatory.Visible);
+                string message = "Are you sure you want to exit the Create Customer in Sage 200 wizard?" + Microsoft.VisualBasic.Interaction.IIf(pastMandatoryStep, "\r\n\r\nAny details you have entered will be lost.", "").ToString();
 
-                if (um.YesNoMessage(ref strValueToUse) == MsgBoxResult.No)
+                if (um.YesNoMessage(ref message) == MsgBoxResult.No)
                 {
                     // Cancelling the close keeps the wizard open with all its entries.
                     e.Cancel = true;
