@@ -164,69 +164,69 @@ namespace hit.Cyralia
 										// of 1 is sent as -10.00. The quantity keeps its sign.
 										if (blnChangeSign)
 										{
-											hit.Document.LineItem withBlock = doc.get_LineItems(intCount);
-											string strCodeSales = withBlock.CodeSales;
-											string strShortNameSales = withBlock.ShortNameSales;
-											float sngQuantity = withBlock.Quantity * withBlock.QuantityGroupMultiplier;
-											float sngUnitCost = System.Convert.ToSingle(Math.Round(-withBlock.UnitCost * dblExchangeRate, 2));
-											float sngTaxRate = withBlock.TaxRate;
+											hit.Document.LineItem lineItem = doc.get_LineItems(intCount);
+											string strCodeSales = lineItem.CodeSales;
+											string strShortNameSales = lineItem.ShortNameSales;
+											float sngQuantity = lineItem.Quantity * lineItem.QuantityGroupMultiplier;
+											float sngUnitCost = System.Convert.ToSingle(Math.Round(-lineItem.UnitCost * dblExchangeRate, 2));
+											float sngTaxRate = lineItem.TaxRate;
 											float sngLineDiscount = 0;
-											string strNotes01 = withBlock.PurchaseNotes01;
-											string strNotes02 = withBlock.PurchaseNotes02;
-											string strNotes03 = withBlock.PurchaseNotes03;
-											string strNotes04 = withBlock.PurchaseNotes04;
-											string strNotes05 = withBlock.PurchaseNotes05;
-											string strNotes06 = withBlock.PurchaseNotes06;
+											string strNotes01 = lineItem.PurchaseNotes01;
+											string strNotes02 = lineItem.PurchaseNotes02;
+											string strNotes03 = lineItem.PurchaseNotes03;
+											string strNotes04 = lineItem.PurchaseNotes04;
+											string strNotes05 = lineItem.PurchaseNotes05;
+											string strNotes06 = lineItem.PurchaseNotes06;
 											// The helper takes its values by ref, so locals are
 											// passed and any changes are copied back to the
 											// document line afterwards. The line discount is
 											// always sent as 0.
 											POPItemLineStandardAdd(objOrder, oPOPLedger, ref doc, ref blnOverrideDeliveryAddress, ref blnOverrideDescription, ref blnOverrideCost, ref strCodeSales, ref strShortNameSales, ref sngQuantity, ref sngUnitCost, ref sngTaxRate, ref sngLineDiscount, ref strPreferredWarehouse, ref blnOverideTax, ref strNotes01, ref strNotes02, ref strNotes03, ref strNotes04, ref strNotes05, ref strNotes06);
-											withBlock.PurchaseNotes06 = strNotes06;
-											withBlock.PurchaseNotes05 = strNotes05;
-											withBlock.PurchaseNotes04 = strNotes04;
-											withBlock.PurchaseNotes03 = strNotes03;
-											withBlock.PurchaseNotes02 = strNotes02;
-											withBlock.PurchaseNotes01 = strNotes01;
-											withBlock.TaxRate = sngTaxRate;
-											withBlock.ShortNameSales = strShortNameSales;
-											withBlock.CodeSales = strCodeSales;
+											lineItem.PurchaseNotes06 = strNotes06;
+											lineItem.PurchaseNotes05 = strNotes05;
+											lineItem.PurchaseNotes04 = strNotes04;
+											lineItem.PurchaseNotes03 = strNotes03;
+											lineItem.PurchaseNotes02 = strNotes02;
+											lineItem.PurchaseNotes01 = strNotes01;
+											lineItem.TaxRate = sngTaxRate;
+											lineItem.ShortNameSales = strShortNameSales;
+											lineItem.CodeSales = strCodeSales;
 										}
 										else
 										{
-											hit.Document.LineItem withBlock1 = doc.get_LineItems(intCount);
-											string strCodeSales = withBlock1.CodeSales;
-											string strShortNameSales = withBlock1.ShortNameSales;
-											float sngQuantity = withBlock1.Quantity * withBlock1.QuantityGroupMultiplier;
-											float sngUnitCost = System.Convert.ToSingle(Math.Round(withBlock1.UnitCost * dblExchangeRate, 2));
-											float sngTaxRate = withBlock1.TaxRate;
+											hit.Document.LineItem lineItem = doc.get_LineItems(intCount);
+											string strCodeSales = lineItem.CodeSales;
+											string strShortNameSales = lineItem.ShortNameSales;
+											float sngQuantity = lineItem.Quantity * lineItem.QuantityGroupMultiplier;
+											float sngUnitCost = System.Convert.ToSingle(Math.Round(lineItem.UnitCost * dblExchangeRate, 2));
+											float sngTaxRate = lineItem.TaxRate;
 											float sngLineDiscount = 0;
-											string strNotes01 = withBlock1.PurchaseNotes01;
-											string strNotes02 = withBlock1.PurchaseNotes02;
-											string strNotes03 = withBlock1.PurchaseNotes03;
-											string strNotes04 = withBlock1.PurchaseNotes04;
-											string strNotes05 = withBlock1.PurchaseNotes05;
-											string strNotes06 = withBlock1.PurchaseNotes06;
+											string strNotes01 = lineItem.PurchaseNotes01;
+											string strNotes02 = lineItem.PurchaseNotes02;
+											string strNotes03 = lineItem.PurchaseNotes03;
+											string strNotes04 = lineItem.PurchaseNotes04;
+											string strNotes05 = lineItem.PurchaseNotes05;
+											string strNotes06 = lineItem.PurchaseNotes06;
 											POPItemLineStandardAdd(objOrder, oPOPLedger, ref doc, ref blnOverrideDeliveryAddress, ref blnOverrideDescription, ref blnOverrideCost, ref strCodeSales, ref strShortNameSales, ref sngQuantity, ref sngUnitCost, ref sngTaxRate, ref sngLineDiscount, ref strPreferredWarehouse, ref blnOverideTax, ref strNotes01, ref strNotes02, ref strNotes03, ref strNotes04, ref strNotes05, ref strNotes06);
-											withBlock1.PurchaseNotes06 = strNotes06;
-											withBlock1.PurchaseNotes05 = strNotes05;
-											withBlock1.PurchaseNotes04 = strNotes04;
-											withBlock1.PurchaseNotes03 = strNotes03;
-											withBlock1.PurchaseNotes02 = strNotes02;
-											withBlock1.PurchaseNotes01 = strNotes01;
-											withBlock1.TaxRate = sngTaxRate;
-											withBlock1.ShortNameSales = strShortNameSales;
-											withBlock1.CodeSales = strCodeSales;
+											lineItem.PurchaseNotes06 = strNotes06;
+											lineItem.PurchaseNotes05 = strNotes05;
+											lineItem.PurchaseNotes04 = strNotes04;
+											lineItem.PurchaseNotes03 = strNotes03;
+											lineItem.PurchaseNotes02 = strNotes02;
+											lineItem.PurchaseNotes01 = strNotes01;
+											lineItem.TaxRate = sngTaxRate;
+											lineItem.ShortNameSales = strShortNameSales;
+											lineItem.CodeSales = strCodeSales;
 										}
 									}
 									break;
 								case (long) (hit.Document.hitLineType.hitComment):
 									if (blnTransferComments)
 									{
-										hit.Document.LineItem withBlock2 = doc.get_LineItems(intCount);
-										string strShortNameSales = withBlock2.ShortNameSales;
+										hit.Document.LineItem lineItem = doc.get_LineItems(intCount);
+										string strShortNameSales = lineItem.ShortNameSales;
 										POPItemLineCommentAdd(objOrder, oPOPLedger, ref strShortNameSales);
-										withBlock2.ShortNameSales = strShortNameSales;
+										lineItem.ShortNameSales = strShortNameSales;
 									}
 									break;
 								// Subtotals, running subtotals and group headers are not priced
@@ -260,27 +260,27 @@ namespace hit.Cyralia
 									{
 										if (blnChangeSign)
 										{
-											hit.Document.LineItem withBlock3 = doc.get_LineItems(intCount);
-											string strCodeSales = withBlock3.CodeSales;
-											string strShortNameSales = withBlock3.ShortNameSales;
-											float sngNetCost = System.Convert.ToSingle(Math.Round(-withBlock3.NetCost * dblExchangeRate, 2));
-											float sngTaxRate = withBlock3.TaxRate;
+											hit.Document.LineItem lineItem = doc.get_LineItems(intCount);
+											string strCodeSales = lineItem.CodeSales;
+											string strShortNameSales = lineItem.ShortNameSales;
+											float sngNetCost = System.Convert.ToSingle(Math.Round(-lineItem.NetCost * dblExchangeRate, 2));
+											float sngTaxRate = lineItem.TaxRate;
 											POPItemLineChargeAdd(objOrder, ref strCodeSales, ref strShortNameSales, ref sngNetCost, ref sngTaxRate, ref blnOverideTax);
-											withBlock3.TaxRate = sngTaxRate;
-											withBlock3.ShortNameSales = strShortNameSales;
-											withBlock3.CodeSales = strCodeSales;
+											lineItem.TaxRate = sngTaxRate;
+											lineItem.ShortNameSales = strShortNameSales;
+											lineItem.CodeSales = strCodeSales;
 										}
 										else
 										{
-											hit.Document.LineItem withBlock4 = doc.get_LineItems(intCount);
-											string strCodeSales = withBlock4.CodeSales;
-											string strShortNameSales = withBlock4.ShortNameSales;
-											float sngNetCost = System.Convert.ToSingle(Math.Round(withBlock4.NetCost * dblExchangeRate, 2));
-											float sngTaxRate = withBlock4.TaxRate;
+											hit.Document.LineItem lineItem = doc.get_LineItems(intCount);
+											string strCodeSales = lineItem.CodeSales;
+											string strShortNameSales = lineItem.ShortNameSales;
+											float sngNetCost = System.Convert.ToSingle(Math.Round(lineItem.NetCost * dblExchangeRate, 2));
+											float sngTaxRate = lineItem.TaxRate;
 											POPItemLineChargeAdd(objOrder, ref strCodeSales, ref strShortNameSales, ref sngNetCost, ref sngTaxRate, ref blnOverideTax);
-											withBlock4.TaxRate = sngTaxRate;
-											withBlock4.ShortNameSales = strShortNameSales;
-											withBlock4.CodeSales = strCodeSales;
+											lineItem.TaxRate = sngTaxRate;
+											lineItem.ShortNameSales = strShortNameSales;
+											lineItem.CodeSales = strCodeSales;
 										}
 									}
 									break;
@@ -292,25 +292,25 @@ namespace hit.Cyralia
 									{
 										if (blnChangeSign)
 										{
-											hit.Document.LineItem withBlock5 = doc.get_LineItems(intCount);
-											string strShortNameSales = withBlock5.ShortNameSales;
-											float sngQuantity = withBlock5.Quantity * withBlock5.QuantityGroupMultiplier;
-											string strNetCost = System.Convert.ToString(Math.Round(-withBlock5.NetCost * dblExchangeRate, 2));
-											float sngTaxRate = withBlock5.TaxRate;
+											hit.Document.LineItem lineItem = doc.get_LineItems(intCount);
+											string strShortNameSales = lineItem.ShortNameSales;
+											float sngQuantity = lineItem.Quantity * lineItem.QuantityGroupMultiplier;
+											string strNetCost = System.Convert.ToString(Math.Round(-lineItem.NetCost * dblExchangeRate, 2));
+											float sngTaxRate = lineItem.TaxRate;
 											POPItemLineFreeTextAdd(objOrder, oPOPLedger, ref strShortNameSales, ref sngQuantity, ref strNetCost, ref sngTaxRate, ref blnOverideTax);
-											withBlock5.TaxRate = sngTaxRate;
-											withBlock5.ShortNameSales = strShortNameSales;
+											lineItem.TaxRate = sngTaxRate;
+											lineItem.ShortNameSales = strShortNameSales;
 										}
 										else
 										{
-											hit.Document.LineItem withBlock6 = doc.get_LineItems(intCount);
-											string strShortNameSales = withBlock6.ShortNameSales;
-											float sngQuantity = withBlock6.Quantity * withBlock6.QuantityGroupMultiplier;
-											string strNetCost = System.Convert.ToString(Math.Round(withBlock6.NetCost * dblExchangeRate, 2));
-											float sngTaxRate = withBlock6.TaxRate;
+											hit.Document.LineItem lineItem = doc.get_LineItems(intCount);
+											string strShortNameSales = lineItem.ShortNameSales;
+											float sngQuantity = lineItem.Quantity * lineItem.QuantityGroupMultiplier;
+											string strNetCost = System.Convert.ToString(Math.Round(lineItem.NetCost * dblExchangeRate, 2));
+											float sngTaxRate = lineItem.TaxRate;
 											POPItemLineFreeTextAdd(objOrder, oPOPLedger, ref strShortNameSales, ref sngQuantity, ref strNetCost, ref sngTaxRate, ref blnOverideTax);
-											withBlock6.TaxRate = sngTaxRate;
-											withBlock6.ShortNameSales = strShortNameSales;
+											lineItem.TaxRate = sngTaxRate;
+											lineItem.ShortNameSales = strShortNameSales;
 										}
 									}
 									break;
