@@ -120,12 +120,12 @@ namespace hit.Cyralia
                     }
 
                     // The tax code is looked up by rate, with the rate passed as text. The rate is
-                    // read back from strTemp because the lookup takes it by ref.
-                    string strTemp = Conversions.ToString(sngTaxRate);
+                    // read back from strTaxRate because the lookup takes it by ref.
+                    string strTaxRate = Conversions.ToString(sngTaxRate);
                     string strTaxField = "TaxRate";
                     string strTaxOperator = "=";
-                    TaxCode oTaxCode = this.TaxCodeGet(ref strTemp, ref strTaxField, ref strTaxOperator);
-                    sngTaxRate = Conversions.ToSingle(strTemp);
+                    TaxCode oTaxCode = this.TaxCodeGet(ref strTaxRate, ref strTaxField, ref strTaxOperator);
+                    sngTaxRate = Conversions.ToSingle(strTaxRate);
                     // When blnOverideTax is set, the supplier's default tax code replaces whatever
                     // the rate lookup found.
                     if (blnOverideTax)
@@ -243,11 +243,11 @@ namespace hit.Cyralia
 
                 objFreeText.UnitBuyingPrice = Convert.ToDecimal(sUnitCost);
 
-                string strTemp = Conversions.ToString(sngTaxRate);
+                string strTaxRate = Conversions.ToString(sngTaxRate);
                 string strTaxField = "TaxRate";
                 string strTaxOperator = "=";
-                TaxCode oTaxCode = this.TaxCodeGet(ref strTemp, ref strTaxField, ref strTaxOperator);
-                sngTaxRate = Conversions.ToSingle(strTemp);
+                TaxCode oTaxCode = this.TaxCodeGet(ref strTaxRate, ref strTaxField, ref strTaxOperator);
+                sngTaxRate = Conversions.ToSingle(strTaxRate);
                 if (blnOverideTax)
                 {
                     oTaxCode = objPOPOrder.Supplier.DefaultTaxCode;
@@ -303,11 +303,11 @@ namespace hit.Cyralia
 
                     objCharge.ChargeValue = (decimal)sngCost;
 
-                    string strTemp = Conversions.ToString(sngTaxRate);
+                    string strTaxRate = Conversions.ToString(sngTaxRate);
                     string strTaxField = "TaxRate";
                     string strTaxOperator = "=";
-                    TaxCode oTaxCode = this.TaxCodeGet(ref strTemp, ref strTaxField, ref strTaxOperator);
-                    sngTaxRate = Conversions.ToSingle(strTemp);
+                    TaxCode oTaxCode = this.TaxCodeGet(ref strTaxRate, ref strTaxField, ref strTaxOperator);
+                    sngTaxRate = Conversions.ToSingle(strTaxRate);
                     if (blnOverideTax)
                     {
                         oTaxCode = objPOPOrder.Supplier.DefaultTaxCode;
