@@ -134,17 +134,17 @@ namespace hit.Cyralia
 						if (blnWriteCountryCode && !string.IsNullOrEmpty(doc.ContactShipAddress.Country))
 						{
                             hit.CRM.Contact Contact = doc.ContactShipAddress;                            
-							Sage.Accounting.SystemManager.CountryCode tmpCountry = default(Sage.Accounting.SystemManager.CountryCode);
+							Sage.Accounting.SystemManager.CountryCode countryCode = default(Sage.Accounting.SystemManager.CountryCode);
 							string country = Contact.Country;
 							string fieldName = "Name";
 							string comparison = "=";
 							// CountryGet matches on the country Name and may rewrite the value,
 							// which is copied back onto the contact.
-							tmpCountry = this.CountryGet(ref country, ref fieldName, ref comparison);
+							countryCode = this.CountryGet(ref country, ref fieldName, ref comparison);
 							Contact.Country = country;
-							if (tmpCountry != null)
+							if (countryCode != null)
 							{
-								sopOrder.SOPDocDelAddress.CountryCode = tmpCountry;
+								sopOrder.SOPDocDelAddress.CountryCode = countryCode;
 							}
 							else
 							{
@@ -320,10 +320,9 @@ namespace hit.Cyralia
 					//===============================================================================
 					//Running through each line and adding the correct item type
 					//===============================================================================
-					int temp_ForEachVar1 = 0;
 					// No iterations when NumLineItems is 0.
-					int temp_ForEachVar2 = (doc.NumLineItems - 1);
-					for (i = temp_ForEachVar1; i <= temp_ForEachVar2; i++)
+					int lastIndex = (doc.NumLineItems - 1);
+					for (i = 0; i <= lastIndex; i++)
 					{
 						
 						hit.Document.hitLineType itemType = doc.get_LineItems(i).LineType;
