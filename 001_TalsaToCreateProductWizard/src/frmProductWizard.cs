@@ -240,18 +240,16 @@ namespace TalsaTo_Create_Product_Wizard
 							catch (ApplicationException ex)
 							{
 								ProjectData.SetProjectError(ex);
-								var exApp = ex;
 								bProceed = false;
-								sMessage = exApp.Message + "\r\n\r\nThe wizard will now stop without creating any of the selected Products.";
+								sMessage = ex.Message + "\r\n\r\nThe wizard will now stop without creating any of the selected Products.";
 								um.ErrorMessage(ref sMessage);
 								ProjectData.ClearProjectError();
 							}
 							catch (Exception ex)
 							{
 								ProjectData.SetProjectError(ex);
-								var exApp = ex;
 								bProceed = false;
-								sMessage = "Validating the Product settings failed with a fatal error.\r\nThe wizard will now stop without creating any of the selected Products.\r\n\r\n" + exApp.Message;
+								sMessage = "Validating the Product settings failed with a fatal error.\r\nThe wizard will now stop without creating any of the selected Products.\r\n\r\n" + ex.Message;
 								um.FatalErrorMessage(ref sMessage);
 								ProjectData.ClearProjectError();
 							}
@@ -310,10 +308,9 @@ namespace TalsaTo_Create_Product_Wizard
 									CreateProduct(ref aryOverrideFields, ref aryOverrideValues);
 									++iTransferred;
 								}
-								catch (ApplicationException exApp)
+								catch (ApplicationException ex)
 								{
-									ProjectData.SetProjectError(exApp);
-									var exAppLoc = exApp;
+									ProjectData.SetProjectError(ex);
 									sOption = "WizardSuppressCodeExists";
 									// The option text must parse as "True" or "False". Any other
 									// value throws here and ends the run in the outer handler.
@@ -321,7 +318,7 @@ namespace TalsaTo_Create_Product_Wizard
 									// failures are skipped without asking.
 									if (!bool.Parse(confMain.GetOption(ref sOption)))
 									{
-										sMessage = "An error occurred creating the Product '" + doc.get_LineItems(iLine).CodeSales + "':\r\n" + exAppLoc.Message + "\r\n\r\nDo you want to continue?";
+										sMessage = "An error occurred creating the Product '" + doc.get_LineItems(iLine).CodeSales + "':\r\n" + ex.Message + "\r\n\r\nDo you want to continue?";
 										if (um.YesNoMessage(ref sMessage) == MsgBoxResult.No)
 										{
 											// This plain Exception is thrown from inside a catch
@@ -333,11 +330,10 @@ namespace TalsaTo_Create_Product_Wizard
 									}
 									ProjectData.ClearProjectError();
 								}
-								catch (Exception exApp)
+								catch (Exception ex)
 								{
-									ProjectData.SetProjectError(exApp);
-									var exAppLoc = exApp;
-									sMessage = "An error occurred creating the Product '" + doc.get_LineItems(iLine).CodeSales + "':\r\n" + exAppLoc.Message + "\r\n\r\nDo you want to continue?";
+									ProjectData.SetProjectError(ex);
+									sMessage = "An error occurred creating the Product '" + doc.get_LineItems(iLine).CodeSales + "':\r\n" + ex.Message + "\r\n\r\nDo you want to continue?";
 									if (um.YesNoMessage(ref sMessage) == MsgBoxResult.No)
 									{
 										throw new Exception("User selected to exit.");
@@ -374,8 +370,7 @@ namespace TalsaTo_Create_Product_Wizard
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					var exApp = ex;
-					sMessage = "An error occurred creating Products in Sage 200.\r\n\r\n" + exApp.Message;
+					sMessage = "An error occurred creating Products in Sage 200.\r\n\r\n" + ex.Message;
 					um.ErrorMessage(ref sMessage);
 					ProjectData.ClearProjectError();
 				}
@@ -451,16 +446,14 @@ namespace TalsaTo_Create_Product_Wizard
 			catch (ApplicationException ex)
 			{
 				ProjectData.SetProjectError(ex);
-				var exApp = ex;
-				sMessage = "Error loading the Document to memory.\r\n\r\n" + exApp.Message;
+				sMessage = "Error loading the Document to memory.\r\n\r\n" + ex.Message;
 				um.FatalErrorMessage(ref sMessage);
 				ProjectData.ClearProjectError();
 			}
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				var exApp = ex;
-				sMessage = "Fatal Error loading the Document to memory.\r\n\r\n" + exApp.Message;
+				sMessage = "Fatal Error loading the Document to memory.\r\n\r\n" + ex.Message;
 				um.FatalErrorMessage(ref sMessage);
 				ProjectData.ClearProjectError();
 			}
@@ -517,16 +510,14 @@ namespace TalsaTo_Create_Product_Wizard
 			catch (ApplicationException ex)
 			{
 				ProjectData.SetProjectError(ex);
-				var exApp = ex;
-				sMessage = exApp.Message;
+				sMessage = ex.Message;
 				um.ErrorMessage(ref sMessage);
 				ProjectData.ClearProjectError();
 			}
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				var exApp = ex;
-				sMessage = "Error occurred creating the Product in Sage 200.\r\n\r\n" + exApp.Message;
+				sMessage = "Error occurred creating the Product in Sage 200.\r\n\r\n" + ex.Message;
 				um.FatalErrorMessage(ref sMessage);
 				ProjectData.ClearProjectError();
 			}
@@ -886,8 +877,7 @@ namespace TalsaTo_Create_Product_Wizard
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				var exApp = ex;
-				sMessage = "Logon to Sage 200 failed or an error occurred while collating the Sage 200 information. Please check the Sage 200 Logon settings using the TalsaTo Configuration utility and try again.\r\n\r\n" + exApp.Message;
+				sMessage = "Logon to Sage 200 failed or an error occurred while collating the Sage 200 information. Please check the Sage 200 Logon settings using the TalsaTo Configuration utility and try again.\r\n\r\n" + ex.Message;
 				um.FatalErrorMessage(ref sMessage);
 				ProjectData.ClearProjectError();
 			}
