@@ -1120,8 +1120,7 @@ namespace TalsaTo_Create_Supplier_Wizard
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                Exception ex2 = ex;
-                string message = "Logon to Sage 200 failed or an error occurred while collating the Sage 200 information. Please check the Sage 200 Logon settings using the TalsaTo Configuration utility and try again.\r\n\r\n" + ex2.Message;
+                string message = "Logon to Sage 200 failed or an error occurred while collating the Sage 200 information. Please check the Sage 200 Logon settings using the TalsaTo Configuration utility and try again.\r\n\r\n" + ex.Message;
                 this.um.FatalErrorMessage(ref message);
                 ProjectData.ClearProjectError();
             }
@@ -1338,16 +1337,14 @@ namespace TalsaTo_Create_Supplier_Wizard
             catch (ApplicationException ex)
             {
                 ProjectData.SetProjectError(ex);
-                ApplicationException ex2 = ex;
-                string message = ex2.Message;
+                string message = ex.Message;
                 this.um.ErrorMessage(ref message);
                 ProjectData.ClearProjectError();
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex3);
-                Exception ex4 = ex3;
-                string message = "Error occurred creating the Supplier in Sage 200.\r\n\r\n" + ex4.Message;
+                ProjectData.SetProjectError(ex);
+                string message = "Error occurred creating the Supplier in Sage 200.\r\n\r\n" + ex.Message;
                 this.um.FatalErrorMessage(ref message);
                 ProjectData.ClearProjectError();
             }
@@ -1822,18 +1819,16 @@ namespace TalsaTo_Create_Supplier_Wizard
                         catch (ApplicationException ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            ApplicationException ex2 = ex;
                             proceed = false;
-                            text = ex2.Message + "\r\n\r\nThe wizard will now stop without creating any of the selected Suppliers.";
+                            text = ex.Message + "\r\n\r\nThe wizard will now stop without creating any of the selected Suppliers.";
                             this.um.ErrorMessage(ref text);
                             ProjectData.ClearProjectError();
                         }
-                        catch (Exception ex3)
+                        catch (Exception ex)
                         {
-                            ProjectData.SetProjectError(ex3);
-                            Exception ex4 = ex3;
+                            ProjectData.SetProjectError(ex);
                             proceed = false;
-                            text = "Validating the Supplier settings failed with a fatal error.\r\nThe wizard will now stop without creating any of the selected Suppliers.\r\n\r\n" + ex4.Message;
+                            text = "Validating the Supplier settings failed with a fatal error.\r\nThe wizard will now stop without creating any of the selected Suppliers.\r\n\r\n" + ex.Message;
                             this.um.FatalErrorMessage(ref text);
                             ProjectData.ClearProjectError();
                         }
@@ -1899,10 +1894,9 @@ namespace TalsaTo_Create_Supplier_Wizard
                                 this.CreateSupplier(ref overrideFields, ref parsedOverrideValues);
                                 createdCount = checked(createdCount + 1);
                             }
-                            catch (ApplicationException ex5)
+                            catch (ApplicationException ex)
                             {
-                                ProjectData.SetProjectError(ex5);
-                                ApplicationException ex6 = ex5;
+                                ProjectData.SetProjectError(ex);
                                 text = "WizardSuppressCodeExists";
                                 // With WizardSuppressCodeExists true, every ApplicationException
                                 // is skipped without a message. That includes an existing
@@ -1917,7 +1911,7 @@ namespace TalsaTo_Create_Supplier_Wizard
                                         "An error occurred creating the Supplier '",
                                         doc.get_LineItems(index).VendorName,
                                         "':\r\n",
-                                        ex6.Message,
+                                        ex.Message,
                                         "\r\n\r\nDo you want to continue?"
                                     });
                                     if (this.um.YesNoMessage(ref text) == MsgBoxResult.No)
@@ -1930,16 +1924,15 @@ namespace TalsaTo_Create_Supplier_Wizard
                                 }
                                 ProjectData.ClearProjectError();
                             }
-                            catch (Exception ex7)
+                            catch (Exception ex)
                             {
-                                ProjectData.SetProjectError(ex7);
-                                Exception ex8 = ex7;
+                                ProjectData.SetProjectError(ex);
                                 text = string.Concat(new string[]
                                 {
                                     "An error occurred creating the Supplier '",
                                     doc.get_LineItems(index).VendorName,
                                     "':\r\n",
-                                    ex8.Message,
+                                    ex.Message,
                                     "\r\n\r\nDo you want to continue?"
                                 });
                                 if (this.um.YesNoMessage(ref text) == MsgBoxResult.No)
@@ -1973,11 +1966,10 @@ namespace TalsaTo_Create_Supplier_Wizard
                 value = frmProgress.GetMainProcessMax();
                 frmProgress.SetMainProcessValue(ref value);
             }
-            catch (Exception ex9)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex9);
-                Exception ex10 = ex9;
-                text = "An error occurred creating Suppliers in Sage 200.\r\n\r\n" + ex10.Message;
+                ProjectData.SetProjectError(ex);
+                text = "An error occurred creating Suppliers in Sage 200.\r\n\r\n" + ex.Message;
                 this.um.ErrorMessage(ref text);
                 ProjectData.ClearProjectError();
             }
@@ -2043,16 +2035,14 @@ namespace TalsaTo_Create_Supplier_Wizard
             catch (ApplicationException ex)
             {
                 ProjectData.SetProjectError(ex);
-                ApplicationException ex2 = ex;
-                string message = "Error loading the Document to memory.\r\n\r\n" + ex2.Message;
+                string message = "Error loading the Document to memory.\r\n\r\n" + ex.Message;
                 this.um.FatalErrorMessage(ref message);
                 ProjectData.ClearProjectError();
             }
-            catch (Exception ex3)
+            catch (Exception ex)
             {
-                ProjectData.SetProjectError(ex3);
-                Exception ex4 = ex3;
-                string message = "Fatal Error loading the Document to memory.\r\n\r\n" + ex4.Message;
+                ProjectData.SetProjectError(ex);
+                string message = "Fatal Error loading the Document to memory.\r\n\r\n" + ex.Message;
                 this.um.FatalErrorMessage(ref message);
                 ProjectData.ClearProjectError();
             }
