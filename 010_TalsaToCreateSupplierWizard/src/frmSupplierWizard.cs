@@ -977,7 +977,7 @@ namespace TalsaTo_Create_Supplier_Wizard
             // configurations initialised and Connect succeeded. Exceptions are reported as fatal
             // and return false.
             hit.Cyralia.Functions cyralia = null;
-            string[] array = null;
+            string[] listItems = null;
             // Set only from a successful Connect, so the finally block disconnects only a live
             // connection and never touches a null cyralia.
             bool disposeCommsFunction = false;
@@ -1056,13 +1056,13 @@ namespace TalsaTo_Create_Supplier_Wizard
                     // Each item becomes "left - right", e.g. "A1" and "Alpha" give "A1 - Alpha".
                     // The same " - " separator must be used by ConcatValueLeft and
                     // ConcatValueRight to split items back.
-                    functions.ConcatArrays(ref array, ref valueLeft, ref valueRight, ref separator);
+                    functions.ConcatArrays(ref listItems, ref valueLeft, ref valueRight, ref separator);
                     this.cboCountry.Items.Clear();
                     // A null or empty first element is taken as no rows, and the list is left
                     // empty.
-                    if (!string.IsNullOrEmpty(array[0]))
+                    if (!string.IsNullOrEmpty(listItems[0]))
                     {
-                        this.cboCountry.Items.AddRange(array);
+                        this.cboCountry.Items.AddRange(listItems);
                     }
                     valueLeft = new string[1];
                     valueRight = new string[1];
@@ -1071,11 +1071,11 @@ namespace TalsaTo_Create_Supplier_Wizard
                     filter = null;
                     cyralia.TaxCodeGetCodes(ref valueLeft, ref valueRight, ref field, ref oper, ref filter);
                     separator = " - ";
-                    functions.ConcatArrays(ref array, ref valueLeft, ref valueRight, ref separator);
+                    functions.ConcatArrays(ref listItems, ref valueLeft, ref valueRight, ref separator);
                     this.cboTaxCode.Items.Clear();
-                    if (!string.IsNullOrEmpty(array[0]))
+                    if (!string.IsNullOrEmpty(listItems[0]))
                     {
-                        this.cboTaxCode.Items.AddRange(array);
+                        this.cboTaxCode.Items.AddRange(listItems);
                     }
                     // The default country is matched on the part before " - ", ignoring case. With
                     // no match the list keeps no selection, and ValidateSupplier rejects the empty
@@ -1103,11 +1103,11 @@ namespace TalsaTo_Create_Supplier_Wizard
                     filter = null;
                     cyralia.CurrencyGetCodes(ref valueLeft, ref valueRight, ref field, ref oper, ref filter);
                     separator = " - ";
-                    functions.ConcatArrays(ref array, ref valueLeft, ref valueRight, ref separator);
+                    functions.ConcatArrays(ref listItems, ref valueLeft, ref valueRight, ref separator);
                     this.cboCurrency.Items.Clear();
-                    if (!string.IsNullOrEmpty(array[0]))
+                    if (!string.IsNullOrEmpty(listItems[0]))
                     {
-                        this.cboCurrency.Items.AddRange(array);
+                        this.cboCurrency.Items.AddRange(listItems);
                     }
                     // The designer MaxLength values are replaced by lengths read from the
                     // connected company.
@@ -1155,14 +1155,14 @@ namespace TalsaTo_Create_Supplier_Wizard
             succeeded = connectSage.Connect(ref connect);
             if (succeeded)
             {
-                string[] array = new string[1];
-                connectSage.CompanyGetAccounts(ref array);
+                string[] companyFiles = new string[1];
+                connectSage.CompanyGetAccounts(ref companyFiles);
                 string[] tableHeadings = new string[]
                 {
                     "Company File",
                     " "
                 };
-                frmSelector frmSelector = new frmSelector(array, tableHeadings, "Select Company File", "Please select the company file.", "&Ok", "&Cancel", false);
+                frmSelector frmSelector = new frmSelector(companyFiles, tableHeadings, "Select Company File", "Please select the company file.", "&Ok", "&Cancel", false);
                 frmSelector.IsSupplierSelect = false;
                 frmSelector.AllowMultiSelect = false;
                 frmSelector.ShowDialog();
@@ -1176,14 +1176,14 @@ namespace TalsaTo_Create_Supplier_Wizard
                 }
                 else
                 {
-                    // Takes the first selected entry. isSelected is indexed in step with array.
+                    // Takes the first selected entry. isSelected is indexed in step with companyFiles.
                     bool[] isSelected = frmSelector.isSelected;
-                    int lastIndex = array.GetUpperBound(0);
+                    int lastIndex = companyFiles.GetUpperBound(0);
                     for (int i = 0; i <= lastIndex; i++)
                     {
                         if (isSelected[i])
                         {
-                            sAlternateCompany = array[i];
+                            sAlternateCompany = companyFiles[i];
                             break;
                         }
                     }
