@@ -12,10 +12,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Activities
 	[ModelObject(ModelObjectType.Activity, "ForceParkToolUtility")]
 	public class ForceParkToolUtility : ActivityData
 	{
-		/// <summary>
-		/// The cast picks the IActivityData base constructor overload.
-		/// </summary>
-		internal ForceParkToolUtility(ActivityData dataObject) : base((IActivityData)dataObject)
+		internal ForceParkToolUtility(ActivityData dataObject) : base(dataObject)
 		{
 		}
 
