@@ -105,8 +105,7 @@ namespace Telbezo.Palplus.PalPlusObjects
 
                 // If other is an IActivityData but not an ActivityData, Invoke throws an argument
                 // exception.
-                TActivity result = (TActivity)constructor.Invoke(new object[] { other });
-                return result;
+                return (TActivity)constructor.Invoke(new object[] { other });
             }
 
             throw new InvalidOperationException("Unsupported Activity Type specified.");

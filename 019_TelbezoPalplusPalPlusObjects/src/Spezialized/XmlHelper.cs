@@ -223,9 +223,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
       public static object ReadXmlObjectContent(XmlReader reader, Type type)
          {
          XmlSerializer s = new XmlSerializer(type);
-         object o = s.Deserialize(reader);
-
-         return o;
+         return s.Deserialize(reader);
          }
 
       public static void WriteXmlContent(XmlWriter writer, object value)

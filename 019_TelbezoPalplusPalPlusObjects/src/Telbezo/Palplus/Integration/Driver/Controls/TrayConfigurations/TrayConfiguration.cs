@@ -111,8 +111,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations
 
 		internal IEnumerable<IMachineObjectData> GetRackTypes()
 		{
-			var rackTypesRef = DataService.GetMachineObjects(MachineObjectReference.FromCapability("IRackType"), ParameterFragment.All, false);
-			return rackTypesRef;
+			return DataService.GetMachineObjects(MachineObjectReference.FromCapability("IRackType"), ParameterFragment.All, false);
 		}
 
 		internal IEnumerable<RackCavity> GetRackCavityDescription(IEnumerable<MachineObjectReference> rackCavityReferences)
@@ -124,8 +123,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.TrayConfigurations
 
 		internal IEnumerable<IMachineObjectData> GetWellplateTypes()
 		{
-			var rackTypesRef = DataService.GetMachineObjects(MachineObjectReference.FromCapability("IWellPlateType"), ParameterFragment.All, false);
-			return rackTypesRef;
+			return DataService.GetMachineObjects(MachineObjectReference.FromCapability("IWellPlateType"), ParameterFragment.All, false);
 		}
 
 		internal IEnumerable<WellPlateCavity> GetWellplateCavityDescription(IEnumerable<MachineObjectReference> wellplateCavityReferences)
