@@ -84,12 +84,12 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
 				// The name is upper-cased so that side matching ignores case; names containing
 				// neither side are ignored, and a later match for the same side replaces the
 				// earlier arm.
-				var lower = machineObject.Name.ToUpper();
-				if (lower.Contains("LEFT"))
+				var upperName = machineObject.Name.ToUpper();
+				if (upperName.Contains("LEFT"))
 				{
 					LeftArm = new RobotArm(machineDataService, machineObject, RobotResources.Left);
 				}
-				else if (lower.Contains("RIGHT"))
+				else if (upperName.Contains("RIGHT"))
 				{
 					RightArm = new RobotArm(machineDataService, machineObject, RobotResources.Right);
 				}
@@ -247,14 +247,14 @@ namespace Telbezo.Palplus.PalPlusObjects.Specialized.PalSystem
 		private static ToolHandlingBehavior GetToolHandlingType(IMachineObjectData arm)
 		{
 			// Any description other than the two named ones counts as automatic tool handling.
-			var ret = ToolHandlingBehavior.Automatic;
+			var handlingType = ToolHandlingBehavior.Automatic;
 
 			if (arm.DescriptionName.Equals("RobotArmLsiDescription"))
-				ret = ToolHandlingBehavior.Adapter;
+				handlingType = ToolHandlingBehavior.Adapter;
 			else if (arm.DescriptionName.Equals("RobotArmRsiDescription"))
-				ret = ToolHandlingBehavior.Manual;
+				handlingType = ToolHandlingBehavior.Manual;
 
-			return ret;
+			return handlingType;
 		}
 
 		/// <summary>
