@@ -126,8 +126,8 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
 
       public static object ReadXmlContent(XmlReader reader)
          {
-         string xsinil = reader.GetAttribute("IsNull");
-         if(!string.IsNullOrEmpty(xsinil))
+         string isNull = reader.GetAttribute("IsNull");
+         if(!string.IsNullOrEmpty(isNull))
             return null;
 
          string type = reader.GetAttribute("PALType");
@@ -147,34 +147,34 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
                return new Quantity(value, unit);
 
             case "Dictionary":
-               Dictionary<string, object> d = new Dictionary<string, object>();
-               XmlHelper.ReadXml(reader, d, null);
-               return d;
+               Dictionary<string, object> dictionary = new Dictionary<string, object>();
+               XmlHelper.ReadXml(reader, dictionary, null);
+               return dictionary;
 
             case "List":
-               ArrayList l = new ArrayList();
-               XmlHelper.ReadXml(reader, l, null);
-               return l;
+               ArrayList list = new ArrayList();
+               XmlHelper.ReadXml(reader, list, null);
+               return list;
 
             case "ParameterDescription":
                return ParameterDescriptionXmlSerializer.ReadXml(reader);
 
             case "IMachineObjectData":
-               MachineObjectData mod = new MachineObjectData();
-               ((IXmlSerializable)mod).ReadXml(reader);
-               return mod;
+               MachineObjectData machineObject = new MachineObjectData();
+               ((IXmlSerializable)machineObject).ReadXml(reader);
+               return machineObject;
 
             case "IActivityData":
-               ActivityData ad = new ActivityData();
-               ((IXmlSerializable)ad).ReadXml(reader);
-               return ad;
+               ActivityData activity = new ActivityData();
+               ((IXmlSerializable)activity).ReadXml(reader);
+               return activity;
             
             case "MachineObjectReference":
-               object objMOR = Activator.CreateInstance(typeof(Telbezo.Palplus.Base.MachineObjectReference),
+               object reference = Activator.CreateInstance(typeof(Telbezo.Palplus.Base.MachineObjectReference),
                                                      BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic,
                                                      null, null, CultureInfo.InvariantCulture);
-               ((IXmlSerializable)objMOR).ReadXml(reader);
-               return objMOR;
+               ((IXmlSerializable)reference).ReadXml(reader);
+               return reference;
 
             case "IXmlSerializable":
                if (objType == null)
@@ -235,9 +235,9 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
          else if(value is Quantity)
             {
             writer.WriteAttributeString("PALType", "Quantity");
-            Quantity q = (Quantity)value;
-            writer.WriteAttributeString("Unit", q.Unit.UnitSymbol);
-            XmlHelper.WriteXmlObjectContent(writer, q.ValueUnit);
+            Quantity quantity = (Quantity)value;
+            writer.WriteAttributeString("Unit", quantity.Unit.UnitSymbol);
+            XmlHelper.WriteXmlObjectContent(writer, quantity.ValueUnit);
             }
          else if (value is IMachineObjectData)
             {
@@ -358,12 +358,12 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
             if(reader.NodeType == XmlNodeType.Element && reader.Name == "Value")
                {
                reader.ReadAttributeValue();
-               string value = reader.GetAttribute("Key");
-               if(string.IsNullOrEmpty(value))
+               string key = reader.GetAttribute("Key");
+               if(string.IsNullOrEmpty(key))
                   throw new XmlException("Dictionary Value Element has no Key defined");
 
-               object objValue = ReadXmlContent(reader);
-               dictionary[value] = objValue;
+               object value = ReadXmlContent(reader);
+               dictionary[key] = value;
                }
 
             if (reader.Name == dictionaryName)
