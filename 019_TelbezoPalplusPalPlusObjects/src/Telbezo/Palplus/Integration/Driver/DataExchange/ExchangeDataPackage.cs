@@ -70,9 +70,9 @@ namespace Telbezo.Palplus.Integration.Driver.DataExchange
 		/// <returns></returns>
 		public static ExchangeDataPackage FromXml(Stream aStream)
 		{
-			var soapSerializer = new PalPlusDataContractSerializer(Header);
+			var serializer = new PalPlusDataContractSerializer(Header);
 
-			return (ExchangeDataPackage)soapSerializer.ReadObject(aStream);
+			return (ExchangeDataPackage)serializer.ReadObject(aStream);
 		}
 
 		/// <summary>
@@ -82,9 +82,9 @@ namespace Telbezo.Palplus.Integration.Driver.DataExchange
 		/// <returns></returns>
 		public void ToXml(Stream aStream)
 		{
-			var soapSerializer = new PalPlusDataContractSerializer(Header);
+			var serializer = new PalPlusDataContractSerializer(Header);
 
-			soapSerializer.WriteObject(aStream, this);
+			serializer.WriteObject(aStream, this);
 		}
 
 		/// <summary>
