@@ -150,24 +150,24 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations
 		{
 			// Reading Robot here builds the default robot from DataService if none exists yet, so
 			// there is always something to restore.
-			var realRobot = this.Robot;
+			var previousRobot = this.Robot;
 			try
 			{
 				// Swaps in a robot built on the given data service for the rest of the call.
 				this.Robot = CreateRobot(dataService);
-				var realArm = this.Robot.GetValidArms().FirstOrDefault(a => a.Arm.ObjectId == arm.Arm.ObjectId);
+				var matchingArm = this.Robot.GetValidArms().FirstOrDefault(a => a.Arm.ObjectId == arm.Arm.ObjectId);
 				// Both checks throw with the temporary robot in place; the finally block still
 				// restores the previous one.
-				if (realArm == null)
+				if (matchingArm == null)
 					throw new ArgumentNullException("There is no valid robot Arm");
 
-				if (realArm.ToolReference == null)
+				if (matchingArm.ToolReference == null)
 					throw new ArgumentNullException("There is no Tool mounted");
 
 				// Tool and ToolData stay set from the given source after the previous Robot is
 				// restored.
-				this.Tool = realArm.ToolReference.Address;
-				this.ToolData = realArm.ToolData;
+				this.Tool = matchingArm.ToolReference.Address;
+				this.ToolData = matchingArm.ToolData;
 
 				// Listeners see the temporary Robot during this event, not the restored one.
 				OnLoadModel(new EventArgs());
@@ -175,7 +175,7 @@ namespace Telbezo.Palplus.Integration.Driver.Controls.ToolConfigurations
 			}
 			finally
 			{
-				this.Robot = realRobot;
+				this.Robot = previousRobot;
 			}
 		}
 	}
