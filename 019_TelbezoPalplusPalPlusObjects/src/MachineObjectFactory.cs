@@ -17,8 +17,7 @@ namespace Telbezo.Palplus.PalPlusObjects {
 		/// object is not a TMachineObject, so callers cannot tell the two cases apart.
 		/// </summary>
 		public static TMachineObject Create<TMachineObject>( IMachineObjectData other ) where TMachineObject : class, IMachineObjectData {
-			IMachineObjectData result = Create( other );
-			return result as TMachineObject;
+			return Create( other ) as TMachineObject;
 		}
 		/// <summary>
 		/// Maps the untyped object's DescriptionName to a typed class and wraps it; returns null
@@ -62,8 +61,7 @@ namespace Telbezo.Palplus.PalPlusObjects {
 				var constructor = type.GetConstructor( BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance, null, new Type[] { typeof(MachineObjectData) }, null );
 				// The argument array is typed IMachineObjectData, so an object that is not
 				// actually a MachineObjectData fails at Invoke with an argument type error.
-				object temp = constructor.Invoke( new IMachineObjectData[] { other } );
-				return temp as IMachineObjectData;
+				return constructor.Invoke( new IMachineObjectData[] { other } ) as IMachineObjectData;
 			}
 
 			// Reached only when the mapped class carries no ModelObject attribute.
