@@ -26,7 +26,7 @@ using Xunit;
 namespace Telbezo.Palplus.PalPlusObjects.Tests
 {
     /// <summary>
-    /// The jobs of the typed object layer, run on 016's offline simulated machine loaded with
+    /// What the typed object layer does, run on 016's offline simulated machine loaded with
     /// MachineConfiguration.xml (two arms with tools, a tray holder with a 6 x 9 rack on slot 1).
     /// </summary>
     public class PalPlusObjectsTests
