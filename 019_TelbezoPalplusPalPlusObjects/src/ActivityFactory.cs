@@ -61,12 +61,10 @@ namespace Telbezo.Palplus.PalPlusObjects
 
                 // The wrapper is built with its parameterless constructor and then bound to the
                 // description. Parameters are read through accessors after this.
-                TActivity result = new TActivity()
+                return new TActivity()
                 {
                     ActivityDescription = description
                 };
-                
-                return result;
             }
             
             // Reached only when TActivity carries no ModelObject attribute at all.
