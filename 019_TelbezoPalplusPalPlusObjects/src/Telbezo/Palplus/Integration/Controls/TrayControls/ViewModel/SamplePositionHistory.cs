@@ -11,9 +11,9 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
 	{
 		private SamplePositionHistory() { }
 
-		private SamplePositionHistory(DateTime timeStam, VialStates state, string ID)
+		private SamplePositionHistory(DateTime timeStamp, VialStates state, string ID)
 		{
-			TimeStamp = timeStam;
+			TimeStamp = timeStamp;
 			State = state;
 			this.ID = ID;
 		}
