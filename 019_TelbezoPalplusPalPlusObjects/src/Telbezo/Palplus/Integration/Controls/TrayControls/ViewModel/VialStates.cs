@@ -36,7 +36,7 @@ namespace Telbezo.Palplus.Integration.Controls.TrayControls.ViewModel
         /// The driver's name for Success
         /// </summary>
         Successful = Success,
-        // Names the integration controls' tray views use that this enum lacked.
+        // The further states the integration controls' tray views use.
         None = Unknown + 1,
         Prepared,
         Processing,
