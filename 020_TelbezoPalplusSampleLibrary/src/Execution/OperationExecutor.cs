@@ -559,14 +559,13 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 						{
 							rightQuantity = (Quantity)rightOperand;
 						}
-						string leftOperatorType = (string)Type.GetQuantityDataType((Quantity)quantity_leftValue);
-						string rightOperatorType = (string)Type.GetQuantityDataType((Quantity)rightQuantity);
+						string leftOperatorType = Type.GetQuantityDataType(quantity_leftValue);
+						string rightOperatorType = Type.GetQuantityDataType(rightQuantity);
 						if ((leftOperatorType == "Temperature") && (rightOperatorType == "Temperature"))
 						{
 							// Result keeps the SI value of the subtraction and takes the "dK"
 							// unit, e.g. 300 K minus 290 K gives 10 dK.
-							var tmp = (Quantity)(quantity_leftValue - rightQuantity);
-							return new Quantity(tmp.ValueSI, UnitPool.GetSIUnit("dK"));
+							return new Quantity((quantity_leftValue - rightQuantity).ValueSI, UnitPool.GetSIUnit("dK"));
 						}
 						return (quantity_leftValue - rightQuantity);
 					}
@@ -623,8 +622,8 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 						if (quantity_right)
 						{
 							Quantity quantity_rightValue = (Quantity)rightOperand;
-							string leftOperatorType = (string)Type.GetQuantityDataType((Quantity)quantity_leftValue);
-							string rightOperatorType = (string)Type.GetQuantityDataType((Quantity)quantity_rightValue);
+							string leftOperatorType = Type.GetQuantityDataType(quantity_leftValue);
+							string rightOperatorType = Type.GetQuantityDataType(quantity_rightValue);
 							if (((leftOperatorType == "Percentage") && (rightOperatorType == "Percentage")))
 							{
 								// Both sides are percent: 0.01 * 50 * 20 gives 10, so 50 % times
@@ -724,27 +723,27 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 							Quantity quantity_rightValue = (Quantity)rightOperand;
 							// Each quantity-pair check below calls GetQuantityDataType again, and
 							// the first matching pair wins.
-							if (((string)Type.GetQuantityDataType(quantity_leftValue) == "Length") && ((string)Type.GetQuantityDataType(quantity_rightValue) == "Time"))
+							if ((Type.GetQuantityDataType(quantity_leftValue) == "Length") && (Type.GetQuantityDataType(quantity_rightValue) == "Time"))
 							{
 								return new Quantity(quantity_leftValue.ValueSI / quantity_rightValue.ValueSI, UnitPool.GetSIUnit("m/s"));
 							}
-							if (((string)Type.GetQuantityDataType(quantity_leftValue) == "Volume") && ((string)Type.GetQuantityDataType(quantity_rightValue) == "Time"))
+							if ((Type.GetQuantityDataType(quantity_leftValue) == "Volume") && (Type.GetQuantityDataType(quantity_rightValue) == "Time"))
 							{
 								return new Quantity(quantity_leftValue.ValueSI / quantity_rightValue.ValueSI, UnitPool.GetSIUnit("mL/s"));
 							}
-							if (((string)Type.GetQuantityDataType(quantity_leftValue) == "Angle") && ((string)Type.GetQuantityDataType(quantity_rightValue) == "Time"))
+							if ((Type.GetQuantityDataType(quantity_leftValue) == "Angle") && (Type.GetQuantityDataType(quantity_rightValue) == "Time"))
 							{
 								return new Quantity(quantity_leftValue.ValueSI / quantity_rightValue.ValueSI, UnitPool.GetUnit("rad/s"));
 							}
 							// Percent over percent stays a percent: 50 % / 25 % gives a ratio of
 							// 2, returned as 200 %.
-							if (((string)Type.GetQuantityDataType(quantity_leftValue) == "Percentage") && ((string)Type.GetQuantityDataType(quantity_rightValue) == "Percentage"))
+							if ((Type.GetQuantityDataType(quantity_leftValue) == "Percentage") && (Type.GetQuantityDataType(quantity_rightValue) == "Percentage"))
 							{
 								return new Quantity((quantity_leftValue.ValueSI / quantity_rightValue.ValueSI) * 100, percentSign);
 							}
 							// A non-percent quantity divided by a percent keeps the SI unit symbol
 							// of the left operand.
-							if ((((string)Type.GetQuantityDataType(quantity_leftValue) != "Percentage") && ((string)Type.GetQuantityDataType(quantity_rightValue) == "Percentage")))
+							if (((Type.GetQuantityDataType(quantity_leftValue) != "Percentage") && (Type.GetQuantityDataType(quantity_rightValue) == "Percentage")))
 							{
 								return new Quantity(quantity_leftValue.ValueSI / quantity_rightValue.ValueSI, quantity_leftValue.Unit.SIUnitSymbol);
 							}
