@@ -3106,8 +3106,8 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                 // An object parameter expression is accepted if its first accepted type equals the
                 // variable type. Qualified identifiers are accepted without a check.
                 if (assignment.Expression is ObjectLiteralExpression) {
-                    string x = ExtractTypes((IEnumerable<object>)((ObjectLiteralExpression)assignment.Expression).ObjectParameterDescription.EnumValues.EnumValues).FirstOrDefault();
-                    if (formalVarType != x)
+                    string firstAcceptedType = ExtractTypes((IEnumerable<object>)((ObjectLiteralExpression)assignment.Expression).ObjectParameterDescription.EnumValues.EnumValues).FirstOrDefault();
+                    if (formalVarType != firstAcceptedType)
                     {
                         this.Environment.CurrentErrorLogger.AddIncompatibleTypesError(
                             assignment.Expression.Bounds,
@@ -3643,13 +3643,13 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
             var pds = pd.EnumValues.EnumValues.Where(p => p is MachineObjectReference);
             int count = pds.Count();
 
-            string x;
+            string typeDenoter;
 
             switch (count)
             {
                 case 1:
-                    x = Type.GetScriptObjectTypeDenoter(((MachineObjectReference)pds.FirstOrDefault()).DescriptionName);
-                    return Type.ToDataType(x);
+                    typeDenoter = Type.GetScriptObjectTypeDenoter(((MachineObjectReference)pds.FirstOrDefault()).DescriptionName);
+                    return Type.ToDataType(typeDenoter);
                 case 0:
                     return null;
                 default:

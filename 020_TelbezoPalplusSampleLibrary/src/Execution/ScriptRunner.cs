@@ -326,10 +326,10 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 					        double value;
 					        if (argument.ArgumentExpression.Value is Quantity)
 					        {
-					            var v = (Quantity) argument.ArgumentExpression.Value;
+					            var quantity = (Quantity) argument.ArgumentExpression.Value;
 					            // A Quantity that is already present is reduced to its value in
 					            // SI units and then given the parameter's SI unit.
-					            value = Convert.ToDouble(v.ValueSI);
+					            value = Convert.ToDouble(quantity.ValueSI);
 					        }
 					        else
 					            value = Convert.ToDouble(argument.ArgumentExpression.Value);
@@ -458,47 +458,47 @@ namespace Telbezo.Palplus.SampleLibrary.Execution
 			                {
 			                    if (description.ValueType.Equals(typeof (int)))
 			                    {
-			                        int v;
+			                        int value;
 			                        if (argument.ArgumentExpression.Value is string)
 			                        {
-			                            v = (int)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
+			                            value = (int)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
 			                        }
 			                        else
 			                        {
-			                            v = (int)argument.ArgumentExpression.Value;
+			                            value = (int)argument.ArgumentExpression.Value;
 			                        }
-			                        activityData.SetValue(argument.ParameterName.String, v);
+			                        activityData.SetValue(argument.ParameterName.String, value);
 			                    }
 			                    if (description.ValueType.Equals(typeof (double)))
 			                    {
-			                        double v;
+			                        double value;
 			                        if (argument.ArgumentExpression.Value is string)
 			                        {
-			                            v = (double)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
+			                            value = (double)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
 			                        }
 			                        else
 			                        {
-			                            v = (double)OperationTypeChecker.ToSuperSetValue(typeof(double), argument.ArgumentExpression.Value);
+			                            value = (double)OperationTypeChecker.ToSuperSetValue(typeof(double), argument.ArgumentExpression.Value);
 			                        }
-			                        activityData.SetValue(argument.ParameterName.String, v);
+			                        activityData.SetValue(argument.ParameterName.String, value);
 			                    }
 			                    if (description.ValueType.Equals(typeof (bool)))
 			                    {
-			                        bool v;
+			                        bool value;
 			                        if (argument.ArgumentExpression.Value is string)
 			                        {
-			                            v = (bool)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
+			                            value = (bool)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
 			                        }
 			                        else
 			                        {
-			                            v = (bool)argument.ArgumentExpression.Value;
+			                            value = (bool)argument.ArgumentExpression.Value;
 			                        }
-			                        activityData.SetValue(argument.ParameterName.String, v);
+			                        activityData.SetValue(argument.ParameterName.String, value);
 			                    }
 			                    if (description.ValueType.Equals(typeof (string)))
 			                    {
-			                        string v = (string)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
-			                        activityData.SetValue(argument.ParameterName.String, v);
+			                        string value = (string)description.EnumValues.GetValueByOptionName((string) argument.ArgumentExpression.Value);
+			                        activityData.SetValue(argument.ParameterName.String, value);
 			                    }
 			                }
 			                catch (ArgumentException)

@@ -351,10 +351,10 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
             {
                 throw new XmlException("missing attribute 'durationVariableName'");
             }
-            string s = reader.ReadContentAsString();
+            string durationVariableName = reader.ReadContentAsString();
             // An empty attribute maps back to null, since the constructor forbids the empty string
             // for this variable.
-            DurationExtensionVariableName = s == string.Empty ? null : s;
+            DurationExtensionVariableName = durationVariableName == string.Empty ? null : durationVariableName;
             // IsEmptyElement is read while still positioned on an attribute, before moving back to
             // the element.
             if (!reader.IsEmptyElement)

@@ -218,8 +218,8 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
                 if (!parameter.HasUnit)
                     return Convert.ToInt32(parameter.Value, CultureInfo.InvariantCulture);
 
-                var q = new Quantity((double)parameter.Value, parameter.Unit);
-                return (int)q.ValueSI;
+                var quantity = new Quantity((double)parameter.Value, parameter.Unit);
+                return (int)quantity.ValueSI;
             }
             return Convert.ToInt32(parameter.Value, CultureInfo.InvariantCulture);
         }
