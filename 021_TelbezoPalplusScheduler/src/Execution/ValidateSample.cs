@@ -19,15 +19,15 @@ namespace Telbezo.Palplus.Scheduler.Execution
         {
             Stopwatch stopwatch = Stopwatch.StartNew();
             // Timing is logged only on success; a failed validation logs no duration here.
-            var res = sample.Script.Validate(sample.Context);
+            var validated = sample.Script.Validate(sample.Context);
             stopwatch.Stop();
 
-            if (res)
+            if (validated)
             {
                 sample.Context.ExecutionLogger.Info(string.Format(CultureInfo.InvariantCulture, "Sample validated successfully in {0}ms", stopwatch.ElapsedMilliseconds));
                 PerformanceLogger.LogTimeSpan("Sample.Validate", "Sample.Id=" + sample.SampleId, stopwatch.Elapsed);
             }
-            return res;
+            return validated;
         }
     }
 }
