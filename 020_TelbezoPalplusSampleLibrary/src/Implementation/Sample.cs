@@ -1026,8 +1026,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
         private bool HasProgram()
         {
             // The check is case-sensitive and ordinal; leading whitespace makes it fail.
-            bool res = GetScript().StartsWith("program");
-            return res;
+            return GetScript().StartsWith("program");
         }
 
         private object GetValue(IScriptParameter parameter)

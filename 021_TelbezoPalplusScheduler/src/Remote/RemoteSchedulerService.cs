@@ -941,8 +941,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 		public Stream GetExecutionLog(string cdsId, string sampleId)
 		{
 			var bytes = Call(() => ClientProxy.GetExecutionLog(cdsId, sampleId));
-			var result = new MemoryStream(bytes);
-			return result;
+			return new MemoryStream(bytes);
 		}
 
 		/// <summary>
@@ -1608,8 +1607,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 				sampleId = startOfMethod.sampleId;
 				sampleStartTime = startOfMethod.startTime;
 			}
-			var result = new SampleTimingInformation(sampleId, sampleStartTime, actionBlocks);
-			return result;
+			return new SampleTimingInformation(sampleId, sampleStartTime, actionBlocks);
 		}
 
 		/// <summary>
@@ -1698,8 +1696,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 			{
 				var seitWS =
 					Call(() => ClientProxy.CurrentlyRunningSample(clientId));
-				var ret = new SampleExecutionInformation(seitWS.clientId, seitWS.sampleId, seitWS.Value);
-				return ret;
+				return new SampleExecutionInformation(seitWS.clientId, seitWS.sampleId, seitWS.Value);
 			}
 			catch (CommunicationException e)
 			{
@@ -1787,14 +1784,14 @@ namespace Telbezo.Palplus.Scheduler.Remote
 			var myArgs = args as StoppedAtNextActivityEventArgsType;
 			if (myArgs != null && myArgs.NextActivity != null)
 			{
-				var ad = dataService.GetActivityDescription(myArgs.NextActivity.activityName);
-				var a = PalPlusApi.Remote.DataObjectFactory.CreateActivity(ad, myArgs.NextActivity);
+				var activityDescription = dataService.GetActivityDescription(myArgs.NextActivity.activityName);
+				var activity = PalPlusApi.Remote.DataObjectFactory.CreateActivity(activityDescription, myArgs.NextActivity);
 				ISourceBounds bounds =
 					new SourceBoundsData(myArgs.NextActivityBounds.startLine,
 										  myArgs.NextActivityBounds.startColumn,
 										  myArgs.NextActivityBounds.endLine,
 										  myArgs.NextActivityBounds.endColumn);
-				var eventArgs = new StoppedAtNextActivityEventArgs(myArgs.clientId, myArgs.sampleId, a, bounds);
+				var eventArgs = new StoppedAtNextActivityEventArgs(myArgs.clientId, myArgs.sampleId, activity, bounds);
 				OnStoppedAtNextActivity(eventArgs);
 			}
 		}
