@@ -78,15 +78,15 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 			// A plain expression on either side is wrapped as a positional Argument. A named
 			// Argument, or a list already built from earlier commas, is kept as it is, so the
 			// result is always a flat list of Argument in source order.
-			Node arg = Get<Node> (0);
-			Node arg2 = Get<Node> (2);
+			Node leftArguments = Get<Node> (0);
+			Node rightArgument = Get<Node> (2);
 
 			// The left side can be a list from an earlier reduction; only the right side is always
 			// a single item.
-			arg = arg is Argument || arg is ListNode<Argument> ? arg : CreateArgument (0);
-			arg2 = arg2 is Argument ? arg2 : CreateArgument (2);
+			leftArguments = leftArguments is Argument || leftArguments is ListNode<Argument> ? leftArguments : CreateArgument (0);
+			rightArgument = rightArgument is Argument ? rightArgument : CreateArgument (2);
 
-			return CreateOrUpdateList<Argument> (arg, arg2);
+			return CreateOrUpdateList<Argument> (leftArguments, rightArgument);
 		}
 
 		/// <summary>
@@ -1731,9 +1731,9 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 		/// <returns>Syntax node (or null if the production does not have a syntax tree node attached)</returns>
 		private T Get<T> (int index)
 		{
-			// The double cast through object lets a null slot come back as null for any reference
-			// T. A slot holding a different node type throws InvalidCastException.
-			return (T)(object)Parser.GetReductionSyntaxNode (index);
+			// A null slot comes back as null for any reference T. A slot holding a different node
+			// type throws InvalidCastException.
+			return (T)Parser.GetReductionSyntaxNode (index);
 		}
 
 		/// <summary>
@@ -1786,7 +1786,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 		private PhysicalUnit GetPhysicalUnit (int index)
 		{
 			// This behaves the same as Get<PhysicalUnit>; a null slot returns null.
-			return (PhysicalUnit)(object)Parser.GetReductionSyntaxNode (index);
+			return (PhysicalUnit)Parser.GetReductionSyntaxNode (index);
 		}
 
 		/// <summary>
@@ -1799,33 +1799,33 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 			// This conversion accepts the different node kinds that expression productions can
 			// leave on the stack: a ready expression, a call, a bare identifier or a dotted
 			// identifier list. Null passes through as null so optional operands stay absent.
-			var obj = Parser.GetReductionSyntaxNode (index);
+			var node = Parser.GetReductionSyntaxNode (index);
 
-			if (obj == null)
+			if (node == null)
 			{
 				return null;
 			}
 
-			if (obj is Expression)
+			if (node is Expression)
 			{
-				return (Expression)obj;
+				return (Expression)node;
 			}
 
-			if (obj is Call)
+			if (node is Call)
 			{
-				return ((Call)obj).ToExpression ();
+				return ((Call)node).ToExpression ();
 			}
 
-			if (obj is Identifier)
+			if (node is Identifier)
 			{
-				return ((Identifier)obj).ToExpression ();
+				return ((Identifier)node).ToExpression ();
 			}
 
 			// A multi-part identifier list such as "a.b.c" becomes one qualified identifier
 			// expression. A single identifier takes the branch above instead.
-			if (obj is ListNode<Identifier>)
+			if (node is ListNode<Identifier>)
 			{
-				var identifierList = (ListNode<Identifier>)obj;
+				var identifierList = (ListNode<Identifier>)node;
 				return new QualifiedIdentifierExpression (identifierList);
 			}
 
@@ -1846,16 +1846,16 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 		{
 			// A single identifier is wrapped in a one-element list so that every TypeDenoter holds
 			// a list of identifiers, whether the type was written "T" or "a.b.T".
-			var obj = Parser.GetReductionSyntaxNode (index);
-			if (obj is Identifier)
+			var node = Parser.GetReductionSyntaxNode (index);
+			if (node is Identifier)
 			{
 				var identifierList = new ListNode<Identifier> ();
-				identifierList.Add ((Identifier)obj);
+				identifierList.Add ((Identifier)node);
 				return new TypeDenoter (identifierList);
 			}
-			if (obj is ListNode<Identifier>)
+			if (node is ListNode<Identifier>)
 			{
-				var identifierList = (ListNode<Identifier>)obj;
+				var identifierList = (ListNode<Identifier>)node;
 				return new TypeDenoter (identifierList);
 			}
 
@@ -1875,15 +1875,15 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 			// Bare identifiers and calls are not Expression instances, so they go through
 			// CreateExpression to be converted. If that returns null, reading expression.Bounds
 			// throws.
-			Object obj = Parser.GetReductionSyntaxNode (index);
+			Object node = Parser.GetReductionSyntaxNode (index);
 			Expression expression;
-			if (!(obj is Expression))
+			if (!(node is Expression))
 			{
 				expression = CreateExpression (index);
 			}
 			else
 			{
-				expression = (Expression)obj;
+				expression = (Expression)node;
 			}
 			return new Argument (expression, expression.Bounds);
 		}
@@ -1923,7 +1923,7 @@ namespace Telbezo.Palplus.SampleLibrary.AbstractSyntaxTree
 				{
 					// Anything that is neither null nor a TElement must already be a ListNode of
 					// TElement. Any other node type makes this cast throw InvalidCastException.
-					list = (ListNode<TElement>)(object)listOrElement;
+					list = (ListNode<TElement>)listOrElement;
 				}
 				if (element != null)
 				{
