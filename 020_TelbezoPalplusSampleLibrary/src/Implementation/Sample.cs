@@ -31,7 +31,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
         /// </summary>
         private SampleState state = SampleState.Created;
         private string displayName = String.Empty;
-        private SampleStateChangedEventHandler SampleStateChanged_;
+        private SampleStateChangedEventHandler sampleStateChanged;
         private string assignedClientId;
         private SampleExecutionStrategy executionStrategy;
         private List<ActivityEventData> activityEvents;
@@ -48,9 +48,9 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
         public event SampleStateChangedEventHandler SampleStateChanged
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            add { SampleStateChanged_ += value; }
+            add { sampleStateChanged += value; }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-            remove { SampleStateChanged_ -= value; }
+            remove { sampleStateChanged -= value; }
         }
 
         #region Constructor
@@ -374,11 +374,11 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
 
         private void NotifySampleStateChanged(SampleState oldState, SampleState newState)
         {
-            if (SampleStateChanged_ != null)
+            if (sampleStateChanged != null)
             {
                 // Local time, taken at notification rather than at the transition.
                 var timeStamp = DateTime.Now;
-                SampleStateChanged_(this, oldState, newState, timeStamp);
+                sampleStateChanged(this, oldState, newState, timeStamp);
             }
         }
 

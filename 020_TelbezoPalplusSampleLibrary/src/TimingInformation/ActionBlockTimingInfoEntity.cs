@@ -15,7 +15,7 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
     [XmlRoot(ElementName="ActionBlockTimingInfoEntity", Namespace="http://telbezo.ch/pal3/api/v1/")]
     public class ActionBlockTimingInfoEntity : IActionBlockTimingInformation, IXmlSerializable
     {
-        private string durationEx;
+        private string durationExtensionVariableName;
         private IList<string> startTimeOffsetVariableNames;
 
         /// <summary>
@@ -178,11 +178,11 @@ namespace Telbezo.Palplus.SampleLibrary.TimingInformation
         {
             get
             {
-                return durationEx;
+                return durationExtensionVariableName;
             }
             set
             {
-                durationEx = value;
+                durationExtensionVariableName = value;
             }
         }
 
