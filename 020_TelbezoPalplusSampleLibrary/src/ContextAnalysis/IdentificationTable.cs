@@ -213,22 +213,22 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis
         /// <returns></returns>
         public string GetQualifiedScopeName()
         {
-            var str = new StringBuilder();
+            var qualifiedName = new StringBuilder();
 
             // Names are joined outermost first; with levels "A" and "B" the result is "A.B", and
             // with no opened scope it is empty.
-            int j = this.scopeLevelNames.Count;
-            for (int i = 0; i < j; ++i)
+            int levelCount = this.scopeLevelNames.Count;
+            for (int i = 0; i < levelCount; ++i)
             {
-                str.Append(this.scopeLevelNames[i]);
+                qualifiedName.Append(this.scopeLevelNames[i]);
 
-                if (i < j-1)
+                if (i < levelCount-1)
                 {
-                    str.Append('.');
+                    qualifiedName.Append('.');
                 }
             }
 
-            return str.ToString();
+            return qualifiedName.ToString();
         }
 
         /// <summary>

@@ -1039,22 +1039,22 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                     {
                         // The address must be an absolute URI; otherwise new Uri throws
                         // UriFormatException, which is not an XmlException.
-                        var moo = MachineObjectReference.FromAddress(new Uri(attrNodeName));
+                        var reference = MachineObjectReference.FromAddress(new Uri(attrNodeName));
                         writer.WriteAttributeString("name", optionName);
                         writer.WriteStartElement("Reference");
 
-                        if (moo == null)
+                        if (reference == null)
                         {
                             throw new XmlException("reference element is not valid.");
                         }
 
-                        if (moo.IsCapabilityReference)
+                        if (reference.IsCapabilityReference)
                         {
-                            writer.WriteAttributeString("descriptionName", "Capability:" + moo.CapabilityName);
+                            writer.WriteAttributeString("descriptionName", "Capability:" + reference.CapabilityName);
                         }
                         else
                         {
-                            writer.WriteAttributeString("descriptionName", moo.DescriptionName);
+                            writer.WriteAttributeString("descriptionName", reference.DescriptionName);
                         }
 
                         writer.WriteEndElement();
