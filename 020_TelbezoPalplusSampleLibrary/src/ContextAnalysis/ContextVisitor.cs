@@ -1944,7 +1944,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                 return;
             }
 
-            foreach (MachineObjectReference mr in (IEnumerable<object>)parameterDescription.EnumValues.EnumValues)
+            foreach (MachineObjectReference mr in parameterDescription.EnumValues.EnumValues)
             {
                 if (mr == null)
                 {
@@ -1985,7 +1985,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
             }
 
             this.Environment.CurrentErrorLogger.AddIncompatibleTypesError(
-                source.Bounds, ExtractTypes((IEnumerable<object>)parameterDescription.EnumValues.EnumValues), sourceType);
+                source.Bounds, ExtractTypes(parameterDescription.EnumValues.EnumValues), sourceType);
         }
 
         /// <summary>
@@ -3106,7 +3106,7 @@ namespace Telbezo.Palplus.SampleLibrary.ContextAnalysis {
                 // An object parameter expression is accepted if its first accepted type equals the
                 // variable type. Qualified identifiers are accepted without a check.
                 if (assignment.Expression is ObjectLiteralExpression) {
-                    string firstAcceptedType = ExtractTypes((IEnumerable<object>)((ObjectLiteralExpression)assignment.Expression).ObjectParameterDescription.EnumValues.EnumValues).FirstOrDefault();
+                    string firstAcceptedType = ExtractTypes(((ObjectLiteralExpression)assignment.Expression).ObjectParameterDescription.EnumValues.EnumValues).FirstOrDefault();
                     if (formalVarType != firstAcceptedType)
                     {
                         this.Environment.CurrentErrorLogger.AddIncompatibleTypesError(

@@ -113,18 +113,18 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
             if (description.HasDefault)
             {
                 writer.WriteStartElement("DefaultValue");
-                ((Vector)description.DefaultValue).WriteXml(writer);
+                description.DefaultValue.WriteXml(writer);
                 writer.WriteEndElement();
             }
 
             if (description.HasBounds)
             {
                 writer.WriteStartElement("MinValue");
-                ((Vector)description.MinValue).WriteXml(writer);
+                description.MinValue.WriteXml(writer);
                 writer.WriteEndElement();
 
                 writer.WriteStartElement("MaxValue");
-                ((Vector)description.MaxValue).WriteXml(writer);
+                description.MaxValue.WriteXml(writer);
                 writer.WriteEndElement();
             }
 
