@@ -479,7 +479,7 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
             // ReadXml finds no third child.
             if (this.ScriptSource != null)
             {
-                ((IXmlSerializable)this.ScriptSource).WriteXml(writer);    
+                this.ScriptSource.WriteXml(writer);    
             }
         }
     }

@@ -88,7 +88,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             // writes a duration when a busy block exists.
             CoerceAnalysisTime(job, analysisTime);
 
-            ((IExecutable) sample).TimingInformation = job;
+            sample.TimingInformation = job;
             return true;
         }
 

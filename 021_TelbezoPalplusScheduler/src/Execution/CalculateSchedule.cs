@@ -19,7 +19,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
         protected override bool DoProcess(ISample sample)
         {
             // Uses the job set by CalculateSampleTimingInfo, so that step must run first.
-            jobs.AddOverlapped(((IExecutable) sample).TimingInformation);
+            jobs.AddOverlapped(sample.TimingInformation);
             return true;
         }
     }

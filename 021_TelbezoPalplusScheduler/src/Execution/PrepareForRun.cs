@@ -17,7 +17,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
 
         protected override bool DoProcess(ISample sample)
         {
-            PrepareJob(((IScript) sample).ParserEnvironment.TimingInformation);
+            PrepareJob(sample.ParserEnvironment.TimingInformation);
             return true;
         }
 

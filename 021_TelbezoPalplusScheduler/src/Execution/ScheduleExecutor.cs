@@ -202,7 +202,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             if (IsRunning && currentBatch != null)
             {
                 List<SampleStateInfo> stateInfos = new List<SampleStateInfo>();
-                Predicate<Job> predicate = job => ((ISample)job.AssociatedSample).AssignedClientId == clientId;
+                Predicate<Job> predicate = job => job.AssociatedSample.AssignedClientId == clientId;
                 // An empty or null client id selects every job in the batch.
                 if (string.IsNullOrEmpty(clientId)) predicate = job => job != null;
                 IEnumerable<Job> jobs = currentBatch.Jobs.FindAll(predicate);
@@ -234,7 +234,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             SequenceStatus sequenceStatus = null;
             if (currentBatch != null && IsRunning)
             {
-                Predicate<Job> predicate = job => ((ISample)job.AssociatedSample).AssignedClientId == clientId;
+                Predicate<Job> predicate = job => job.AssociatedSample.AssignedClientId == clientId;
                 if (string.IsNullOrEmpty(clientId)) predicate = job => job != null;
                 List<Job> jobs = currentBatch.Jobs.FindAll(predicate);
 
@@ -275,7 +275,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
                         sequenceStatus.CurrentSample = new SampleStateInfo
                             {
                                 SampleId = currentJob.AssociatedSample.SampleId,
-                                ClientId = ((ISample) currentJob.AssociatedSample).AssignedClientId,
+                                ClientId = currentJob.AssociatedSample.AssignedClientId,
                                 State = currentJob.AssociatedSample.State,
                                 StartTime = currentBatch.StartTime.AddSeconds(currentJob.StartTime),
                                 EndTime = currentBatch.StartTime.AddSeconds(currentJob.EndTime)
@@ -287,7 +287,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
                         sequenceStatus.NextSample = new SampleStateInfo
                             {
                                 SampleId = nextJob.AssociatedSample.SampleId,
-                                ClientId = ((ISample) nextJob.AssociatedSample).AssignedClientId,
+                                ClientId = nextJob.AssociatedSample.AssignedClientId,
                                 State = nextJob.AssociatedSample.State,
                                 StartTime = currentBatch.StartTime.AddSeconds(nextJob.StartTime),
                                 EndTime = currentBatch.StartTime.AddSeconds(nextJob.EndTime)
@@ -813,10 +813,10 @@ namespace Telbezo.Palplus.Scheduler.Execution
                     // signal and the block is running. A ready signal that arrives before the
                     // injection is ignored.
                     if (readyAB != null && readyAB.IsRunning
-                        && ((IScript)currentJob.AssociatedSample).ParserEnvironment.InjectedSignal != null)
+                        && currentJob.AssociatedSample.ParserEnvironment.InjectedSignal != null)
                     {
                         readyAB.Finish();
-                        ((IScript)currentJob.AssociatedSample).ParserEnvironment.ReadySignal = e.SignalEvent;
+                        currentJob.AssociatedSample.ParserEnvironment.ReadySignal = e.SignalEvent;
                         logger.Info(string.Format("Ready Signal [{0} {1}] assigned to sample {2} with role name {3}", e.SignalEvent.ObjectId, e.SignalEvent.Timestamp, currentJob.AssociatedSample.SampleId, currentJob.AssociatedSample.Context.ClientRoleName));
                     }
                 }
@@ -828,15 +828,15 @@ namespace Telbezo.Palplus.Scheduler.Execution
 
         private static bool MarkSampleInjectedIfActionBlockExistsAndRuns(Job job, ActionBlockType expectedActionBlockType, SignalEventArgs signalEventArgs)
         {
-            ActionBlock expectedRobotAB = ((IExecutable)job.AssociatedSample).TimingInformation.ActionBlocks.FirstOrDefault(ab => ab.Type == expectedActionBlockType);
+            ActionBlock expectedRobotAB = job.AssociatedSample.TimingInformation.ActionBlocks.FirstOrDefault(ab => ab.Type == expectedActionBlockType);
 
             // The block must have started, and the sample must not already have an injected
             // signal, so only the first injection per sample is recorded.
             if (expectedRobotAB != null && expectedRobotAB.State != ActionBlockState.NotStarted
-                && ((IScript)job.AssociatedSample).ParserEnvironment.InjectedSignal == null)
+                && job.AssociatedSample.ParserEnvironment.InjectedSignal == null)
             {
                 logger.Info(string.Format("Inject Signal [{0} {1}] assigned to sample {2} with role name {3}", signalEventArgs.SignalEvent.ObjectId, signalEventArgs.SignalEvent.Timestamp, job.AssociatedSample.SampleId, job.AssociatedSample.Context.ClientRoleName));
-                ((IScript)job.AssociatedSample).ParserEnvironment.InjectedSignal = signalEventArgs.SignalEvent;
+                job.AssociatedSample.ParserEnvironment.InjectedSignal = signalEventArgs.SignalEvent;
                 return true;
             }
 
@@ -847,11 +847,11 @@ namespace Telbezo.Palplus.Scheduler.Execution
             }
             else
             {
-                string injectedSignal = ((IScript)job.AssociatedSample).ParserEnvironment.InjectedSignal == null
+                string injectedSignal = job.AssociatedSample.ParserEnvironment.InjectedSignal == null
                     ? "null"
                     : string.Format("[{0}, {1}]",
-                        ((IScript)job.AssociatedSample).ParserEnvironment.InjectedSignal.ObjectId,
-                        ((IScript)job.AssociatedSample).ParserEnvironment.InjectedSignal.Timestamp);
+                        job.AssociatedSample.ParserEnvironment.InjectedSignal.ObjectId,
+                        job.AssociatedSample.ParserEnvironment.InjectedSignal.Timestamp);
                 reason = string.Format("{0}. {1}.InjectedSignal={2}", expectedRobotAB.ToLogString(), job.AssociatedSample.SampleId, injectedSignal);
             }
 
@@ -1083,7 +1083,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             }
 
             IEnumerable<Job> jobs = currentBatch.Jobs.FindAll(job =>
-                ((ISample)job.AssociatedSample).AssignedClientId == clientId
+                job.AssociatedSample.AssignedClientId == clientId
                 && (job.AssociatedSample.State == SampleState.Ready
                 || job.AssociatedSample.State == SampleState.Scheduled)
                 );
@@ -1319,7 +1319,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             }
 
             // Injected-to-ready time is only evaluated for samples that can overlap.
-            if (((IScript)sample).ParserEnvironment.IsOverlappable)
+            if (sample.ParserEnvironment.IsOverlappable)
             {
                 try
                 {
@@ -1332,7 +1332,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
             }
 
             // Sample is reset, activity events are no longer needed.
-            if (((ISample)sample).ActivityEvents != null)
+            if (sample.ActivityEvents != null)
             {
                 sample.ActivityEvents.Clear();
             }

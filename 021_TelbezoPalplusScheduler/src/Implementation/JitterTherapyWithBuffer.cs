@@ -611,7 +611,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                         PreponePendingJobs(timeShiftSurplus);
                         return;
                     }
-                else if (!((IScript)finishedActionBlock.AssociatedJob.AssociatedSample).ParserEnvironment.RequestAbort)
+                else if (!finishedActionBlock.AssociatedJob.AssociatedSample.ParserEnvironment.RequestAbort)
                 {
                         finishedActionBlock.Duration = Convert.ToInt32(actualDurationInSeconds) - finishedActionBlock.DurationExtension;
                 }

@@ -181,7 +181,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 {
                     // The shortened duration is kept only when no abort was requested for the
                     // sample's script.
-                    if (!((IScript)finishedActionBlock.AssociatedJob.AssociatedSample).ParserEnvironment.RequestAbort)
+                    if (!finishedActionBlock.AssociatedJob.AssociatedSample.ParserEnvironment.RequestAbort)
                     {
                         finishedActionBlock.Duration = Convert.ToInt32(executionDuration) - finishedActionBlock.DurationExtension;
                     }

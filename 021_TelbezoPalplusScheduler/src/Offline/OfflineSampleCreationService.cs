@@ -80,7 +80,7 @@ namespace Telbezo.Palplus.Scheduler.Offline
 		                           out ErrorLogger errorLogger) {
 
 			// set the client id
-			((IExecutable)sampleToValidate).AssignedClientId = clientId;
+			sampleToValidate.AssignedClientId = clientId;
 			// The sample must implement IExecutable, or the cast throws InvalidCastException. The
 			// client id is written onto the sample itself, so validating it again under another id
 			// overwrites the first one.

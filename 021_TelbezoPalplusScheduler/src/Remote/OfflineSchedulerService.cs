@@ -166,7 +166,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 
         public bool ValidateSample(ISample sampleToValidate, out ErrorLogger errorLogger)
         {
-            ((IExecutable)sampleToValidate).AssignedClientId = this.OfflineClientId;
+            sampleToValidate.AssignedClientId = this.OfflineClientId;
             return this.scriptValidatorHelper.ValidateScript(sampleToValidate, out errorLogger);
         }
 

@@ -579,7 +579,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool ValidateSample(ISample sampleToValidate, out ErrorLogger errorLogger)
 		{
-			((IExecutable)sampleToValidate).AssignedClientId = GetClientId().ToString();
+			sampleToValidate.AssignedClientId = GetClientId().ToString();
 			return scriptValidatorHelper.ValidateScript(sampleToValidate, out errorLogger);
 		}
 
