@@ -192,8 +192,7 @@ namespace Telbezo.Palplus.Scheduler.Execution
         /// </returns>
         public override SequenceStatus GetSequenceStatus(string clientId)
         {
-            SequenceStatus isRunning = null;
-            return isRunning;
+            return null;
         }
 
         #endregion Public methods

@@ -427,8 +427,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
 
         public bool CanLock(string clientId)
         {
-            bool isLocked = lockAndRoleManager.CanLock(clientId);
-            return isLocked;
+            return lockAndRoleManager.CanLock(clientId);
         }
 
         public ISchedulerSettings ReadSchedulerSettings()
@@ -446,8 +445,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 logger.Warn("Cannot set exclusive mode: Other CDS are connected too");
                 throw new PalOperationFailedException("Cannot set exclusive mode: Other CDS are connected too");
             }
-            var settings = schedulerSettings.WriteSettings(newSettings);
-            return settings;
+            return schedulerSettings.WriteSettings(newSettings);
         }
 
         public string GetSystemConfigurationInformation()
@@ -747,8 +745,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
                 // Disabling the resolver stops the log XML from pulling in external entities or
                 // DTDs while it is parsed.
                 xmlTextReader.XmlResolver = null;
-                IExecutionLogData executionLogData = ExecutionLogData.ReadFromXmlDocument(xmlTextReader);
-                return executionLogData;
+                return ExecutionLogData.ReadFromXmlDocument(xmlTextReader);
             }
         }
 
@@ -832,8 +829,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         {
             lockAndRoleManager.HasLockAndThrowExceptionIfNot(clientId);
             var cdsReadyController = CdsReadyController.Instance();
-            var cdsReady = cdsReadyController.IsCdsReady(clientId);
-            return cdsReady;
+            return cdsReadyController.IsCdsReady(clientId);
         }
 
         public void SetCdsReady(string clientId, bool state)
@@ -924,8 +920,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         public int GetNumberOfQueuedSamples(string clientId)
         {
             lockAndRoleManager.HasLockAndThrowExceptionIfNot(clientId);
-            var count = this.localSampleList.SampleListCount(clientId);
-            return count;
+            return this.localSampleList.SampleListCount(clientId);
         }
 
         public int GetTotalNumberOfQueuedSamples()

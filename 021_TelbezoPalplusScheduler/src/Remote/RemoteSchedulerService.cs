@@ -442,8 +442,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
 			CheckConnected();
 			var retWebservice = Call(() => ClientProxy.GetAccessMode());
 			// Any value other than Exclusive from the scheduler is reported as Shared.
-			SchedulerAccessMode answer = retWebservice == Telbezo.Palplus.Scheduler.PalPlusSchedulerWebservice.SchedulerAccessMode.Exclusive ? SchedulerAccessMode.Exclusive : SchedulerAccessMode.Shared;
-			return answer;
+			return retWebservice == Telbezo.Palplus.Scheduler.PalPlusSchedulerWebservice.SchedulerAccessMode.Exclusive ? SchedulerAccessMode.Exclusive : SchedulerAccessMode.Shared;
 		}
 
 		#endregion
@@ -928,8 +927,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
             using (var strm = GetExecutionLog(cdsId.ToString(), sampleId))
 			{
 				XmlReader xmlReader = new XmlTextReader(strm);
-				IExecutionLogData logData = ExecutionLogData.ReadFromXmlDocument(xmlReader);
-				return logData;
+				return ExecutionLogData.ReadFromXmlDocument(xmlReader);
 			}
 		}
 
