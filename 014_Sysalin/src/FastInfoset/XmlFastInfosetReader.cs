@@ -2035,7 +2035,7 @@ namespace Sysalin.FastInfoset
 
             static Decoder()
             {
-                string bufferSize = System_Renamed.getProperty(BUFFER_SIZE_SYSTEM_PROPERTY, Convert.ToString(_bufferSizeSystemDefault));
+                string bufferSize = SystemProperties.getProperty(BUFFER_SIZE_SYSTEM_PROPERTY, Convert.ToString(_bufferSizeSystemDefault));
                 try
                 {
                     int size = int.Parse(bufferSize);

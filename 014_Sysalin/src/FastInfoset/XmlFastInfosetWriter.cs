@@ -1657,7 +1657,7 @@ namespace Sysalin.FastInfoset
             static Encoder()
             {
                 _characterEncodingSchemeSystemDefault = UTF_8;
-                string scheme = System_Renamed.getProperty(CHARACTER_ENCODING_SCHEME_SYSTEM_PROPERTY, _characterEncodingSchemeSystemDefault);
+                string scheme = SystemProperties.getProperty(CHARACTER_ENCODING_SCHEME_SYSTEM_PROPERTY, _characterEncodingSchemeSystemDefault);
                 if (scheme.Equals(UTF_16BE))
                 {
                     _characterEncodingSchemeSystemDefault = UTF_16BE;

@@ -8,7 +8,7 @@ namespace Sysalin.FastInfoset
 	/// A process-wide key/value store. All callers share the one static dictionary, and a null key
 	/// throws ArgumentNullException.
 	/// </summary>
-	internal class System_Renamed
+	internal class SystemProperties
 	{
 	private static Dictionary<String,String> properties = new Dictionary<String,String>();
 	public static String getProperty(String key)
