@@ -6078,19 +6078,19 @@ namespace Sysalin.FastInfoset
                         case EncodingAlgorithmIndexes.BOOLEAN:
                             return BuiltInEncodingAlgorithmFactory.booleanEncodingAlgorithm.TryReadBoolean(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out result);
                         case EncodingAlgorithmIndexes.LONG:
-                            long temp;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp);
-                            result = temp != 0;
+                            long longValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out longValue);
+                            result = longValue != 0;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.INT:
-                            int temp2;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp2);
-                            result = temp2 != 0;
+                            int intValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out intValue);
+                            result = intValue != 0;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.SHORT:
-                            short temp3;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp3);
-                            result = temp3 != 0;
+                            short shortValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out shortValue);
+                            result = shortValue != 0;
                             return isPrimitive;
                     }
                 }
@@ -6107,9 +6107,9 @@ namespace Sysalin.FastInfoset
                         case EncodingAlgorithmIndexes.SHORT:
                             return BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out result);
                         case EncodingAlgorithmIndexes.INT:
-                            int temp;
-                            bool isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp);
-                            result = (short)temp;
+                            int intValue;
+                            bool isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out intValue);
+                            result = (short)intValue;
                             return isPrimitive;
                     }
                 }
@@ -6126,9 +6126,9 @@ namespace Sysalin.FastInfoset
                         case EncodingAlgorithmIndexes.INT:
                             return BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out result);
                         case EncodingAlgorithmIndexes.SHORT:
-                            short temp;
-                            bool isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp);
-                            result = temp;
+                            short shortValue;
+                            bool isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out shortValue);
+                            result = shortValue;
                             return isPrimitive;
                     }
                 }
@@ -6148,14 +6148,14 @@ namespace Sysalin.FastInfoset
                             case EncodingAlgorithmIndexes.LONG:
                                 return BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out result);
                             case EncodingAlgorithmIndexes.INT:
-                                int temp1;
-                                isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp1);
-                                result = temp1;
+                                int intValue;
+                                isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out intValue);
+                                result = intValue;
                                 return isPrimitive;
                             case EncodingAlgorithmIndexes.SHORT:
-                                short temp2;
-                                isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp2);
-                                result = temp2;
+                                short shortValue;
+                                isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out shortValue);
+                                result = shortValue;
                                 return isPrimitive;
                         }
                     }
@@ -6174,19 +6174,19 @@ namespace Sysalin.FastInfoset
                         case EncodingAlgorithmIndexes.FLOAT:
                             return BuiltInEncodingAlgorithmFactory.floatEncodingAlgorithm.TryReadFloat(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out result);
                         case EncodingAlgorithmIndexes.INT:
-                            int temp1;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp1);
-                            result = temp1;
+                            int intValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out intValue);
+                            result = intValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.SHORT:
-                            short temp2;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp2);
-                            result = temp2;
+                            short shortValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out shortValue);
+                            result = shortValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.LONG:
-                            long temp3;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp3);
-                            result = (int)temp3;
+                            long longValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out longValue);
+                            result = (int)longValue;
                             return isPrimitive;
                     }
                 }
@@ -6204,24 +6204,24 @@ namespace Sysalin.FastInfoset
                         case EncodingAlgorithmIndexes.DOUBLE:
                             return BuiltInEncodingAlgorithmFactory.doubleEncodingAlgorithm.TryReadDouble(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out result);
                         case EncodingAlgorithmIndexes.FLOAT:
-                            float temp1;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.floatEncodingAlgorithm.TryReadFloat(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp1);
-                            result = temp1;
+                            float floatValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.floatEncodingAlgorithm.TryReadFloat(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out floatValue);
+                            result = floatValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.INT:
-                            int temp2;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp2);
-                            result = temp2;
+                            int intValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out intValue);
+                            result = intValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.SHORT:
-                            short temp3;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp3);
-                            result = temp3;
+                            short shortValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out shortValue);
+                            result = shortValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.LONG:
-                            long temp4;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp4);
-                            result = (int)temp4;
+                            long longValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out longValue);
+                            result = (int)longValue;
                             return isPrimitive;
                     }
                 }
@@ -6243,17 +6243,17 @@ namespace Sysalin.FastInfoset
                     switch (_algorithmId)
                     {
                         case EncodingAlgorithmIndexes.DOUBLE:
-                            double temp1;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.doubleEncodingAlgorithm.TryReadDouble(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp1);
-                            result = (decimal)temp1;
+                            double doubleValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.doubleEncodingAlgorithm.TryReadDouble(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out doubleValue);
+                            result = (decimal)doubleValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.FLOAT:
-                            float temp2;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.floatEncodingAlgorithm.TryReadFloat(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp2);
-                            result = (decimal)temp2;
+                            float floatValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.floatEncodingAlgorithm.TryReadFloat(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out floatValue);
+                            result = (decimal)floatValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.INT:
-                            int temp3;
+                            int intValue;
                             int primitiveLength = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.GetPrimtiveLengthFromOctetLength(_algorithmDataLength);
                             if (primitiveLength == 4){ // This is decimal.
 									int[] bits = (int[])BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.DecodeFromBytes(_algorithmData, _algorithmDataOffset, _algorithmDataLength);
@@ -6261,19 +6261,19 @@ namespace Sysalin.FastInfoset
 									return true;
                             }
                             else{
-                            	isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp3);
-                            	result = (decimal)temp3;
+                            	isPrimitive = BuiltInEncodingAlgorithmFactory.intEncodingAlgorithm.TryReadInt32(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out intValue);
+                            	result = (decimal)intValue;
                             	return isPrimitive;
                             }
                         case EncodingAlgorithmIndexes.SHORT:
-                            short temp4;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp4);
-                            result = (decimal)temp4;
+                            short shortValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.shortEncodingAlgorithm.TryReadInt16(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out shortValue);
+                            result = (decimal)shortValue;
                             return isPrimitive;
                         case EncodingAlgorithmIndexes.LONG:
-                            long temp5;
-                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out temp5);
-                            result = (decimal)temp5;
+                            long longValue;
+                            isPrimitive = BuiltInEncodingAlgorithmFactory.longEncodingAlgorithm.TryReadInt64(_algorithmData, _algorithmDataOffset, _algorithmDataLength, out longValue);
+                            result = (decimal)longValue;
                             return isPrimitive;
                     }
                 }

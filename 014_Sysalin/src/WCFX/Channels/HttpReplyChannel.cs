@@ -479,16 +479,16 @@ namespace Sysalin.WCFX.Channels {
 		}
 
 		public bool EndTryReceiveRequest(IAsyncResult result, out RequestContext context) {
-			HttpRequestContext result2 = result as HttpRequestContext;
-			if (result2 == null) throw new ArgumentException();
+			HttpRequestContext requestContext = result as HttpRequestContext;
+			if (requestContext == null) throw new ArgumentException();
 			// Waits without limit; the timeout argument is not applied here.
-			bool flag = result2.End(-1);
+			bool completed = requestContext.End(-1);
 			// True with a null context means the wait ended with no message, as happens when the
 			// channel closes.
-			if (flag && result2.RequestMessage != null) {
-				context = result2;
+			if (completed && requestContext.RequestMessage != null) {
+				context = requestContext;
 			} else context = null;
-			return flag;
+			return completed;
 		}
 
 		public bool EndWaitForRequest(IAsyncResult result) {

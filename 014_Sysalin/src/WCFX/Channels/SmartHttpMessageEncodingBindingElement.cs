@@ -279,14 +279,14 @@ namespace Sysalin.WCFX.Channels
         /// </summary>
         internal string GetAcceptEncodingHeader()
         {
-            string str0;
+            string acceptEncodingHeader;
             if (this._compressionMode != SmartCompressionMode.None)
             {
-                str0 = ContentNegotiationContextFactory.GetAcceptEncodingHeader(this._compressionAlgorithms);
+                acceptEncodingHeader = ContentNegotiationContextFactory.GetAcceptEncodingHeader(this._compressionAlgorithms);
             }
             else
-                str0 = "";
-            return str0;
+                acceptEncodingHeader = "";
+            return acceptEncodingHeader;
         }
 
         /// <summary>
