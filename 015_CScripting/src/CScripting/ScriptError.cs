@@ -26,17 +26,17 @@ namespace CScripting
             // Each section starts at its lower bound, so 10000 maps to Script line 1 and
             // 50000 to ClassCode line 1. Line 1000 becomes
             // Declaration line 1, 10001 becomes Script line 2, 50001 becomes ClassCode line 2.
-            if (line >= 1000 && line < 10000)
+            if (line >= (int)CodePartClass.Declaration && line < (int)CodePartClass.Script)
             {
                 codePartClass = CodePartClass.Declaration;
                 return line - 999;
             }
-            if (line >= 10000 && line < 50000)
+            if (line >= (int)CodePartClass.Script && line < (int)CodePartClass.ClassCode)
             {
                 codePartClass = CodePartClass.Script;
                 return line - 9999;
             }
-            if (line >= 50000 && line <= 100000)
+            if (line >= (int)CodePartClass.ClassCode && line <= 100000)
             {
                 codePartClass = CodePartClass.ClassCode;
                 return line - 49999;
