@@ -1273,8 +1273,7 @@ namespace Sysalin.FastInfoset
                 Read();
                 return 0;
             }
-            int result = ReadContentAsBase64(buffer, index, count);
-            return result;
+            return ReadContentAsBase64(buffer, index, count);
         }
 
         public override int ReadElementContentAsBinHex(byte[] buffer, int index, int count)

@@ -217,8 +217,7 @@ namespace Sysalin.Utils
 
 		public override int WriteDouble(NxWriterBase writer, double value)
 		{
-			int val = WriteInt64(writer, DoubleToInt64(value));
-			return val;
+			return WriteInt64(writer, DoubleToInt64(value));
 		}
 
 		public override int WriteSingle(NxWriterBase writer, float value)

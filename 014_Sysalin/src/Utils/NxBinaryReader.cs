@@ -32,8 +32,7 @@ namespace Sysalin.Utils
 		/// </summary>
 		public override int ReadBytes(byte[] value, int offset, int maxSequenceLength)
 		{
-			int numRead = NxBinaryCodec.Codec.ReadBytes(this, ref value, offset, maxSequenceLength);
-			return numRead;
+			return NxBinaryCodec.Codec.ReadBytes(this, ref value, offset, maxSequenceLength);
 		}
 
 		public override double ReadDouble()

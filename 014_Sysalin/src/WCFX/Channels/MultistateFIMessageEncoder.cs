@@ -256,8 +256,7 @@ namespace Sysalin.WCFX.Channels
 
         private FiEncoderMessageReader NewFiEncoderReader()
         {
-            FiEncoderMessageReader retVal = new FiEncoderMessageReader(this, this._factory._readerQuotas);
-            return retVal;
+            return new FiEncoderMessageReader(this, this._factory._readerQuotas);
         }
 #endregion
 #endregion

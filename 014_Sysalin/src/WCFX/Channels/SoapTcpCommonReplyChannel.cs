@@ -174,8 +174,7 @@ namespace Sysalin.WCFX.Channels
         public IAsyncResult BeginReceiveRequest(TimeSpan timeout, AsyncCallback callback, object state)
         {
             ThrowIfDisposedOrNotOpen();
-            IAsyncResult iar = _messageReader.BeginReceive(timeout, callback, state);
-            return iar;
+            return _messageReader.BeginReceive(timeout, callback, state);
         }
 
         public IAsyncResult BeginReceiveRequest(AsyncCallback callback, object state)
@@ -186,8 +185,7 @@ namespace Sysalin.WCFX.Channels
         public IAsyncResult BeginTryReceiveRequest(TimeSpan timeout, AsyncCallback callback, object state)
         {
             ThrowIfDisposedOrNotOpen();
-            IAsyncResult iar = _messageReader.BeginTryReceive(timeout, callback, state);
-            return iar;
+            return _messageReader.BeginTryReceive(timeout, callback, state);
         }
 
         public IAsyncResult BeginWaitForRequest(TimeSpan timeout, AsyncCallback callback, object state)

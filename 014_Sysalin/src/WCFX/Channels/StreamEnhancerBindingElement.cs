@@ -105,14 +105,12 @@ namespace Sysalin.WCFX.Channels {
                 // The surrogate adds itself to the binding parameters so that the transport finds
                 // it and builds its encoder from it instead of the inner element's.
                 context.BindingParameters.Add( this );
-                bool result = _innerMessageEncodingBindingElement.CanBuildChannelFactory<TChannel>( context );
-                return result;
+                return _innerMessageEncodingBindingElement.CanBuildChannelFactory<TChannel>( context );
             }
 
             public override bool CanBuildChannelListener<TChannel>( BindingContext context ) {
                 context.BindingParameters.Add( this );
-                bool result = _innerMessageEncodingBindingElement.CanBuildChannelListener<TChannel>( context );
-                return result;
+                return _innerMessageEncodingBindingElement.CanBuildChannelListener<TChannel>( context );
             }
 
             public override IChannelFactory<TChannel> BuildChannelFactory<TChannel>( BindingContext context ) {

@@ -77,8 +77,7 @@ namespace Sysalin.WCFX.Channels
             AsyncRequestResult res = (AsyncRequestResult)result;
             // Clears the stored request, response, callback and state whether End succeeds or
             // throws; a failure here aborts every pending request, not just this one.
-            Message message = res.EndRequestAndClear();
-            return message;
+            return res.EndRequestAndClear();
         }
 
         public EndpointAddress RemoteAddress

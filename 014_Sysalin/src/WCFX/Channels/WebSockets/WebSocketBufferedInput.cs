@@ -76,8 +76,7 @@ namespace Sysalin.WCFX.Channels.WebSockets
             {
                 // The encoder is passed the buffer manager so the pooled buffer can go back once
                 // the message has been read.
-                Message msg = _messageEncoder.ReadMessage(bufferedMessage, _bufferManager);
-                return msg;
+                return _messageEncoder.ReadMessage(bufferedMessage, _bufferManager);
             }
             catch
             {
