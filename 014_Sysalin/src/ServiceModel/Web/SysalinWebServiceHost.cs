@@ -50,12 +50,12 @@ namespace Sysalin.ServiceModel.Web
           {
             // The stock web behaviour is swapped for the relay one, keeping its default body style
             // and formats.
-            WebHttpBehavior hb = endpoint.Behaviors.Remove<WebHttpBehavior>();
-            SysalinWebRelayHttpBehavior hb2 = new SysalinWebRelayHttpBehavior();
-            hb2.DefaultBodyStyle = hb.DefaultBodyStyle;
-            hb2.DefaultOutgoingRequestFormat = hb.DefaultOutgoingRequestFormat;
-            hb2.DefaultOutgoingResponseFormat = hb.DefaultOutgoingResponseFormat;
-            endpoint.Behaviors.Add(hb2);
+            WebHttpBehavior webBehavior = endpoint.Behaviors.Remove<WebHttpBehavior>();
+            SysalinWebRelayHttpBehavior relayBehavior = new SysalinWebRelayHttpBehavior();
+            relayBehavior.DefaultBodyStyle = webBehavior.DefaultBodyStyle;
+            relayBehavior.DefaultOutgoingRequestFormat = webBehavior.DefaultOutgoingRequestFormat;
+            relayBehavior.DefaultOutgoingResponseFormat = webBehavior.DefaultOutgoingResponseFormat;
+            endpoint.Behaviors.Add(relayBehavior);
           }
 
           WebMessageEncodingBindingElement wbe = cb.Elements.Find<WebMessageEncodingBindingElement>();

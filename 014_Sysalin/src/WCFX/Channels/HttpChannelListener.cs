@@ -123,17 +123,17 @@ namespace Sysalin.WCFX.Channels {
 			// Content negotiation is optional. Without it the alternative encodings stay null and
 			// the compression defaults set above apply: DeflateGZip, mode None, threshold 0, level
 			// 3.
-			ContentNegotiationBindingElement element2 = context.BindingParameters.Remove<ContentNegotiationBindingElement>();
-			if(element2 != null) {
+			ContentNegotiationBindingElement contentNegotiation = context.BindingParameters.Remove<ContentNegotiationBindingElement>();
+			if(contentNegotiation != null) {
 				// The encodings are cloned before their message version is overwritten, so the
 				// element's own collection is left as configured.
-				this._messageEncodingSet = (MessageEncodingBindingElementCollection) element2.MessageEncodings.Clone();
+				this._messageEncodingSet = (MessageEncodingBindingElementCollection) contentNegotiation.MessageEncodings.Clone();
 				if (messageEncodingBindingElement != null)
 					this._messageEncodingSet.SetMessageVersion(messageEncodingBindingElement.MessageVersion);
-				this._compressionMode = element2.CompressionMode;
-				this._compressionThreshold = element2.CompressionThreshold;
-				this._compressionLevel = element2.CompressionLevel;
-				this._compressionAlgorithms = element2.CompressionAlgorithms;
+				this._compressionMode = contentNegotiation.CompressionMode;
+				this._compressionThreshold = contentNegotiation.CompressionThreshold;
+				this._compressionLevel = contentNegotiation.CompressionLevel;
+				this._compressionAlgorithms = contentNegotiation.CompressionAlgorithms;
 			} else {
 				this._messageEncodingSet = null;
 			}

@@ -259,15 +259,15 @@ namespace Sysalin.WCFX.Channels {
 				}
 			}
 			connectionContext.BeginWriteTimeout(DefaultSendTimeout);
-			HttpResponseWriter writer2 = connectionContext.TakeResponseWriter();
-			writer2.WriteStatusLine(200, "OK");
-			writer2.WriteHeaderLine("Server", "WCFX");
-			writer2.WriteHeaderLine("Content-Type", "text/xml; charset=utf-8");
-			writer2.WriteHeaderLine("Connection", "close");
-			writer2.Context._keepAlive = false;
+			HttpResponseWriter responseWriter = connectionContext.TakeResponseWriter();
+			responseWriter.WriteStatusLine(200, "OK");
+			responseWriter.WriteHeaderLine("Server", "WCFX");
+			responseWriter.WriteHeaderLine("Content-Type", "text/xml; charset=utf-8");
+			responseWriter.WriteHeaderLine("Connection", "close");
+			responseWriter.Context._keepAlive = false;
 			// GetBuffer may be longer than the data, so only ms.Length bytes are sent.
-			writer2.WriteContent(ms.GetBuffer(), 0, (int)ms.Length);
-			writer2.Close();
+			responseWriter.WriteContent(ms.GetBuffer(), 0, (int)ms.Length);
+			responseWriter.Close();
 			connectionContext.EndWriteTimeout();
 		}
 		#endregion

@@ -69,21 +69,21 @@ namespace Sysalin.WCFX.Channels
 			// Removing these elements from the binding parameters means they are consumed by this
 			// transport. With no encoding element, text encoding with SOAP 1.2 and WS-Addressing
 			// 1.0 is used.
-			MessageEncodingBindingElement mbe1 = context.BindingParameters.Remove<MessageEncodingBindingElement>();
-			if (mbe1 == null)
+			MessageEncodingBindingElement encodingElement = context.BindingParameters.Remove<MessageEncodingBindingElement>();
+			if (encodingElement == null)
 			{
-				mbe1 = new TextMessageEncodingBindingElement();
-				mbe1.MessageVersion = MessageVersion.Soap12WSAddressing10;
+				encodingElement = new TextMessageEncodingBindingElement();
+				encodingElement.MessageVersion = MessageVersion.Soap12WSAddressing10;
 			}
-			_messageEncoderFactory = mbe1.CreateMessageEncoderFactory();
+			_messageEncoderFactory = encodingElement.CreateMessageEncoderFactory();
 			ContentNegotiationBindingElement cne = context.BindingParameters.Remove<ContentNegotiationBindingElement>();
 			if (cne != null)
 			{
 				// The negotiation encoders are cloned, so setting their message version does not
 				// change the binding's collection.
 				_messageEncodingSet = (MessageEncodingBindingElementCollection)cne.MessageEncodings.Clone();
-				if (mbe1 != null)
-					_messageEncodingSet.SetMessageVersion(mbe1.MessageVersion);
+				if (encodingElement != null)
+					_messageEncodingSet.SetMessageVersion(encodingElement.MessageVersion);
 				_messageEncodingMode = cne.MessageEncodingMode;
 				_compressionMode = cne.CompressionMode;
 				_thrashold = cne.CompressionThreshold;
