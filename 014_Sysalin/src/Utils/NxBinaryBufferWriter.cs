@@ -89,8 +89,7 @@ namespace Sysalin.Utils
 			// A zero-length write returns 0 without touching the stream.
 			if (count == 0)
 			{
-				int ret = 0;
-				return ret;
+				return 0;
 			}
 
 			try
