@@ -49,7 +49,7 @@ namespace Telbezo.PalSharp
         public event dExecuteActivity EndExecuteActivity;
 
         /// <summary>
-        /// Script code is numbered from 10000 upward (see GetScriptFromFromStackTrace), so
+        /// Script code is numbered from 10000 upward (see GetScriptFrameFromStackTrace), so
         /// subtracting 9999 gives a 1-based script line. For example, GlobalLine 10012 gives
         /// ScriptLine 13.
         /// </summary>
@@ -424,7 +424,7 @@ namespace Telbezo.PalSharp
 
             // Records the script line of the current call so OnDebug listeners and ScriptLine see
             // where the script is.
-            var sourceLine = GetScriptFromFromStackTrace();
+            var sourceLine = GetScriptFrameFromStackTrace();
             if (sourceLine != null)
                 GlobalLine = sourceLine.GetFileLineNumber();
 
@@ -693,7 +693,7 @@ namespace Telbezo.PalSharp
             if (!PAL3Services.Session.Validate(activity, out messages))
             {
                 // Get the Current line (The LineNo of the Activity construction)
-                var stackLine = GetScriptFromFromStackTrace();
+                var stackLine = GetScriptFrameFromStackTrace();
                 GlobalLine = stackLine.GetFileLineNumber();
 
                 var exception = new ScriptException(activity.Name + " validation Error.")
@@ -739,7 +739,7 @@ namespace Telbezo.PalSharp
         /// matches, it returns frame 0, which is this method itself, so callers always get a
         /// non-null frame.
         /// </summary>
-        private StackFrame GetScriptFromFromStackTrace()
+        private StackFrame GetScriptFrameFromStackTrace()
         {
             // The true argument is needed for file and line information; without it
             // GetFileLineNumber returns 0 and no frame would match.
