@@ -271,7 +271,7 @@ namespace Sysalin.Utils
 			// Encode the length, following by the string bytes.
 			if (buffer != null)
 			{
-				charBytes = (int)buffer.Length;
+				charBytes = buffer.Length;
 				inx = Codec.WriteMBInt(writer, (int)(charBytes));
 				if (inx <= 0)
 				{
