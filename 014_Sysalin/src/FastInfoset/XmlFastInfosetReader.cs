@@ -3406,11 +3406,11 @@ namespace Sysalin.FastInfoset
                 // Peak first byte to force read from stream
                 peak();
 
-                int base_Renamed_Field = _octetBufferOffset;
+                int headerStart = _octetBufferOffset;
                 _octetBufferLength = EncodingConstants.BINARY_HEADER.Length;
                 ensureOctetBufferSize();
                 _octetBufferOffset += _octetBufferLength;
-                if (_octetBuffer[base_Renamed_Field] != EncodingConstants.BINARY_HEADER[0] || _octetBuffer[base_Renamed_Field + 1] != EncodingConstants.BINARY_HEADER[1] || _octetBuffer[base_Renamed_Field + 2] != EncodingConstants.BINARY_HEADER[2] || _octetBuffer[base_Renamed_Field + 3] != EncodingConstants.BINARY_HEADER[3])
+                if (_octetBuffer[headerStart] != EncodingConstants.BINARY_HEADER[0] || _octetBuffer[headerStart + 1] != EncodingConstants.BINARY_HEADER[1] || _octetBuffer[headerStart + 2] != EncodingConstants.BINARY_HEADER[2] || _octetBuffer[headerStart + 3] != EncodingConstants.BINARY_HEADER[3])
                 {
                     for (int i = 0; i < EncodingConstants.XML_DECLARATION_VALUES.Length; i++)
                     {
@@ -4415,31 +4415,31 @@ namespace Sysalin.FastInfoset
 
                     _currentNamespaceAIIsEnd = 0;
 
-                    int b_Renamed_Field = read();
+                    int b = read();
 
-                    switch (DecoderStateTables.EII[b_Renamed_Field])
+                    switch (DecoderStateTables.EII[b])
                     {
                         case DecoderStateTables.EII_INDEX_SMALL:
-                            processEII(_elementNameTable._array[b_Renamed_Field], false);
+                            processEII(_elementNameTable._array[b], false);
                             return _eventType;
                         case DecoderStateTables.EII_INDEX_SMALL_W_ATTRIBUTES:
-                            processEII(_elementNameTable._array[b_Renamed_Field & 0x1F], true);
+                            processEII(_elementNameTable._array[b & 0x1F], true);
                             return _eventType;
                         case DecoderStateTables.EII_INDEX_MEDIUM:
-                            processEII(processEIIIndexMedium(b_Renamed_Field), ((b_Renamed_Field & 0x40) > 0));
+                            processEII(processEIIIndexMedium(b), ((b & 0x40) > 0));
                             return _eventType;
                         case DecoderStateTables.EII_INDEX_LARGE:
-                            processEII(processEIIIndexLarge(b_Renamed_Field), ((b_Renamed_Field & 0x40) > 0));
+                            processEII(processEIIIndexLarge(b), ((b & 0x40) > 0));
                             return _eventType;
                         case DecoderStateTables.EII_LITERAL:
                             {
-                                QualifiedName q = processLiteralQualifiedName((b_Renamed_Field & 0x03));
+                                QualifiedName q = processLiteralQualifiedName((b & 0x03));
                                 _elementNameTable.Add(q);
-                                processEII(q, ((b_Renamed_Field & 0x40) > 0));
+                                processEII(q, ((b & 0x40) > 0));
                                 return _eventType;
                             }
                         case DecoderStateTables.EII_NAMESPACES:
-                            processEIIWithNamespaces(((b_Renamed_Field & 0x40) > 0));
+                            processEIIWithNamespaces(((b & 0x40) > 0));
                             return _eventType;
                         case DecoderStateTables.TERMINATOR_DOUBLE:
                             if (_stackCount != -1)
@@ -4472,34 +4472,34 @@ namespace Sysalin.FastInfoset
                                 return _eventType = END_DOCUMENT;
                             }
                         case DecoderStateTables.CII_UTF8_SMALL_LENGTH:
-                            _octetBufferLength = (b_Renamed_Field & 0x01) + 1;
-                            decodeUtf8StringContent(b_Renamed_Field);
+                            _octetBufferLength = (b & 0x01) + 1;
+                            decodeUtf8StringContent(b);
                             return _eventType = CHARACTERS;
                         case DecoderStateTables.CII_UTF8_MEDIUM_LENGTH:
                             _octetBufferLength = read() + 3;
-                            decodeUtf8StringContent(b_Renamed_Field);
+                            decodeUtf8StringContent(b);
                             return _eventType = CHARACTERS;
                         case DecoderStateTables.CII_UTF8_LARGE_LENGTH:
                             {
                                 int i = (read() << 24) | (read() << 16) | (read() << 8) | read();
                                 _octetBufferLength = i + 259;
-                                decodeUtf8StringContent(b_Renamed_Field);
+                                decodeUtf8StringContent(b);
                                 return _eventType = CHARACTERS;
                             }
                         case DecoderStateTables.CII_UTF16_SMALL_LENGTH:
-                            processUTF16Small(b_Renamed_Field);
+                            processUTF16Small(b);
                             return _eventType;
                         case DecoderStateTables.CII_UTF16_MEDIUM_LENGTH:
-                            processUTF16Medium(b_Renamed_Field);
+                            processUTF16Medium(b);
                             return _eventType;
                         case DecoderStateTables.CII_UTF16_LARGE_LENGTH:
-                            processUTF16Large(b_Renamed_Field);
+                            processUTF16Large(b);
                             return _eventType;
                         case DecoderStateTables.CII_RA:
                             {
-                                bool addToTable = (b_Renamed_Field & 0x10) > 0;
+                                bool addToTable = (b & 0x10) > 0;
 
-                                _identifier = ((b_Renamed_Field & 0x02) << 6);
+                                _identifier = ((b & 0x02) << 6);
                                 int b2 = read();
                                 _identifier |= (b2 & 0xFC) >> 2;
 
@@ -4518,9 +4518,9 @@ namespace Sysalin.FastInfoset
                             }
                         case DecoderStateTables.CII_EA:
                             {
-                                bool addToTable = (b_Renamed_Field & 0x10) > 0;
+                                bool addToTable = (b & 0x10) > 0;
 
-                                _algorithmId = ((b_Renamed_Field & 0x02) << 6);
+                                _algorithmId = ((b & 0x02) << 6);
                                 int b2 = read();
                                 _algorithmId |= (b2 & 0xFC) >> 2;
 
@@ -4543,7 +4543,7 @@ namespace Sysalin.FastInfoset
                             }
                         case DecoderStateTables.CII_INDEX_SMALL:
                             {
-                                int i = b_Renamed_Field & 0x0F;
+                                int i = b & 0x0F;
                                 _characters = _characterContentChunkTable._array;
                                 _charactersOffset = _characterContentChunkTable._offset[i];
                                 _charactersLength = _characterContentChunkTable._length[i];
@@ -4553,7 +4553,7 @@ namespace Sysalin.FastInfoset
                             }
                         case DecoderStateTables.CII_INDEX_MEDIUM:
                             {
-                                int i = ((b_Renamed_Field & 0x03) << 8 | read()) + 16;
+                                int i = ((b & 0x03) << 8 | read()) + 16;
                                 _characters = _characterContentChunkTable._array;
                                 _charactersOffset = _characterContentChunkTable._offset[i];
                                 _charactersLength = _characterContentChunkTable._length[i];
@@ -4563,7 +4563,7 @@ namespace Sysalin.FastInfoset
                             }
                         case DecoderStateTables.CII_INDEX_LARGE_1:
                             {
-                                int i = ((b_Renamed_Field & 0x03) << 16 | read() << 8 | read()) + 1040;
+                                int i = ((b & 0x03) << 16 | read() << 8 | read()) + 1040;
                                 _characters = _characterContentChunkTable._array;
                                 _charactersOffset = _characterContentChunkTable._offset[i];
                                 _charactersLength = _characterContentChunkTable._length[i];
@@ -4589,15 +4589,15 @@ namespace Sysalin.FastInfoset
                             return _eventType;
                         case DecoderStateTables.DTD_II:
                             {
-                                processDTD(b_Renamed_Field);
+                                processDTD(b);
                                 return _eventType;
                             }
                         case DecoderStateTables.UNEXPANDED_ENTITY_REFERENCE_II:
                             {
                                 String entity_reference_name = decodeIdentifyingNonEmptyStringOnFirstBit(_v.otherNCName);
 
-                                String p = ((b_Renamed_Field & 0x02) > 0) ? decodeIdentifyingNonEmptyStringOnFirstBit(_v.otherURI) : "";
-                                String s = ((b_Renamed_Field & 0x01) > 0) ? decodeIdentifyingNonEmptyStringOnFirstBit(_v.otherURI) : "";
+                                String p = ((b & 0x02) > 0) ? decodeIdentifyingNonEmptyStringOnFirstBit(_v.otherURI) : "";
+                                String s = ((b & 0x01) > 0) ? decodeIdentifyingNonEmptyStringOnFirstBit(_v.otherURI) : "";
 
                                 return _eventType = ENTITY_REFERENCE;
                             }
@@ -4638,8 +4638,8 @@ namespace Sysalin.FastInfoset
                 else
                 {
                     int i = (b1 & 0x02) << 6;
-                    int b_Renamed_Field = peak(1);
-                    i |= (b_Renamed_Field & 0xFC) >> 2;
+                    int nextOctet = peak(1);
+                    i |= (nextOctet & 0xFC) >> 2;
                     if (i == (int)EncodingAlgorithmIndexes.BASE64)
                         return true;
                     return false;
