@@ -461,51 +461,51 @@ namespace Telbezo.Palplus.Resources {
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorConnected {
+        public static string ToolConfiguration_MessageStateConnected {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorConnected", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateConnected", resourceCulture);
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorConnecting {
+        public static string ToolConfiguration_MessageStateConnecting {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorConnecting", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateConnecting", resourceCulture);
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorConnectionFailed {
+        public static string ToolConfiguration_MessageStateConnectionFailed {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorConnectionFailed", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateConnectionFailed", resourceCulture);
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorHomedRobot {
+        public static string ToolConfiguration_MessageStateHomedRobot {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorHomedRobot", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateHomedRobot", resourceCulture);
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorHomingAxis {
+        public static string ToolConfiguration_MessageStateHomingAxis {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorHomingAxis", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateHomingAxis", resourceCulture);
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorMovingExchangePosition {
+        public static string ToolConfiguration_MessageStateMovingExchangePosition {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorMovingExchangePosition", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateMovingExchangePosition", resourceCulture);
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorMovingHome {
+        public static string ToolConfiguration_MessageStateMovingHome {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorMovingHome", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateMovingHome", resourceCulture);
             }
         }
         
-        public static string ToolConfiguration_MeselvaLorNotConnected {
+        public static string ToolConfiguration_MessageStateNotConnected {
             get {
-                return ResourceManager.GetString("ToolConfiguration_MeselvaLorNotConnected", resourceCulture);
+                return ResourceManager.GetString("ToolConfiguration_MessageStateNotConnected", resourceCulture);
             }
         }
         

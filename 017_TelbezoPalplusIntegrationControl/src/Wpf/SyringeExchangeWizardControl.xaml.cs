@@ -34,7 +34,7 @@ namespace Telbezo.Palplus.Integration.Controls.Wpf
             // against this view model from the start.
             DataContext = viewModel = new SyringeExchangeSourceViewModel();
             InitializeComponent();
-            viewModel.MeselvaLor = "";
+            viewModel.MessageState = "";
         }
 
 

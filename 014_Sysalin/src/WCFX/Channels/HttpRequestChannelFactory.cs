@@ -10,7 +10,6 @@ using System.ServiceModel.Description;
 using System.IO;
 using System.Diagnostics;
 using Sysalin.Utils;
-using MeselvaLor = System.ServiceModel.Channels.MessageState;
 namespace Sysalin.WCFX.Channels
 {
     class HttpRequestChannelFactory : ChannelFactoryBase<IRequestChannel>
@@ -590,7 +589,7 @@ namespace Sysalin.WCFX.Channels
                             // A message already written cannot be written again unless it is the
                             // saved copy, as happens in streamed mode. The channel faults here,
                             // because the request cannot be repeated.
-                            if (message.State == MeselvaLor.Written && !object.ReferenceEquals(SavedMessage, message))
+                            if (message.State == MessageState.Written && !object.ReferenceEquals(SavedMessage, message))
                             {
                                 Fault();
                                 throw new CommunicationException("Communication failed. Cannot resend message when in Streamed transfer mode.");
@@ -697,7 +696,7 @@ namespace Sysalin.WCFX.Channels
                 MessageEncoder messageEncoder;
                 PrepareWriteMessageHeader(writer, message, out messageEncoder, out contentEncoding);
                 if (!TryWriteSavedMessageContent(writer, messageEncoder, null, contentEncoding))
-                    if( message.State == MeselvaLor.Created )
+                    if( message.State == MessageState.Created )
                         WriteMessageContent(writer, message, messageEncoder, null, contentEncoding, false );
                 writer.Flush();
 

@@ -139,13 +139,13 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
 
         public string _status;
 
-        public string MeselvaLor
+        public string MessageState
         {
             get { return _status; }
             set
             {
                 _status = value;
-                OnPropertyChanged(() => MeselvaLor);
+                OnPropertyChanged(() => MessageState);
             }
         }
 
@@ -203,8 +203,8 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         internal bool connecting;
 
         /// <summary>
-        /// Connects on a thread pool thread so the UI stays responsive. MeselvaLor and IsBusy are
-        /// therefore set off the UI thread, and a failure is only reported through MeselvaLor,
+        /// Connects on a thread pool thread so the UI stays responsive. MessageState and IsBusy are
+        /// therefore set off the UI thread, and a failure is only reported through MessageState,
         /// never thrown.
         /// </summary>
         private void StartConnect()
@@ -217,18 +217,18 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             System.Threading.ThreadPool.QueueUserWorkItem(
                 o =>
                     {
-                        MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorConnecting;
+                        MessageState = ControlsResources.ToolConfiguration_MessageStateConnecting;
                         try
                         {
                             // Reset before Connect so the step-linking worker in
                             // SynchronizeFromModel blocks until this attempt finishes.
                             _connectionProcessWaitHandle.Reset();
                             Connect();
-                            MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorConnected;
+                            MessageState = ControlsResources.ToolConfiguration_MessageStateConnected;
                         }
                         catch (Exception exception)
                         {
-                            MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorConnectionFailed + exception.Message;
+                            MessageState = ControlsResources.ToolConfiguration_MessageStateConnectionFailed + exception.Message;
                         }
                         finally
                         {
@@ -459,7 +459,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         {
             if (!IsConnected)
             {
-                MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorNotConnected;
+                MessageState = ControlsResources.ToolConfiguration_MessageStateNotConnected;
                 return;
             }
 
@@ -522,7 +522,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         {
             if (!IsConnected)
             {
-                MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorNotConnected;
+                MessageState = ControlsResources.ToolConfiguration_MessageStateNotConnected;
                 return;
             }
 
@@ -544,12 +544,12 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
                     // position, then the flag is cleared so it is not homed twice.
                     if (isOnExchangePosition)
                     {
-                        MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorHomingAxis;
+                        MessageState = ControlsResources.ToolConfiguration_MessageStateHomingAxis;
                         session.EndExecuteActivity(session.BeginExecuteActivity(homeAxisUtility, null));
                         isOnExchangePosition = false;
                     }
 
-                    MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorMovingHome;
+                    MessageState = ControlsResources.ToolConfiguration_MessageStateMovingHome;
                     session.EndExecuteActivity(session.BeginExecuteActivity(robotUtility, null));
                 }
 
@@ -561,7 +561,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
             {
                 // Set even when homing throws, so the status can claim the robot is homed after a
                 // failure. The exception still propagates to the page activation handler.
-                MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorHomedRobot;
+                MessageState = ControlsResources.ToolConfiguration_MessageStateHomedRobot;
             }
         }
 
@@ -569,7 +569,7 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
         {
             if (!IsConnected)
             {
-                MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorNotConnected;
+                MessageState = ControlsResources.ToolConfiguration_MessageStateNotConnected;
                 return;
             }
 
@@ -580,12 +580,12 @@ namespace Telbezo.Palplus.Integration.Controls.ToolControls.ViewModel
 
             try
             {
-                MeselvaLor = ControlsResources.ToolConfiguration_MeselvaLorMovingExchangePosition;
+                MessageState = ControlsResources.ToolConfiguration_MessageStateMovingExchangePosition;
                 executor.ExecuteActivity(robotUtility, arm.Orientation, "Syringe Exchange Wizard");
             }
             finally
             {
-                MeselvaLor = "";
+                MessageState = "";
             }
             // Set only after the move returned without throwing, so a failed move never triggers
             // axis homing.

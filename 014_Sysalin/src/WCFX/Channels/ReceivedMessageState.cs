@@ -12,7 +12,7 @@ namespace Sysalin.WCFX.Channels {
 	/// Holds the state data of a received messsage, which helps us reuse the underlying Message handling
 	/// doing it this way avoids allocating numerous buffers per message.
 	/// </summary>
-	internal sealed class ReceivedMeselvaLor {
+	internal sealed class ReceivedMessageState {
 		#region Fields
 
 		internal MessageProperties _properties;
@@ -25,7 +25,7 @@ namespace Sysalin.WCFX.Channels {
 
 		#region Constructors
 
-		public ReceivedMeselvaLor() {
+		public ReceivedMessageState() {
 			_properties = new MessageProperties();
 			_unknownHeaders = new List<UnknownBufferedHeader>();
 			_knownHeaders = new Dictionary<string, BufferedHeader>();

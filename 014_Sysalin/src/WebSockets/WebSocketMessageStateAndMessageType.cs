@@ -1,6 +1,6 @@
 namespace Sysalin.WebSockets
 {
-	public enum WebSocketMeselvaLor
+	public enum WebSocketMessageState
 	{
 		/// <summary>
 		/// Members are listed in lifecycle order: Created, then Read, then Closed.
