@@ -1,8 +1,11 @@
+using System;
+
 namespace CalbeLorAdmin.MMCSnapIn
 {
 	/// <summary>
-	/// Handler for the event raised with an AuthentiCheckRequiredEventArgs; the sender is the
-	/// raising object.
+	/// Arguments of the AuthentiCheckRequired event; the event carries no data beyond its sender.
 	/// </summary>
-	public delegate void AuthentiCheckRequiredEventHandler(object sender, AuthentiCheckRequiredEventArgs args);
+	public class AuthentiCheckRequiredEventArgs : EventArgs
+	{
+	}
 }

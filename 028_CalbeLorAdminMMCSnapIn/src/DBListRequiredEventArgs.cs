@@ -1,8 +1,11 @@
+using System;
+
 namespace CalbeLorAdmin.MMCSnapIn
 {
 	/// <summary>
-	/// Handler for the event raised with a DBListRequiredEventArgs; the sender is the raising
-	/// object.
+	/// Arguments of the DBListRequired event; the event carries no data beyond its sender.
 	/// </summary>
-	public delegate void DBListRequiredEventHandler(object sender, DBListRequiredEventArgs args);
+	public class DBListRequiredEventArgs : EventArgs
+	{
+	}
 }
