@@ -89,23 +89,23 @@ namespace CalbeLorAdmin.MMCSnapIn
 		private void FillCmbIntervals()
 		{
 			AlertInterval item = new AlertInterval(txtres.Page_Alert_InvervalZeroMinutes, 0);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval30Minutes, 1800);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval1Hour, 3600);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval2Hours, 7200);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval4Hours, 14400);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval6Hours, 21600);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval12Hours, 43200);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval1Day, 86400);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 			item = new AlertInterval(txtres.Page_Alert_Interval1Week, 604800);
-			cmbInterval.Items.Add((object)item);
+			cmbInterval.Items.Add(item);
 		}
 
 		private void FillAlertPropertiesForm()
@@ -154,14 +154,13 @@ namespace CalbeLorAdmin.MMCSnapIn
 		private void SetIntervalValue()
 		{
 			int alertConfigurationPollingTimeInSec = alert.AlertConfigurationPollingTimeInSec;
-			int num = alertConfigurationPollingTimeInSec;
-			if (num == 604800)
+			if (alertConfigurationPollingTimeInSec == 604800)
 			{
 				cmbInterval.SelectedIndex = 8;
 			}
 			else
 			{
-				switch (num)
+				switch (alertConfigurationPollingTimeInSec)
 				{
 				case 0:
 					cmbInterval.SelectedIndex = 0;
@@ -191,7 +190,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 				// selected. Because it is not an AlertInterval, choosing it later does not change
 				// the row.
 				default:
-					cmbInterval.Items.Add((object)(alertConfigurationPollingTimeInSec.ToString() + " seconds"));
+					cmbInterval.Items.Add(alertConfigurationPollingTimeInSec.ToString() + " seconds");
 					break;
 				}
 			}

@@ -249,7 +249,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 
                 // Stored only after the sort returns, so a sort that throws leaves the column's
                 // recorded order unchanged.
-                sender_column.Tag = (object)keyvp;
+                sender_column.Tag = keyvp;
             }
             catch
             {
@@ -274,7 +274,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 
                 this.Coordinator.SortOrphanedUsers(keyvp);
 
-                sender_column.Tag = (object)keyvp;
+                sender_column.Tag = keyvp;
             }
             catch
             {
