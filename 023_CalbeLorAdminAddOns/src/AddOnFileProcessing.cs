@@ -79,9 +79,9 @@ namespace CalbeLorAdmin.AddOns
                         foreach (var ff in sdbx.Manifest.Files)
                         {
                             // restoring only in case it was not restored from other addOn/package
-                            for (int i2 = filesToRestore.Count - 1; i2 >= 0; i2--)
+                            for (int restoreIndex = filesToRestore.Count - 1; restoreIndex >= 0; restoreIndex--)
                             {
-                                if (filesToRestore[i2].Equal(ff))
+                                if (filesToRestore[restoreIndex].Equal(ff))
                                 {
                                     string filePath = AddOnFilenames.GetFilePathByType(CalbeLorAdmin.AdminAPI.ServerConfigHelper.CyraliaSite, sdbx.Manifest.IsCyraliaCoreComponent, ff, addOnGuid);
                                     // An empty path means the file type has no target location.
@@ -90,7 +90,7 @@ namespace CalbeLorAdmin.AddOns
                                     {
                                         SavePackageFile(sdbx, ff, filePath);
                                     }
-                                    filesToRestore.RemoveAt(i2);
+                                    filesToRestore.RemoveAt(restoreIndex);
                                     break;
                                 }
                             }
@@ -794,8 +794,8 @@ namespace CalbeLorAdmin.AddOns
                 }
 
                 // Add-in files of core components do not trigger the add-in rebuild.
-                var o = sdbx.Manifest.IsCyraliaCoreComponent && ff.Type == CalbeLorAdmin.ManifestSchema.FileType.AddInFile;
-                if (!o)
+                var isCoreAddInFile = sdbx.Manifest.IsCyraliaCoreComponent && ff.Type == CalbeLorAdmin.ManifestSchema.FileType.AddInFile;
+                if (!isCoreAddInFile)
                 {
                     if (!fileTypesProcessed.Contains(ff.Type))
                     {

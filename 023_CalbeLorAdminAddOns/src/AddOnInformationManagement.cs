@@ -159,9 +159,7 @@ namespace CalbeLorAdmin.AddOns {
         #endregion
 
         private static bool NoChildModelsExist(int id) {
-            bool foundChildModel = InformationManagement.IMCheckForChildModels(id);
-            bool notFoundChildModel = !foundChildModel;
-            return notFoundChildModel;
+            return !InformationManagement.IMCheckForChildModels(id);
         }
         #endregion
     }
