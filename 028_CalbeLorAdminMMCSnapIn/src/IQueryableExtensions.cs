@@ -20,18 +20,18 @@ namespace CalbeLorAdmin.MMCSnapIn
             Type type = typeof(T);
             var parameter = Expression.Parameter(type, "parameter");
             // use reflection (not ComponentModel) to mirror LINQ
-            Type pinfo = type.GetProperty(propertyName).PropertyType;
+            Type propertyType = type.GetProperty(propertyName).PropertyType;
 
             var orderByProperty = System.Linq.Expressions.Expression.PropertyOrField(parameter, propertyName);
             var lambda = System.Linq.Expressions.Expression.Lambda(orderByProperty, parameter);
 
-            Type tmp = typeof(Queryable);
+            Type queryableType = typeof(Queryable);
             // Every value other than Ascending, None included, sorts descending.
             string methodname = (sortOrder == SortOrder.Ascending) ? "OrderBy" : "OrderByDescending";
-            Type[] types = new Type[] { type, pinfo };
+            Type[] types = new Type[] { type, propertyType };
             // The lambda is quoted so it reaches the provider as an expression tree and not as a
             // compiled delegate.
-            var mce = Expression.Call(tmp, methodname, types, new Expression[] { items.Expression, Expression.Quote(lambda) });
+            var mce = Expression.Call(queryableType, methodname, types, new Expression[] { items.Expression, Expression.Quote(lambda) });
 
             return items.Provider.CreateQuery<T>(mce);
         }
