@@ -108,11 +108,11 @@ namespace CalbeLorAdmin.MMCSnapIn
 			rn.SubItemDisplayNames[4] = this.chbUserEnabled.Checked ? "Enabled" : "Disabled";
 			// Sub-item 0 holds the user ID as text; Convert.ToInt32 throws if it is not numeric.
 			int currUserID = Convert.ToInt32(rn.SubItemDisplayNames[0]);
-			UserList.tblUserRow tmp = this.ListView.Users.tblUser.FindByUserID(currUserID);
+			UserList.tblUserRow listRow = this.ListView.Users.tblUser.FindByUserID(currUserID);
 			this.ListView.RefreshContextMenuForSelectedNode();
 			// Copies the latest lock into the list view's row so later actions started from the
 			// list use the value this form last received.
-			tmp.OpLock = this.User.OpLock;
+			listRow.OpLock = this.User.OpLock;
 			rn.SubItemDisplayNames[5] = this.chbWebUser.Checked ? "Yes" : "No";
 		}
 
@@ -161,22 +161,22 @@ namespace CalbeLorAdmin.MMCSnapIn
 			UserForEdit.tblUserRow tmp = this.user.tblUser.FindByUserID(this.User.UserID);
 			// The row holds the flags as 0 or 1, so only a flag that differs from its checkbox is
 			// sent to the server.
-			int dummyChbCanEditRoles = (this.chbCanEditRoles.Checked ? 1 : 0);
-			if (this.User.UserCanEditRoles != dummyChbCanEditRoles)
+			int canEditRoles = (this.chbCanEditRoles.Checked ? 1 : 0);
+			if (this.User.UserCanEditRoles != canEditRoles)
 			{
-				if (SrvcAcc.UserChangeCanEditRolesFlag(this, this.User.UserID, dummyChbCanEditRoles, this.User.OpLock, out li)) return true;
+				if (SrvcAcc.UserChangeCanEditRolesFlag(this, this.User.UserID, canEditRoles, this.User.OpLock, out li)) return true;
 			}
 			this.User.OpLock = li.OpLock;
-			int dummyCbCanEditWorkspaces = (this.cbCanEditWorkspaces.Checked ? 1 : 0);
-			if (this.User.UserCanEditWorkspaces != dummyCbCanEditWorkspaces)
+			int canEditWorkspaces = (this.cbCanEditWorkspaces.Checked ? 1 : 0);
+			if (this.User.UserCanEditWorkspaces != canEditWorkspaces)
 			{
-				if (SrvcAcc.UserChangeCanEditWorkspacesFlag(this, this.User.UserID, dummyCbCanEditWorkspaces, this.User.OpLock, out li)) return true;
+				if (SrvcAcc.UserChangeCanEditWorkspacesFlag(this, this.User.UserID, canEditWorkspaces, this.User.OpLock, out li)) return true;
 			}
 			this.User.OpLock = li.OpLock;
-			short dummyReceiveNotificationsByEmail = (short)(this.cbReceiveNotificationsByEmail.Checked ? 1 : 0);
-			if (this.User.ReceiveEmailNotifications != dummyReceiveNotificationsByEmail)
+			short receiveNotificationsByEmail = (short)(this.cbReceiveNotificationsByEmail.Checked ? 1 : 0);
+			if (this.User.ReceiveEmailNotifications != receiveNotificationsByEmail)
 			{
-				if (SrvcAcc.UserReceiveEmailNotificationsFlag(this, this.User.UserID, dummyReceiveNotificationsByEmail, this.User.OpLock, out li)) return true;
+				if (SrvcAcc.UserReceiveEmailNotificationsFlag(this, this.User.UserID, receiveNotificationsByEmail, this.User.OpLock, out li)) return true;
 			}
 
 			this.User.OpLock = li.OpLock;
