@@ -151,13 +151,13 @@ namespace CalbeLorAdmin.MMCSnapIn
       // consistent.
       changed = changedServOrDB = false;
 
-      bool r = UpdateServer();
-      if (r)
+      bool updated = UpdateServer();
+      if (updated)
       {
           PropPage.Dirty = false;
           changed = changedServOrDB = true;
       }
-      return r;
+      return updated;
     }
 
     public bool OnApply()
@@ -173,13 +173,13 @@ namespace CalbeLorAdmin.MMCSnapIn
       // The log viewer  seems to make this method get called twice.
       changedServOrDB = false;
 
-      bool r = UpdateServer();
-      if (r)
+      bool updated = UpdateServer();
+      if (updated)
       {
           PropPage.Dirty = false;
           changedServOrDB = true;
       }
-      return r;
+      return updated;
     }
 
     /// <summary>
