@@ -26,20 +26,20 @@ namespace CalbeLorAdmin.MMCSnapIn
         /// </summary>
         public override void Save()
         {
-            ParametersList o = new ParametersList();
+            ParametersList changedParameters = new ParametersList();
             foreach (ParameterItem item in parameters.Values)
             {
                 if (item.Modified)
                 {
-                    ParametersList.tblParametersRow oparam = (ParametersList.tblParametersRow)o.tblParameters.NewtblParametersRow();
+                    ParametersList.tblParametersRow oparam = changedParameters.tblParameters.NewtblParametersRow();
                     oparam.ParameterName = item.ParameterName;
                     oparam.ParameterValue = item.ParameterValue;
-                    o.tblParameters.AddtblParametersRow(oparam);
+                    changedParameters.tblParameters.AddtblParametersRow(oparam);
                 }
             }
-            if (o.tblParameters.Rows.Count > 0)
+            if (changedParameters.tblParameters.Rows.Count > 0)
             {
-                SrvcAcc.ParametersUpdate(null, o);
+                SrvcAcc.ParametersUpdate(null, changedParameters);
             }
         }
 
