@@ -217,7 +217,7 @@ namespace CalbeLorAdmin.SAA.SiteExtensibility
 					componentExtensionRow.ComponentInstalledVersionBuild = newInstalledVersion.Build;
 					// This is local time, not UTC.
 					componentExtensionRow.ComponentLastUpdate = DateTime.Now;
-					int r = extensionToRun.DatabaseId;
+					int extensionId = extensionToRun.DatabaseId;
 					// A positive id means the row was already read from the database, so it is
 					// updated. Otherwise a new row is added and its id is kept.
 					if (extensionToRun.DatabaseId > 0)
@@ -226,11 +226,11 @@ namespace CalbeLorAdmin.SAA.SiteExtensibility
 					}
 					else
 					{
-						r = SiteExtensionsDB.ExtensionAdd(componentExtensionRow).Id;
+						extensionId = SiteExtensionsDB.ExtensionAdd(componentExtensionRow).Id;
 					}
 					// Writing the id back means a second run on the same object updates the row
 					// instead of adding another.
-					extensionToRun.DatabaseId = r;
+					extensionToRun.DatabaseId = extensionId;
 					extensionToRun.InstalledVersion.Major = newInstalledVersion.Major;
 					extensionToRun.InstalledVersion.Minor = newInstalledVersion.Minor;
 					extensionToRun.InstalledVersion.Build = newInstalledVersion.Build;
