@@ -76,7 +76,7 @@ namespace CalbeLorAdmin.UserPreferences
                         var keysVar = from t in keys select t;
 
                         // Protect against an accidental match with a USERID=-1
-                        List<UserPreferences> kl = (from us in userprefModel.UserPreferences
+                        List<UserPreferences> matches = (from us in userprefModel.UserPreferences
                                                     where keysVar.Contains(us.PreferencesKey) && (us.UserID == sessionInfo.UserID || us.UserID == -1)
                                                     orderby us.UserID descending
                                                     select new UserPreferences
@@ -89,7 +89,7 @@ namespace CalbeLorAdmin.UserPreferences
                         // The query orders by UserID descending, so each key's user row (real IDs
                         // above -1) precedes its -1 default; keeping the first per key keeps the
                         // user's own entry.
-                        pref = RemoveDuplicateSetting(kl);
+                        pref = RemoveDuplicateSetting(matches);
                     }
                 }
             }
@@ -105,7 +105,7 @@ namespace CalbeLorAdmin.UserPreferences
         /// </summary>
         private List<UserPreferences> RemoveDuplicateSetting(List<UserPreferences> prefs)
         {
-            List<UserPreferences> srcLi = new List<UserPreferences>();
+            List<UserPreferences> firstPerKey = new List<UserPreferences>();
             List<string> matchKeys = new List<string>();
 
             foreach (UserPreferences t in prefs)
@@ -115,11 +115,11 @@ namespace CalbeLorAdmin.UserPreferences
                 if (!matchKeys.Contains(t.PreferencesKey))
                 {
                     matchKeys.Add(t.PreferencesKey);
-                    srcLi.Add(t);
+                    firstPerKey.Add(t);
                 }
             }
 
-            return srcLi;
+            return firstPerKey;
         }
        
         /// <summary>
