@@ -275,8 +275,8 @@ namespace CalbeLorAdmin.MMCSnapIn
             {
                 foreach (ResultNode result in this.SelectedNodes)
                 {
-                    actions.Add(new Microsoft.ManagementConsole.Action("Update Settings", "Update Settings", 24, "UpdateDetails"));
-                    actions.Add(new Microsoft.ManagementConsole.Action("Complete Integration", "Complete Integration", 15, "CompleteIntegration"));
+                    actions.Add(new Microsoft.ManagementConsole.Action("Update Settings", "Update Settings", (int)IconEnumeration.Update, "UpdateDetails"));
+                    actions.Add(new Microsoft.ManagementConsole.Action("Complete Integration", "Complete Integration", (int)IconEnumeration.Connection, "CompleteIntegration"));
                 }
             }
             catch

@@ -94,15 +94,15 @@ namespace CalbeLorAdmin.MMCSnapIn
 		public void UpdateList(ResultNode rn)
 		{
 			// A disabled account takes the disabled image even when the user is an administrator.
-			rn.ImageIndex = 6;
+			rn.ImageIndex = (int)IconEnumeration.User;
 			if (!this.chbUserEnabled.Checked)
 			{
-				rn.ImageIndex = 19;
+				rn.ImageIndex = (int)IconEnumeration.UserDisabled;
 			}
 			else
 			{
 				if (User.IsAdministrator == 1)
-					rn.ImageIndex = 63;
+					rn.ImageIndex = (int)IconEnumeration.AdminUser;
 			}
 
 			rn.SubItemDisplayNames[4] = this.chbUserEnabled.Checked ? "Enabled" : "Disabled";
