@@ -110,8 +110,8 @@ namespace CalbeLorAdmin.AddOns
             {
                 return null;
             }
-            var tr = new MemoryStream(ar.AddOnSDBX);
-            return new CalbeLorAdmin.AddOnPackager.AddOnFile(tr);
+            var packageStream = new MemoryStream(ar.AddOnSDBX);
+            return new CalbeLorAdmin.AddOnPackager.AddOnFile(packageStream);
         }
         /// <summary>
         /// Rebuilds the navigation items from the base menu plus the menu setup files of every
