@@ -252,33 +252,33 @@ namespace CalbeLorAdmin.AddOns
                         // reported.
                         foreach (int id in manifests.Keys)
                         {
-                            Manifest m2 = manifests[id];
-                            if (m2.Guid == ap.Guid)
+                            Manifest installedManifest = manifests[id];
+                            if (installedManifest.Guid == ap.Guid)
                             {
-                                bool versionmtch = false;
+                                bool versionMatched = false;
                                 if (ap.Versions != null)
                                 {
-                                    foreach (string v2 in ap.Versions)
+                                    foreach (string requiredVersion in ap.Versions)
                                     {
-                                        if (CompareRequiredVersion(v2, m2.Version, true))
+                                        if (CompareRequiredVersion(requiredVersion, installedManifest.Version, true))
                                         {
-                                            versionmtch = true;
+                                            versionMatched = true;
                                             break;
                                         }
                                     }
                                 }
 
-                                if (!versionmtch)
+                                if (!versionMatched)
                                 {
-                                    RequirementConflicts.RequiresRow dr2 = conflicts.Requires.NewRequiresRow();
-                                    dr2.ReqConflictVersionFound = PrepareRequiredVersion(m2.Version, true);
-                                    dr2.ReqConflictAddOnGuid = m2.Guid;
-                                    dr2.ReqConflictAddOnTitle = m2.Name;
-                                    dr2.ReqConflictConflictedWith = id;
+                                    RequirementConflicts.RequiresRow requiresRow = conflicts.Requires.NewRequiresRow();
+                                    requiresRow.ReqConflictVersionFound = PrepareRequiredVersion(installedManifest.Version, true);
+                                    requiresRow.ReqConflictAddOnGuid = installedManifest.Guid;
+                                    requiresRow.ReqConflictAddOnTitle = installedManifest.Name;
+                                    requiresRow.ReqConflictConflictedWith = id;
                                     // An installed add-on that declares no versions always counts
                                     // as a mismatch, and ap.Versions is then null here.
-                                    dr2.ReqConflictVersions = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
-                                    conflicts.Requires.AddRequiresRow(dr2);
+                                    requiresRow.ReqConflictVersions = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
+                                    conflicts.Requires.AddRequiresRow(requiresRow);
                                 }
                             }
                         }
@@ -300,28 +300,28 @@ namespace CalbeLorAdmin.AddOns
             {
                 foreach (int id in manifests.Keys)
                 {
-                    Manifest m2 = manifests[id];
+                    Manifest dependentManifest = manifests[id];
                     // Stored manifests without a RequiresApplications list depend on nothing and
                     // are skipped.
-                    if (m2.RequiresApplications == null)
+                    if (dependentManifest.RequiresApplications == null)
                         continue;
-                    foreach (Dependency ap in m2.RequiresApplications)
+                    foreach (Dependency ap in dependentManifest.RequiresApplications)
                     {
                         if (ap.Type != DependencyType.Platform)
                         {
                             if (ap.Guid == m.Guid)
                             {
-                                RequirementConflicts.RequiresRow dr2 = conflicts.Requires.NewRequiresRow();
-                                dr2.ReqConflictAddOnGuid = m2.Guid;
-                                dr2.ReqConflictAddOnTitle = m2.Name;
-                                dr2.ReqConflictAllowed = ADDON_CONFLICT_NOT_ALLOW;
-                                dr2.ReqConflictConflictedWith = id;
+                                RequirementConflicts.RequiresRow requiresRow = conflicts.Requires.NewRequiresRow();
+                                requiresRow.ReqConflictAddOnGuid = dependentManifest.Guid;
+                                requiresRow.ReqConflictAddOnTitle = dependentManifest.Name;
+                                requiresRow.ReqConflictAllowed = ADDON_CONFLICT_NOT_ALLOW;
+                                requiresRow.ReqConflictConflictedWith = id;
                                 // VersionFound and Versions both take the dependent add-on's
                                 // required versions, because the version being removed is not
                                 // looked up here.
-                                dr2.ReqConflictVersionFound = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
-                                dr2.ReqConflictVersions = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
-                                conflicts.Requires.AddRequiresRow(dr2);
+                                requiresRow.ReqConflictVersionFound = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
+                                requiresRow.ReqConflictVersions = ap.Versions != null ? string.Join("; ", ap.Versions.ToArray()) : string.Empty;
+                                conflicts.Requires.AddRequiresRow(requiresRow);
                             }
                         }
                     }
