@@ -124,8 +124,8 @@ namespace CalbeLorAdmin.AddOns {
                 // Models are walked in reverse manifest order so that children listed after their
                 // parents are deleted before those parents.
                 for (int i = m.DataModels.Count - 1; i >= 0; i--) {
-                    DataModel m1 = m.DataModels[i];
-                    int id = InformationManagement.IMCheckIfModelNameExist(m1.Name);
+                    DataModel dataModel = m.DataModels[i];
+                    int id = InformationManagement.IMCheckIfModelNameExist(dataModel.Name);
                     // Names that are not registered are skipped, so uninstalling twice or
                     // uninstalling a partial install does not fail.
                     if (id > 0) {
