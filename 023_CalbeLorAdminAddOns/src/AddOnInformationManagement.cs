@@ -58,28 +58,28 @@ namespace CalbeLorAdmin.AddOns {
             }
 
             if (m.DataModels != null) {
-                foreach (DataModel m1 in m.DataModels) {
+                foreach (DataModel dataModel in m.DataModels) {
                     var data = new DS_Model();
 
-                    int modelId = InformationManagement.IMCheckIfModelNameExist(m1.Name);
+                    int modelId = InformationManagement.IMCheckIfModelNameExist(dataModel.Name);
 
                     // Zero means no parent. A named parent that cannot be found aborts the
                     // install, so a model's parent must appear earlier in the manifest or already
                     // exist.
                     int parentModelId = 0;
-                    if (!string.IsNullOrEmpty(m1.ParentModelName)) {
-                        parentModelId = InformationManagement.IMCheckIfModelNameExist(m1.ParentModelName);
+                    if (!string.IsNullOrEmpty(dataModel.ParentModelName)) {
+                        parentModelId = InformationManagement.IMCheckIfModelNameExist(dataModel.ParentModelName);
                         if (parentModelId == 0) {
                             ResultException.Throw(ResultCode.ModelParentDoesNotExist);
                         }
                     }
 
                     DS_Model.tblModelRow row = data.tblModel.NewtblModelRow();
-                    row.ModelName = m1.Name;
+                    row.ModelName = dataModel.Name;
                     row.ModelDescription = string.Empty;
                     row.ModelVersionNo = 1;
                     row.ModelDataSourceID = 0;
-                    row.ModelAssemblyDefinition = m1.ModelType;
+                    row.ModelAssemblyDefinition = dataModel.ModelType;
                     row.ParentModelID = parentModelId;
 
                     // For an existing model the row takes the stored ID and OpLock so that the
@@ -96,8 +96,8 @@ namespace CalbeLorAdmin.AddOns {
                     data.tblModel.AddtblModelRow(row);
 
                     int dataSourceId = 0;
-                    if (!string.IsNullOrEmpty(m1.DataSourceName)) {
-                        dataSourceId = InformationManagement.IMCheckIfDataSourceNameExist(m1.DataSourceName);
+                    if (!string.IsNullOrEmpty(dataModel.DataSourceName)) {
+                        dataSourceId = InformationManagement.IMCheckIfDataSourceNameExist(dataModel.DataSourceName);
                     }
 
                     // The data source ID stays 0 when no name is given or the name is not found,
