@@ -309,10 +309,10 @@ namespace CalbeLorAdmin.GeneratorAPI
                             if (new Guid(mf.Guid).CompareTo(g) == 0)
                                 return mf;
 
-                            MenuFolder mf2 = FindMenuFolder(mf.MenuFolders, g);
+                            MenuFolder nestedFolder = FindMenuFolder(mf.MenuFolders, g);
 
-                            if (mf2 != null)
-                                return mf2;
+                            if (nestedFolder != null)
+                                return nestedFolder;
                         }
                     }
                 }
