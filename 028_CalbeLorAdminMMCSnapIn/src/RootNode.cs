@@ -61,10 +61,10 @@ namespace CalbeLorAdmin.MMCSnapIn
                 case ENABLE_TAG:
                     // The same resource text is passed for both states, so this finds the last
                     // action tagged with that text, whatever its state.
-                    Action action2 = this.GetActionFromActionPanelViaTag(txtres.SnapIn_Enable, txtres.SnapIn_Enable);
+                    Action modeAction = this.GetActionFromActionPanelViaTag(txtres.SnapIn_Enable, txtres.SnapIn_Enable);
                     // A Description equal to ENABLE_TAG means admin mode is being switched on.
                     // Anything else, including no matching action, takes the disable branch.
-                    if (action2 != null && action2.Description == ENABLE_TAG)
+                    if (modeAction != null && modeAction.Description == ENABLE_TAG)
                     {  // Enabling the admin mode
                         // A true result returns early, so the icon, RestrictedMode and display
                         // name stay as they were.
