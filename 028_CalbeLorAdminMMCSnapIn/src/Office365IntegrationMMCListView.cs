@@ -68,17 +68,17 @@ namespace CalbeLorAdmin.MMCSnapIn
         {
             ((Office365IntegrationNode)this.ScopeNode).ListView = this;
             this.ResultNodes.Clear();
-            Office365Integration apiLicenseCDDs = null;
+            Office365Integration integrations = null;
 
             try
             {
                 // A true result from the service call ends the fill early. The list stays empty
                 // because it was cleared above, and no add action is offered.
-                if (SrvcAcc.Office365IntegrationGet(null, out apiLicenseCDDs)) return;
+                if (SrvcAcc.Office365IntegrationGet(null, out integrations)) return;
 
                 List<Office365IntegrationListItem> listItems = new List<Office365IntegrationListItem>();
 
-                foreach (Office365Integration.tblOffice365IntegrationRow row in apiLicenseCDDs.tblOffice365Integration)
+                foreach (Office365Integration.tblOffice365IntegrationRow row in integrations.tblOffice365Integration)
                 {
                     Office365IntegrationListItem item = new Office365IntegrationListItem(
                         row.Office365IntegrationID
@@ -100,7 +100,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                 {
                     this.ActionsPaneItems.Add(new Microsoft.ManagementConsole.Action("&Add Office365 Integration Settings",
                                                                                         "Add Office365 Integration Setting Values",
-                                                                                        5,
+                                                                                        (int)IconEnumeration.AddNew,
                                                                                         AddNewOffice365IntegrationAction));
                 }
             }
@@ -118,12 +118,12 @@ namespace CalbeLorAdmin.MMCSnapIn
                 switch ((string)action.Tag)
                 {
                     case AddNewOffice365IntegrationAction:
-                        Office365IntegrationAddEditForm apiLicenseAEform = new Office365IntegrationAddEditForm((Office365Integration)null,
+                        Office365IntegrationAddEditForm addForm = new Office365IntegrationAddEditForm((Office365Integration)null,
                                                                                                                     new Office365IntegrationPropertyPage((Office365Integration)null,
                                                                                                                     "Add New Office365 Integration Details",
                                                                                                                     null,
                                                                                                                     this));
-                        apiLicenseAEform.ShowDialog();
+                        addForm.ShowDialog();
                         break;
                     case UpdateOffice365IntegrationAction:
                         // With no rows there is nothing to look up, so the user is warned and the
@@ -139,11 +139,11 @@ namespace CalbeLorAdmin.MMCSnapIn
                         // walking from last to first.
                         for (int count = this.ResultNodes.Count - 1; count >= 0; count--)
                         {
-                            ResultNode node = (ResultNode)this.ResultNodes[count];
+                            ResultNode node = this.ResultNodes[count];
                             // The tag is unboxed as an int, so a node whose tag is not an int
                             // throws here.
-                            int intDataServerName = (int)node.Tag;
-                            intSelectedIDs.Add(intDataServerName);
+                            int integrationID = (int)node.Tag;
+                            intSelectedIDs.Add(integrationID);
                         }
 
                         Office365Integration selectedItems;
@@ -180,17 +180,17 @@ namespace CalbeLorAdmin.MMCSnapIn
                             // The tag is converted rather than cast, so it is treated as the
                             // integration ID whatever numeric type it holds.
                             int id = System.Convert.ToInt32(result.Tag);
-                            Office365Integration apiLicense = null;
+                            Office365Integration integration = null;
 
-                            if (SrvcAcc.Office365IntegrationGetForEditByID(null, id, out apiLicense))
+                            if (SrvcAcc.Office365IntegrationGetForEditByID(null, id, out integration))
                                 return;
 
-                            Office365IntegrationAddEditForm apiLicenseForm = new Office365IntegrationAddEditForm(apiLicense,
-                                                                                                                    new Office365IntegrationPropertyPage(apiLicense,
+                            Office365IntegrationAddEditForm editForm = new Office365IntegrationAddEditForm(integration,
+                                                                                                                    new Office365IntegrationPropertyPage(integration,
                                                                                                                     "Update Office365 Integration Details",
                                                                                                                     result,
                                                                                                                     this));
-                            apiLicenseForm.ShowDialog();
+                            editForm.ShowDialog();
                         }
                         break;
 
@@ -198,16 +198,16 @@ namespace CalbeLorAdmin.MMCSnapIn
                         foreach (ResultNode result in this.SelectedNodes)
                         {
                             int id = System.Convert.ToInt32(result.Tag);
-                            Office365Integration apiLicense = null;
+                            Office365Integration integration = null;
 
                             // A true result from the service call stops the whole loop, so any
                             // remaining selected nodes are skipped.
-                            if (SrvcAcc.Office365IntegrationGetForEditByID(null, id, out apiLicense))
+                            if (SrvcAcc.Office365IntegrationGetForEditByID(null, id, out integration))
                                 return;
 
                             // Only the first row is used. If the lookup returns no rows, the
                             // indexer throws, and the catch below shows the message.
-                            var data = apiLicense.tblOffice365Integration[0];
+                            var data = integration.tblOffice365Integration[0];
 
                             var selfUrl = ConfigurationHelper.ClientAppSettings["SelfServiceRootUri"];
 
