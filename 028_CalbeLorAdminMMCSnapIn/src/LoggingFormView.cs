@@ -25,7 +25,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 
             // Register an event to listen for the refresh event
             LoggingNode node = (LoggingNode)this.ScopeNode;
-            ((BaseNode)node).Refreshed += new EventHandler(LoggingFormView_Refreshed);
+            node.Refreshed += new EventHandler(LoggingFormView_Refreshed);
         }
 
         /// <summary>

@@ -195,7 +195,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                      usersIDs.Add(Convert.ToInt32(lvi.Tag));
              }
 
-             if (SrvcAcc.CompanyUpdateUsersAssignment(this, (int)addedCompanyID, usersIDs, switchOffAllCompaniesAccess))
+             if (SrvcAcc.CompanyUpdateUsersAssignment(this, addedCompanyID, usersIDs, switchOffAllCompaniesAccess))
                  return false;
 
              PropPage.Dirty = false;

@@ -110,7 +110,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             // If config comes back null, the Config getter creates an empty set and Row adds a
             // blank row to it.
             Kernel.SrvcAcc.GetEmailNotificationConfig(owner, out config);
-            Config = config as EmailServerConfiguration;
+            Config = config;
 
             SMTPServerName = Row.ServerName;
             // Goes through the property setter, so a stored port of zero or less leaves the

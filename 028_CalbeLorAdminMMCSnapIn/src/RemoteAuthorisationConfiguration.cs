@@ -58,7 +58,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             SrvcAcc.GetRemoteAuthorisationConfig(owner, out config);
             // If config comes back null, the Config getter creates an empty set and Row adds a
             // blank row to it.
-            Config = config as RemoteAuthorisationConfig;
+            Config = config;
 
             IncludeLink = (Row.IncludeLink == 1);
             WebSite = Row.WebSite;
