@@ -360,7 +360,7 @@ namespace CalbeLorAdmin.AddOns
                 }
                 finally{
                     if (correlationActivity != null)
-                        ((IDisposable)correlationActivity).Dispose();
+                        correlationActivity.Dispose();
                 }
             }
 
