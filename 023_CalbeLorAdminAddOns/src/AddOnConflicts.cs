@@ -741,8 +741,8 @@ namespace CalbeLorAdmin.AddOns
                 {
                     foreach (DataSource s in manifestInstalled.DataSources)
                     {
-                        int iRet = InformationManagement.IMCheckIfDataSourceNameExist(s.Name);
-                        if (iRet > 0)
+                        int existingDataSourceId = InformationManagement.IMCheckIfDataSourceNameExist(s.Name);
+                        if (existingDataSourceId > 0)
                         {
                             IMConflicts.DataSourcesRow dr = imConflicts.DataSources.NewDataSourcesRow();
                             dr.Name = s.Name;
@@ -755,8 +755,8 @@ namespace CalbeLorAdmin.AddOns
                 {
                     foreach (DataModel m in manifestInstalled.DataModels)
                     {
-                        int iRet = InformationManagement.IMCheckIfModelNameExist(m.Name);
-                        if (iRet > 0)
+                        int existingModelId = InformationManagement.IMCheckIfModelNameExist(m.Name);
+                        if (existingModelId > 0)
                         {
                             IMConflicts.DataModelsRow dr = imConflicts.DataModels.NewDataModelsRow();
                             dr.Name = m.Name;
