@@ -89,16 +89,16 @@ namespace CalbeLorAdmin.GeneratorAPI
             // instead of an error from the certificate or package APIs.
             if (!File.Exists(signParams.PackageFile))
             {
-                string mess = "Package file " + signParams.PackageFile + " does not exist";
-                this.Log(LogMessageType.Error, mess);
-                throw new Exception(mess);
+                string message = "Package file " + signParams.PackageFile + " does not exist";
+                this.Log(LogMessageType.Error, message);
+                throw new Exception(message);
             }
 
             if (!File.Exists(signParams.Certificate))
             {
-                string mess = "Certificate " + signParams.Certificate + " does not exist";
-                this.Log(LogMessageType.Error, mess);
-                throw new Exception(mess);
+                string message = "Certificate " + signParams.Certificate + " does not exist";
+                this.Log(LogMessageType.Error, message);
+                throw new Exception(message);
             }
 
             try
