@@ -194,17 +194,17 @@ namespace CalbeLorAdmin.AddOnWizards
                 // the matching component by Guid.
                 if (this.Parameters.WizardMode == WizardModeEnum.Upgrade)
                 {
-                    System.Xml.XmlDocument oxD = new System.Xml.XmlDocument();
+                    System.Xml.XmlDocument manifestXml = new System.Xml.XmlDocument();
                     lblProgressDetail.Text = "Checking manifest...";
 
-                    if (SrvcAcc.AddOnGetManifest(this, this.Parameters.AddOnToBeUpdatedId, out oxD))
+                    if (SrvcAcc.AddOnGetManifest(this, this.Parameters.AddOnToBeUpdatedId, out manifestXml))
                     {
                         this.Parameters.ErrorOccurred = true;
                         this.GoToFinalPage();
                         return;
                     }
 
-                    this.Parameters.AddOnToBeUpdatedManifest = CalbeLorAdmin.ManifestSchema.SchemaTools.DeserializeManifest(oxD);
+                    this.Parameters.AddOnToBeUpdatedManifest = CalbeLorAdmin.ManifestSchema.SchemaTools.DeserializeManifest(manifestXml);
                 }
 
                 this.lblProgressDetail.Text = "Checking package...";
@@ -218,11 +218,11 @@ namespace CalbeLorAdmin.AddOnWizards
                     foreach (string onName in addonNames)
                     {
                         var availableAddOns = pf.GetAddOnFileList(onName, UnpackBehaviour.ReadButDontUnpack);
-                        foreach (var aa in availableAddOns.Keys)
+                        foreach (var addOnKey in availableAddOns.Keys)
                         {
                             this.Parameters.ComponentName = onName;
-                            this.Parameters.AddOnHash = aa;
-                            this.Parameters.Manifest = availableAddOns[aa];
+                            this.Parameters.AddOnHash = addOnKey;
+                            this.Parameters.Manifest = availableAddOns[addOnKey];
 
                             // Core components are queued only in core mode, and other add-ons only
                             // outside it.
@@ -248,7 +248,7 @@ namespace CalbeLorAdmin.AddOnWizards
                                     il.Manifest = this.Parameters.Manifest;
                                     il.byAddOnFile = byAddOnFile;
                                     string componentName = onName;
-                                    var addOnHash = aa;
+                                    var addOnHash = addOnKey;
                                     il.ApplyParameters = delegate
                                     {
                                         this.Parameters.ComponentName = componentName;
