@@ -48,9 +48,9 @@ namespace CalbeLorAdmin.MMCSnapIn
 
 			// Notification type is SelectedIndex + 1. The combo box holds only the e-mail entry,
 			// so index 0 maps to type 1 (E-Mail).
-			AddNewNotification NN = new AddNewNotification(alertForEdit, false, this, cmbNotificationType.SelectedIndex + 1);
-			DialogResult rs = NN.ShowDialog(this);
-			if (rs == DialogResult.OK)
+			AddNewNotification addNotificationForm = new AddNewNotification(alertForEdit, false, this, cmbNotificationType.SelectedIndex + 1);
+			DialogResult result = addNotificationForm.ShowDialog(this);
+			if (result == DialogResult.OK)
 			{
 				// A change is detected only by the list's item count. The dialog is given this
 				// form and must add its picks to lvNotification, or the page is not marked dirty.
@@ -85,11 +85,11 @@ namespace CalbeLorAdmin.MMCSnapIn
 		{
 			int originalCount = this.lvNotification.Items.Count;
 
-			AddNewNotification NN = new AddNewNotification(alertForEdit, true, this, cmbNotificationType.SelectedIndex + 1);
-			DialogResult rs = NN.ShowDialog(this);
+			AddNewNotification addNotificationForm = new AddNewNotification(alertForEdit, true, this, cmbNotificationType.SelectedIndex + 1);
+			DialogResult result = addNotificationForm.ShowDialog(this);
 
 
-			if (rs == DialogResult.OK)
+			if (result == DialogResult.OK)
 			{
 				if (originalCount != this.lvNotification.Items.Count)
 				{
@@ -317,8 +317,8 @@ namespace CalbeLorAdmin.MMCSnapIn
 			int originalCount = this.lvNotification.Items.Count;
 
 			AddNewEmailForm email = new AddNewEmailForm(this.alertForEdit, this);
-			DialogResult rs = email.ShowDialog(this);
-			if (rs == DialogResult.OK)
+			DialogResult result = email.ShowDialog(this);
+			if (result == DialogResult.OK)
 			{
 				if (originalCount != this.lvNotification.Items.Count)
 					this.PropPage.Dirty = true;
