@@ -320,7 +320,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             get { return string.Format("Database update for {0} companies successfully completed.", _updatedCount); }
         }
 
-        private bool _2ndAsynTaskCompleted = false;
+        private bool _secondTaskStarted = false;
         private string _dbVersion = string.Empty;
 
         private int _updatedCount;
@@ -385,9 +385,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             Company.tblCompanyDataTable comptable = comps.tblCompany;
             Company.tblCompanyRow c = comptable[comptable.Count - 1];
 
-            // _2ndAsynTaskCompleted is set as soon as the second job is started, not when it
-            // finishes.
-            if (!_2ndAsynTaskCompleted)
+            if (!_secondTaskStarted)
             {
                 // reset taskid, so we get a new asynchronous status...
                 TaskId = Guid.NewGuid();
@@ -402,7 +400,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                 }
 
                 // Returning false re-enables the timer, which now polls the second job's TaskId.
-                _2ndAsynTaskCompleted = true;
+                _secondTaskStarted = true;
                 return false;
             }
 
@@ -432,7 +430,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             // its completion takes the first branch again.
             TaskId = Guid.NewGuid();
             StartTime = DateTime.Now;
-            _2ndAsynTaskCompleted = false;
+            _secondTaskStarted = false;
 
             if (!DBCommonCode.CheckServerAccess(this, c.CompanyDBServerName))
             {
@@ -550,7 +548,7 @@ namespace CalbeLorAdmin.MMCSnapIn
     public partial class DBUpdateProgressForm : ProgressFormBase
     {
         private readonly string _Caption = "Ledgerly Database Update";
-        private bool _2ndAsynTaskCompleted = false;
+        private bool _secondTaskStarted = false;
         private int _CompanyNo;
         private string _dbVersion = string.Empty;
 
@@ -613,14 +611,14 @@ namespace CalbeLorAdmin.MMCSnapIn
         /// </summary>
         protected override bool IsTaskCompleted()
         {
-            if (!this._2ndAsynTaskCompleted)
+            if (!this._secondTaskStarted)
             {
                 // Keep the first job's version, since a second job's completion would replace
                 // Result.
                 _dbVersion = this.Result;
             }
 
-            if (_CompanyNo > 0 && !_2ndAsynTaskCompleted)
+            if (_CompanyNo > 0 && !_secondTaskStarted)
             {
                 TaskId = Guid.NewGuid();
 
@@ -633,7 +631,7 @@ namespace CalbeLorAdmin.MMCSnapIn
 
                 // The flag marks the second job as started, so its completion skips straight to
                 // the success message.
-                _2ndAsynTaskCompleted = true;
+                _secondTaskStarted = true;
                 return false;
             }
 
