@@ -222,9 +222,7 @@ namespace CalbeLorAdmin.AddOns
                 string[] sourcesToCompile = GatherSourceFiles();
 
                 // Compile
-                CompilerResults results = provider.CompileAssemblyFromFile(options, sourcesToCompile);
-
-                return results;
+                return provider.CompileAssemblyFromFile(options, sourcesToCompile);
             }
             return null;
         }
