@@ -36,14 +36,12 @@ namespace CalbeLorAdmin.MMCSnapIn {
             // A page with no changes returns success without writing anything.
             if (!this.Dirty) return true;
             // A false result keeps the sheet open on this page.
-            bool retValue = form.UpdateAlertNotification();
-            return retValue;
+            return form.UpdateAlertNotification();
         }
 
         protected override bool OnOK() {
             if (!this.Dirty) return true;
-            bool retValue = form.UpdateAlertNotification();
-            return retValue;
+            return form.UpdateAlertNotification();
         }
     }
 }

@@ -84,8 +84,7 @@ namespace CalbeLorAdmin.MMCSnapIn
     {
       Assembly assembly = Assembly.GetAssembly(typeof(CnPTarget));
       System.IO.Stream schemaStream = assembly.GetManifestResourceStream(assembly.GetName().Name + ".App_Code.TargetsCopyPaste.TargetCopyPaste.xsd");
-      System.Xml.Schema.XmlSchema schema = System.Xml.Schema.XmlSchema.Read(schemaStream, null);
-      return schema;
+      return System.Xml.Schema.XmlSchema.Read(schemaStream, null);
     }
 
     /// <summary>

@@ -188,9 +188,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             Type thisExe = typeof(MiscTools);
             System.Reflection.Assembly thisAssembly = thisExe.Assembly;
             System.IO.Stream s = thisAssembly.GetManifestResourceStream(thisExe.Namespace + ".Images." + Id);
-            Bitmap b = new Bitmap(s);
-
-            return b;
+            return new Bitmap(s);
         }
 
         public static System.Drawing.Image ResImg(string Id)
@@ -198,16 +196,14 @@ namespace CalbeLorAdmin.MMCSnapIn
             Type thisExe = typeof(MiscTools);
             System.Reflection.Assembly thisAssembly = thisExe.Assembly;
             System.IO.Stream s = thisAssembly.GetManifestResourceStream(thisExe.Namespace + ".Images." + Id);
-            Image b = Image.FromStream(s);
-            return b;
+            return Image.FromStream(s);
         }
 
         public static System.IO.Stream ResImgStream(string Id)
         {
             Type thisExe = typeof(MiscTools);
             System.Reflection.Assembly thisAssembly = thisExe.Assembly;
-            System.IO.Stream s = thisAssembly.GetManifestResourceStream(thisExe.Namespace + ".Images." + Id);
-            return s;
+            return thisAssembly.GetManifestResourceStream(thisExe.Namespace + ".Images." + Id);
         }
 
 
@@ -279,8 +275,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                 code = code.Replace(Environment.NewLine, " ");
                 code = code.Replace("  ", " ");
             }
-            string[] blocks = code.Split(new char[] { ' ' });
-            return blocks;
+            return code.Split(new char[] { ' ' });
         }
 
         static public void WriteTextToFile(string text, string path)

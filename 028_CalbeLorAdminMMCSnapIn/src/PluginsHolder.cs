@@ -55,9 +55,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             {
                 byte[] pluginNetAssemblyBytes;
                 SrvcAcc.AlertDownloadPlugin(null, filename, out pluginNetAssemblyBytes);
-                Assembly assembly = Assembly.Load(pluginNetAssemblyBytes);
-
-                return assembly;
+                return Assembly.Load(pluginNetAssemblyBytes);
             }
             catch (Exception e)
             {
