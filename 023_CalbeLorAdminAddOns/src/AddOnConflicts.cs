@@ -152,12 +152,12 @@ namespace CalbeLorAdmin.AddOns
                 // Remove from manifest of uninstalled Add-On feature targets that exist in manifest of installed/updated Add-On
                 if (manifestRemoved.DefinesFeatures != null && manifestInstalled.DefinesFeatures != null)
                 {
-                    for (int executablesIdx = manifestRemoved.DefinesFeatures.Count - 1; executablesIdx >= 0; executablesIdx--)
+                    for (int removedFeatureIndex = manifestRemoved.DefinesFeatures.Count - 1; removedFeatureIndex >= 0; removedFeatureIndex--)
                     {
-                        ManifestSchema.Feature removedFeature = manifestRemoved.DefinesFeatures[executablesIdx];
-                        for (int newFiletsIdx = manifestInstalled.DefinesFeatures.Count - 1; newFiletsIdx >= 0; newFiletsIdx--)
+                        ManifestSchema.Feature removedFeature = manifestRemoved.DefinesFeatures[removedFeatureIndex];
+                        for (int installedFeatureIndex = manifestInstalled.DefinesFeatures.Count - 1; installedFeatureIndex >= 0; installedFeatureIndex--)
                         {
-                            ManifestSchema.Feature installedFeature = manifestInstalled.DefinesFeatures[newFiletsIdx];
+                            ManifestSchema.Feature installedFeature = manifestInstalled.DefinesFeatures[installedFeatureIndex];
                             if (removedFeature.Guid == installedFeature.Guid
                                 && installedFeature.Targets != null && removedFeature.Targets != null)
                             {
@@ -180,13 +180,13 @@ namespace CalbeLorAdmin.AddOns
                                 }
                                 // Only a feature with no differing targets left on either side is
                                 // dropped from both manifests; a feature with any leftover target
-                                // is kept, so its other data is still checked. executablesIdx
+                                // is kept, so its other data is still checked. removedFeatureIndex
                                 // stays valid after its entry is removed because the outer loop
                                 // only counts down from there.
                                 if (removedFeature.Targets.Count == 0 && installedFeature.Targets.Count == 0)
                                 {
-                                    manifestInstalled.DefinesFeatures.RemoveAt(newFiletsIdx);
-                                    manifestRemoved.DefinesFeatures.RemoveAt(executablesIdx);
+                                    manifestInstalled.DefinesFeatures.RemoveAt(installedFeatureIndex);
+                                    manifestRemoved.DefinesFeatures.RemoveAt(removedFeatureIndex);
                                 }
                             }
                         }
