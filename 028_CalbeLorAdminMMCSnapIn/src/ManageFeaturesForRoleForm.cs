@@ -636,14 +636,14 @@ namespace CalbeLorAdmin.MMCSnapIn
                 if (relatedGroups.Length == 0)
                 {
                     TreeNode featureNode = NewFeatureNode(row.FeatureID, row.FeatureName, row.FeatureFeatureSourceID);
-                    tv.Nodes[0].Nodes.Add(featureNode);
+                    tv.Nodes[rootNodeIndex].Nodes.Add(featureNode);
                     if (featuresCheckedAfterChange.Contains(row.FeatureID))
                         featureNode.Checked = true;
                 }
             }
             tv.AfterCheck += tv_AfterCheck;
-            tv.SelectedNode = tv.Nodes[0];
-            tv.Nodes[0].Expand();
+            tv.SelectedNode = tv.Nodes[rootNodeIndex];
+            tv.Nodes[rootNodeIndex].Expand();
         }
 
         // <summary>
@@ -734,7 +734,7 @@ namespace CalbeLorAdmin.MMCSnapIn
             tv.AfterCheck -= tv_AfterCheck;
             // Group check states are derived from their features with the handler detached, so
             // loading does not mark the form changed.
-            CheckGroupNodes(tv.Nodes[0]);
+            CheckGroupNodes(tv.Nodes[rootNodeIndex]);
             tv.AfterCheck += tv_AfterCheck;
             rootNode.Expand();
             firstShowTree = false;
@@ -879,7 +879,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                     }
                     // Recomputes every group's check state from its leaves, so ancestors above the
                     // immediate parent follow too.
-                    CheckGroupNodes(tv.Nodes[0]);
+                    CheckGroupNodes(tv.Nodes[rootNodeIndex]);
                     tv.AfterCheck += tv_AfterCheck;
                 }
 
@@ -907,7 +907,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                     }
                     lv.ItemChecked += lv_ItemChecked;
                     tv.AfterCheck -= tv_AfterCheck;
-                    CheckGroupNodes(tv.Nodes[0]);
+                    CheckGroupNodes(tv.Nodes[rootNodeIndex]);
                     tv.AfterCheck += tv_AfterCheck;
                 }
             }
@@ -917,7 +917,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                     tv.AfterCheck -= tv_AfterCheck;
                     int featureGroupID = Convert.ToInt32(e.Node.Name);
                     CheckFeaturesAssignedToGroup(featureGroupID, e.Node);
-                    CheckGroupNodes(tv.Nodes[0]);
+                    CheckGroupNodes(tv.Nodes[rootNodeIndex]);
                     tv.AfterCheck += tv_AfterCheck;
                 }
                 else
@@ -926,7 +926,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                         tv.AfterCheck -= tv_AfterCheck;
                         int featureGroupID = Convert.ToInt32(e.Node.Name);
                         UncheckFeaturesAssignedToGroup(featureGroupID, e.Node);
-                        CheckGroupNodes(tv.Nodes[0]);
+                        CheckGroupNodes(tv.Nodes[rootNodeIndex]);
                         tv.AfterCheck += tv_AfterCheck;
                     }
                 else if (e.Node.Tag.ToString() == featureRootTag && e.Node.Checked == true)
@@ -1163,7 +1163,7 @@ namespace CalbeLorAdmin.MMCSnapIn
              * filtered_groups
              * filtered_features
              * */
-                List<TreeNode> filteredTreeview = GetFilteredFeatureGroupNodes(tv.Nodes[0].Nodes, filteredGroups);
+                List<TreeNode> filteredTreeview = GetFilteredFeatureGroupNodes(tv.Nodes[rootNodeIndex].Nodes, filteredGroups);
                 /*Check for filtered feature-  create a new tree here based on the old*/
                 tv.Nodes.Clear();
                 // The matching group nodes were collected from the full tree before it was
@@ -1194,7 +1194,7 @@ namespace CalbeLorAdmin.MMCSnapIn
                         if (relatedGroups.Length == 0)
                         {
                             TreeNode featureNode = NewFeatureNode(row.FeatureID, row.FeatureName, row.FeatureFeatureSourceID);
-                            tv.Nodes[0].Nodes.Add(featureNode);
+                            tv.Nodes[rootNodeIndex].Nodes.Add(featureNode);
                             if (featuresCheckedAfterChange.Contains(row.FeatureID))
                                 featureNode.Checked = true;
                         }
