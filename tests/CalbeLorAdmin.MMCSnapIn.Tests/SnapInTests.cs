@@ -95,7 +95,7 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
         [Fact]
         public void Server_page_creates_and_updates_a_configuration_database_and_saves_it_but_refuses_an_empty_name()
         {
-            string database = SnapInFixture.NewName("mmc_job3");
+            string database = SnapInFixture.NewName("mmc_server");
             PropertyPageCollection pages = site.Root.GetPropertyPages();
             ServerPropertyPage page = Assert.IsType<ServerPropertyPage>(Assert.Single(pages));
             using (PropertySheetDialog sheet = new PropertySheetDialog("Properties", pages))
