@@ -56,6 +56,26 @@ begin
 end</Script>
 </Cycle>";
 
+        /// <summary>
+        /// A sample's log is written as the sample reaches its final state, which can come just after its batch
+        /// stopped running: until it is there, the controller answers that it does not exist.
+        /// </summary>
+        private static IExecutionLogData ReadLog(ISampleExecutionService execution, string sampleId)
+        {
+            var end = DateTime.Now.AddSeconds(10);
+            while (true)
+            {
+                try
+                {
+                    return execution.GetExecutionLogAsDto(sampleId);
+                }
+                catch (PalOperationFailedException) when (DateTime.Now < end)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
         private static ISample VialSample(int index)
         {
             var builder = (ISampleBuilder)SampleBuilder.From(SampleVial, false).JobBuilder;
@@ -92,8 +112,8 @@ end</Script>
                 var end = DateTime.Now.AddSeconds(40);
                 while (execution.GetSampleExecutionStatus(client).IsRunning && DateTime.Now < end)
                     Thread.Sleep(100);
-                Assert.Equal(SampleState.Done, execution.GetExecutionLogAsDto("E1").FinalState);
-                var executionLog = execution.GetExecutionLogAsDto("E2");
+                Assert.Equal(SampleState.Done, ReadLog(execution, "E1").FinalState);
+                var executionLog = ReadLog(execution, "E2");
                 Assert.Equal(3.0, executionLog.ReturnValue);
                 Assert.Contains("Function called: 'Incubate(incubationTime = 2 s, count = 2)'", executionLog.ExecutionLog);
             }
@@ -125,7 +145,7 @@ end</Script>
                     Thread.Sleep(100);
                 foreach (var index in new[] { 3, 4 })
                 {
-                    var executionLog = execution.GetExecutionLogAsDto("V" + index);
+                    var executionLog = ReadLog(execution, "V" + index);
                     Assert.True(executionLog.FinalState == SampleState.Done, executionLog.ExecutionLog);
                     Assert.Contains("Creating volatile object 'Vial_Rack1_" + index + "' on 'Rack1', index '" + index + "'", executionLog.ExecutionLog);
                 }
