@@ -256,7 +256,7 @@ namespace Telbezo.Palplus.Base.Mathematics
             // A zero-length vector leaves the factor at 0, so the result is the zero vector
             // instead of NaN components.
             if (length != 0)
-                factor = 1 / Length;
+                factor = 1 / length;
 
             double vx = x * factor;
             double vy = y * factor;
