@@ -72,6 +72,9 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             int port = ControllerHost.FreePort();
             Assert.Equal(ClientCheckResult.ServerOffline, remote.CheckAvailability("127.0.0.1", port, "Operator"));
             Assert.Throws<CommunicationException>(() => remote.Connect("127.0.0.1", port, "Operator", "test"));
+            // A mistyped host fails before any request, with an error the connect does not wrap.
+            Assert.Throws<UriFormatException>(() => remote.Connect("bad host", port, "Operator", "test"));
+            Assert.False(remote.IsConnected);
 
             // A server whose version page names another protocol version.
             using (var other = new HttpListener())

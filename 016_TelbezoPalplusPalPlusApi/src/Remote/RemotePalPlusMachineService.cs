@@ -2851,10 +2851,8 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             ChannelState = ChannelState.Opening;
 
 
-            // failureException is set only in the listed catch blocks. An exception of any other
-            // type, such as ArgumentException or InvalidOperationException from ConnectInternal,
-            // leaves it null, so the finally block still moves the channel to Opened while the
-            // exception propagates.
+            // failureException is set by every catch block, so a failure of any type leaves the
+            // channel Closed; only the listed types are wrapped by RaiseCommunicationError.
             Exception failureException = null;
             try
             {
@@ -2884,6 +2882,11 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             {
                 failureException = eax;
                 RaiseCommunicationError("Communication error: " + eax.Message, eax);
+            }
+            catch (Exception eax)
+            {
+                failureException = eax;
+                throw;
             }
             finally
             {
