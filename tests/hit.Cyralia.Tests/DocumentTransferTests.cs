@@ -62,13 +62,14 @@ namespace hit.Cyralia.Tests
             Assert.True(m_sage.DocumentCheckLineItems(ref doc, ref T, ref taxable, ref nonTaxable, ref F, ref chargeT, ref chargeN, ref progress, ref F));
             Assert.Equal(doc.NumLineItems, progress.GetSubProcessValue());
 
-            // An unknown product takes the default code but still counts as an error line.
+            // Unknown products allowed: the default code is taken and the line passes; an unknown charge is not allowed here.
             doc.get_LineItems(0).CodeSales = "NOPE";
+            Assert.True(m_sage.DocumentCheckLineItems(ref doc, ref T, ref taxable, ref nonTaxable, ref F, ref chargeT, ref chargeN, ref progress, ref F));
+            Assert.Equal("PIP-DEF-T", doc.get_LineItems(0).CodeSales);
             doc.get_LineItems(2).CodeSales = "NO-CHARGE";
             Assert.False(m_sage.DocumentCheckLineItems(ref doc, ref T, ref taxable, ref nonTaxable, ref F, ref chargeT, ref chargeN, ref progress, ref F));
-            Assert.Equal("PIP-DEF-T", doc.get_LineItems(0).CodeSales);
-            Assert.True(doc.get_LineItems(0).LineError && doc.get_LineItems(2).LineError);
-            Assert.False(doc.get_LineItems(1).LineError);
+            Assert.True(doc.get_LineItems(2).LineError);
+            Assert.False(doc.get_LineItems(0).LineError || doc.get_LineItems(1).LineError);
 
             taxable = "MISSING";
             var ex = Assert.Throws<ApplicationException>(() => m_sage.DocumentCheckLineItems(ref doc, ref T, ref taxable, ref nonTaxable, ref F, ref chargeT, ref chargeN, ref progress, ref F));
@@ -109,6 +110,11 @@ namespace hit.Cyralia.Tests
             Assert.Contains("Fatal Error posting the Sales Order to Sage 200.", ex.Message);
             Assert.Contains("Document number '1001' is already in use.", ex.Message);
 
+            // A number that is not numeric is posted and kept, only not written back.
+            Assert.True(SalesOrderCreate(Quote("SO-1003")));
+            string field = "DocumentNo", value = "SO-1003", op = "=";
+            Assert.Equal(1, m_sage.SalesOrderCount(ref field, ref value, ref op));
+
             var doc = Quote("1002");
             doc.get_LineItems(0).Quantity = 80f;
             ex = Assert.Throws<ApplicationException>(() => SalesOrderCreate(doc));
@@ -123,6 +129,20 @@ namespace hit.Cyralia.Tests
             Assert.Equal(2001, doc.SageSalesDocNo);
             string field = "DocumentNo", value = "2001", op = "=";
             Assert.Equal(0, m_sage.SalesOrderCount(ref field, ref value, ref op));
+
+            // Only sub totals asked for, of a sub total and a running sub total; a number that is not numeric is kept.
+            doc = Quote("PF-2002");
+            doc.NumLineItems = 6;
+            Line(doc, 4, hitLineType.SubTotal, "", "Sub total", 0f, 100f);
+            Line(doc, 5, hitLineType.RunningSubTotal, "", "Running total", 0f, 200f);
+            Assert.True(m_sage.SalesProFormaInvoiceCreate(ref doc, ref F, ref F, ref T, ref T, ref F, ref T, ref F, ref F, ref F, ref F, ref F, ref F, ref E, ref F, ref F, ref F, ref E, ref E, ref F, ref F, ref F, ref F, ref T, ref Shipping, ref ShippingText));
+            var comments = new Proformas().Cast<SOPProforma>().Last().Lines.Cast<SOPOrderReturnLine>().Select(l => l.ItemDescription).ToList();
+            Assert.Contains(comments, c => c.StartsWith("Sub total ("));
+            Assert.DoesNotContain(comments, c => c.StartsWith("Running total"));
+        }
+
+        private class Proformas : Sage.ObjectStore.PersistentObjectCollection<SOPProforma>
+        {
         }
 
         [Fact]

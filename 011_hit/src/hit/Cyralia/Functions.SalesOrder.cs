@@ -668,9 +668,9 @@ namespace hit.Cyralia
 							//commit the transaction
 							pot.Commit();
 
-							// DocumentNo must convert to an integer; otherwise the conversion
-							// throws, the outer handler reports it and the order is cancelled.
-							doc.SageSalesDocNo = Conversions.ToInteger(sopOrder.DocumentNo);
+							// A DocumentNo that is not a whole number, such as a non-numeric
+							// doc.Code, leaves SageSalesDocNo 0; the committed order stands.
+							doc.SageSalesDocNo = int.TryParse(sopOrder.DocumentNo, out int docNo) ? docNo : 0;
 							blnStatus = true;
 						}
 

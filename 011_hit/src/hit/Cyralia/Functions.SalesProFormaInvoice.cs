@@ -525,7 +525,7 @@ namespace hit.Cyralia
                             }
                         }
                         // Sub total line
-                        else if (iLineType == Document.hitLineType.RunningSubTotal)
+                        else if (iLineType == Document.hitLineType.SubTotal)
                         {
                             if (blnTransferSubTotals)
                             {
@@ -535,7 +535,7 @@ namespace hit.Cyralia
                             }
                         }
                         // Running sub total line
-                        else if (iLineType == Document.hitLineType.SubTotal)
+                        else if (iLineType == Document.hitLineType.RunningSubTotal)
                         {
                             if (blnTransferRunningSubTotals)
                             {
@@ -613,8 +613,8 @@ namespace hit.Cyralia
                         {
                             // Commit transaction
                             trans1.Commit();
-                            // Write back original invoice number
-                            doc.SageSalesDocNo = Conversions.ToInteger(docSales.DocumentNo);
+                            // Write back original invoice number (0 when it is not a whole number)
+                            doc.SageSalesDocNo = int.TryParse(docSales.DocumentNo, out int docNo) ? docNo : 0;
                             SalesProFormaInvoiceCreateRet = true;
                         }
                     }

@@ -605,9 +605,8 @@ namespace hit.Cyralia
                                         blnFound = objStockItem.StockItemStatus == Sage.Accounting.Stock.StockItemStatusEnum.Active;
                                     }
 
-                                    // The fallback code replaces CodeSales, but blnFound stays
-                                    // false. The line is therefore still flagged and counted
-                                    // below.
+                                    // The fallback code replaces CodeSales, and the line is
+                                    // then no longer flagged.
                                     if (blnFound == false & blnProductNotExistingAllowed)
                                     {
                                         if (doc.get_LineItems(lngCnt).Taxable)
@@ -618,6 +617,7 @@ namespace hit.Cyralia
                                         {
                                             doc.get_LineItems(lngCnt).CodeSales = strProductDefCodeNonTax;
                                         }
+                                        blnFound = true;
                                     }
                                 }
 
@@ -645,6 +645,7 @@ namespace hit.Cyralia
                                     {
                                         doc.get_LineItems(lngCnt).CodeSales = strChargeDefCodeNonTax;
                                     }
+                                    blnFound = true;
                                 }
 
                                 break;
