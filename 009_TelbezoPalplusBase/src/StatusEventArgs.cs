@@ -34,15 +34,14 @@ namespace Telbezo.Palplus.Base
         /// <param name="args"></param>
         public static void ToXml(XmlWriter writer, StatusEventArgs args)
         {
-            // Unlike StateDescriptionEventArgs.ToXml, there is no end call here because
-            // StatusMessage.WriteXml closes this Args element. Writer and args are not
-            // null-checked.
+            // Writer and args are not null-checked.
             writer.WriteStartElement("Args", XmlSerialization.PalPlusApiSchemaNamespace);
             writer.WriteStartAttribute("type", XmlSerialization.XsiSchemaNamespace);
             writer.WriteValue("StatusMessageEventArgsType");
             writer.WriteEndAttribute();
 
             ((IXmlSerializable)args.StatusMessage).WriteXml(writer);
+            writer.WriteEndElement();
         }
     }
 }

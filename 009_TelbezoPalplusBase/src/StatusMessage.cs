@@ -173,10 +173,6 @@ namespace Telbezo.Palplus.Base
                     ParameterValueXmlSerializer.WriteXml(writer, obj != null ? obj.GetType() : typeof(string), obj);
                 }
             }
-
-            // Closes an element this method never opened. It pairs with the Args element that
-            // StatusEventArgs.ToXml starts, so the two must stay matched.
-            writer.WriteEndElement();
         }
         #endregion
     }

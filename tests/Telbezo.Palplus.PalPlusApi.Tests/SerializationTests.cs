@@ -21,6 +21,7 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             {
                 { "holder", data.GetMachineObject(OfflineMachineTests.Holder) },
                 { "activity", activity },
+                { "status", new StatusMessage("MoveProgress", "Move Progress: {0}%", 7.5) },
             };
 
             var stream = new MemoryStream();
@@ -38,6 +39,10 @@ namespace Telbezo.Palplus.PalPlusApi.Tests
             var readActivity = (IActivityData)read["activity"];
             Assert.Equal("MoveToHomeUtility", readActivity.ActivityName);
             Assert.Equal(42, readActivity.Parameters.Single().Value);
+
+            var status = (StatusMessage)read["status"];
+            Assert.Equal("Move Progress: {0}%", status.Message);
+            Assert.Equal(new object[] { 7.5 }, status.Arguments);
         }
 
         [Fact]
