@@ -14,6 +14,7 @@ using Telbezo.Palplus.Integration.Driver.Apps;
 using Telbezo.Palplus.Integration.Driver.Direct;
 using Telbezo.Palplus.Integration.Driver.Entities;
 using Telbezo.Palplus.Integration.Driver.Exceptions;
+using Telbezo.Palplus.Integration.Driver.Modules;
 using Xunit;
 
 namespace PalPlusDriver.Tests
@@ -159,6 +160,10 @@ public class SampleScripts : IScriptExtensionProvider
 
                     Assert.Throws<DriverResourceException>(() => utility.Beep(Quantity.Parse("440 s"), null));
                     Assert.Throws<DriverResourceException>(() => utility.ChangeTool(configuration.QueryModules().Single(m => m.Name == "Heater1"), PalPlusResourceType.LeftHead));
+
+                    // A value the configuration does not hold reads as the enumeration's "none".
+                    Assert.Equal(ToolGeneric.NeedleGuideTypeOptions.NotSpecified, ((ToolGeneric)configuration.QueryModules().Single(m => m.Name == "Tool2")).NeedleGuideType_Enum);
+                    Assert.Equal(DriveW.DeviceErrorOptions.None, ((DriveW)configuration.QueryModules().Single(m => m.Name == "DriveW1")).DeviceError_Enum);
                 }
             }
             finally

@@ -110,8 +110,8 @@ EncoderMagneticLevelOutOfRange = 128
             {
                 // Enum.Parse accepts a numeric string even when no member has that value. For
                 // example, a code of 30 comes back as (DeviceErrorOptions)30 with no error. Check
-                // Enum.IsDefined before switching on names.
-                return (DeviceErrorOptions)Enum.Parse(typeof(DeviceErrorOptions), DeviceError.ToString());
+                // Enum.IsDefined before switching on names. No value reads as None.
+                return (DeviceErrorOptions)Enum.Parse(typeof(DeviceErrorOptions), DeviceError.GetValueOrDefault().ToString());
             }
         }
         /// <summary>

@@ -434,12 +434,10 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
         {
             get
             {
-                // NeedleGuideType is an int?, so its ToString() gives the digits of the stored
-                // number, e.g. 3 becomes "3", and Enum.Parse accepts that numeric text and maps it
-                // to FoilCutter. When the value is not assigned, ToString() of an empty int? is
-                // the empty string, and Enum.Parse throws ArgumentException instead of returning a
-                // default, so read NeedleGuideType first when the value may be missing.
-                return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), this.NeedleGuideType.ToString());
+                // The digits of the stored number, e.g. 3 becomes "3", and Enum.Parse accepts that
+                // numeric text and maps it to FoilCutter. A value that is not assigned reads as 0,
+                // NotSpecified.
+                return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), this.NeedleGuideType.GetValueOrDefault().ToString());
             }
         }
 

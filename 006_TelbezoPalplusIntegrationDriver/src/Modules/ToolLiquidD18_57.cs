@@ -217,10 +217,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
             get
             {
                 // Parses the decimal text of NeedleGuideType. For example, a stored 3 gives "3"
-                // and then FoilCutter. With no stored value there is nothing to parse and
-                // Enum.Parse throws, so check NeedleGuideType.HasValue first. A number with no
+                // and then FoilCutter. No stored value reads as 0, NotSpecified. A number with no
                 // member, such as 7, parses without error to an unnamed enum value.
-                return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.ToString());
+                return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions), NeedleGuideType.GetValueOrDefault().ToString());
             }
         }
         /// <summary>

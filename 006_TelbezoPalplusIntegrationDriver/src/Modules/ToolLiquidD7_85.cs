@@ -255,10 +255,9 @@ namespace Telbezo.Palplus.Integration.Driver.Modules
 		{
 			get
 			{
-				// If NeedleGuideType is null, ToString() gives an empty string and Enum.Parse
-				// throws ArgumentException, so check NeedleGuideType first. A number with no named
+				// If NeedleGuideType is null, it reads as 0, NotSpecified. A number with no named
 				// member does not throw: a stored 7 yields (NeedleGuideTypeOptions)7.
-				return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions),NeedleGuideType.ToString());
+				return (NeedleGuideTypeOptions)Enum.Parse(typeof(NeedleGuideTypeOptions),NeedleGuideType.GetValueOrDefault().ToString());
 			}
 		}
 		
