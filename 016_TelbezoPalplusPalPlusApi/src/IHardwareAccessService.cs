@@ -22,7 +22,7 @@ namespace Telbezo.Palplus.PalPlusApi
 		/// The time and date in milliseconds since January 1st 1970 UTC time when the function shall time out.
 		/// </param>
 		/// <returns>The new wheel state.</returns>
-		WheelData WaitForKnobReading(int returnOnTimeAbsolute);
+		WheelData WaitForKnobReading(long returnOnTimeAbsolute);
 
 		/// <summary>
 		/// Path of the USB disk as the hardware service reports it.
