@@ -137,6 +137,30 @@ namespace Sysalin.Tests
             }
         }
 
+        // With streamed compression forced, the smart encoder buffers a compressed request as it
+        // decompresses it, up to the transport's MaxReceivedMessageSize: one that expands past it
+        // is refused. (Mono's HTTP transport reads requests as streams, so the encoder is called
+        // here the way a buffering transport calls it.)
+        [Fact]
+        public void SmartEncoderRefusesARequestThatExpandsPastTheMessageSizeLimit()
+        {
+            SmartHttpMessageEncodingBindingElement encoding = new SmartHttpMessageEncodingBindingElement(new TextMessageEncodingBindingElement()) { ForceStreamedCompression = true, MessageVersion = MessageVersion.Soap11 };
+            encoding.BuildChannelFactory<IRequestChannel>(new BindingContext(new CustomBinding(new HttpTransportBindingElement { MaxReceivedMessageSize = 4096 }), new BindingParameterCollection()));
+            MessageEncoder encoder = encoding.CreateMessageEncoderFactory().Encoder;
+            Func<string, Message> read = padding =>
+            {
+                MemoryStream gz = new MemoryStream();
+                using (Stream zip = new Sysalin.GZip.GZipOutputStream(gz, 3)) { byte[] b = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + padding + "<Add xmlns=\"http://tempuri.org/\"><a>20</a><b>22</b></Add></s:Body></s:Envelope>"); zip.Write(b, 0, b.Length); }
+                Message message = encoder.ReadMessage(new ArraySegment<byte>(gz.ToArray()), BufferManager.CreateBufferManager(0, 65536), "text/xml; charset=utf-8");
+                HttpRequestMessageProperty http = new HttpRequestMessageProperty();
+                http.Headers["Content-Encoding"] = "gzip";
+                message.Properties[HttpRequestMessageProperty.Name] = http;
+                return message;
+            };
+            Assert.NotNull(read("").Headers);
+            Assert.Throws<QuotaExceededException>(() => read(new string(' ', 8192)).Headers);
+        }
+
         // The chunked, gzip-encoded request as it travels on the wire, read by the service side.
         [Fact]
         public void ChunkedCompressedRequestIsReadByTheService()

@@ -15,11 +15,13 @@ namespace Sysalin.WCFX.Channels {
         private HttpMessageEncoder _messageEncoder;
         private bool _forceStreamedCompression;
         private ContentNegotiationContextFactory _contentNegotiation;
+        private long _maxReceivedMessageSize;
         
         public SmartHttpMessageEncoderFactory (MessageEncodingBindingElementCollection bindingElements, SmartHttpMessageEncodingBindingElement parent) :
             base(bindingElements, parent.MessageVersion) {
             _contentNegotiation = new ContentNegotiationContextFactory(bindingElements, parent);
             _forceStreamedCompression = parent._forceStreamedCompression;
+            _maxReceivedMessageSize = parent._maxReceivedMessageSize;
             _messageEncoder = new HttpMessageEncoder(this);
         }
 
@@ -269,7 +271,7 @@ namespace Sysalin.WCFX.Channels {
             private Message DeserializeMessage(Stream messageStream) {
                 if (_bufferManager != null) { //Then it is a byte buffer we've been given to read from, use the "buffered" ReadMessage
                     if (!object.ReferenceEquals(_innerStream, messageStream)) {
-                        ArraySegment<byte> buffered = BufferHelper.GetBuffered(messageStream, long.MaxValue, _bufferManager);
+                        ArraySegment<byte> buffered = BufferHelper.GetBuffered(messageStream, _factory._maxReceivedMessageSize, _bufferManager);
                         messageStream.Close();
                         _bufferedMessage = buffered;
                     }

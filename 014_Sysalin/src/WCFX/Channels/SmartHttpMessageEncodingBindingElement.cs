@@ -19,6 +19,9 @@ namespace Sysalin.WCFX.Channels
         internal SmartCompressionMode _compressionMode = SmartCompressionMode.Pessimistic;
         internal bool _zlibFormat = false;
         internal bool _forceStreamedCompression = false;
+        // The transport's limit, taken when the channel is built; a decompressed request is
+        // buffered up to it.
+        internal long _maxReceivedMessageSize = long.MaxValue;
 
         public SmartHttpMessageEncodingBindingElement()
             : base()
@@ -63,6 +66,7 @@ namespace Sysalin.WCFX.Channels
             this._compressionLevel = source._compressionLevel;
             this._zlibFormat = source._zlibFormat;
             this._forceStreamedCompression = source._forceStreamedCompression;
+            this._maxReceivedMessageSize = source._maxReceivedMessageSize;
             if (source._readerQuotasHolder != null)
                 this.SetReaderQuotas(source._readerQuotasHolder.ReaderQuotas);
             // Assigned through the property so the copied version is also pushed down to every
@@ -179,6 +183,7 @@ namespace Sysalin.WCFX.Channels
             if (context == null)
                 throw new ArgumentNullException("context");
 
+            _maxReceivedMessageSize = context.RemainingBindingElements.Find<TransportBindingElement>().MaxReceivedMessageSize;
             context.BindingParameters.Add(this);
             return context.BuildInnerChannelFactory<TChannel>();
         }
@@ -188,6 +193,7 @@ namespace Sysalin.WCFX.Channels
             if (context == null)
                 throw new ArgumentNullException("context");
 
+            _maxReceivedMessageSize = context.RemainingBindingElements.Find<TransportBindingElement>().MaxReceivedMessageSize;
             context.BindingParameters.Add(this);
             return context.BuildInnerChannelListener<TChannel>();
         }
