@@ -140,8 +140,11 @@ end</Script>
             Assert.Throws<ArgumentException>(() => scheduler.SetSignal(arm, true));
             Assert.Throws<ArgumentException>(() => scheduler.WaitForSignal(arm));
 
+            // A wait with a timeout ends when no update comes in that time.
+            Assert.True(Task.Run(() => scheduler.WaitForSignal(input, TimeSpan.FromMilliseconds(50))).Wait(5000));
+
             // The simulated machine streams no signals: the driver's own test pulse stands for one.
-            Task wait = Task.Run(() => scheduler.WaitForSignal(input, TimeSpan.FromMilliseconds(50)));
+            Task wait = Task.Run(() => scheduler.WaitForSignal(input));
             Assert.False(wait.Wait(300));
             ((DriverImplementation.PalPlusDriver)driver).SignalProcessor.TestPulseSignal(input.ObjectId);
             Assert.True(wait.Wait(5000));

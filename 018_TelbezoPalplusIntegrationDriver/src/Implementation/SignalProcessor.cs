@@ -186,10 +186,11 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation
 
             lock (signalInfoFor)
             {
-                // The loop re-checks after each timeout, so a signal that never fires blocks the
-                // caller indefinitely, not just for timeout.
+                // The loop waits again only after a wake-up that left the signal blocked; a wait
+                // that times out ends the call, so a signal that never fires blocks for timeout.
                 while (signalInfoFor.Blocked)
-                    Monitor.Wait(signalInfoFor, timeout);
+                    if (!Monitor.Wait(signalInfoFor, timeout))
+                        break;
                 // Re-arms the signal so the next wait needs a fresh update.
                 signalInfoFor.Blocked = true;
             }
