@@ -150,6 +150,26 @@ end</Script>
         }
 
         [Fact]
+        public void RunsAJobWhoseModuleParameterIsAModuleId()
+        {
+            Assert.Equal("Home", scheduler.AddMethodScript(@"<Cycle xmlns='http://telbezo.ch/pal3/integration/v1/' name='Home' version='1.0.0' entryPoint='Home'>
+  <MethodParameters /><SampleParameters><ReferenceParameterDescription name='arm' typeName='RobotArm' /></SampleParameters>
+  <Script>procedure Home(arm : RobotArm)
+begin
+   MoveToHomePosition(machineObject = arm)
+end</Script>
+</Cycle>"));
+            Assert.True(scheduler.Lock(PalPlusLockType.Operation));
+            var job = new ParameterCollection();
+#pragma warning disable 618
+            job.SetValue("arm", DriverImplementation.ModuleReference.FromAddress(new Uri(DirectModeTests.LeftArm)).ObjectId);
+#pragma warning restore 618
+            string id = scheduler.QueueForRun("Home", job);
+            Assert.True(Task.Run(() => scheduler.StartRunWithObserver().Wait()).Wait(20000));
+            Assert.Equal(PalPlusSampleState.Done, scheduler.GetJobInfo(id).JobState);
+        }
+
+        [Fact]
         public void RefusesInvalidMethodsAndUnlockedRuns()
         {
             ParameterCollection parameters = scheduler.GetMethodParameters("Soak");

@@ -1269,6 +1269,10 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                             {
                                 uri = ((Module) value).Address;
                             }
+                            else if (value is Guid)
+                            {
+                                uri = this.machineDataService.GetMachineObjects(ParameterFragment.None, true).First(o => o.ObjectId == (Guid) value).GetReference().Address;
+                            }
                             else
                             {
                                 uri = (Uri) value;
