@@ -238,6 +238,34 @@ end</Script>
         }
 
         [Fact]
+        public void TwoThreadsTakeALastActionBlockOnce()
+        {
+            var queue = new ActionBlockQueue();
+            var block = new EmptyActionBlock();
+            queue.AddActionBlock(block);
+            var taken = new object[2];
+            var threads = new[] { 0, 1 }.Select(i => new Thread(() =>
+            {
+                try { taken[i] = queue.GetNextActionBlock(); }
+                catch (Exception e) { taken[i] = e; }
+            })).ToArray();
+
+            // Both threads find the block counted, then wait for the queue's lock.
+            var syncObject = typeof(ActionBlockQueue).GetField("syncObject", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            lock (syncObject)
+            {
+                foreach (var thread in threads)
+                    thread.Start();
+                while (threads.Any(t => (t.ThreadState & ThreadState.WaitSleepJoin) == 0))
+                    Thread.Sleep(10);
+            }
+            foreach (var thread in threads)
+                thread.Join();
+            Assert.Contains(block, taken);
+            Assert.Contains(null, taken);
+        }
+
+        [Fact]
         public void ExecutesSamplesAndReportsTheirStatesAndLogs()
         {
             using (var host = new SchedulerHost())

@@ -30,7 +30,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
         public ActionBlock GetNextActionBlock()
         {
             // The count is read outside the lock, so another thread can empty the queue before
-            // Dequeue, which then throws InvalidOperationException.
+            // Dequeue; the count is checked again under the lock, giving null then.
             if (actionBlockQueue.Count == 0)
             {
                 return null;
@@ -39,7 +39,7 @@ namespace Telbezo.Palplus.Scheduler.Implementation
             ActionBlock actionBlock;
             lock (syncObject)
             {
-                actionBlock = actionBlockQueue.Dequeue();
+                actionBlock = actionBlockQueue.Count == 0 ? null : actionBlockQueue.Dequeue();
             }
 
             return actionBlock;
