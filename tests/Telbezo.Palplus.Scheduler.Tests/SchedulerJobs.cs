@@ -234,6 +234,7 @@ end</Script>
             reader.MoveToContent();
             read.ReadXml(reader);
             Assert.Equal(new[] { "S1", "S2" }, read.SampleTimings.Select(t => t.SampleId));
+            Assert.All(read.SampleTimings, t => Assert.Equal(0, t.Duration));
             Assert.Equal(20, read.ActionBlockTimings.Single().Duration);
         }
 

@@ -93,8 +93,8 @@ namespace Telbezo.Palplus.Scheduler.DtoImplementation
                 IActionBlockTimingInformation lastTAB = this.GetLastActionBlockTiming();
                 // End of the latest-ending block. Example: blocks (start 0, duration 10) and
                 // (start 5, duration 20) give 25. With no blocks, or only blocks ending at 0 or
-                // earlier, lastTAB is null and this throws NullReferenceException.
-                return lastTAB.StartTime + lastTAB.Duration;
+                // earlier, lastTAB is null and the duration is 0.
+                return lastTAB == null ? 0 : lastTAB.StartTime + lastTAB.Duration;
             }
         }
 
