@@ -768,16 +768,17 @@ namespace Telbezo.Palplus.Scheduler.Remote
                 // Must run before the sample is added to a package, because XmlObjectFactory
                 // builds the request from the IsCached flag set here.
                 CheckScriptCache(sample, tempCacheForFullSizeTransfer);
+                // A sample that would take the package past the limit goes into the next one: the
+                // package so far is sent first.
+                if (currentPackageSize + sample.Size > maximumScriptSize)
+                {
+                    SendSamplesToRobot(cdsId, samplesForExecution, useOverlappableScheduler);
+                    // The sent list is cleared inside SendSamplesToRobot, so only the running size
+                    // needs resetting here.
+                    currentPackageSize = 0;
+                }
                 samplesForExecution.Add(sample);
                 currentPackageSize = currentPackageSize + sample.Size;
-                if (currentPackageSize <= maximumScriptSize)
-                {
-                    continue;
-                }
-                SendSamplesToRobot(cdsId, samplesForExecution, useOverlappableScheduler);
-                // The sent list is cleared inside SendSamplesToRobot, so only the running size
-                // needs resetting here.
-                currentPackageSize = 0;
             }
             // Sends whatever is left after the loop. An empty remainder, for example from an empty
             // sample sequence, is skipped by SendSamplesToRobot without a web service call.
