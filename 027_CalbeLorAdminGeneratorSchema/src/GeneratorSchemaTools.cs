@@ -54,8 +54,8 @@ namespace CalbeLorAdmin.GeneratorSchema
             settings.ValidationType = ValidationType.Schema;
             settings.Schemas.Add(GetSchema());
             
-            // Only this overload registers ModelExtensionFile; the Stream overload and Serialize
-            // do not.
+            // Every overload registers ModelExtensionFile as an extra type, so a File of that type
+            // reads and writes.
             XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
             Component c = null;
             using (XmlReader reader = XmlReader.Create(path, settings))
@@ -79,7 +79,7 @@ namespace CalbeLorAdmin.GeneratorSchema
             settings.ValidationType = ValidationType.Schema;
             settings.Schemas.Add(GetSchema());
 
-            XmlSerializer serializer = new XmlSerializer(typeof(Component));
+            XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
             Component c = null;
             // Rewinds so that a stream already read or written is parsed from the start.
             if (str.Position != 0)
@@ -122,7 +122,7 @@ namespace CalbeLorAdmin.GeneratorSchema
         {
             // XmlWriter starts with a UTF-8 byte order mark, which GetString keeps as a leading
             // U+FEFF character.
-            XmlSerializer serializer = new XmlSerializer(typeof(Component));
+            XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
             byte[] byData = null;
 
             using (MemoryStream ms = new MemoryStream())
@@ -155,7 +155,7 @@ namespace CalbeLorAdmin.GeneratorSchema
 		public static byte[] SerializeToArray(Component c)
         {
 
-            XmlSerializer serializer = new XmlSerializer(typeof(Component));
+            XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
             byte[] byData = null;
 
             using (MemoryStream ms = new MemoryStream())

@@ -34,6 +34,7 @@ namespace CalbeLorAdmin.GeneratorSchema.Tests
             Assert.Equal(FileType.ReportFile, c.Files[1].Type);
 
             // bytes -> stream, bytes -> XmlDocument, string: each reads back the same component
+            c.Files.Add(new ModelExtensionFile { Path = "Orders.ext.xml", Type = FileType.DataModelExtension, DataModel = "OrdersModel" });
             byte[] data = GeneratorSchemaTools.SerializeToArray(c);
             Component fromStream = GeneratorSchemaTools.Deserialize(new MemoryStream(data));
             var xdoc = new XmlDocument();
@@ -45,6 +46,7 @@ namespace CalbeLorAdmin.GeneratorSchema.Tests
             Assert.Equal(xml, GeneratorSchemaTools.Serialize(c));
             Assert.Equal("Order workspace", ((MenuItem)((MenuFolder)((MenuFolder)fromDoc.Menus[0]).MenuFolders[2]).MenuFolders[0]).Name);
             Assert.Equal("Sales", fromStream.Files[1].RelativeDeploymentPath);
+            Assert.Equal("OrdersModel", ((ModelExtensionFile)fromStream.Files[2]).DataModel);
         }
 
         [Fact]
