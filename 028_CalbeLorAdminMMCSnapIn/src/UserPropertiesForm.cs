@@ -134,11 +134,9 @@ namespace CalbeLorAdmin.MMCSnapIn
 				// A non-empty APISiteID parameter is passed as loggedInViaLoginForm.
 				bool loggedInViaLoginForm = !string.IsNullOrEmpty(ParametersHolder.Current["APISiteID"]);
 				if (SrvcAcc.UserDisable(this, this.User.UserID, this.User.OpLock, loggedInViaLoginForm, out li)) return true;
-				this.User.OpLock = li.OpLock;
-				return false;
 			}
-			// Carries the lock from the enable call forward so the web-user call does not use a
-			// stale value.
+			// Carries the lock from the enable or disable call forward so the web-user call does
+			// not use a stale value.
 			this.User.OpLock = li.OpLock;
 			if (this.chbWebUser.Checked)
 			{
@@ -165,18 +163,21 @@ namespace CalbeLorAdmin.MMCSnapIn
 			if (this.User.UserCanEditRoles != canEditRoles)
 			{
 				if (SrvcAcc.UserChangeCanEditRolesFlag(this, this.User.UserID, canEditRoles, this.User.OpLock, out li)) return true;
+				this.User.UserCanEditRoles = canEditRoles;
 			}
 			this.User.OpLock = li.OpLock;
 			int canEditWorkspaces = (this.cbCanEditWorkspaces.Checked ? 1 : 0);
 			if (this.User.UserCanEditWorkspaces != canEditWorkspaces)
 			{
 				if (SrvcAcc.UserChangeCanEditWorkspacesFlag(this, this.User.UserID, canEditWorkspaces, this.User.OpLock, out li)) return true;
+				this.User.UserCanEditWorkspaces = canEditWorkspaces;
 			}
 			this.User.OpLock = li.OpLock;
 			short receiveNotificationsByEmail = (short)(this.cbReceiveNotificationsByEmail.Checked ? 1 : 0);
 			if (this.User.ReceiveEmailNotifications != receiveNotificationsByEmail)
 			{
 				if (SrvcAcc.UserReceiveEmailNotificationsFlag(this, this.User.UserID, receiveNotificationsByEmail, this.User.OpLock, out li)) return true;
+				this.User.ReceiveEmailNotifications = receiveNotificationsByEmail;
 			}
 
 			this.User.OpLock = li.OpLock;

@@ -108,13 +108,15 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
 
                 // ID, name, roles, administrator, status, web user, API user
                 Assert.Equal(new[] { userID.ToString(), "Ada Lovelace", role + " ", "No", "Disabled", "No", "Yes" }, list.NodeOf(userID).SubItemDisplayNames);
+                Assert.Equal(1, Sql("SELECT UserCanEditRoles FROM tblUser WHERE UserID = @p0", userID));
                 Find<CheckBox>(Page(sheet, 0), "chbUserEnabled").Checked = true;
+                Find<CheckBox>(Page(sheet, 0), "chbCanEditRoles").Checked = false;
                 Assert.Empty(Dialogs.Run(() => Assert.True(sheet.Sheet.Apply())));
                 Assert.Equal("Enabled", list.NodeOf(userID).SubItemDisplayNames[4]);
             }
             UserForEdit user;
             Assert.False(SrvcAcc.UserGetForEditById(null, userID, out user));
-            Assert.Equal(1, user.tblUser[0].UserCanEditRoles);
+            Assert.Equal(0, user.tblUser[0].UserCanEditRoles);
             Assert.Equal(companyID, user.refUserCompany.Single().CompanyID);
         }
 
