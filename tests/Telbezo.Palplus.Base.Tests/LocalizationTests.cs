@@ -37,6 +37,11 @@ namespace Telbezo.Palplus.Base.Tests
 
             var message = new SystemMessage(SystemMessageSeverity.Error, SystemMessageDisplayMode.Dialog, new MessageAction[0], "Scheduler_DoFakeInjection", "GC 2");
             Assert.Equal(string.Format(Messages.Scheduler_DoFakeInjection, "GC 2"), message.GetLocalizedMessage());
+
+            // An action index beyond the message's actions gives its default action.
+            var question = new SystemMessage(SystemMessageSeverity.Warning, SystemMessageDisplayMode.Dialog, new[] { MessageAction.Yes, MessageAction.No }, "Scheduler_DoFakeInjection", "GC 3");
+            Assert.Equal(MessageAction.No, question.GetAction(1));
+            Assert.Equal(MessageAction.Yes, question.GetAction(2));
         }
 
         [Fact]

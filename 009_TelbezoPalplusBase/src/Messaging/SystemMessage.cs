@@ -158,12 +158,13 @@ namespace Telbezo.Palplus.Base.Messaging
 
         public MessageAction GetAction(int index)
         {
-            if (index < 0 || index >= this.availableActions.Count)
+            if (index < 0)
             {
                 throw new ArgumentOutOfRangeException("index");
             }
 
-            return this.availableActions[index];
+            // An index beyond the actions gives the default action, as ISystemMessage promises.
+            return index < this.availableActions.Count ? this.availableActions[index] : this.DefaultAction;
         }
 
         void IXmlSerializable.ReadXml(XmlReader reader)
