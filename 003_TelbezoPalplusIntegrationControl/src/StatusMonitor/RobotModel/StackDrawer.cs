@@ -44,13 +44,13 @@ namespace Telbezo.Palplus.Integration.Controls.StatusMonitor.RobotModel
 
         protected override void InitializeSpatial()
         {
-            // Every drawer binds the "Drawer1" objects of its own interaction model, whatever its
-            // drawerIndex.
+            // Each drawer binds the "Drawer<n>" objects of the stack's interaction model, n being
+            // its 1-based drawerIndex.
             TransformObject =
-                InteractionModel.GetInteractionObject("Drawer1Transform") as TranslateTransform3D;
+                InteractionModel.GetInteractionObject("Drawer" + this.drawerIndex + "Transform") as TranslateTransform3D;
 
             MainVisual =
-                this.InteractionModel.GetInteractionObject("Drawer1") as ModelVisual3D;
+                this.InteractionModel.GetInteractionObject("Drawer" + this.drawerIndex) as ModelVisual3D;
         }
 
         protected override void UpdateData()
