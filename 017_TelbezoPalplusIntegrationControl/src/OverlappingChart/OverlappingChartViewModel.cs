@@ -198,13 +198,14 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                         this.StartExecution(sampleExecutionStatus.ExecutionStartTime);
                         if (sampleExecutionStatus.JitteringActionBlocks != null && sampleExecutionStatus.JitteringActionBlocks.Count() > 0)
                         { 
-                            // The first reported jittering block is recorded in the tracking list,
-                            // while the timer is started for the last one. With a single entry
-                            // both are the same block.
-                            var jitteringActionBlockId = sampleExecutionStatus.JitteringActionBlocks.ElementAt(0);
-                            if (!this.jitteringActionBlockIds.Contains(jitteringActionBlockId))
+                            // Every reported jittering block is recorded in the tracking list,
+                            // whose blocks the timer's ticks stretch.
+                            foreach (var jitteringActionBlockId in sampleExecutionStatus.JitteringActionBlocks)
                             {
-                                this.jitteringActionBlockIds.Add(jitteringActionBlockId);
+                                if (!this.jitteringActionBlockIds.Contains(jitteringActionBlockId))
+                                {
+                                    this.jitteringActionBlockIds.Add(jitteringActionBlockId);
+                                }
                             }
 
                             this.StartJitterTimer(
@@ -1175,16 +1176,18 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                 // dispatcher because it mutates collections bound to the UI.
                 this.jitterTimer.Elapsed += (a, b) =>
                 {
-                    // The handler reuses the event type, block id and timestamp captured when the
-                    // timer was first created. A later StartJitterTimer call while the timer
-                    // exists does not change them; only StopJitterTimer, which nulls the timer,
-                    // lets new values take effect.
-                    var args = new ScheduleEventArgs(runtimeEvent, actionblockId, timestamp);
+                    // Each tick handles every block still tracked as jittering, at the captured
+                    // timestamp advanced by one interval per tick, so the elapsed time moves on.
+                    var tickTimestamp = timestamp;
+                    timestamp = timestamp.AddMilliseconds(JitterTimerInterval * 1000);
                     this.Dispatcher.BeginInvoke(
                         new Action(
                             () =>
                             {
-                                this.HandleActionBlockJitterEvent(args);
+                                foreach (var jitteringActionBlockId in this.jitteringActionBlockIds.ToArray())
+                                {
+                                    this.HandleActionBlockJitterEvent(new ScheduleEventArgs(runtimeEvent, jitteringActionBlockId, tickTimestamp));
+                                }
                             }), null);
                 };
             }
@@ -1205,7 +1208,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             }
 
             // Disposing and nulling the timer is required here: it makes the next StartJitterTimer
-            // build a fresh timer that captures the new block id and timestamp.
+            // build a fresh timer that captures the new timestamp.
             this.jitterTimer.Stop();
             this.jitterTimer.Dispose();
             this.jitterTimer = null;
