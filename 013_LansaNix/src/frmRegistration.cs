@@ -591,7 +591,7 @@ namespace LansaNix
                     }
 
                     // overwrite the configureQWMenu
-                    using (StreamWriter configureQWMenuStreamWriter = File.AppendText(QWConfigMenu + ".new"))
+                    using (StreamWriter configureQWMenuStreamWriter = File.CreateText(QWConfigMenu + ".new"))
                     {
                         int k = cnt - 1;
                         for (int l = 0; l <= k; l += 1)

@@ -35,7 +35,7 @@ namespace LansaNix.Tests
             hit.Shared.Response.UserMessaging.Answer = null;
             form.Dispose();
             Directory.Delete(installPath, true);
-            foreach (string name in new[] { "menuopts.add", "menuopts.add.old", "reginfo.lic" }) File.Delete(InstallFile(name));   // without MONO_IOMAP they lie beside the folder
+            foreach (string name in new[] { "menuopts.add", "menuopts.add.old", "menuopts.add.new", "reginfo.lic" }) File.Delete(InstallFile(name));   // without MONO_IOMAP they lie beside the folder
         }
 
         // Opens the utility while QuoteWerks runs; QuoteWerks is stopped again at once, as the utility has read
@@ -70,6 +70,7 @@ namespace LansaNix.Tests
         public void Create_Menu_puts_the_TalsaTo_entries_on_the_QuoteWerks_tools_menu_once()
         {
             File.WriteAllLines(InstallFile("menuopts.add"), new[] { "[Menu]", "Price List=c:\\prices.exe", "Create Document in Sage=c:\\old\\TalsaTo.exe &DH_DocNo", "-=", "" });
+            File.WriteAllLines(InstallFile("menuopts.add.new"), new[] { "Stale=c:\\stale.exe" });   // left over from a run that failed
             LoadWithQuoteWerks();
             Assert.True(form.btnCreateMenu.Enabled);
             Assert.Equal("TalsaTo Registration utility v1.0.0", form.Text);
