@@ -241,6 +241,15 @@ end</Script>
         }
 
         [Fact]
+        public void AParameterFactorysQuantityFamilyReachesTheDescription()
+        {
+            var factory = new ScriptParameterFactory<double> { Unit = UnitPool.GetSIUnit("s"), QuantityFamily = "Time" };
+            Assert.Equal("Time", factory.Create("soakTime").UnitFamily);
+            factory.Name = "soakTime";
+            Assert.Equal("Time", factory.Create().UnitFamily);
+        }
+
+        [Fact]
         public void AnEncryptedScriptSourceReadsBackAsItWasWritten()
         {
             var source = new EncryptedScriptSource(7, 1, 2, 3, new byte[] { 1 }, new byte[] { 2 }, new byte[] { 3 }, new byte[] { 4 }, new byte[] { 5 }, new byte[] { 6 }, "Incubate");

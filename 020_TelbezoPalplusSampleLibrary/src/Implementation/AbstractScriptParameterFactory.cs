@@ -185,8 +185,8 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
 
 
 
-            // The quantity family is accepted but not passed on, so it does not reach the created
-            // description.
+            // The description holds its quantity family as its unit family; the quantity family
+            // fills it when no unit family is set.
             ScriptParameterDescription<T> parameterDescription = new ScriptParameterDescription<T>(name, 
                                                                                                    qualifiedName, 
                                                                                                    baseType, 
@@ -199,7 +199,7 @@ namespace Telbezo.Palplus.SampleLibrary.Implementation
                                                                                                    incrementValue, 
                                                                                                    attributes,
                                                                                                    unit, 
-                                                                                                   unitFamily, 
+                                                                                                   unitFamily ?? quantityFamily, 
                                                                                                    enumeration, 
                                                                                                    hasBounds, 
                                                                                                    hasDefault);
