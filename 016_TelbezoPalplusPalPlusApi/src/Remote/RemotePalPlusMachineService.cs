@@ -3248,14 +3248,15 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
 
         /// <summary>
         /// Close runs on a thread pool thread so that callers such as Disconnect and Dispose do not
-        /// block on a slow or dead server. The proxy is read when the work item runs, not when it
-        /// is queued. Aborted and faulted channels are ignored; other close errors are only logged.
+        /// block on a slow or dead server. The proxy is read when the work item is queued, so a
+        /// connection opened before it runs keeps its own proxy. Aborted and faulted channels are
+        /// ignored; other close errors are only logged.
         /// </summary>
         protected override void CloseProxy()
         {
+            var localProxy = ClientProxy;
             Action closeProxyAction = () =>
                 {
-                    var localProxy = ClientProxy;
                     try
                     {
                         if ((channelObserver != null) && (localProxy != null))
