@@ -157,8 +157,8 @@ namespace CalbeLorAdmin.GeneratorAPI
             }
             createPackageParameters.VerboseWarnings = parameters.GetParameter(C_VERBOSEWARNINGS) != null;
             
-            // Parameters with no name are the source file patterns. SourceFiles stays null when
-            // none are given.
+            // Parameters with no name are the source file patterns. SourceFiles stays the empty
+            // list the parameters start with when none are given.
             ConsoleParameter[] sources = parameters.GetParameters(string.Empty);
             if (sources != null && sources.Length > 0)
             {

@@ -161,9 +161,10 @@ public class SampleScripts : IScriptExtensionProvider
                     Assert.Throws<DriverResourceException>(() => utility.Beep(Quantity.Parse("440 s"), null));
                     Assert.Throws<DriverResourceException>(() => utility.ChangeTool(configuration.QueryModules().Single(m => m.Name == "Heater1"), PalPlusResourceType.LeftHead));
 
-                    // A value the configuration does not hold reads as the enumeration's "none".
+                    // A value the configuration does not hold reads as the enumeration's "none" (a drive's state: StartUp).
                     Assert.Equal(ToolGeneric.NeedleGuideTypeOptions.NotSpecified, ((ToolGeneric)configuration.QueryModules().Single(m => m.Name == "Tool2")).NeedleGuideType_Enum);
                     Assert.Equal(DriveW.DeviceErrorOptions.None, ((DriveW)configuration.QueryModules().Single(m => m.Name == "DriveW1")).DeviceError_Enum);
+                    Assert.Equal(DriveW.DeviceStateOptions.StartUp, ((DriveW)configuration.QueryModules().Single(m => m.Name == "DriveW1")).DeviceState_Enum);
                 }
             }
             finally

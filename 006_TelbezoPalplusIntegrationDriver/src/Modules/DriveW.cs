@@ -155,7 +155,11 @@ FaultPending = 4
             get
             {
                 // The conversion goes through the decimal text of the code, for example -1 becomes
-                // "-1" and then StartUp.
+                // "-1" and then StartUp; a state not stored reads as StartUp.
+                if (!DeviceState.HasValue)
+                {
+                    return DeviceStateOptions.StartUp;
+                }
                 return (DeviceStateOptions)Enum.Parse(typeof(DeviceStateOptions), DeviceState.ToString());
             }
         }
