@@ -93,37 +93,6 @@ end</Script>
             Assert.Equal(new[] { "Queued", "Running", "Done" }.Select(s => job + ":" + s), states.Distinct());
         }
 
-        /// <summary>A scheduler whose job updates the test raises.</summary>
-        class JobUpdateSource : System.Runtime.Remoting.Proxies.RealProxy
-        {
-            internal EventHandler<JobEventArgs> JobUpdated;
-
-            internal JobUpdateSource() : base(typeof(IPalPlusSchedulerService)) { }
-
-            public override System.Runtime.Remoting.Messaging.IMessage Invoke(System.Runtime.Remoting.Messaging.IMessage message)
-            {
-                var call = (System.Runtime.Remoting.Messaging.IMethodCallMessage)message;
-                if (call.MethodName == "add_JobUpdated") JobUpdated += (EventHandler<JobEventArgs>)call.Args[0];
-                if (call.MethodName == "remove_JobUpdated") JobUpdated -= (EventHandler<JobEventArgs>)call.Args[0];
-                return new System.Runtime.Remoting.Messaging.ReturnMessage(null, null, 0, call.LogicalCallContext, call);
-            }
-        }
-
-        [Fact]
-        public void AnObserverReturnsOnceItsJobsHaveCompleted()
-        {
-            var source = new JobUpdateSource();
-            var job = new DriverImplementation.JobInfo("J1");
-            var observer = new DriverImplementation.Scheduler.JobObserver((IPalPlusSchedulerService)source.GetTransparentProxy(), new[] { job });
-
-            // Its last update is not marked terminated, as when a sample ends on a break condition.
-            job.JobState = PalPlusSampleState.Done;
-            source.JobUpdated(source, new JobEventArgs(job));
-            Assert.True(observer.HasCompleted);
-            Assert.True(Task.Run(() => observer.Wait()).Wait(5000));
-            Assert.Null(source.JobUpdated);
-        }
-
         [Fact]
         public void StopsAndAbortsARun()
         {

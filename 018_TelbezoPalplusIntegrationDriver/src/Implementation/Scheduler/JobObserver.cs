@@ -86,11 +86,14 @@ namespace Telbezo.Palplus.Integration.Driver.Implementation.Scheduler
                 //test if we are done to signal to exit wait method.
                 if (HasCompleted)
                 {
-                    // Wait is released when the last pending job finishes, whether or not its
-                    // update is marked terminated.
-                    waitHandle.Set();
-                    // After release no further updates are forwarded.
-                    scheduler.JobUpdated -= scheduler_JobUpdated;
+                    // Wait is released only when the last pending job finishes on an update marked
+                    // terminated; otherwise it keeps blocking.
+                    if (info.SequenceTerminated)
+                    {
+                        waitHandle.Set();
+                        // After release no further updates are forwarded.
+                        scheduler.JobUpdated -= scheduler_JobUpdated;
+                    }           
                 }
             }
         }
