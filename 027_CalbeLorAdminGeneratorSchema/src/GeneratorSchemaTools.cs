@@ -25,6 +25,11 @@ namespace CalbeLorAdmin.GeneratorSchema
 {
     public static class GeneratorSchemaTools
     {
+        // Every overload reads and writes with this serializer, which registers ModelExtensionFile as an
+        // extra type, so a File of that type reads and writes. It is built once: a serializer made with
+        // extra types is not cached, and each one made loads another generated assembly.
+        private static readonly XmlSerializer ComponentSerializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
+
 		#region Public Methods
 
 		/// <summary>
@@ -54,9 +59,7 @@ namespace CalbeLorAdmin.GeneratorSchema
             settings.ValidationType = ValidationType.Schema;
             settings.Schemas.Add(GetSchema());
             
-            // Every overload registers ModelExtensionFile as an extra type, so a File of that type
-            // reads and writes.
-            XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
+            XmlSerializer serializer = ComponentSerializer;
             Component c = null;
             using (XmlReader reader = XmlReader.Create(path, settings))
             {
@@ -79,7 +82,7 @@ namespace CalbeLorAdmin.GeneratorSchema
             settings.ValidationType = ValidationType.Schema;
             settings.Schemas.Add(GetSchema());
 
-            XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
+            XmlSerializer serializer = ComponentSerializer;
             Component c = null;
             // Rewinds so that a stream already read or written is parsed from the start.
             if (str.Position != 0)
@@ -122,7 +125,7 @@ namespace CalbeLorAdmin.GeneratorSchema
         {
             // XmlWriter starts with a UTF-8 byte order mark, which GetString keeps as a leading
             // U+FEFF character.
-            XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
+            XmlSerializer serializer = ComponentSerializer;
             byte[] byData = null;
 
             using (MemoryStream ms = new MemoryStream())
@@ -155,7 +158,7 @@ namespace CalbeLorAdmin.GeneratorSchema
 		public static byte[] SerializeToArray(Component c)
         {
 
-            XmlSerializer serializer = new XmlSerializer(typeof(Component), new Type[] { typeof(ModelExtensionFile) });
+            XmlSerializer serializer = ComponentSerializer;
             byte[] byData = null;
 
             using (MemoryStream ms = new MemoryStream())
