@@ -210,7 +210,6 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
 
                             this.StartJitterTimer(
                                 ScheduleRuntimeEvent.ActionBlockJitter, 
-                                sampleExecutionStatus.JitteringActionBlocks.ElementAt(sampleExecutionStatus.JitteringActionBlocks.Count() - 1),
                                 DateTime.Now.AddMilliseconds(JitterTimerInterval * 1000));
                         }
                     }
@@ -303,7 +302,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
                     {
                         this.jitteringActionBlockIds.Add(e.ActionBlockId);
                     }
-                    this.StartJitterTimer(e.Event, e.ActionBlockId, e.TimeStamp.AddMilliseconds(JitterTimerInterval * 1000));
+                    this.StartJitterTimer(e.Event, e.TimeStamp.AddMilliseconds(JitterTimerInterval * 1000));
                     break;
             }
         }
@@ -1167,7 +1166,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             this.OnPropertyChanged("Schedule");
         }
 
-        private void StartJitterTimer(ScheduleRuntimeEvent runtimeEvent, int actionblockId, DateTime timestamp)
+        private void StartJitterTimer(ScheduleRuntimeEvent runtimeEvent, DateTime timestamp)
         {
             if (this.jitterTimer == null)
             {
