@@ -93,6 +93,9 @@ namespace Telbezo.Palplus.Base.Tests
                 Name = "Target", Unit = UnitPool.NoUnit,
                 Enumeration = new Enumeration<MachineObjectReference>(new System.Collections.Generic.List<MachineObjectReference>(), new System.Collections.Generic.List<string>()),
             }.Create();
+            // A string enumeration that allows none keeps that through the round trip.
+            var mode = new Enumeration<string>(new[] { "Fast" }, new[] { "Fast" }) { IsNoneAllowed = true };
+            IParameterDescription<string> modeDescription = new ParameterFactory<string> { Name = "Mode", Unit = UnitPool.NoUnit, Enumeration = mode }.Create();
             IParameter[] parameters =
             {
                 speed.CreateParameter(0.03),
@@ -105,6 +108,7 @@ namespace Telbezo.Palplus.Base.Tests
                 writer.WriteStartElement("Data", XmlSerialization.PalPlusApiNamespace);
                 ParameterDescriptionXmlSerializer.WriteXml(writer, speed);
                 ParameterDescriptionXmlSerializer.WriteXml(writer, target);
+                ParameterDescriptionXmlSerializer.WriteXml(writer, modeDescription);
                 ParameterValueXmlSerializer.WriteXml(writer, new Quantity(2.5, "mL"));
                 var serializer = new ParameterXmlSerializerApi();
                 foreach (var parameter in parameters)
@@ -123,6 +127,7 @@ namespace Telbezo.Palplus.Base.Tests
                 Assert.Equal(0.1, description.MaxValue, 12);
                 Assert.Equal(0.05, description.DefaultValue, 12);
                 Assert.Equal("Target", ParameterDescriptionXmlSerializer.ReadXml(reader).Name);
+                Assert.True(((IParameterDescription<string>)ParameterDescriptionXmlSerializer.ReadXml(reader)).EnumValues.IsNoneAllowed);
 
                 var quantity = (Quantity)ParameterValueXmlSerializer.ReadXml(reader);
                 Assert.Equal(2.5, quantity.ValueUnit, 12);

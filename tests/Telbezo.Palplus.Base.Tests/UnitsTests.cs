@@ -26,6 +26,7 @@ namespace Telbezo.Palplus.Base.Tests
             Quantity volume = new Quantity(30, "mL/min") * new Quantity(2, "min");
             Assert.Equal(60, volume.ValueIn("mL"), 9);
             Assert.True(new Quantity(36, "km/h") == new Quantity(10, "m/s"));
+            Assert.Equal(1609.344, new Quantity(1, "mile").ValueIn("m"), 9);
             Assert.True(new Quantity(1, "cm") > new Quantity(9, "mm"));
             Assert.Equal(1.5, (new Quantity(1, "m") + new Quantity(500, "mm")).ValueIn("m"), 12);
             Assert.Equal("2.5 mm", new Quantity(2.5, "mm").ToString());

@@ -550,6 +550,7 @@ namespace Telbezo.Palplus.Base.ParameterFramework
             {
                 throw new XmlException("missing element Enumeration");
             }
+            bool noneAllowed = reader.MoveToAttribute("nullAllowed") && reader.ReadContentAsBoolean();
             reader.Read();
             factory.Enumeration = new Enumeration<T>(new List<T>(), new List<string>());
             // Only Option elements that carry a value attribute are added and advance the reader;
@@ -567,6 +568,10 @@ namespace Telbezo.Palplus.Base.ParameterFramework
                     factory.Enumeration.AddOption(ReadAttributeContent<T>(reader), name);
                     reader.Read(); // Element
                 }
+            }
+            if (noneAllowed)
+            {
+                factory.Enumeration.IsNoneAllowed = true;
             }
             // This read consumes the end tag of Enumeration, leaving the reader on whatever
             // follows it.

@@ -964,7 +964,7 @@ namespace Telbezo.Palplus.Base.Units
 		/// Metres per unit, in the same order as LengthSymbols. For example, 1 ft = 0.3048 m and 1
 		/// nmile = 1852 m.
 		/// </summary>
-		protected static Double[] LengthFactors = new Double[ ] {1.0, 0.01, 0.001, 1000.0, 0.0254, 0.3048, 0.9144, 1609.0, 1852.0, 0.000001, 0.000001, 0.1, 
+		protected static Double[] LengthFactors = new Double[ ] {1.0, 0.01, 0.001, 1000.0, 0.0254, 0.3048, 0.9144, 1609.344, 1852.0, 0.000001, 0.000001, 0.1, 
 			1E-9 };
 		/// <summary>
 		/// Zero-filled by the language, so length conversion has no offset. It is sized to the 13
