@@ -2037,11 +2037,12 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             foreach (ActivityEventDataType soapEvent in soapActivityEvents)
             {
                 var arguments = new List<ActivityEventArgumentData>();
-                // Events received with no argument array make this loop throw
-                // NullReferenceException.
-                foreach (ActivityEventArgumentDataType soapEventArgument in soapEvent.EventArguments)
+                if (soapEvent.EventArguments != null)
                 {
-                    arguments.Add(new ActivityEventArgumentData(soapEventArgument.name, soapEventArgument.value));
+                    foreach (ActivityEventArgumentDataType soapEventArgument in soapEvent.EventArguments)
+                    {
+                        arguments.Add(new ActivityEventArgumentData(soapEventArgument.name, soapEventArgument.value));
+                    }
                 }
                 activityEvents.Add(new ActivityEventData(soapEvent.eventName, arguments, soapEvent.timeStamp));
             }
@@ -3160,8 +3161,13 @@ namespace Telbezo.Palplus.PalPlusApi.Remote
             bool sessionStarted = false;
             try
             {
-                ClientId = soapClient.OpenClientSession(ClientId, AuthenticationToken, role,
-                                                        description ?? string.Empty);
+                // An empty Guid means "keep the current id", as in Reconnect.
+                Guid newClientId = soapClient.OpenClientSession(ClientId, AuthenticationToken, role,
+                                                                description ?? string.Empty);
+                if (newClientId != Guid.Empty)
+                {
+                    ClientId = newClientId;
+                }
 
                 logger.Info("Opened client session for client {0} with role {1}.", ClientId, role);
                 sessionStarted = true;
