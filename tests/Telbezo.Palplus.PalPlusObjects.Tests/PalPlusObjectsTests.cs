@@ -242,6 +242,14 @@ namespace Telbezo.Palplus.PalPlusObjects.Tests
             Assert.Throws<InvalidDataException>(() => ExchangeHelper.Decompress(GZip(BitConverter.GetBytes(-5))));
         }
 
+        [Fact]
+        public void ADictionaryValueTheXmlSerializerCannotWriteFailsTheWrite()
+        {
+            // A Tuple has no parameterless constructor, so XmlSerializer refuses its type.
+            var dictionary = new SerializableDictionary { ["Pair"] = Tuple.Create(1, 2), ["Count"] = 3 };
+            Assert.Throws<InvalidOperationException>(() => dictionary.ToXml());
+        }
+
         static byte[] GZip(byte[] content)
         {
             using (var target = new MemoryStream())

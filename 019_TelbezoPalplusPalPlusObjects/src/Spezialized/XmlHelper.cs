@@ -305,7 +305,7 @@ namespace Telbezo.Palplus.PalPlusObjects.Spezialized
                }
             catch (Exception)
                {
-
+               throw;
                }
             }
          }
