@@ -585,7 +585,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
         /// <summary>
         /// This chooses a strategy by whether the next job starts before the current job's last
         /// robot block. That time uses the block's start, not its end. If no robot block exists,
-        /// FindLast returns null and the next line throws.
+        /// it is the job's start, so the sequential strategy is chosen.
         /// </summary>
         private void HandleJitter(ActionBlockViewModel jitteringActionBlock, TimeSpan elapsedTime)
         {
@@ -612,7 +612,7 @@ namespace Telbezo.Palplus.Integration.Controls.OverlappingChart
             }
 
             var lastArmActionBlock = currentJob.ActionBlocks.FindLast(actionblock => actionblock.AssignedResource.ResourceType == ResourceType.Robot);
-            var lastArmActionBlockEndTime = lastArmActionBlock.AssociatedJob.StartTime + lastArmActionBlock.StartTime;
+            var lastArmActionBlockEndTime = lastArmActionBlock == null ? currentJob.StartTime : lastArmActionBlock.AssociatedJob.StartTime + lastArmActionBlock.StartTime;
             if (nextJob.StartTime < lastArmActionBlockEndTime)
             {
                 var st = Stopwatch.StartNew();
