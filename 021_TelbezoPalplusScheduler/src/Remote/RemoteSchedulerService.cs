@@ -1464,7 +1464,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                              {
                                  StartTime = wsSS.startTime,
                                  EndTime = wsSS.endTime,
-                                 CurrentSample = new SampleStateInfo
+                                 CurrentSample = wsSS.CurrentSample == null ? null : new SampleStateInfo
                                                      {
                                                          ClientId = wsSS.CurrentSample.clientId,
                                                          SampleId = wsSS.CurrentSample.sampleId,
@@ -1474,7 +1474,7 @@ namespace Telbezo.Palplus.Scheduler.Remote
                                                      }
                              };
 
-            result.NextSample = new SampleStateInfo
+            result.NextSample = wsSS.NextSample == null ? null : new SampleStateInfo
                                     {
                                         ClientId = wsSS.NextSample.clientId,
                                         SampleId = wsSS.NextSample.sampleId,
