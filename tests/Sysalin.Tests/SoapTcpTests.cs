@@ -260,6 +260,35 @@ namespace Sysalin.Tests
             public void BeforeSendReply(ref Message reply, object correlationState) { }
         }
 
+        // Sends begun before Close go out before the channel closes, instead of failing as if the
+        // connection were lost. Stateless Fast Infoset keeps the service's decoding free of
+        // shared state.
+        [Fact]
+        public void CloseLetsQueuedSendsGoOut()
+        {
+            Uri address = new Uri(FreeAddress("notes"));
+            Binding binding = new DuplexSoapTcpBinding { PermitStateful = false };
+            IChannelListener<IDuplexSessionChannel> listener = binding.BuildChannelListener<IDuplexSessionChannel>(address);
+            listener.Open();
+            IChannelFactory<IDuplexSessionChannel> factory = binding.BuildChannelFactory<IDuplexSessionChannel>();
+            factory.Open();
+            try
+            {
+                IDuplexSessionChannel client = factory.CreateChannel(new EndpointAddress(address));
+                client.Open();
+                IAsyncResult[] sends = new IAsyncResult[5];
+                for (int i = 0; i < sends.Length; i++)
+                    sends[i] = client.BeginSend(Message.CreateMessage(binding.MessageVersion, "urn:note", "n" + i), null, null);
+                client.Close();
+                foreach (IAsyncResult send in sends) client.EndSend(send);
+            }
+            finally
+            {
+                factory.Abort();
+                listener.Close();
+            }
+        }
+
         // With InactivityTimeoutMinutes 0 the service closes the idle connection at the
         // next tick of the inactivity timer (it ticks once a minute); the client's session ends.
         [Fact]

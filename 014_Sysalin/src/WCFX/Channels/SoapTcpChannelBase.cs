@@ -37,6 +37,10 @@ namespace Sysalin.WCFX.Channels {
 		private const int SENDLOOPTIME = 3000;
 		private WaitCallback _asyncSendWork;
 		private bool _sending;
+		/// <summary>
+		/// The thread of the worker that last started on the queue.
+		/// </summary>
+		private Thread _sendWorker;
 		private CommunicationState _outputSessionState;
 		private TimeoutHelper _sendLoopTimeout = new TimeoutHelper();
 		#endregion Fields
@@ -105,6 +109,7 @@ namespace Sysalin.WCFX.Channels {
 		/// <param name="state">The initial sendop to process</param>
 		private void AsyncSendWork(object state) {
 			AsyncSendOperation op = state as AsyncSendOperation;
+			_sendWorker = Thread.CurrentThread;
 			// Starts the time budget for this worker's run; see SENDLOOPTIME.
 			_sendLoopTimeout.Init(SENDLOOPTIME);
 
@@ -228,7 +233,10 @@ namespace Sysalin.WCFX.Channels {
 		/// <param name="message">Message to send</param>
 		/// <param name="timeout">Send operation timeout</param>
 		internal void InternalSend(SoapTcpChannelContext context, Message message, TimeSpan timeout) {
-			ThrowIfDisposedOrNotOpen();
+			// While the channel closes, sends still go out until OnClose has let the queued ones
+			// finish; from then on the output session state checked below stops them.
+			if (State != CommunicationState.Closing)
+				ThrowIfDisposedOrNotOpen();
 			// A null message is ignored rather than treated as an error.
 			if (message == null)
 				return;
@@ -432,6 +440,19 @@ namespace Sysalin.WCFX.Channels {
 		/// </summary>
 		/// <param name="timeout">Timeout period for this operation</param>
 		protected override void OnClose(TimeSpan timeout) {
+			// A send of no message queued behind the others completes once they have gone out;
+			// whatever is still queued when the timeout runs out fails in Shutdown. A close from a
+			// send callback runs on the worker itself, so it cannot wait for the queue.
+			if (Thread.CurrentThread != _sendWorker) {
+				AsyncSendOperation flush = new AsyncSendOperation(this);
+				flush.Init(null, null, timeout, null, null);
+				try {
+					Enqueue(flush);
+					flush.End();
+				}
+				catch {
+				}
+			}
 			Shutdown();
 		}
 
