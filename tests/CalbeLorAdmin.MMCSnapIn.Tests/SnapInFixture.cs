@@ -64,8 +64,18 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
             using (NpgsqlConnection connection = new NpgsqlConnection(Connection("postgres")))
             {
                 connection.Open();
-                using (NpgsqlCommand drop = new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + name + "\" WITH (FORCE)", connection))
-                    drop.ExecuteNonQuery();
+                try
+                {
+                    using (NpgsqlCommand drop = new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + name + "\" WITH (FORCE)", connection))
+                        drop.ExecuteNonQuery();
+                }
+                catch (PostgresException e) when (e.SqlState == "42501")
+                {
+                    // PostgreSQL 15's FORCE may not end an autovacuum worker on the database (no role owns it);
+                    // a plain drop ends that worker itself.
+                    using (NpgsqlCommand drop = new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + name + "\"", connection))
+                        drop.ExecuteNonQuery();
+                }
             }
         }
 
