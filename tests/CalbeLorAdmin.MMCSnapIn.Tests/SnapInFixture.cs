@@ -64,16 +64,17 @@ namespace CalbeLorAdmin.MMCSnapIn.Tests
             using (NpgsqlConnection connection = new NpgsqlConnection(Connection("postgres")))
             {
                 connection.Open();
+                string dropDatabase = "DROP DATABASE IF EXISTS \"" + name + "\"";
                 try
                 {
-                    using (NpgsqlCommand drop = new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + name + "\" WITH (FORCE)", connection))
+                    using (NpgsqlCommand drop = new NpgsqlCommand(dropDatabase + " WITH (FORCE)", connection))
                         drop.ExecuteNonQuery();
                 }
                 catch (PostgresException e) when (e.SqlState == "42501")
                 {
                     // PostgreSQL 15's FORCE may not end an autovacuum worker on the database (no role owns it);
                     // a plain drop ends that worker itself.
-                    using (NpgsqlCommand drop = new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + name + "\"", connection))
+                    using (NpgsqlCommand drop = new NpgsqlCommand(dropDatabase, connection))
                         drop.ExecuteNonQuery();
                 }
             }
